@@ -1,0 +1,15 @@
+using EasyConnect.Communication.COAP;
+using EasyConnect.Data_Formats.CoAP;
+
+namespace EasyConnect.AppWrapper
+{
+    /// <summary>
+    /// Base for operations split into execute, send and receive steps.
+    /// </summary>
+    public abstract class IECFunctions
+    {
+        public abstract void execute();
+        public abstract void send();
+        public abstract void recieve();
+    }
+}
