@@ -13,7 +13,7 @@ namespace EasyConnect.GlobalData
     /// <summary>
     /// Class contains List of Constant values as per requirements
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         /// <summary>
         /// Holds the application Name

@@ -148,7 +148,10 @@ namespace EasyConnect.GlobalData
     public enum DataType
     {
         INTEGER,
-        STRING
+        STRING,
+        // Value codes of the device's settings file (see TYPE).
+        TYPE_STRING_ENUM = 5,
+        TYPE_IPADDRESS = 6
     }
 
     public enum FileType
@@ -1039,7 +1042,8 @@ namespace EasyConnect.GlobalData
         Logging,
         TimeSync,
         DeviceLicense,
-        NULL
+        NULL,
+        None
     }
 
     /// <summary>
@@ -1055,7 +1059,8 @@ namespace EasyConnect.GlobalData
         Slave,
         Peer,
         Application,
-        NULL
+        NULL,
+        GlobalData
     }
 
     public enum ConverterList
@@ -1113,6 +1118,8 @@ namespace EasyConnect.GlobalData
         SYNC4000Cloud,
         SYNC941,
         SYNC943,
+        SYNC2260,
+        LITE_G,
         TestServer,
         NULL
     }
@@ -1140,7 +1147,9 @@ namespace EasyConnect.GlobalData
         DATALIST,
         LINKLABEL,
         IMAGE,
-        TIME_HH_MM
+        TIME_HH_MM,
+        NONE,
+        INTTEXTBOX
     }
 
     /// <summary>

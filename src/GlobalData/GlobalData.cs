@@ -28,7 +28,7 @@ namespace EasyConnect.GlobalData
     };
     public enum Operation_Type { DOWNLOAD, UPLOAD, UPDATE_FIRMWARE, LOG_FILE_GET, LOG_STATUS_GET, LOG_STATUS_SET, DATE_TIME_SET, DATE_TIME_GET, RESTART, NONE }
     public enum ObjectType { Channel, MasterStation, SlaveStation, ProfileRow }
-    public enum UpdateType { INSERT, REMOVE, LOAD, MODIFY }
+    public enum UpdateType { INSERT, REMOVE, LOAD, MODIFY, UPDATE }
     public enum LogTypes { NOT_DEFINED, DIALUP, VPN }
     internal static class YesNo
     {
@@ -49,7 +49,7 @@ namespace EasyConnect.GlobalData
     public enum InstallLicenseType { NULL, ProductLicense, UserLicense, ECCloudLicense, DeviceLicense, DCUCloudLicense }
     public enum PemStringType { Certificate, RsaPrivateKey, RsaPublicKey }
     public enum NotifyMsgType { Prgressbar, Status, MsgBox }
-    public enum LicenseType { Import, Install }
+    public enum LicenseType { Import, Install, DEVICE = 4 }
     public enum MsgboxType { Info, Error, Warning_OK, Warning_YesNo, Question_YesNo, Question_YesNOCancel, NULL }
     public enum RowType { NORMAL, DIAGNOSTIC,FILEINDICATOR,DBFRPOINT,DRTRIGGER,DISTRBNCEPOINT, TRANSMITCOUNTER,FAILEDCOUNTER, SENDREQSTCNTR,FAILEDRESPONSECNTR,IOCOUNTER,ZLOOPR,ZLOOPX };
     public enum TMWDTIME_QUAL{TMWDTIME_ABSOLUTE,TMWDTIME_SYNC,TMWDTIME_UNSYNC}
@@ -360,9 +360,10 @@ namespace EasyConnect.GlobalData
     public enum MappngLog
     {
         /// <summary>
-        /// Starts at 1 and the following members continue implicitly as 3, 4 and 5, so a
-        /// zero-initialised log has no valid reason.
+        /// A zero-initialised log reads as Success; the failure reasons start at 1 and the
+        /// following members continue implicitly as 3, 4 and 5.
         /// </summary>
+        Success=0,
         SlavetoSlaveMapping=1,
         MapRowDoesnotExists=2,
         NodeDoenotExists,
