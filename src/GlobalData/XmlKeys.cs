@@ -192,4 +192,12 @@ namespace EasyConnect.GlobalData
         public const string SOE = "SOE";
         public const string MOSTRECENT = "Most Recent";
     }
+
+    /// <summary>
+    /// Protocol keys of ProtocolList.
+    /// </summary>
+    public static class Protocol
+    {
+        public const string EVENT_LOGGER_MASTER = "Event_Logger_Master";
+    }
 }
