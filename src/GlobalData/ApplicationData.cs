@@ -5,7 +5,6 @@ using EasyConnect.UserManagement;
 using EasyConnect.UserManagement.Controller;
 using EasyConnect.UserManagement.Entity;
 using EasyConnect.LicenseMangmnt;
-using EasyConnect.AppLog;
 using EasyConnect.AppWrapper.Communication.COAP;
 using System.Threading;
 using System.Windows.Forms;

@@ -1,8 +1,5 @@
-using EasyConnect.Dialogs.FactoryConfigurations;
 using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.ProtocolDBManagement;
-using EasyConnect.Dialogs.ProtocolEditor;
-using EasyConnect.Dialogs.ProtocolEditor.CBORDataProcess;
 using EasyConnect.EasyConnectObjects;
 using System;
 using System.Collections;
