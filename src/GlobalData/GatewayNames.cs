@@ -90,7 +90,7 @@ namespace EasyConnect.GlobalData
         /// </summary>
         /// <param name="modelName"></param>
         /// <returns>returns array of interface names in string literal format.</returns>
-        internal static string[] GetGatewayInterfaces(string modelName, Parameter Eport)
+        internal static string[] GetGatewayInterfaces(string modelName, Parameter Eport = null)
         {
             // modelName is compared against enum member names, either through ToString or as
             // literals without spaces or hyphens. The display constants above would not match
