@@ -46,4 +46,12 @@ namespace EasyConnect.GlobalData
         Folder,
         User
     }
+
+    /// <summary>
+    /// Channel types of a remote channel (the CHTYPE value, saved as the member's name).
+    /// </summary>
+    public enum RChannelChTypes
+    {
+        SERIALOVERIP
+    }
 }
