@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Resources;
 using EasyConnect.GlobalData;
 using EasyConnect;
-using Logger;
 namespace EasyConnect.EasyConnectObjects.Protocols
 {
     [Serializable]

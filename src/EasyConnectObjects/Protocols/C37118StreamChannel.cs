@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using System.Windows.Forms;
-using EasyConnect.Configuration.CommLinkMgmt;
 namespace EasyConnect.EasyConnectObjects.Protocols
 {
     /// <summary>

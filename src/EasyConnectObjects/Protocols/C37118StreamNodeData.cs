@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
-using EasyConnect.Configuration.CommLinkMgmt;
 
 
 namespace EasyConnect.EasyConnectObjects.Protocols

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 using EasyConnect.GlobalData;
-using EasyConnect.TreeBuilderCalls;
-using EasyConnect.XmlBuilderCalls;
-using EasyConnect.ModelBuilder;
-using EasyConnect.ProtocolBuilder;
 
 namespace EasyConnect.EasyConnectObjects.Protocols
 {

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 
 using EasyConnect.GlobalData;
-using EasyConnect.XmlBuilderCalls;
-using EasyConnect.TreeBuilderCalls;
-using EasyConnect.EasyCSTDataObjects;
-using EasyConnect.ModelBuilder;
-using EasyConnect.ProtocolBuilder;
 using System.Windows.Forms;
 
 namespace EasyConnect.EasyConnectObjects.Protocols

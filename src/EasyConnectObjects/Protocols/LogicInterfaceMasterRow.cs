@@ -6,7 +6,6 @@ using EasyConnect.GlobalData;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.Configuration;
-using EasyConnect.EasyConnectObjects.Servers;
 
 namespace EasyConnect.EasyConnectObjects.Protocols
 {

@@ -1,11 +1,9 @@
 using EasyConnect.GlobalData;
-using HelperFunction;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Xml.Xsl;
 using System.Data.SQLite;
-using SQL_Query;
 
 namespace EasyConnect.EasyConnectObjects.Protocols
 {

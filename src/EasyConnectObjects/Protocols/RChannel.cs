@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using log4net;
 
 using EasyConnect.GlobalData;
-using EasyConnect.CommLib;
 using EasyConnect.EasyConnectObjects.Converters;
 
 namespace EasyConnect.EasyConnectObjects.Protocols

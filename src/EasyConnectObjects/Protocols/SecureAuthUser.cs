@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using EasyConnect;
 using EasyConnect.GlobalData;
-using EasyConnect.EasyConnectObjects.Devices;
-using EasyConnect.EasyConnectObjects.DNP3;
 
 namespace EasyConnect.EasyConnectObjects.Protocols
 {

@@ -435,6 +435,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols
             return new ArrayList();
         }
 
+        public virtual bool IsLineholdableStation()
+        {
+            return false;
+        }
+
 
         /// <summary>
         /// This function is used to validate new Station DeviceID

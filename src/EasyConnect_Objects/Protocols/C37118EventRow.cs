@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
-using EasyConnect.Utils;
 using EasyConnect.EasyConnectObjects.Protocols;
 
 namespace EasyConnect.EasyConnect_Objects.Protocols

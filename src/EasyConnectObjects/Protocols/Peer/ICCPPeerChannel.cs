@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using EasyConnect.GlobalData;
-using EasyConnect.Controls.ExceptionManagement;
 using EasyConnect.DBManagement;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using System.Collections.Generic;
-using EasyConnect.Controls.ExceptionManagement;
 using EasyConnect.DBManagement;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;

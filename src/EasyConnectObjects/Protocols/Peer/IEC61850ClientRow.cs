@@ -5,7 +5,6 @@ using System.Xml;
 using System.Collections;
 using EasyConnect.GlobalData;
 using System.IO;
-using EasyConnect.EasyConnect_Resources;
 using EasyConnect.EasyConnectObjects.Converters;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Peer

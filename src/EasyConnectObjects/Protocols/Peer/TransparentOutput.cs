@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using EasyConnect.FrontEnd;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects.Converters;
 

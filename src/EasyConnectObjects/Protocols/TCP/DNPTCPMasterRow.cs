@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using EasyConnect.GlobalData;
-using EasyConnect.Dialogs;
-using EasyConnect.Helpers;
-using EasyConnect.Controls;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.TCP
 {

@@ -1,8 +1,6 @@
 using System.Collections;
 using EasyConnect;
 using EasyConnect.GlobalData;
-using EasyConnect.GlobalData.Helpers;
-using EasyConnect.GlobalData.Helpers.Configuration;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.TCP

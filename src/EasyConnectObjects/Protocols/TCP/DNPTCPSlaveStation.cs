@@ -5,7 +5,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
     using System.Collections.Generic;
     using EasyConnect.EasyConnectObjects.Converters;
     using EasyConnect.GlobalData;
-    using EasyConnect.EasyConnectObjects.Protocols.RTU.Dnp3;
     using System.Windows.Forms;
 
     /// <summary>

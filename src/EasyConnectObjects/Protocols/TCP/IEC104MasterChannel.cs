@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
-using EasyConnect.UserInterface.BackgroundProcess;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.TCP
 {

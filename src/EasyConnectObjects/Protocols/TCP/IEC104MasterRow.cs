@@ -10,7 +10,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
     /// OFFSET column) or a mapped row that takes a window of offsets from the profile row it maps
     /// from.
     /// </summary>
-    internal class IEC104MasterRow : EasyConnect.Row
+    internal class IEC104MasterRow : Row
     {
         #region Vriables
         /// <summary>
@@ -332,21 +332,21 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             // Import rejects ordinary single-indication ranges that cover this address.
             if (IsDiagPoint)
             {
-                ((EasyConnect.Parameter)Parameters["ASDU"]).CellValue = "Single Indications";
-                ((EasyConnect.Parameter)Parameters["ASDU"]).XmlInnerText = "Single Indications";
-                ((EasyConnect.Parameter)Parameters["ADDRESS"]).CellValue = "65535";
-                ((EasyConnect.Parameter)Parameters["ADDRESS"]).XmlInnerText = "65535";
-                ((EasyConnect.Parameter)Parameters["NPOINTS"]).CellValue = "1";
-                ((EasyConnect.Parameter)Parameters["NPOINTS"]).XmlInnerText = "1";
+                ((Parameter)Parameters["ASDU"]).CellValue = "Single Indications";
+                ((Parameter)Parameters["ASDU"]).XmlInnerText = "Single Indications";
+                ((Parameter)Parameters["ADDRESS"]).CellValue = "65535";
+                ((Parameter)Parameters["ADDRESS"]).XmlInnerText = "65535";
+                ((Parameter)Parameters["NPOINTS"]).CellValue = "1";
+                ((Parameter)Parameters["NPOINTS"]).XmlInnerText = "1";
 
-                ((EasyConnect.Parameter)Parameters["DIAG"]).CellValue = "1";
-                ((EasyConnect.Parameter)Parameters["DIAG"]).XmlInnerText = "1";
+                ((Parameter)Parameters["DIAG"]).CellValue = "1";
+                ((Parameter)Parameters["DIAG"]).XmlInnerText = "1";
 
-                ((EasyConnect.Parameter)Parameters["Comments"]).CellValue = "Communication Diag Point";
-                ((EasyConnect.Parameter)Parameters["Comments"]).XmlInnerText = "Communication Diag Point";
+                ((Parameter)Parameters["Comments"]).CellValue = "Communication Diag Point";
+                ((Parameter)Parameters["Comments"]).XmlInnerText = "Communication Diag Point";
 
-                ((EasyConnect.Parameter)Parameters["Gpc"]).CellValue = "1";
-                ((EasyConnect.Parameter)Parameters["Gpc"]).XmlInnerText = "1";
+                ((Parameter)Parameters["Gpc"]).CellValue = "1";
+                ((Parameter)Parameters["Gpc"]).XmlInnerText = "1";
             }
             else
             {
@@ -394,7 +394,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         /// Mapped-row save. It checks that the offset window fits inside the source row and claims
         /// those offsets for this station. When isModify is true, only the range check runs.
         /// </summary>
-        public override void Save(GenericObject parent, EasyConnect.Row mapFromRow, int rowNo, bool isModify)
+        public override void Save(GenericObject parent, Row mapFromRow, int rowNo, bool isModify)
         {
             Parameter idPort = (Parameter)Parameters["ASDU"];
             Parameter idGpc = (Parameter)Parameters["Gpc"];

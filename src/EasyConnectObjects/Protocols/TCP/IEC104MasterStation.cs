@@ -25,7 +25,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         public IEC104MasterStation(GenericObject parent, uint stationNo)
         {
             ElementType = ElementType.MasterStation;
-            ProtocolType = (ushort)ProtocolList.getProtocol("IEC_104_Master");
+            ProtocolType = ProtocolList.getProtocol("IEC_104_Master");
             ProtocolName = ProtocolList.getProtocolName("IEC_104_Master");
 
             string deviceId = KeyGenerator.GetDeviceID(parent.Elementkey);

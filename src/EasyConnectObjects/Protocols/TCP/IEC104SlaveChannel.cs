@@ -10,7 +10,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
     /// Slave channel whose parameters become XML nodes P1 to P22. Its Valbeza profile switch also
     /// drives settings on its protocols and their mapped rows.
     /// </summary>
-    class IEC104SlaveChannel : EasyConnect.Channel
+    class IEC104SlaveChannel : Channel
     {
         /// <summary>
         /// The parent gets this channel in its ChildList before any parameter exists. The key is

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections;
 using EasyConnect.GlobalData;
 using ComponentFactory.Krypton.Toolkit;
-using EasyConnect.AccessDatabase;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 

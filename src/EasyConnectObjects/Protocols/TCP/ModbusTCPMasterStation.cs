@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EasyConnect.BinaryWorksheet;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects.Protocols.TCP;
-using EasyConnect.ExportImportFeature.Configurations.ModbusTCPMasterConfigurations;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.TCP
 {

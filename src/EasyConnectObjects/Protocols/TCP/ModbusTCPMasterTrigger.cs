@@ -271,11 +271,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                     {
                         // Address and value default to the low end of their ranges, 0 and 0, so
                         // the row is valid without editing.
-                        addressParam.CellValue = (addressParam.DisplayList[0] as TextBoxRange).minRange.ToString();
+                        addressParam.CellValue = ((TextBoxRange)addressParam.DisplayList[0]).minRange.ToString();
 
-                        addressParam.XmlInnerText = (addressParam.DisplayList[0] as TextBoxRange).minRange.ToString();
-                        valueParam.CellValue = (valueParam.DisplayList[0] as TextBoxRange).minRange.ToString();
-                        valueParam.XmlInnerText = (valueParam.DisplayList[0] as TextBoxRange).minRange.ToString();
+                        addressParam.XmlInnerText = ((TextBoxRange)addressParam.DisplayList[0]).minRange.ToString();
+                        valueParam.CellValue = ((TextBoxRange)valueParam.DisplayList[0]).minRange.ToString();
+                        valueParam.XmlInnerText = ((TextBoxRange)valueParam.DisplayList[0]).minRange.ToString();
                     }
                 }
                 changedParamList.Add(objectTypeParam);

@@ -4,7 +4,6 @@ using System.Collections;
 
 using EasyConnect.GlobalData;
 using log4net;
-using EasyConnect.EasyConnectComponentList;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.TCP
 {

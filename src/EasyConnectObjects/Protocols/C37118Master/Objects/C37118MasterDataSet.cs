@@ -1,5 +1,4 @@
 using EasyConnect.GlobalData;
-using EasyConnect.UI_Utilities;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using EasyConnect.GlobalData.GenericTreeview;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.Utils;
 using System.Windows.Forms;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
