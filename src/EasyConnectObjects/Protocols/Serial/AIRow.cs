@@ -58,8 +58,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // Parent must already be an AIModule with a Station node, or these casts throw. Logic
             // parameters are added after the base set so they can join the same dictionary.
             addLogicParameters((Station)((AIModule)Parent).nodeObj, true);
-            Parameters["TDT"].DisplayList.Clear();
-            Parameters["TDT"].DisplayList = AIModule.GetTargetDataTypeList(gpc.ToString());
+            ((Parameter)Parameters["TDT"]).DisplayList.Clear();
+            ((Parameter)Parameters["TDT"]).DisplayList = AIModule.GetTargetDataTypeList(gpc.ToString());
             // The row adds itself to the card's children on construction. Calling Save with
             // isModify false would add it a second time.
             Parent.ChildList.Add(this);
@@ -97,8 +97,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             InitializeParameters();
 
             addLogicParameters((Station)((AIModule)Parent).nodeObj, true);
-            Parameters["TDT"].DisplayList.Clear();
-            Parameters["TDT"].DisplayList = AIModule.GetTargetDataTypeList(gpc.ToString());
+            ((Parameter)Parameters["TDT"]).DisplayList.Clear();
+            ((Parameter)Parameters["TDT"]).DisplayList = AIModule.GetTargetDataTypeList(gpc.ToString());
             Parent.ChildList.Add(this);
         }
         /***
@@ -203,7 +203,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param = new Parameter();
             param.Key = "TAGNAME";
             // This reads PNO's stored text, so PNO must be added before TAGNAME.
-            if (Parameters["PNO"].XmlInnerText == "65535")
+            if (((Parameter)Parameters["PNO"]).XmlInnerText == "65535")
                 param.CellValue = "AI Card-" + cardNo + ": Module Status";
             else
                 param.CellValue = "AI Card-" + cardNo + ": Input-" + pointNo;
@@ -467,7 +467,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // Fallback grid row index, assuming channel N sits at grid row N-1; the search below
             // replaces it when a matching row is found. PNO must hold an integer here, or
             // Convert.ToInt32 throws before any validation runs.
-            int rIndex = (Convert.ToInt32(Parameters["PNO"].XmlInnerText)) - 1;
+            int rIndex = (Convert.ToInt32(((Parameter)Parameters["PNO"]).XmlInnerText)) - 1;
 
             DataGridView dgv = null;
             
@@ -489,8 +489,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
                         if (point.Length == 2)
                         {
-                            if ((Parameters["PNO"].XmlInnerText.ToString() == point[1])
-                                && (Parameters["CNO"].XmlInnerText.ToString() == point[0]))
+                            if ((((Parameter)Parameters["PNO"]).XmlInnerText.ToString() == point[1])
+                                && (((Parameter)Parameters["CNO"]).XmlInnerText.ToString() == point[0]))
                             {
                                 rIndex = row.Index;
                                 break;
@@ -498,7 +498,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         else
                         {
-                            if (Parameters["PNO"].XmlInnerText.ToString() == row.Cells[0].Value.ToString())
+                            if (((Parameter)Parameters["PNO"]).XmlInnerText.ToString() == row.Cells[0].Value.ToString())
                             {
                                 rIndex = row.Index;
                                 break;

@@ -10,7 +10,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
     /// Master station for one polled relay node. The constructor attaches it to its parent and
     /// fills its node parameters.
     /// </summary>
-    class CourierStation : EasyConnectObjects.Station
+    class CourierStation : Station
     {
         #region Data
         /// <summary>
@@ -85,7 +85,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         {
             // Each parameter keeps XmlIndex 0..12 and XmlNodeName P1..P13 in step. A new entry
             // must continue both sequences and add a matching key to rowColIndexTable.
-            Parameter _Parameter = new EasyConnect.GlobalData.Parameter();
+            Parameter _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = String.Empty;
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             _Parameter.IsCellEnabled = false;
@@ -100,7 +100,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "NODENO";
             Parameters.Add("NODENO", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "1";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             _Parameter.IsCellEnabled = false;
@@ -114,7 +114,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "NSTATE";
             Parameters.Add("NSTATE", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "1";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             // Node address is limited to 1..254.
@@ -130,7 +130,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "NADDRESS";
             Parameters.Add("NADDRESS", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "P442";
             _Parameter.DisplayControl = GridViewControlType.COMBOBOX;
             // The relay type list has a single entry, and the cell is disabled, so P442 is the
@@ -148,7 +148,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "RTYPE";
             Parameters.Add("RTYPE", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "10";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             // 4294967295 is the largest 32-bit unsigned value, so the delay in milliseconds fits
@@ -165,7 +165,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "DPD";
             Parameters.Add("DPD", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "1";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             // 4294967 seconds is 4294967000 ms, the largest whole number of seconds that still
@@ -183,7 +183,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "IPD";
             Parameters.Add("IPD", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "0";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             _Parameter.DisplayList.Add(new TextBoxRange(0, 4294967295));
@@ -198,7 +198,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "DRPD";
             Parameters.Add("DRPD", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "False";
             _Parameter.DisplayControl = GridViewControlType.COMBOBOX;
             // The combo shows "False"/"True" but stores "0"/"1" in XML. ModifyParameter compares
@@ -216,7 +216,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "DIAGPTEVNT";
             Parameters.Add("DIAGPTEVNT", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "External triggered only";
             _Parameter.DisplayControl = GridViewControlType.COMBOBOX;
             // Display text and stored value differ here as well. XML holds "0" or "1", never the
@@ -234,7 +234,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "STATCHNGEVNT";
             Parameters.Add("STATCHNGEVNT", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "False";
             _Parameter.DisplayControl = GridViewControlType.COMBOBOX;
             _Parameter.DisplayList.Add(new ComboBoxRange("False", "0"));
@@ -251,7 +251,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "TS";
             Parameters.Add("TS", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "1";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             _Parameter.DisplayList.Add(new TextBoxRange(0, 4294967)); 
@@ -268,7 +268,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "TINT";
             Parameters.Add("TINT", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.CellValue = "1";
             _Parameter.DisplayControl = GridViewControlType.TEXTBOX;
             // 65535 is the largest 16-bit unsigned value.
@@ -284,7 +284,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             _Parameter.Key = "MAXEVNT";
             Parameters.Add("MAXEVNT", _Parameter);
 
-            _Parameter = new EasyConnect.GlobalData.Parameter();
+            _Parameter = new EasyConnect.EasyConnectObjects.Parameter();
             _Parameter.Key = "DIVID";
             // The default device name has no separator. Station 12 gives "Node12".
             _Parameter.CellValue = "Node" + StationNo;

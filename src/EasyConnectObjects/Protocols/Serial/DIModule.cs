@@ -3,12 +3,10 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using EasyConnect.EasyConnectObjects.Protocols.Ethernet;
 using EasyConnect.GeneralForms;
 using EasyConnect.GlobalData;
 using System.Collections.Generic;
 using System.Linq;
-using AppLogger;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 #endregion Using System

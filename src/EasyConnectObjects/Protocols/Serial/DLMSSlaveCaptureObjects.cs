@@ -4,7 +4,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
     using System.Collections.Generic;
     using System.Windows.Forms;
     using GlobalData;
-    using EasyConnect.RegisterMap;
     /// <summary>
     /// One capture object row: an object identifier, an attribute chosen by name and by number, an
     /// interface class, and a data type.

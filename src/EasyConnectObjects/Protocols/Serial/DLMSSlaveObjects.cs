@@ -7,7 +7,6 @@ using System.Collections;
 using System.IO.Ports;
 using System.Collections.Concurrent;
 using EasyConnect.GlobalData;
-using EasyConnect.Common;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
 

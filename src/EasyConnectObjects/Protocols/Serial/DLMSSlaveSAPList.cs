@@ -4,7 +4,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
     using System.Collections.Generic;
     using System.Windows.Forms;
     using GlobalData;
-    using EasyConnect.RegisterMap;
     /// <summary>
     /// One slave service access point row, with its number, logical device name and a fixed
     /// interface class.

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 
 using EasyConnect.GlobalData;
-using EasyConnect.CustomMessageBox;
 using System.Windows.Forms;
 
 #endregion

@@ -7,7 +7,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
     using ComponentFactory.Krypton.Toolkit;
     using EasyConnect.Properties;
     using EasyConnect.GlobalData;
-    using EasyConnect.EasyConnectObjects.Attributes.Serial;
 
     /// <summary>
     /// Maps DNP3 serial master point categories to group numbers, basic signal kinds and combo box

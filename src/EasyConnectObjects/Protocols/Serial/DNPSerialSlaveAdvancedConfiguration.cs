@@ -7,7 +7,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
     using EasyConnect.Properties;
 
     using GlobalData;
-    using EasyConnect.EasyConnectObjects.Attributes.Serial;
 
     /// <summary>
     /// Event storage settings for a DNP3 serial slave: flash write mode, periodicity, event limit

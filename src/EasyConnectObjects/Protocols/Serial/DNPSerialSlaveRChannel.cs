@@ -174,7 +174,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             {
                 Converter converter = (Converter)this.Parent.Parent;
 
-                List<KeyValuePair<string, string>> comPortList = GenericFunctions.GetComPortDisplayList(converter.converterType);
+                Dictionary<string, string> comPortList = GenericFunctions.GetComPortDisplayList(converter.converterType);
 
                 foreach (KeyValuePair<string, string> comPort in comPortList)
                 {

@@ -5,8 +5,6 @@ using System.Collections;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.EasyConnectObjects.Protocols.Xml;
-using EasyConnect.FormatConverter;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

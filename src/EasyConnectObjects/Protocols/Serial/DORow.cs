@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using EasyConnect.GlobalData;
-using EasyConnect.Operations;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.Configuration;
 
@@ -68,12 +67,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             InitializeParameters();            
             // Parent is cast to DOModule, so this constructor only works for rows whose card is a
             // DOModule.
-            addLogicParameters((EasyConnect.Configuration.DeviceMgmt.Station)(((DOModule)Parent).nodeObj), true);
+            addLogicParameters((Station)(((DOModule)Parent).nodeObj), true);
             // The TDT entry comes from addLogicParameters, so these lines have to stay after that
             // call.
-            Parameters["TDT"].DisplayList.Clear();
-            Parameters["TDT"].DisplayList = DOModule.GetTargetDataTypeList(gpcVal.ToString());
-            Parameters["ATTRIBUTE"].CellValue = Parameters["ATTRIBUTE"].XmlInnerText = DOModule.GetLogicAttributeValue(BasicType);
+            ((Parameter)Parameters["TDT"]).DisplayList.Clear();
+            ((Parameter)Parameters["TDT"]).DisplayList = DOModule.GetTargetDataTypeList(gpcVal.ToString());
+            ((Parameter)Parameters["ATTRIBUTE"]).CellValue = ((Parameter)Parameters["ATTRIBUTE"]).XmlInnerText = DOModule.GetLogicAttributeValue(BasicType);
             Parent.ChildList.Add(this);
         }
 
@@ -110,22 +109,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             cardNo = cardNum;
             InitRowColIndexTable();
             InitializeParameters();            
-            addLogicParameters((EasyConnect.Configuration.DeviceMgmt.Station)(((DOModule)Parent).nodeObj), true);
+            addLogicParameters((Station)(((DOModule)Parent).nodeObj), true);
             bool status = false;
             for (int i = 0; i < Parent.ChildList.Count; i++)
             {
                 // The existing rows are matched on their PNO text. This only works while PNO holds
                 // the plain decimal channel number, for example "5".
-                if (Parent.ChildList[i].Parameters["PNO"].XmlInnerText == pno.ToString())
+                if (((Parameter)Parent.ChildList[i].Parameters["PNO"]).XmlInnerText == pno.ToString())
                 {
                     Parent.ChildList[i] = this;
                     status = true;
                     break;
                 }
             }
-            Parameters["TDT"].DisplayList.Clear();
-            Parameters["TDT"].DisplayList = DOModule.GetTargetDataTypeList(gpcVal.ToString());
-            Parameters["ATTRIBUTE"].CellValue = Parameters["ATTRIBUTE"].XmlInnerText = DOModule.GetLogicAttributeValue(BasicType);
+            ((Parameter)Parameters["TDT"]).DisplayList.Clear();
+            ((Parameter)Parameters["TDT"]).DisplayList = DOModule.GetTargetDataTypeList(gpcVal.ToString());
+            ((Parameter)Parameters["ATTRIBUTE"]).CellValue = ((Parameter)Parameters["ATTRIBUTE"]).XmlInnerText = DOModule.GetLogicAttributeValue(BasicType);
             // The row is appended only when no existing row had the same PNO.
             if (!status)
                 Parent.ChildList.Add(this);
@@ -159,7 +158,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             cardNo = cardNum;
             InitRowColIndexTable();
             InitializeParameters();           
-            addLogicParameters((EasyConnect.Configuration.DeviceMgmt.Station)(((DOModule)Parent).nodeObj), true);
+            addLogicParameters((Station)(((DOModule)Parent).nodeObj), true);
             // Everything except DESC and TAGNAME is made read-only, so on this row only the name
             // texts can be edited.
             foreach (Parameter param in Parameters.Values)
@@ -169,9 +168,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     param.IsCellEnabled = false;
                 }
             }
-            Parameters["TDT"].DisplayList.Clear();
-            Parameters["TDT"].DisplayList = DOModule.GetTargetDataTypeList(gpcVal.ToString());
-            Parameters["ATTRIBUTE"].CellValue = Parameters["ATTRIBUTE"].XmlInnerText = DOModule.GetLogicAttributeValue(BasicType);
+            ((Parameter)Parameters["TDT"]).DisplayList.Clear();
+            ((Parameter)Parameters["TDT"]).DisplayList = DOModule.GetTargetDataTypeList(gpcVal.ToString());
+            ((Parameter)Parameters["ATTRIBUTE"]).CellValue = ((Parameter)Parameters["ATTRIBUTE"]).XmlInnerText = DOModule.GetLogicAttributeValue(BasicType);
             Parent.ChildList.Add(this);
         }
 
@@ -286,7 +285,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 // This reads PNO, which was just added, so PNO must stay before TAGNAME in this
                 // method. For example, card 2 channel 3 with no tag gets the name "DO Card-2:
                 // Output-3".
-                if (Parameters["PNO"].XmlInnerText == "65535") {
+                if (((Parameter)Parameters["PNO"]).XmlInnerText == "65535") {
                   tempParam.CellValue = "DO Card-" + cardNo + ": Module Status";
                 }
                 else if (String.IsNullOrEmpty(tag)) {
@@ -546,12 +545,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 // This depends on TYPE being added earlier in this method. The second branch
                 // compares against "Single Commands", which TYPE never holds, and any other TYPE
                 // leaves EVENT with no value.
-                if (Parameters["TYPE"].XmlInnerText == "Digital Output Status")
+                if (((Parameter)Parameters["TYPE"]).XmlInnerText == "Digital Output Status")
                 {
                     tempParam.CellValue = "True";
                     tempParam.XmlInnerText = "1";
                 }
-                else if (Parameters["TYPE"].XmlInnerText == "Single Commands")
+                else if (((Parameter)Parameters["TYPE"]).XmlInnerText == "Single Commands")
                 {
                     tempParam.CellValue = "False";
                     tempParam.XmlInnerText = "0";
@@ -693,7 +692,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             newXmlValue = param.GetXmlValue(newXmlValue);
             // The fallback row is PNO - 1, which only holds if the grid lists the channels in
             // order. The scan below replaces it with the real grid row when a match is found.
-            int rowIndex = Convert.ToInt32(Parameters["PNO"].XmlInnerText) - 1;
+            int rowIndex = Convert.ToInt32(((Parameter)Parameters["PNO"]).XmlInnerText) - 1;
             DataGridView dgv = null;
             if (Card != null)
             {
@@ -708,7 +707,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         String[] doc = row.Cells[0].Value.ToString().Split('.');
                         if (doc.Length == 2)
                         {
-                            if ((Parameters["PNO"].XmlInnerText.ToString() == doc[1]) && (Parameters["CNO"].XmlInnerText.ToString() == doc[0]))
+                            if ((((Parameter)Parameters["PNO"]).XmlInnerText.ToString() == doc[1]) && (((Parameter)Parameters["CNO"]).XmlInnerText.ToString() == doc[0]))
                             {
                                 rowIndex = row.Index;
                                 break;
@@ -716,7 +715,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         else
                         {
-                            if (Parameters["PNO"].XmlInnerText.ToString() == row.Cells[0].Value.ToString())
+                            if (((Parameter)Parameters["PNO"]).XmlInnerText.ToString() == row.Cells[0].Value.ToString())
                             {
                                 rowIndex = row.Index;
                                 break;
@@ -732,7 +731,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
             if (param.Key == "NAME")
             {
-                modifyAliasName(Parameters["PNO"], newXmlValue);
+                modifyAliasName((Parameter)Parameters["PNO"], newXmlValue);
             }
             //set Point Function depending on the Type selected.
             if (param.Key == "TYPE")
@@ -748,7 +747,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     Parameter tempOnTime = (Parameter)Parameters["ONTIME"];
                     Parameter tempPulseOnTime = (Parameter)Parameters["PULSEONTIME"];
                     Parameter tempPulseOffTime = (Parameter)Parameters["PULSEOFFTIME"];
-                    int pno = Convert.ToInt16(Parameters["PNO"].XmlInnerText);
+                    int pno = Convert.ToInt16(((Parameter)Parameters["PNO"]).XmlInnerText);
                     if (newXmlValue == "Double Command")
                     { //Double Command                        
                         // A double command also uses channel pno+1. Channel 16 and above has no
@@ -846,7 +845,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 // The partner's settings are forced off both directly and through
                                 // ModifyParameter, so that side effects such as removing its event
                                 // row and counter row also run.
-                                nextDoRow.ModifyParameter(nextDoRow.Parameters["COMMTYPE"], "0", out changedParams, UpdateType.MODIFY);
+                                nextDoRow.ModifyParameter((Parameter)nextDoRow.Parameters["COMMTYPE"], "0", out changedParams, UpdateType.MODIFY);
 
                                 Parameter nextSelect = (Parameter)nextDoRow.Parameters["SELREQ"];
                                 nextSelect.XmlInnerText = "0";
@@ -883,11 +882,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 nextEvep.CellValue = "False";
                                 nextEvep.IsCellEnabled = false;
                                 dgvCardFns.changeCellValue(dgv, rowIndex + 1, nextEvep);
-                                nextDoRow.ModifyParameter(nextDoRow.Parameters["EVEP"], "0", out changedParams, UpdateType.MODIFY);
+                                nextDoRow.ModifyParameter((Parameter)nextDoRow.Parameters["EVEP"], "0", out changedParams, UpdateType.MODIFY);
 
                                 Parameter nextEnfb = (Parameter)nextDoRow.Parameters["ENFB"];
                                 nextEnfb.IsCellEnabled = false;
-                                nextDoRow.ModifyParameter(nextDoRow.Parameters["ENFB"], "0", out changedParams, UpdateType.MODIFY);
+                                nextDoRow.ModifyParameter((Parameter)nextDoRow.Parameters["ENFB"], "0", out changedParams, UpdateType.MODIFY);
 
                                 Parameter nextEncntr = (Parameter)nextDoRow.Parameters["ENCNTR"];
                                 nextEncntr.XmlInnerText = "0";
@@ -944,10 +943,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                     foreach (GenericObject spfn in nextRow.ChildList)
                                     {
                                         if (devctlr.addedSpFunctions.ContainsValue((SpecialFunction)spfn))
-                                            devctlr.addedSpFunctions.Remove(spfn.Parameters["OFFSETNUM"].CellValue);
+                                            devctlr.addedSpFunctions.Remove(((Parameter)spfn.Parameters["OFFSETNUM"]).CellValue);
                                     }
                                     devctlr.DeleteEventAndAlarmEntry(nextRow, false, 0);
-                                    devctlr.deleteLogicInterfaceRows(nextRow.Elementkey, true);
+                                    devctlr.deleteLogicInterfaceRows(nextRow.Elementkey, true, -1);
                                 }
                                 
                                 if (Convert.ToInt16(pNext.XmlInnerText) < 16 && nextRow.MappedRows.Count > 0)
@@ -975,7 +974,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     {                         
                         // Convert.ToInt16 overflows on PNO 65535, so the module point cannot take
                         // this path.
-                        int pnums= Convert.ToInt16(Parameters["PNO"].XmlInnerText);
+                        int pnums= Convert.ToInt16(((Parameter)Parameters["PNO"]).XmlInnerText);
 
                         temCommType.IsCellEnabled = true;
                         temCommType.XmlInnerText = "0";
@@ -1023,7 +1022,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             nextCommType.CellValue = "Disable";
                             nextCommType.IsCellEnabled = true;
                             dgvCardFns.changeCellValue(dgv, rowIndex + 1, nextCommType);
-                            nextDoRow.ModifyParameter(nextDoRow.Parameters["COMMTYPE"], "0", out changedParams, UpdateType.MODIFY); 
+                            nextDoRow.ModifyParameter((Parameter)nextDoRow.Parameters["COMMTYPE"], "0", out changedParams, UpdateType.MODIFY); 
 
                             Parameter nextOn = (Parameter)nextDoRow.Parameters["ONTIME"];
                             nextOn.XmlInnerText = "100";
@@ -1051,13 +1050,13 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             nextEvep.IsCellEnabled = true;
                             dgvCardFns.changeCellValue(dgv, rowIndex + 1, nextEvep);
                             dgvCardFns.EnableDisableCell(dgv, nextEvep, rowIndex + 1);
-                            nextDoRow.ModifyParameter(nextDoRow.Parameters["EVEP"], "1", out changedParams, UpdateType.MODIFY);
+                            nextDoRow.ModifyParameter((Parameter)nextDoRow.Parameters["EVEP"], "1", out changedParams, UpdateType.MODIFY);
 
                             Parameter nextEnfb = (Parameter)nextDoRow.Parameters["ENFB"];
                             nextEnfb.IsCellEnabled = true;
                             // Clearing FBADDR goes through ModifyParameter, which releases any
                             // feedback address the partner had registered.
-                            nextDoRow.ModifyParameter(nextDoRow.Parameters["FBADDR"], "Select", out changedParams, UpdateType.MODIFY);
+                            nextDoRow.ModifyParameter((Parameter)nextDoRow.Parameters["FBADDR"], "Select", out changedParams, UpdateType.MODIFY);
                             dgvCardFns.EnableDisableCell(dgv, nextEnfb, rowIndex + 1);
                             
                             Parameter nextLogic = (Parameter)nextDoRow.Parameters["LOGICEN"];
@@ -1718,7 +1717,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     foreach (GenericObject spfn in rem.ChildList)
                     {
                         if (devctlr.addedSpFunctions.ContainsValue((SpecialFunction)spfn))
-                            devctlr.addedSpFunctions.Remove(spfn.Parameters["OFFSETNUM"].CellValue);
+                            devctlr.addedSpFunctions.Remove(((Parameter)spfn.Parameters["OFFSETNUM"]).CellValue);
                     }
                 }
                 devctlr.getProtocolConfigCtrlr().DeleteElement(rem.Elementkey);

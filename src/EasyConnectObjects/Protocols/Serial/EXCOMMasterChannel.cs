@@ -4,7 +4,6 @@ using System.Linq;
 using EasyConnect.GlobalData;
 using log4net;
 
-using EasyConnect.EasyConnectObjects.Channels;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

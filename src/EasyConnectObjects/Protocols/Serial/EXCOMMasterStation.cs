@@ -6,8 +6,6 @@ using System.Xml.XPath;
 using System.Threading;
 using System.Drawing;
 using EasyConnect.GlobalData;
-using EasyConnect.Alarms;
-using GlobalDbBuilder;
 
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial

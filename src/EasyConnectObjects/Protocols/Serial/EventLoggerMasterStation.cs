@@ -1,5 +1,4 @@
 using ComponentFactory.Krypton.Toolkit;
-using EasyConnect.EasyConnectObjects.Files;
 using EasyConnect.GlobalData;
 using log4net;
 using System;

@@ -16,8 +16,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using EasyConnect;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.Reports;
-using EasyConnect.ChannelCreation;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using System.Windows.Forms;
-using EasyConnect.EasyConnectObjectsGUI.Forms;
 using EasyConnect.EasyConnectObjects.Converters;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial

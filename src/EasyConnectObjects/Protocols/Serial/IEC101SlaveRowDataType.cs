@@ -100,7 +100,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     // An unknown data type name is an error rather than a fallback group, so a
                     // misspelt configured value stops processing with a message naming the value
                     // and the protocol.
-                    throw new Exception(Properties.Resource.configured + "'" + rowDataType + "'" + Properties.Resource.valuein + " " + GlobalData.ProtocolList.getProtocolName("IEC_101_Slave") + " " + Properties.Resource.isnotdefined);
+                    throw new Exception(Resource.configured + "'" + rowDataType + "'" + Resource.valuein + " " + GlobalData.ProtocolList.getProtocolName("IEC_101_Slave") + " " + Resource.isnotdefined);
             }
             // The group number is returned as decimal text, so callers get "1" to "16" and never
             // "-1"; the -1 start value is overwritten or the default case throws first.
@@ -146,7 +146,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     basicType = GlobalData.BasicTypes.ANALOG_OUTPUT;
                     break;
                 default:
-                    throw new Exception(Properties.Resource.findnobasictypefor + " " + rowDataType + " " + Properties.Resource.in1 + " " + GlobalData.ProtocolList.getProtocolName("IEC_101_Slave"));
+                    throw new Exception(Resource.findnobasictypefor + " " + rowDataType + " " + Resource.in1 + " " + GlobalData.ProtocolList.getProtocolName("IEC_101_Slave"));
                  }
             return basicType;
         }

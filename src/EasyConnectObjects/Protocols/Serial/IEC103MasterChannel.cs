@@ -1,7 +1,5 @@
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.FormMDIParent;
 using EasyConnect.GlobalData;
-using EasyConnect.UserComponents.FormAddDevice;
 using log4net;
 using System;
 using System.Collections.Generic;

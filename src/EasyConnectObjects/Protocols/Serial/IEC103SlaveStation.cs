@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
-using Resource = EasyConnect.Language.Resources;
-using EasyConnect.XmlFileStructure;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

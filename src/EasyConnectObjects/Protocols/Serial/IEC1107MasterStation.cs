@@ -326,7 +326,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// true, and changedParamList holds only the dependent parameters whose enabled state
         /// changed, not param itself.
         /// </summary>
-        public override bool ModifyParameter(EasyConnect.EasyConnectObjects.Protocols.Serial.Parameter param, string newXmlValue, out List<EasyConnect.EasyConnectObjects.Protocols.Serial.Parameter> changedParamList, GlobalData.UpdateType mode)
+        public override bool ModifyParameter(EasyConnect.EasyConnectObjects.Parameter param, string newXmlValue, out List<EasyConnect.EasyConnectObjects.Parameter> changedParamList, GlobalData.UpdateType mode)
         {
             changedParamList = new List<Parameter>();
             param.CellValue = param.GetDisplayValue(newXmlValue);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EasyConnect.DataAccess;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using System.Collections;

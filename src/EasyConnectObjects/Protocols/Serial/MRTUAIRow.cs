@@ -9,7 +9,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
     using Configuration;
     using EasyConnect;
-    using EasyConnectObjects.Protocols.PointMgmt;
     using GlobalData;
     using Configuration.DeviceMgmt;
 
@@ -71,7 +70,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             InitializeParameters();
             // TDT is not created in InitializeParameters, so it must already exist after this
             // call. Its choices are then replaced with the list for this gpc.
-            addLogicParameters(((MRTUAIModule)Parent).nodeObj, true);
+            addLogicParameters((Station)((MRTUAIModule)Parent).nodeObj, true);
             ((Parameter)Parameters["TDT"]).DisplayList.Clear();
             ((Parameter)Parameters["TDT"]).DisplayList = MRTUAIModule.GetTargetDataTypeList(gpc.ToString());
             // The row is added to the card's children last, so a sibling walk such as the polling
@@ -113,7 +112,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             cardNo = cardNum;
             InitRowColIndexTable();
             InitializeParameters();
-            addLogicParameters(((MRTUAIModule)Parent).nodeObj, true);
+            addLogicParameters((Station)((MRTUAIModule)Parent).nodeObj, true);
             ((Parameter)Parameters["TDT"]).DisplayList.Clear();
             ((Parameter)Parameters["TDT"]).DisplayList = MRTUAIModule.GetTargetDataTypeList(gpc.ToString());
             // The row is added to the card's children last, so a sibling walk such as the polling

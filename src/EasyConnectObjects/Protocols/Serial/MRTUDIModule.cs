@@ -7,7 +7,6 @@ using log4net;
 using ICSharpCode.SharpZipLib.Zip;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.GeneralFunctions;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial

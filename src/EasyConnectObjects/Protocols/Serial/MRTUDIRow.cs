@@ -1,12 +1,10 @@
 using System;
-using EasyConnect.Configuration.DGVCols;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {
     using System.Collections.Generic;
     using EasyConnect.Configuration;
     using EasyConnect.Configuration.DeviceMgmt;
-    using EasyConnect.Configuration.DRDataStructures;
     using EasyConnect.GlobalData;
     using System.Windows.Forms;
 
@@ -967,7 +965,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                                     this.devctlr.addedSpFunctions.Remove(((Parameter)spRow.Parameters["OFFSETNUM"]).CellValue);
                                             }
                                             this.devctlr.DeleteEventAndAlarmEntry(r, false, 0);
-                                            devctlr.deleteLogicInterfaceRows(r.Elementkey, true);
+                                            devctlr.deleteLogicInterfaceRows(r.Elementkey, true, -1);
                                         }
                                         this.devctlr.getDeviceXMLCtrlr().Remove(r);
                                         this.Parent.ChildList.Remove(r);

@@ -34,7 +34,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// Creates a point row. A GPC of 1 or 2 marks a digital input, which is how status rows are
         /// built, and 4 or 5 marks a digital output.
         /// </summary>
-        public MRTUDORow(DeviceController devCtlr, EasyConnect.GenericObject card, int rowNo, int cardNum, string devID, int gpc)
+        public MRTUDORow(DeviceController devCtlr, EasyConnect.EasyConnectObjects.GenericObject card, int rowNo, int cardNum, string devID, int gpc)
         {
             ProtocolType = ProtocolList.getProtocol("MRTU_IO");
             ProtocolName = ProtocolList.getProtocolName("MRTU_IO");
@@ -71,7 +71,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             Parent.ChildList.Add(this);
         }
 
-        public MRTUDORow(DeviceController devCtlr, EasyConnect.GenericObject card, int rowNo, int cardNum, string devID, int gpc,int pno)
+        public MRTUDORow(DeviceController devCtlr, EasyConnect.EasyConnectObjects.GenericObject card, int rowNo, int cardNum, string devID, int gpc,int pno)
         {
             ProtocolType = ProtocolList.getProtocol("MRTU_IO");
             ProtocolName = ProtocolList.getProtocolName("MRTU_IO");
@@ -108,7 +108,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// Builds an output row (GPC 4) with a given tag and description, where only those two
         /// cells are editable.
         /// </summary>
-        public MRTUDORow(DeviceController devCtlr, EasyConnect.GenericObject card, int rowNo, int cardNum, string devID, int pno, string tagName, string desc, bool chk)
+        public MRTUDORow(DeviceController devCtlr, EasyConnect.EasyConnectObjects.GenericObject card, int rowNo, int cardNum, string devID, int pno, string tagName, string desc, bool chk)
         {
             ProtocolType = ProtocolList.getProtocol("MRTU_IO");
             ProtocolName = ProtocolList.getProtocolName("MRTU_IO");
@@ -1026,7 +1026,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                         if(devctlr.addedSpFunctions.ContainsValue(sp)) devctlr.addedSpFunctions.Remove(((Parameter)sp.Parameters["OFFSETNUM"]).CellValue);
                                     }
                                     devctlr.DeleteEventAndAlarmEntry(row, false, 0);
-                                    devctlr.deleteLogicInterfaceRows(row.Elementkey, true);
+                                    devctlr.deleteLogicInterfaceRows(row.Elementkey, true, -1);
                                 }
                                 devctlr.getDeviceXMLCtrlr().Remove(row);
                                 Parent.ChildList.Remove(row);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using EasyConnect.Rules;
 using EasyConnect.GlobalData;
-using EasyConnect.Rules.Properties;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.ParameterList;
 using System.Collections;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial

@@ -520,7 +520,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             Parameter _parameterNoOfObject = row.Parameters[ "NOBJECTS" ] as Parameter;      // No of Objects
 
             // Also to be checked is the validity of the range precisely the maxRange for the object specified
-            TextBoxRange boiRange = _parameterBoi.DisplayList[ 0 ] as TextBoxRange;
+            TextBoxRange boiRange = (TextBoxRange)_parameterBoi.DisplayList[ 0 ];
             long boi = Convert.ToInt64( _parameterBoi.XmlInnerText );
             long toBoi = boi + Convert.ToInt64( _parameterNoOfObject.XmlInnerText ) - 1;
             long toBoi2 = -1;
@@ -893,7 +893,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 StopBit_CheckingObj = row.Value.Parameters[ "STOPBIT" ] as Parameter;          // Stop Bit
                 NoOfObject_CheckingObj = row.Value.Parameters[ "NOBJECTS" ] as Parameter;      // No of Objects
 
-                boiRange = Boi_CheckingObj.DisplayList[ 0 ] as TextBoxRange;
+                boiRange = (TextBoxRange)Boi_CheckingObj.DisplayList[ 0 ];
 
                 boi_CheckingObj = Convert.ToInt64( Boi_CheckingObj.XmlInnerText );
                 toBoi_CheckingObj = boi_CheckingObj + Convert.ToInt64( NoOfObject_CheckingObj.XmlInnerText ) - 1;

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using EasyConnect.GlobalData;
-using EasyConnect.DataBaseMgmt;
 
-using LogMgr;
-using EasyConnect.UserDefinedTypes;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

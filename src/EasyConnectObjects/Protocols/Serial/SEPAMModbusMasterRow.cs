@@ -14,7 +14,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
     /// OFFSET column) or a row mapped onto a source row, where OFFSET picks points within the
     /// source row's NPOINTS range.
     /// </summary>
-    class SEPAMModbusMasterRow : EasyConnect.EasyConnectObjects.Row
+    class SEPAMModbusMasterRow : Row
     {
         /// <summary>
         /// Parameter key to grid column. It must be built before InitializeParameters, because

@@ -260,7 +260,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             if (this.Parent.Parent.ElementType == ElementType.Converter)
             {
-                List<KeyValuePair<string, string>> ComPortList = GenericFunctions.GetComPortDisplayList(((EasyConnect.EasyConnectObjects.Converters.Converter)(this.Parent.Parent)).converterType);
+                Dictionary<string, string> ComPortList = GenericFunctions.GetComPortDisplayList(((EasyConnect.EasyConnectObjects.Converters.Converter)(this.Parent.Parent)).converterType);
                 foreach (KeyValuePair<string, string> ComPortValue in ComPortList)
                 {
                     param.DisplayList.Add(new ComboBoxRange(ComPortValue.Key, ComPortValue.Value));

@@ -1,7 +1,3 @@
-using EasyConnect.EasyConnectObjects.Protocols.ASCII;
-using EasyConnect.EasyConnectObjects.ProtocolSources;
-using EasyConnect.EasyConnectObjects.ProtocolSources.SPA;
-using EasyConnect.Forms;
 using EasyConnect.GlobalData;
 using System;
 using System.Collections;

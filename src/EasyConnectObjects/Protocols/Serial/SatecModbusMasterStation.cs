@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using log4net;
 
 using EasyConnect.GlobalData;
-using EasyConnect.Logging;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial

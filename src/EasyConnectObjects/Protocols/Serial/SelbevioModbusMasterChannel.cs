@@ -259,7 +259,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// Copies the value into the display and export text only. No other parameter is enabled or
         /// disabled, so changedParamList is always empty.
         /// </summary>
-        public override bool ModifyParameter(EasyConnect.EasyConnectObjects.Protocols.Serial.Parameter param, string newXmlValue, out List<EasyConnect.EasyConnectObjects.Protocols.Serial.Parameter> changedParamList, GlobalData.UpdateType mode)
+        public override bool ModifyParameter(EasyConnect.EasyConnectObjects.Parameter param, string newXmlValue, out List<EasyConnect.EasyConnectObjects.Parameter> changedParamList, GlobalData.UpdateType mode)
         {
             changedParamList = new List<Parameter>();
             param.CellValue = param.GetDisplayValue(newXmlValue);

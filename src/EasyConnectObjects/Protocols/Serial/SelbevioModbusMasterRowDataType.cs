@@ -3,7 +3,6 @@ using log4net;
 using log4net.Config;
 using System.Collections;
 using EasyConnect.GlobalData;
-using EasyConnect.DataAccess;
 
 namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using System.Windows.Forms;
-using EasyConnect.EasyConnectObjects.Readings;
 using System.Xml;
 using System;
 using System.Text.RegularExpressions;

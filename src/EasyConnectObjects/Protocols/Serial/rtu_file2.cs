@@ -53,7 +53,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     break;
                 default:
                     throw new Exception(Resource.configured + "'" + rowDataType + "'" + Resource.valuein + " " +
-                        GlobalData.ProtocolList.getProtocolName(GlobalData.ProtocolList.ProtocolName.PROCOME_Master) +
+                        GlobalData.ProtocolList.getProtocolName("PROCOME_Master") +
                         " " + Resource.isnotdefined);
             }
 
@@ -86,7 +86,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     break;
                 default:
                     throw new Exception(Resource.findnobasictypefor + " " + rowDataType + " " + Resource.in1 + " " +
-                        GlobalData.ProtocolList.getProtocolName(GlobalData.ProtocolList.ProtocolName.PROCOME_Master));
+                        GlobalData.ProtocolList.getProtocolName("PROCOME_Master"));
             }
 
             return basicType;
@@ -158,8 +158,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         public ProcomeMasterStation(GenericObject parent, uint stationNo)
         {
             this.ElementType = GlobalData.ElementType.MasterStation;
-            this.ProtocolType = GlobalData.ProtocolList.getProtocol(GlobalData.ProtocolList.ProtocolName.PROCOME_Master);
-            this.ProtocolName = GlobalData.ProtocolList.getProtocolName(GlobalData.ProtocolList.ProtocolName.PROCOME_Master);
+            this.ProtocolType = GlobalData.ProtocolList.getProtocol("PROCOME_Master");
+            this.ProtocolName = GlobalData.ProtocolList.getProtocolName("PROCOME_Master");
 
             string deviceID = GlobalData.KeyGenerator.GetDeviceID(parent.Elementkey);
             this.Elementkey = GlobalData.KeyGenerator.CreateKey(this.ElementType, this.ProtocolType, deviceID);

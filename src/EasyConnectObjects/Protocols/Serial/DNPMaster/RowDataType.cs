@@ -7,7 +7,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial.DNPMaster
     using ComponentFactory.Krypton.Toolkit;
     using EasyConnect.Properties;
     using EasyConnect.GlobalData;
-    using EasyConnect.EasyConnectObjects.Attributes.Serial;
 
     /// <summary>
     /// Same mapping as DNPSerialMasterRowDataType, with public members; the names, numbers and
