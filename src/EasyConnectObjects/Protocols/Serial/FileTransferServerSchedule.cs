@@ -271,7 +271,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             ((Parameter)child.Parameters["FEXT"]).XmlInnerText == ((Parameter)curTask.Parameters["FEXT"]).XmlInnerText &&
                             ((Parameter)child.Parameters["TTOUT"]).XmlInnerText == ((Parameter)curTask.Parameters["TTOUT"]).XmlInnerText &&
                             ((Parameter)child.Parameters["TRETRY"]).XmlInnerText == ((Parameter)curTask.Parameters["TRETRY"]).XmlInnerText)
-                            throw new System.Exception(GlobalData.Resource.thistransferisalreadyconfiguredpleaseenteranothertransfer);
+                            throw new System.Exception(Resource.thistransferisalreadyconfiguredpleaseenteranothertransfer);
                     }
                 }
             }

@@ -130,7 +130,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 return true;
             else
             {
-                MessageBox.Show(par.HeaderText + GlobalData.Resource.for1 + " " + this.displayName + " " + GlobalData.Resource.is1 + " " + par.XmlInnerText + "\n " + GlobalData.Resource.youcanaddtheuseronlyifthe + " "+ par.HeaderText +" "+ GlobalData.Resource.ispassword, GlobalData.Resource.userlist, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(par.HeaderText + Resource.for1 + " " + this.displayName + " " + Resource.is1 + " " + par.XmlInnerText + "\n " + Resource.youcanaddtheuseronlyifthe + " "+ par.HeaderText +" "+ Resource.ispassword, Resource.userlist, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
         }
@@ -149,7 +149,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     {
                         if (((Parameter)child.Parameters["UNAME"]).XmlInnerText == ((Parameter)curusrList.Parameters["UNAME"]).XmlInnerText)
                         {
-                            throw new System.Exception(GlobalData.Resource.thisusernameisalreadyconfiguredpleaseenteranotherusername);
+                            throw new System.Exception(Resource.thisusernameisalreadyconfiguredpleaseenteranotherusername);
                         }
                     }
                 }

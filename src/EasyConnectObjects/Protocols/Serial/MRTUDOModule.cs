@@ -191,7 +191,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     mRTUDORow = new MRTUDORow(devctlr, this, RowNo, cardNum, devID, 4);
                     int RowIndex = dataGridView.Rows.Add();
                     devctlr.SaveProfileRow(nodeObj.Elementkey, mRTUDORow,false);
-                    Configuration.dgvCardFns.DisplayParameters(dataGridView, mRTUDORow.Parameters, RowIndex, GPCType.MRTU.ToString());
+                    Configuration.dgvCardFns.DisplayParameters(dataGridView, mRTUDORow.Parameters, RowIndex, Constants.MRTU);
                 }
                 for (int i = 0; i < 6; i++)
                 {
@@ -349,7 +349,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             {
                 MRTUDORow child = SortedChilds[i];
                 int RowIndex = dataGridView.Rows.Add();
-                Configuration.dgvCardFns.DisplayParameters(dataGridView, child.Parameters, RowIndex, GPCType.MRTU.ToString());
+                Configuration.dgvCardFns.DisplayParameters(dataGridView, child.Parameters, RowIndex, Constants.MRTU);
             }
        }
 
