@@ -3,28 +3,15 @@ using EasyConnect;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.XmlGeneration.Device;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 using System.Collections;
 using System.Collections.Generic;
-using EasyConnect.Tests;
-using EasyConnect.UI;
 
 using ICSharpCode.SharpZipLib.Zip;
 
 using EasyConnectEngine = EasyConnect.EasyConnectObjects;
-using EasyConnect.EasyConnectObjects.Converters.DCP;
-using EasyConnect.EasyConnectObjects.Converters.XML;
-using EasyConnect.EasyConnectObjects.Converters.Modbus;
-using EasyConnect.EasyConnectObjects.Converters.OpcUa;
-using EasyConnect.EasyConnectObjects.Converters.Websocket;
 using AppSettings = EasyConnect.EasyConnectObjects.SettingsObjects;
-using EasyConnect.EasyConnectObjects.Converters.IEC61850.Client;
-using MqttClient = EasyConnect.EasyConnectObjects.Converters.MQTT.Client.MqttClient;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.EasyConnectObjects.Converters.STCPConvertor;
-using EasyConnect.EasyConnectObjects.Converters.Bacnet;
-using EasyConnect.EasyConnectObjects.Converters.DNP3;
 
 namespace EasyConnect.EasyConnectObjects {
     /// <summary>

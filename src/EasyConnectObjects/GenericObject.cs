@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ConfigurationNameSpace;
 using System.Collections;
 using System.Windows.Forms;
 using EasyConnect.GlobalData;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using ConfigurationNameSpace;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;

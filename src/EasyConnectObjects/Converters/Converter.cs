@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using dotNetCBOR.Extension;
-using CBOR.Account.CBOR_Account;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 
-using EasyConnect.Utils;
 using EasyConnect.GlobalData;
 
-using ConnectUsers;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 
-using EasyConnect.Utils;
 using EasyConnect.GlobalData;
 
-using ConnectUsers;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using EasyConnect.Global;
 using EasyConnect.GlobalData;
-using ActConst = EasyConnect.GlobalData.Actions.Constants;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using EasyConnect.Global;
 using EasyConnect.GlobalData;
-using ActConst = EasyConnect.GlobalData.Actions.Constants;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

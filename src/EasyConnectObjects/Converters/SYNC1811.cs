@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using EasyConnect.Configuration;
-using EasyConnect.ClassExtension;
 using System.Windows.Forms;
 
 namespace EasyConnect.EasyConnectObjects.Converters

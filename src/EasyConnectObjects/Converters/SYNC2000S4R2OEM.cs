@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using EasyConnect.ClassExtension;
+using EasyConnect.GlobalData;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
-using EasyConnect.Utilities;
 using System.Collections;
 
 namespace EasyConnect.EasyConnectObjects.Converters

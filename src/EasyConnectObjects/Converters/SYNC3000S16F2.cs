@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using EasyConnect.EasyConnectObjects.Interfaces;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

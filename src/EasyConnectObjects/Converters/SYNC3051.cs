@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using Microsoft.Win32;
-using EasyConnect.EasyConnectObjects.Devices.SEL751;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using EasyConnect.GlobalData;
 using Microsoft.Win32;
-using EasyConnect.EasyConnectObjects.Devices.SEL751;
 
 namespace EasyConnect.EasyConnectObjects.Converters
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using Microsoft.Win32;
-using EasyConnect.EasyConnectObjects.Devices.SEL751;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
 
 namespace EasyConnect.EasyConnectObjects.Converters

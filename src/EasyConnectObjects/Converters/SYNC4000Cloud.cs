@@ -367,7 +367,7 @@ namespace EasyConnect.EasyConnectObjects.Converters
                                         // GetGatewayInterfaces reads it from param.
                                         param.XmlInnerText = newXmlValue;
                                         defgwif.DisplayList.Add(new ComboBoxRange("No Change", "NoChange"));
-                                        List<string> networkInterfaces;
+                                        string[] networkInterfaces;
                                         networkInterfaces = GatewayNames.GetGatewayInterfaces(converterType.ToString(), param);
                                         foreach (string el in networkInterfaces)
                                         {

@@ -298,11 +298,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 if (newXmlValue.Length > 16)
                 {
                     string[] alertMsg = new string[5];
-                    alertMsg[0] = EasyConnect.Resources.Resource.pleaseentera;
+                    alertMsg[0] = Resource.pleaseentera;
                     alertMsg[1] = " ";
                     alertMsg[2] = param.HeaderText;
                     alertMsg[3] = " ";
-                    alertMsg[4] = EasyConnect.Resources.Resource.of16characters;
+                    alertMsg[4] = Resource.of16characters;
                     MessageBox.Show(string.Concat(alertMsg), param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
@@ -312,11 +312,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 if (newXmlValue.Length > 16)
                 {
                     string[] alertMsg = new string[5];
-                    alertMsg[0] = EasyConnect.Resources.Resource.pleaseentera;
+                    alertMsg[0] = Resource.pleaseentera;
                     alertMsg[1] = " ";
                     alertMsg[2] = param.HeaderText;
                     alertMsg[3] = " ";
-                    alertMsg[4] = EasyConnect.Resources.Resource.of16characters;
+                    alertMsg[4] = Resource.of16characters;
                     MessageBox.Show(string.Concat(alertMsg), param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
@@ -326,11 +326,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 if (newXmlValue.Length > 10)
                 {
                     string[] alertMsg = new string[5];
-                    alertMsg[0] = EasyConnect.Resources.Resource.pleaseentera;
+                    alertMsg[0] = Resource.pleaseentera;
                     alertMsg[1] = " ";
                     alertMsg[2] = param.HeaderText;
                     alertMsg[3] = " ";
-                    alertMsg[4] = EasyConnect.Resources.Resource.of10characters;
+                    alertMsg[4] = Resource.of10characters;
                     MessageBox.Show(string.Concat(alertMsg), param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }

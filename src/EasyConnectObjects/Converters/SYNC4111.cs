@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EasyConnect.GlobalData;
-using EasyConnect.Resources;
 using System.Windows.Forms;
 
 #endregion
@@ -235,11 +234,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 if (newXmlValue.Length > 10)
                 {
                     string[] alertMsg = new string[5];
-                    alertMsg[0] = EasyConnect.Resources.Resource.pleaseentera;
+                    alertMsg[0] = Resource.pleaseentera;
                     alertMsg[1] = " ";
                     alertMsg[2] = param.HeaderText;
                     alertMsg[3] = " ";
-                    alertMsg[4] = EasyConnect.Resources.Resource.of10characters;
+                    alertMsg[4] = Resource.of10characters;
                     MessageBox.Show(string.Concat(alertMsg), param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
@@ -251,11 +250,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 if (newXmlValue.Length > 10)
                 {
                     string[] alertMsg = new string[5];
-                    alertMsg[0] = EasyConnect.Resources.Resource.pleaseentera;
+                    alertMsg[0] = Resource.pleaseentera;
                     alertMsg[1] = " ";
                     alertMsg[2] = param.HeaderText;
                     alertMsg[3] = " ";
-                    alertMsg[4] = EasyConnect.Resources.Resource.of10characters;
+                    alertMsg[4] = Resource.of10characters;
                     MessageBox.Show(string.Concat(alertMsg), param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }

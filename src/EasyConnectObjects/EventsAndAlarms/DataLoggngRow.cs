@@ -1191,7 +1191,7 @@ namespace EasyConnect.EasyConnectObjects.EventsAndAlarms
         public void modifydataloggingParam(bool isEnabled, Parameter param)
         {
             Parameter paramDevice = (Parameter)Parameters["dataLoging"];
-            ComboBoxRange range = null;
+            ComboBoxRange range = default(ComboBoxRange);
             if (param.Key == "InstantaneousDataLogging")
             {
                 if (isEnabled)

@@ -362,6 +362,7 @@ namespace EasyConnect.EasyConnectObjects.EventsAndAlarms
         /// </summary>
         public enum ErrorNumber
         {
+            GPC_NO_ERROR = 0,
             GPCNO_MISMATCH = 1,
             NPOINTS_MISMATCH,
             ALIASNAME_MISMATCH

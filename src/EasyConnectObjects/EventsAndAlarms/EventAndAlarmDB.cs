@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EasyConnect.GlobalData;
-using EasyConnect.ProtocolImplementations;
 using System.IO;
 using System.Data.SQLite;
 using System.Data;

@@ -9,7 +9,6 @@ using System.Data;
 using EasyConnect.DBManagement;
 using System.Data.SQLite;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.AppControls;
 using System.Windows.Forms;
 
 

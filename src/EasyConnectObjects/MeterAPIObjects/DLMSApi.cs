@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.EasyConnectObjects.Devices;
 using EasyConnect.GlobalData;
 using System.Windows.Forms;
 using EasyConnect.Configuration.DeviceMgmt;

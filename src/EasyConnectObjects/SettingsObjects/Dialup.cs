@@ -1,9 +1,7 @@
 using EasyConnect.GlobalData;
-using EasyConnect.DBManagement.DiscoveryDBMgmt;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EasyConnect.GlobalFunctions;
 using System.Text.RegularExpressions;
 
 namespace EasyConnect.EasyConnectObjects.SettingsObjects

@@ -1,8 +1,6 @@
 using EasyConnect.GlobalData;
-using EasyConnect.DBManagement.DiscoveryDBMgmt;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EasyConnect.GlobalFunctions;
 
 namespace EasyConnect.EasyConnectObjects.SettingsObjects
 {

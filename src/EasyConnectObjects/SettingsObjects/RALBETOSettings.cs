@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using EasyConnect.EasyConnectObjects.DeviceObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using System.Linq;
 
@@ -77,7 +76,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
             }
             if (port.DisplayList.Count > 0)
             {
-                port.CellValue = (port.DisplayList[0] as ComboBoxRange).displayText;
+                port.CellValue = ((ComboBoxRange)port.DisplayList[0]).displayText;
             }
             else
             {
@@ -307,7 +306,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
 								}
 								if (param.DisplayList.Count > 0)
 								{
-									param.CellValue = (param.DisplayList[0] as ComboBoxRange).displayText;
+									param.CellValue = ((ComboBoxRange)param.DisplayList[0]).displayText;
 									
 									// Keeps the requested port when the value looks like a COM
 									// port; otherwise the first listed port stands.
@@ -364,7 +363,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
                     }
                     if (param.DisplayList.Count > 0)
                     {
-                        param.CellValue = (param.DisplayList[0] as ComboBoxRange).displayText;
+                        param.CellValue = ((ComboBoxRange)param.DisplayList[0]).displayText;
                     }
                     else
                     {

@@ -1,5 +1,4 @@
 using EasyConnect.GlobalData;
-using EasyConnect.UserGridConf;
 using System;
 using System.Collections.Generic;
 

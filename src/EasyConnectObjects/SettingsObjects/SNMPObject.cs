@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using EasyConnect.EasyConnectObjects.DeviceObjects;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.EasyConnectObjects.ProtocolObjects;
 namespace EasyConnect.EasyConnectObjects.SettingsObjects
 {
     /// <summary>

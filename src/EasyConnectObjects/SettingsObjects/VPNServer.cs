@@ -3,9 +3,7 @@
 using System.Collections.Generic;
 
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.FieldController;
 using EasyConnect.GlobalData;
-using EasyConnect.GlobalData.Events;
 
 #endregion UsingDirectives
 

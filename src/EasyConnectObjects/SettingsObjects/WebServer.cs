@@ -4,9 +4,7 @@ using System;
 using System.Collections.Generic;
 
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.FieldController;
 using EasyConnect.GlobalData;
-using EasyConnect.GlobalData.Events;
 
 #endregion UsingDirectives
 

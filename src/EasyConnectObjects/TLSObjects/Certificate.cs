@@ -10,7 +10,6 @@ using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.GeneralForms;
 using EasyConnect.DBManagement;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using System.Xml.Schema;
 using log4net;
 
