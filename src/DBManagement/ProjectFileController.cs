@@ -8,7 +8,6 @@ using EasyConnect.Configuration;
 using EasyConnect.FileVersioning;
 using EasyConnect.GlobalData;
 using System.Linq;
-using EasyConnect.FileVersioning.DBController;
 using EasyConnect.UserManagement.DBMgmt;
 using EasyConnect.DBManagement.DBMgmt;
 using EasyConnect.Properties;

@@ -5,7 +5,6 @@ using System.Data;
 using EasyConnect.GlobalData;
 using EasyConnect.DBManagement;
 using EasyConnect.UserManagement.DBMgmt;
-using EasyConnect.Backup;
 using System.Collections;
 using System.IO;
 using EasyConnect.GlobalData;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EasyConnect.GlobalData;
 using System.Xml;
-using EasyConnect.Database.TableOperations;
-using EasyConnect.Database;
 using System.Data.SQLite;
 using System.IO;
 

@@ -3,10 +3,7 @@ using System.Data.SQLite;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.DBManagement.DBMgmt;
-using EasyConnect.Generic;
 using EasyConnect.GlobalData;
-using EasyConnect.Logger;
-using EasyConnect.Protocols.Implementation;
 using EasyConnect.UserManagement;
 using EasyConnect.UserManagement.DBMgmt;
 

@@ -2,7 +2,6 @@ using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 using EasyConnect.GlobalData;
-using EasyConnect.Utilities;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
-using EasyConnect.IDController;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.IDController;
 using EasyConnect.GlobalData;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects.SettingsObjects;

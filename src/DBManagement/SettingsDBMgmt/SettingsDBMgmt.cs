@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
+using EasyConnect.EasyConnectObjects.Converters;
 
 namespace EasyConnect.DBManagement.SettingsDBMgmt
 {

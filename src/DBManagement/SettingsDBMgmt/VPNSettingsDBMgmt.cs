@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.EasyConnectObjects.MasterDataObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 using EasyConnect.GeneralForms;
 using EasyConnect.GlobalData;

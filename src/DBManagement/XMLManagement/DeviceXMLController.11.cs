@@ -6,25 +6,14 @@ using System.Web;
 using System.Xml.Xsl;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.Export;
-using EasyConnect.UI;
-using EasyConnect.UI.DialogView;
 using EasyConnect.GlobalData;
 using EasyConnect.DBManagement;
-using EasyConnect.UI.CommonView;
-using BrightIdeasSoftware;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.Util;
-using EasyConnect.EasyConnectObjects.Protocols.IEC104;
-using EasyConnect.EasyConnectObjects.Protocols.IEC101;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
-using EasyConnect.EasyConnectObjects.Protocols.CIP;
-using EasyConnect.Communication.TransmitEngine;
-using EasyConnect.EasyConnectObjects.Protocols.PROFINET_IO;
-using EasyConnect.EasyConnectObjects.Protocols.EtherNetActiveIP;
 using static EasyConnect.EasyConnectObjects.Protocols.Serial.DLMSMaster;
 
 

@@ -1,24 +1,15 @@
 using System;
 using System.Collections;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.DBManagement.DataManagement;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 using System.Xml;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.GeneralForms;
-using EasyConnect.GeneralControls.FlexGridControl;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.EasyConnectObjects.Connectivity;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
-using EasyConnect.CommRouterIF;
-using EasyConnect.Configuration.ConfigurationGenerator;
-using EasyConnect.EasyConnectObjects.Modbus;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.EasyConnectObjects.Slaves;
 using EasyConnect.EasyConnectObjects.MeterAPIObjects;
-using EasyConnect.EasyConnectObjects.Wavenis;
-using EasyConnect.Utility;
 namespace EasyConnect.DBManagement.XMLManagement
 {
     public partial class DeviceXMLController

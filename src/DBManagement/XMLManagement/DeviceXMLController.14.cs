@@ -1,17 +1,8 @@
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.DBManagement.EasyConnectDBManager;
-using EasyConnect.DBManagement.FileManagement;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.EasyConnectObjects.Converters.SI33;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.EasyConnectObjects.Protocols.DNP3;
-using EasyConnect.EasyConnectObjects.Protocols.ModBus;
-using EasyConnect.EasyConnectObjects.Protocols.RP570;
-using EasyConnect.EasyConnectObjects.Protocols.System61850;
-using EasyConnect.EasyConnectObjects.Protocols.Slave_61850;
-using EasyConnect.GeneralForms.ConfigurationForms.DeviceConfiguration;
 using EasyConnect.GlobalData;
 using System;
 using System.Collections;
@@ -20,11 +11,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml;
-using EasyConnect.EasyConnectObjects.Protocols.CoAP;
-using EasyConnect.EasyConnectObjects.Protocols.Device;
-using EasyConnect.EasyConnectObjects.Protocols.EIP;
-using EasyConnect.EasyConnectObjects.Protocols.SNMP_Agent;
-using EasyConnect.EasyConnectObjects.Protocols.Modbus;
 
 namespace EasyConnect.DBManagement.XMLManagement
 {

@@ -5,18 +5,12 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
-using EasyConnect.CustomControls;
-using EasyConnect.GlobalUtilities;
 using EasyConnect.DBManagement;
-using EasyConnect.Configuration.InstallationMgmt;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
-using EasyConnect.EasyConnectObjects.Protocols.IEC61850;
-using EasyConnect.IEC61131Management;
-using EasyConnect.IEC61131Management.Functions;
 using EasyConnect.EasyConnectObjects.Converters;
 namespace EasyConnect.DBManagement.XMLManagement
 {

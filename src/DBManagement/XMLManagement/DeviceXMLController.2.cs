@@ -8,10 +8,7 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
-using EasyConnect.EasyConnectObjects.Gateways;
 
-using EasyConnect.DBManagement.DatabaseProvider;
-using EasyConnect.DBManagement.DatabaseController;
 
 using GlobalData = EasyConnect.GlobalData;
 namespace EasyConnect.DBManagement.XMLManagement

@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using System.Collections;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.EasyConnectObjects.GenericObjects;
-using EasyConnect.EasyConnectObjects.GenericApps;
 using EasyConnect.EasyConnectObjects.MeterAPIObjects;
 using EasyConnect.GlobalData;
-using EasyConnect.SpaceTime;
 using EasyConnect.GeneralForms;
-using EasyConnect.Configuration.ParameterMgmt;
 using EasyConnect.Configuration.DeviceMgmt;
 
 namespace EasyConnect.DBManagement.XMLManagement

@@ -4,18 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
-using EasyConnect.XMLUtils;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.Configuration.StationMgmt;
 using EasyConnect.GlobalData;
-using EasyConnect.Configuration.DataMapMgmt;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.EasyConnectObjects.Protocols.Goose;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.Configuration.Parser;
-using EasyConnect.EasyConnectObjects.Protocols.SmartRTU;
-using EasyConnect.Configuration.CopyPaste;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
 
 
