@@ -11,7 +11,6 @@ using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.DBManagement.ProtocolDBManagement;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.Configuration.ConfigurationValidator;
 using EasyConnect.GlobalData;
 using EasyConnect.Communication.DCCP;
 

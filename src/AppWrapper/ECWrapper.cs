@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DataHandler.Ini;
 using EasyConnect.GlobalData;
-using CBOR;
 
-using EasyConnect.GeneralInterface.EasyConnectFunctions;
     
 namespace EasyConnect.AppWrapper
 {

@@ -1,5 +1,4 @@
 using EasyConnect.Communication.COAP;
-using EasyConnect.Data_Formats.CoAP;
 
 namespace EasyConnect.AppWrapper
 {

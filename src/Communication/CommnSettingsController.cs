@@ -15,7 +15,6 @@ using EasyConnect.Communication.DCCP.DownloadAllFiles;
 
 using EasyConnect.UserInterface.Communication.REST;
 using EasyConnect.Communication.DCCP.GatewayLog;
-using EasyConnect.Communication.DCCP.KPDC_OPTO;
 using EasyConnect.Communication.PDCDiagnostics;
 using EasyConnect.EasyConnectObjects.Converters;
 #endregion

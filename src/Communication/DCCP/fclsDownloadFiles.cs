@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using System.Xml;
 using EasyConnect.AppWrapper;
 using EasyConnect.AppWrapper.Communication.DCCP;
-using EasyConnect.AppWrapper.DatabaseService;
-using EasyConnect.AppWrapper.UIConfigurationService;
 using EasyConnect.Communication.DCCP.DccpPackage;
 using EasyConnect.Communication.DCCP.VersionInformation;
 using EasyConnect.GeneralForms;

@@ -19,7 +19,6 @@ using EasyConnect.AppWrapper.Communication.SerialCommnctn;
 using System.IO.Ports;
 using System.Collections;
 using EasyConnect.UserInterface.Communication.REST;
-using Veldario.Libs.CBOR;
 
 namespace EasyConnect.Communication.DCCP
 {

@@ -1,5 +1,4 @@
 using EasyConnect.AppWrapper.Communication.SerialCommnctn;
-using EasyConnect.AppWrapper.Communication.SerialCommnctn.Help;
 using EasyConnect.UserInterface;
 using EasyConnect.EasyConnectObjects;
 using System;
@@ -16,19 +15,12 @@ using System.Net.Sockets;
 
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GlobalData;
-using EasyConnect.Storage;
-using EasyConnect.UserManager;
-using EasyConnect.EasyConnectObjects.Deserializer;
 using EasyConnect.Communication.COAP;
 
 using FlexFieldControlLib;
 
 using EasyConnect.Configuration;
-using EasyConnect.Configuration.Communicator;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.Configuration.Importer;
-using EasyConnect.Configuration.Utility;
-using Veldario.Libs.CoAP.Messages;
 using Veldario.Libs.CoAP.Channels;
 
 

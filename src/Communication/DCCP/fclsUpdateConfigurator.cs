@@ -11,7 +11,6 @@ namespace EasyConnect.Communication.DCCP
     using EasyConnect.EasyConnectObjects.Converters;
     using EasyConnect.GeneralForms;
     using EasyConnect.GlobalData;
-    using EasyConnect.LogWriter;
     using EasyConnect.AppWrapper;
     using System.Windows.Forms;
     using System.Threading;

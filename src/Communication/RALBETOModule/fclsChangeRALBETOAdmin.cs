@@ -9,11 +9,6 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GeneralForms;
-using EasyConnect.GeneralClasses;
-using EasyConnect.EasyConnectObjects.GCBs;
-using EasyConnect.EasyConnectObjects.RCBs;
-using EasyConnect.DatabaseModule;
-using EasyConnect.EasyConnectObjects.DeviceItems.Stations;
 
 namespace EasyConnect.Communication.RALBETOModule
 {

@@ -1,14 +1,9 @@
 using Veldario.Libs.CoAP.Helpers;
-using Veldario.Libs.CoAP.Extensions;
 using Veldario.Libs.CoAP.Channels;
 using Veldario.Libs.CoAP.Exceptions;
-using Veldario.Libs.CoAP.Features;
 using Veldario.Libs.CoAP.Message;
-using Veldario.Libs.CoAP.Diagnostics;
-using Veldario.Libs.CoAP.Net;
 using EasyConnect;
 using EasyConnect.GlobalData;
-using EasyConnect.Database;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.Properties;
 using System;
@@ -16,14 +11,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using EasyConnect.UserInterface.Files;
 using System.Data.SQLite;
 using System.Net.NetworkInformation;
 using System.Net;
 using System.Threading;
-using EasyConnect.Logs;
 using EasyConnect.UserInterface;
-using EasyConnect.UserInterface.DragDrop;
 using PeterO.Cbor;
 
 namespace EasyConnect.AppWrapper.Communication.COAP

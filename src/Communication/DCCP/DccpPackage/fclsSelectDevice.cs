@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using EasyConnect.GlobalData;
-using EasyConnect.Hardware;
 using EasyConnect;
 
 namespace EasyConnect.Communication.DCCP.DccpPackage

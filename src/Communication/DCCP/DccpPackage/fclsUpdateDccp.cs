@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using EasyConnect.GlobalData;
-using EasyConnect.Hardware;
 
 namespace EasyConnect.Communication.DCCP.DccpPackage
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using EasyConnect.GeneralForms;
 using EasyConnect.GlobalData;
-using EasyConnect.Hardware;
 
 namespace EasyConnect.Communication.DCCP.DccpPackage
 {

@@ -18,12 +18,11 @@ using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.Communication.DCCP;
 using EasyConnect.Communication.DCCP.Reboot;
 using EasyConnect.Communication.DCCP.VersionInformation;
-using DCCPCommnDefinitions;
+using static EasyConnect.Communication.DCCP.DCCPCommnDefinitions;
 using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.DBConversions;
 using EasyConnect.DBManagement.SettingsDBMgmt;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
-using EasyConnect.EasyConnectObjects.TableConversion;
 
 namespace EasyConnect.Communication.DCCP.DownloadAllFiles
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EasyConnect.Configuration;
 
 using EasyConnect.AppWrapper;
-using EasyConnect.AppWrapper.CallbackDefinitions;
+using static EasyConnect.AppWrapper.CallbackDefinitions;
 using EasyConnect.AppWrapper.Communication.DCCP;
 using EasyConnect.GlobalData;
 using EasyConnect.GeneralForms;
