@@ -1,0 +1,250 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
+using EasyConnect.DBManagement.ExcelManagement;
+using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
+using EasyConnect.GlobalData;
+
+namespace EasyConnect.Configuration.DeviceMgmt
+{
+    /// <summary>
+    /// Row storage, element creation, Excel export and import, and the data-concentrator wizard
+    /// calls of the device controller.
+    /// </summary>
+    public partial class DeviceController
+    {
+        #region ROW STORAGE
+        /// <summary>
+        /// A new profile row takes the converter's next profile row number, is put under the
+        /// station, recorded and inserted into the device XML. An edited row keeps its number and
+        /// is rewritten in the XML.
+        /// </summary>
+        public void SaveProfileRow(String stationKey, Row profileRow, bool isModify)
+        {
+            Station station = (Station)htObjects[stationKey];
+            if (!isModify)
+            {
+                profileRow.Save(station, station.GetNextRowNo(true), false);
+                htObjects.Add(profileRow.Elementkey, profileRow);
+                devXmlCtrlr.InsertToXML(station, profileRow);
+                AddProfileandMappedRow(profileRow);
+            }
+            else
+            {
+                profileRow.Save(station, profileRow.RowNumber, true);
+                devXmlCtrlr.ModifyElement(profileRow);
+            }
+        }
+
+        /// <summary>
+        /// Stores an RTU card row under the RTU station with the row number the card gave it. The
+        /// row keeps its card as parent; it is recorded and inserted into the device XML once.
+        /// </summary>
+        public void SaveRTUProfileRow(String stationKey, Row profileRow, bool isModify)
+        {
+            Station station = (Station)htObjects[stationKey];
+            profileRow.Save(station, profileRow.RowNumber, isModify);
+            if (!htObjects.ContainsKey(profileRow.Elementkey))
+            {
+                htObjects.Add(profileRow.Elementkey, profileRow);
+                devXmlCtrlr.InsertToXML(station, profileRow);
+            }
+            else
+            {
+                devXmlCtrlr.ModifyElement(profileRow);
+            }
+        }
+
+        /// <summary>
+        /// A new mapped row takes the station's next free row number and maps from the row under
+        /// rowKey; an edited one keeps its number.
+        /// </summary>
+        public void SaveMappedRow(String stationKey, Row newMappedRow, String rowKey, bool isModify)
+        {
+            Station station = (Station)htObjects[stationKey];
+            Row mapFrom = (Row)htObjects[rowKey];
+            if (!isModify)
+            {
+                newMappedRow.Save(station, mapFrom, station.GetNextRowNo(false), false);
+                htObjects.Add(newMappedRow.Elementkey, newMappedRow);
+                devXmlCtrlr.InsertToXML(station, newMappedRow);
+                isAutomapEnabled(newMappedRow, mapFrom, station);
+                AddProfileandMappedRow(newMappedRow);
+            }
+            else
+            {
+                newMappedRow.Save(station, mapFrom, newMappedRow.RowNumber, true);
+                devXmlCtrlr.ModifyElement(newMappedRow);
+            }
+        }
+
+        public void SaveMappedRow_61850DCW(String stationKey, Row newMappedRow, String rowKey, bool isModify)
+        {
+            SaveMappedRow(stationKey, newMappedRow, rowKey, isModify);
+        }
+
+        public void Save61850ProfileRow(String stationKey, Row profileRow, bool isModify)
+        {
+            SaveProfileRow(stationKey, profileRow, isModify);
+        }
+
+        /// <summary>
+        /// Mapped 61850 rows are also kept in Mapped61850Rows.
+        /// </summary>
+        public void Save61850MappedRow(String stationKey, Row newMappedRow, String rowKey, bool isModify)
+        {
+            SaveMappedRow(stationKey, newMappedRow, rowKey, isModify);
+            if (!Mapped61850Rows.Contains(newMappedRow))
+            {
+                Mapped61850Rows.Add(newMappedRow);
+            }
+        }
+        #endregion
+
+        #region ELEMENT CREATION
+        /// <summary>
+        /// Builds a new, unsaved child element of the given type under parent.
+        /// </summary>
+        public GenericObject CreateElement(GenericObject parent, ElementType elementType)
+        {
+            GenericObject genObj = null;
+            switch (elementType)
+            {
+                case ElementType.RCB:
+                    genObj = objCtrlr.CreateRCB(parent.ProtocolType, ((Station)parent).GetNextRCBNumber());
+                    break;
+                case ElementType.GCB:
+                    genObj = objCtrlr.CreateGCB((Station)parent, ((Station)parent).GetNextGCBNumber());
+                    break;
+                case ElementType.NodeData:
+                    genObj = objCtrlr.CreateNodeData(parent);
+                    break;
+                case ElementType.CaptureObject:
+                    genObj = objCtrlr.CreateCaptureObject(parent.ProtocolType, ((DLMSSlaveObjects)parent).GetNextCaptureObjectNo());
+                    break;
+                case ElementType.MasterDataSet:
+                    genObj = new C37118MasterDataSetCollection(parent);
+                    break;
+            }
+            return genObj;
+        }
+        #endregion
+
+        #region EXCEL
+        private bool CreateExcelController()
+        {
+            if (this.devExcelCtrlr == null)
+            {
+                try
+                {
+                    this.devExcelCtrlr = new DeviceExcelController(this);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(Resource.thisfeaturerequiresmicrosoftexcelinyoursystem, Resource.error,
+                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Exports the rows of the station that holds the profile under profileKey.
+        /// </summary>
+        public void ExportToExcel(String profileKey, String fileName)
+        {
+            Station station = (Station)htObjects[profileKey].Parent;
+            if (CreateExcelController())
+                devExcelCtrlr.ExportToExcel(station, station.GetAllComboBoxValues());
+        }
+
+        public void ExportToExcel(Row profileRow)
+        {
+            Station station = (Station)profileRow.Parent;
+            if (CreateExcelController())
+                devExcelCtrlr.ExportToExcel(station, station.GetAllComboBoxValues());
+        }
+
+        public void ExportToExcel(Row profileRow, ArrayList rowList)
+        {
+            Station station = (Station)profileRow.Parent;
+            if (CreateExcelController())
+                devExcelCtrlr.ExportToExcel(station, station.GetAllComboBoxValues(), rowList);
+        }
+
+        /// <summary>
+        /// Each sheet row becomes a new profile row of the profile's station: the columns are
+        /// matched to the row's parameters by header text and their display text is set as the
+        /// parameter value.
+        /// </summary>
+        public void ImportExcel(String profileKey, String srcFile)
+        {
+            GenericObject profileObj = htObjects[profileKey];
+            Station station = (Station)profileObj.Parent;
+            if (!CreateExcelController())
+                return;
+            List<Dictionary<string, string>> importedRows = devExcelCtrlr.ImportExcel(profileObj, srcFile);
+            foreach (Dictionary<string, string> rowData in importedRows)
+            {
+                Row row = CreateNewProfileRow(station.Elementkey, false);
+                foreach (Parameter param in new ArrayList(row.Parameters.Values))
+                {
+                    string cellText;
+                    if (param.HeaderText != null && rowData.TryGetValue(param.HeaderText, out cellText) && cellText != null)
+                    {
+                        List<Parameter> changedParams;
+                        row.ModifyParameter(param, param.GetXmlValue(cellText), out changedParams, UpdateType.MODIFY);
+                    }
+                }
+                protocolConfigCtrlr.SaveProfileRow(station.Elementkey, row, false);
+            }
+        }
+        #endregion
+
+        #region DATA CONCENTRATOR WIZARD
+        public void ShowAddRowForm(string stationKey)
+        {
+            protocolConfigCtrlr.ShowAddRowForm((Station)htObjects[stationKey]);
+        }
+
+        public void ShowAutoMapForm(string stationKey)
+        {
+            protocolConfigCtrlr.ShowAutoMapForm((Station)htObjects[stationKey]);
+        }
+
+        public void SelectSlaveNode(string stationKey, string stn)
+        {
+            protocolConfigCtrlr.SelectSlaveNode((Station)htObjects[stationKey], stn);
+        }
+
+        public Station check_slaveIsPresent(string stationKey, Row row)
+        {
+            return protocolConfigCtrlr.check_slaveIsPresent((Station)htObjects[stationKey], row);
+        }
+
+        /// <summary>
+        /// The new mapped row belongs to the server station and maps from the client row.
+        /// </summary>
+        public Row createNewMappedRow_DCW(string clntStnkey, string clientRowkey, string serverStationKey)
+        {
+            return CreateNewMappedRow(clientRowkey, serverStationKey);
+        }
+
+        public bool checkrowOverlapped(string stationKey, string slvStnKey, Row row, out Row overlapWith)
+        {
+            return IsRowOverlapped(slvStnKey, row, out overlapWith);
+        }
+
+        public ProtocolConfigCtrlr getProtocolConfigurationCntrlr()
+        {
+            return protocolConfigCtrlr;
+        }
+        #endregion
+    }
+}
