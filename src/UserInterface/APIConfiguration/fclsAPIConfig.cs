@@ -9,10 +9,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.DBManagement.DBClasses;
 using System.IO;
-using EasyConnect.PresentationLayer.Common;
-using EasyConnect.DBManagement.ConnectionMasterDBManagement;
 using EasyConnect.DBManagement.ProtocolDBManagement;
 using EasyConnect.UserInterface.GeneralForms;
 #endregion ***************************** Namespaces ************************************

@@ -32,7 +32,7 @@ namespace EasyConnect.UserInterface.GeneralForms
         private Label lblSB;
         private Button btnTest;
         private ConfigurationController configCtlr = null;
-        private Communication.RALBETOModule.RALBETOHelper ralbetoSettingsModule = null;
+        private EasyConnect.Communication.RALBETOModule.RALBETOHelper ralbetoSettingsModule = null;
         private ResourceManager resManager = null;
         private string devId = "";
         private string eleKey = "";

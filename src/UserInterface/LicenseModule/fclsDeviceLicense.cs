@@ -6,15 +6,10 @@ using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
-using EasyConnect.UserInterface.CommandFactory;
 using EasyConnect.UserInterface;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
-using EasyConnect.Communication.MessageBlocks;
-using EasyConnect.Communication.MessageUtils;
 using ComponentFactory.Krypton.Toolkit;
-using EasyConnect.Logger;
-using EasyConnect.LogSystem.DataLogging;
 using EasyConnect.LicenseMangmnt;
 
 namespace EasyConnect.UserInterface.LicenseModule

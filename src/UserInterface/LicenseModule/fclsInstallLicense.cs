@@ -15,7 +15,7 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.AppWrapper;
 using EasyConnect.GeneralForms;
 using EasyConnect.Communication.DCCP;
-using EasyConnect.AppWrapper.CallbackDefinitions;
+using static EasyConnect.AppWrapper.CallbackDefinitions;
 using EasyConnect.AppWrapper.Communication.DCCP;
 
 namespace EasyConnect.UserInterface.LicenseModule

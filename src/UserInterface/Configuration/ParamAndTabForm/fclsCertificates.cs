@@ -9,7 +9,6 @@ using System.IO;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.TLSObjects;
 using EasyConnect.Configuration;
-using EasyConnect.Database;
 using EasyConnect.GlobalData;
 using EasyConnect.Configuration.DeviceMgmt;
 namespace EasyConnect.UserInterface.Configuration.ParamAndTabForm
