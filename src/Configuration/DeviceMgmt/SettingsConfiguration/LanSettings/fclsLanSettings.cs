@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using EasyConnect.AppWrapper;
 using EasyConnect.Communication.DCCP;
-using EasyConnect.Communication.DCCP.DCCPCommnDefinitions;
+using static EasyConnect.Communication.DCCP.DCCPCommnDefinitions;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.SettingsObjects;

@@ -20,7 +20,6 @@ using EasyConnect.GlobalData;
 using EasyConnect.GeneralForms;
 using EasyConnect.AppWrapper;
 using System.Security.Cryptography;
-using EasyConnect.Configuration.DeviceMgmt.ConnectionMgmt;
 #endregion
 
 namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings

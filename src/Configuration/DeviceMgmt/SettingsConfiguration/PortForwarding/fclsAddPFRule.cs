@@ -7,7 +7,6 @@ using System.Web;
 
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
-using EasyConnect.Configuration.DeviceMgmt.Dialogs;
 
 
 

@@ -15,7 +15,6 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GeneralForms;
 using EasyConnect.Communication;
-using EasyConnect.FilteringComponents;
 using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
 
 namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig

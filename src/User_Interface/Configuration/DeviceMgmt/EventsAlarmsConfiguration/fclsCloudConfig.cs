@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.CommunicationObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.CloudObjects;
-using EasyConnect.EasyConnectObjects.CloudObjects.CloudConfigConstants;
+using static EasyConnect.EasyConnectObjects.CloudObjects.CloudConfigConstants;
 
 namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfiguration
 {

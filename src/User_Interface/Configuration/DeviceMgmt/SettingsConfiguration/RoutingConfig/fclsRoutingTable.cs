@@ -20,7 +20,7 @@ using EasyConnect.GeneralForms;
 
 namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig
 {
-    public class fclsRoutingTablePanel : System.Windows.Forms.Form
+    public partial class fclsRoutingTable : System.Windows.Forms.Form
     {
         #region DATA MEMBERS
 
@@ -42,7 +42,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
 
         #region CONSTRUCTOR
 
-        public fclsRoutingTablePanel(ConverterList devmodel, string ip)
+        public fclsRoutingTable(ConverterList devmodel, string ip)
         {
             this.devModel = devmodel;
             this.ipAddr = ip;
