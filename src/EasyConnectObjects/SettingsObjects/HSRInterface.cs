@@ -130,7 +130,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
         /// <summary>
         /// No dependent fields and no validation: the new value is always accepted.
         /// </summary>
-        public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode = UpdateType.UPDATE)
+        public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode = UpdateType.MODIFY)
         {
             changedParamList = new List<Parameter>();
             param.CellValue = param.GetDisplayValue(newXmlValue);

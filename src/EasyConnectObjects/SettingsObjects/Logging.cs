@@ -201,7 +201,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
         /// only those dependents, not param itself, so the caller can refresh their cells. This
         /// always returns true.
         /// </summary>
-        public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode = UpdateType.UPDATE)
+        public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode = UpdateType.MODIFY)
         {
             changedParamList = new List<Parameter>();
             // Turning communication logging off puts the directory back to "/tmp/" and locks it.

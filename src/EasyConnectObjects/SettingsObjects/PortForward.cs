@@ -122,7 +122,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
         /// otherwise as IPv6. On failure this returns false and leaves param unchanged. Every other
         /// key is written unchecked.
         /// </summary>
-        public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode = UpdateType.UPDATE)
+        public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode = UpdateType.MODIFY)
         {
             changedParamList = new List<Parameter>();
             if (param.Key == "DESTIP")
