@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Xml;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.DBManagement.DBConversions
@@ -37,6 +39,7 @@ namespace EasyConnect.DBManagement.DBConversions
                 parser.insertConverter();
                 parser.insertChannel();
                 parser.insertConversions();
+                insertProtocolNames(xmlFile);
             }
             finally
             {
@@ -46,13 +49,29 @@ namespace EasyConnect.DBManagement.DBConversions
             }
         }
 
+        /// <summary>
+        /// Keeps each channel's protocol (its Name attribute), which DBToXmlConverter writes back.
+        /// </summary>
+        private void insertProtocolNames(string xmlFile)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(xmlFile);
+            List<object[]> rows = new List<object[]>();
+            foreach (XmlNode chn in doc.SelectSingleNode("//CONFIGURATION").ChildNodes)
+            {
+                if (chn.NodeType == XmlNodeType.Element && chn.Name.StartsWith("Channel-") && chn.Attributes["Name"] != null)
+                    rows.Add(new object[] { chn.Attributes["Name"].Value, Convert.ToInt32(chn.Name.Replace("Channel-", string.Empty)) });
+            }
+            runWithParameters("update " + table(2) + " set protocolName = @p0 where chID = @p1", rows);
+        }
+
         private void createTables()
         {
             string attr = "attrName VARCHAR(50), attrValue TEXT";
             string keys = "key1 TEXT, key2 TEXT, key3 TEXT, key4 TEXT";
             List<string> sql = new List<string>();
             sql.Add("CREATE TABLE " + table(1) + " (" + attr + ", status INTEGER)");
-            sql.Add("CREATE TABLE " + table(2) + " (chID INTEGER PRIMARY KEY, port INTEGER, chType INTEGER)");
+            sql.Add("CREATE TABLE " + table(2) + " (chID INTEGER PRIMARY KEY, port INTEGER, chType INTEGER, protocolName TEXT)");
             sql.Add("CREATE TABLE " + table(3) + " (chID INTEGER, paramNo INTEGER, " + attr + ")");
             sql.Add("CREATE TABLE " + table(4) + " (nodeID INTEGER PRIMARY KEY, chID INTEGER, nodeType INTEGER)");
             sql.Add("CREATE TABLE " + table(5) + " (nodeID INTEGER, paramNo INTEGER, " + attr + ")");

@@ -202,7 +202,12 @@ namespace Microsoft.Office.Interop.Excel
             object allowInsertingRows, object allowInsertingHyperlinks, object allowDeletingColumns, object allowDeletingRows,
             object allowSorting, object allowFiltering, object allowUsingPivotTables)
         {
-            Sheet.ProtectSheet(password is string ? (string)password : null);
+            if (password is string)
+                Sheet.ProtectSheet((string)password);
+            else if (Sheet is XSSFSheet)
+                ((XSSFSheet)Sheet).EnableLocking();
+            else
+                Sheet.ProtectSheet(string.Empty);
         }
     }
 
@@ -625,7 +630,10 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool IgnoreBlank { set { current().EmptyCellAllowed = value; } }
 
-        public bool InCellDropdown { set { current().SuppressDropDownArrow = !value; } }
+        /// <summary>
+        /// NPOI's flag reads the other way round for .xlsx sheets, where true shows the arrow.
+        /// </summary>
+        public bool InCellDropdown { set { current().SuppressDropDownArrow = range.Sheet is XSSFSheet ? value : !value; } }
         public string InputMessage { set { current().CreatePromptBox(string.Empty, value); } }
         public bool ShowInput { set { current().ShowPromptBox = value; } }
 
