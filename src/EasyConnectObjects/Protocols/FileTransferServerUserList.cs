@@ -111,7 +111,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
             {
                 if (GeneralValidation.IsAlphaNumeric(newXmlValue))
                 {
-                    MessageBox.Show(GlobalData.Resource.theformatof + " " + param.HeaderText + " " + GlobalData.Resource.isnotcorrect + "\n" + GlobalData.Resource.valid + " " + param.HeaderText + " " + GlobalData.Resource.contains + " '.' , '_' " + GlobalData.Resource.and + " " + GlobalData.Resource.alphanumericcharactersonly, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Resource.theformatof + " " + param.HeaderText + " " + Resource.isnotcorrect + "\n" + Resource.valid + " " + param.HeaderText + " " + Resource.contains + " '.' , '_' " + Resource.and + " " + Resource.alphanumericcharactersonly, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
             }
