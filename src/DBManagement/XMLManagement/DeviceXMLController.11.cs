@@ -14,7 +14,6 @@ using NPOI.SS.Util;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
-using static EasyConnect.EasyConnectObjects.Protocols.Serial.DLMSMaster;
 
 
 namespace EasyConnect.DBManagement.XMLManagement
