@@ -129,7 +129,14 @@ namespace EasyConnect.UserManagement.Controller
             if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value)
                 return false;
             string path = writeTempZip((byte[])dt.Rows[0][0]);
-            return new LicenseHandler().verifyLicense(path, null);
+            try
+            {
+                return new LicenseHandler().verifyLicense(path, null);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         public void SaveNewUser(UserClass user, bool isUpdate)
