@@ -72,7 +72,7 @@ namespace EasyConnect.UserManagement.Controller
 
         /// <summary>
         /// True when the user exists and the MD5 hash of the password matches the stored one; the
-        /// user then becomes the signed-in user.
+        /// user then becomes the signed-in user and the session's start time is taken.
         /// </summary>
         public bool userLogIn(string userName, string password)
         {
@@ -100,6 +100,7 @@ namespace EasyConnect.UserManagement.Controller
             user.Password = password;
             ApplicationData.currentUser = user;
             ApplicationData.loggedInUser = userName;
+            ApplicationData.starttime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             return true;
         }
 
@@ -117,6 +118,7 @@ namespace EasyConnect.UserManagement.Controller
             int userID = getUserLicenseID(userName);
             ApplicationData.currentUserLicense = new UserLicense(userName, password, license, userID);
             ApplicationData.currentUserLicense.cloudSave = UserMgmtDBController.getUserPreference(userID);
+            ApplicationData.starttime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             return true;
         }
 
