@@ -164,6 +164,20 @@ namespace EasyConnect.DBManagement.ProtocolDBManagement
         }
 
         /// <summary>
+        /// The stored bytes of the protocol's firmware for the device model whose file name is that
+        /// of filePath, or null when none is stored.
+        /// </summary>
+        public byte[] getFirmware(int protocolID, string devName, string filePath)
+        {
+            foreach (FirmwareDetails fw in getFirmwareDetails(protocolID))
+            {
+                if (fw.devName == devName && fw.file != null && Path.GetFileName(fw.fileName) == Path.GetFileName(filePath))
+                    return fw.file;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// The GUID of the named protocol, or an empty string.
         /// </summary>
         public string getGUID(string protocolName)
