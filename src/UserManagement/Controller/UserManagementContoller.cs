@@ -66,7 +66,6 @@ namespace EasyConnect.UserManagement.Controller
             UserMgmtDBController.insertObject(adminRole);
             UserClass adminUser = new UserClass();
             adminUser.UserRole = adminRole;
-            adminUser.UserDesc = "Administrator";
             UserMgmtDBController.insertObject(adminUser);
         }
 
