@@ -96,7 +96,6 @@ namespace EasyConnect.UserManagement.Controller
                 return false;
 
             UserClass user = UserMgmtDBController.getUserclass(Convert.ToInt32(dt.Rows[0][0]));
-            user.Password = password;
             ApplicationData.currentUser = user;
             ApplicationData.loggedInUser = userName;
             ApplicationData.starttime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
