@@ -33,15 +33,14 @@ namespace EasyConnect.Communication.DCCP
         private static readonly log4net.ILog firmwareLog = log4net.LogManager.GetLogger("FirmwareLog");
 
         private CommnSettingsController commnSettingsController;
-        private ConnectionSettings defaultSettings;
         private int ethernetCount;
         private ConnectionSettings diagSettings;
 
         public DCCPCommnController() { }
 
-        public DCCPCommnController(ConnectionSettings conSett)
+        internal DCCPCommnController(CommnSettingsController ctrl)
         {
-            defaultSettings = conSett;
+            commnSettingsController = ctrl;
         }
 
         internal static DCCPCommnController Instance(CommnSettingsController ctrl)
@@ -49,14 +48,6 @@ namespace EasyConnect.Communication.DCCP
             if (instance == null)
                 instance = new DCCPCommnController();
             instance.commnSettingsController = ctrl;
-            return instance;
-        }
-
-        internal static DCCPCommnController Instance(ConnectionSettings conSett)
-        {
-            if (instance == null)
-                instance = new DCCPCommnController();
-            instance.defaultSettings = conSett;
             return instance;
         }
 
