@@ -899,7 +899,7 @@ namespace EasyConnect.AppWrapper
                 if (common.CheckedItems["ImportToconfiguration"]) 
                 {
                     evAlmConfigPath = null;
-                    loadConfiguration loadConfig = null;
+                    string loadConfig = null;
                     if (!isUploadModelAvailable)
                     {
                         modelToUplaod = common.deviceModel;
@@ -957,7 +957,7 @@ namespace EasyConnect.AppWrapper
                         modelToUplaod == ConverterList.SYNC1911)
                     {
                         evAlmConfigPath = null;
-                        loadConfiguration loadConfig = null;
+                        string loadConfig = null;
                         if (!isUploadModelAvailable)
                         {
                             modelToUplaod = common.deviceModel;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using EasyConnect.Configuration;
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.EasyConnectObjects.ICCP;
 using EasyConnect.EasyConnectObjects.Converters;
 
 namespace EasyConnect.Communication.DCCP

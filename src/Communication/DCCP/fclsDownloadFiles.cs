@@ -1,4 +1,3 @@
-using EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.HSBMaster;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +18,6 @@ using EasyConnect.Properties;
 using EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.User_Interface.GeneralForms;
 using EasyConnect.UserInterface;
-using EasyConnect.UserInterface.UserControls;
 
 namespace EasyConnect.Communication.DCCP
 {

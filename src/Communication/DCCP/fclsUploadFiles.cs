@@ -81,7 +81,7 @@ namespace EasyConnect.Communication.DCCP
             // shrinks by their height.
             if (showOnlyTheSelDev)
             {
-                this.Text =EasyConnect.GlobalData.Resource.update + " " + cmbDeviceName.Text;
+                this.Text =Resource.update + " " + cmbDeviceName.Text;
                 pnlUploadOptions.Visible = false;
                 this.Height -= pnlUploadOptions.Height;
                 isModelAvailable = true;
@@ -118,21 +118,21 @@ namespace EasyConnect.Communication.DCCP
                     switch (msgParams.msgType)
                     {
                         case MsgboxType.Error:
-                            MessageBox.Show(msgParams.msg, GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(msgParams.msg, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
                         case MsgboxType.Info:
-                            MessageBox.Show(msgParams.msg, GlobalData.Resource.information, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(msgParams.msg, Resource.information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         case MsgboxType.Warning_OK:
-                            MessageBox.Show(msgParams.msg, GlobalData.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(msgParams.msg, Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
                         case MsgboxType.Warning_YesNo:
-                            if (MessageBox.Show(msgParams.msg, GlobalData.Resource.warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                            if (MessageBox.Show(msgParams.msg, Resource.warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                 return true;
                             else
                                 return false;
                         case MsgboxType.Question_YesNo:
-                            if (MessageBox.Show(msgParams.msg, GlobalData.Resource.warning, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                            if (MessageBox.Show(msgParams.msg, Resource.warning, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 return true;
                             else
                                 return false;
@@ -257,19 +257,19 @@ namespace EasyConnect.Communication.DCCP
         {
             if (GlobalData.GeneralValidation.isIPAddressZero(ipAddrConnect.Text))
             {
-                MessageBox.Show(GlobalData.Resource.enteravalidipaddresstoconnect, GlobalData.Resource.ipadddress, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(Resource.enteravalidipaddresstoconnect, Resource.ipadddress, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
             if (rdBtnSaveToDirectory.Checked)
             {
                 if (string.IsNullOrEmpty(txtBxSaveDirectory.Text))
                 {
-                    MessageBox.Show(GlobalData.Resource.selectafoldertosavethefile, GlobalData.Resource.selectfolder, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Resource.selectafoldertosavethefile, Resource.selectfolder, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
                 if (System.IO.Directory.Exists(txtBxSaveDirectory.Text)==false)
                 {
-                    MessageBox.Show(GlobalData.Resource.selectedfolder + " " + txtBxSaveDirectory.Text + " " + GlobalData.Resource.notfound, GlobalData.Resource.foldernotfound, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Resource.selectedfolder + " " + txtBxSaveDirectory.Text + " " + Resource.notfound, Resource.foldernotfound, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
             }
@@ -281,7 +281,7 @@ namespace EasyConnect.Communication.DCCP
             {
                 if (string.IsNullOrEmpty(cmbDeviceName.Text))
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.pleaseselectadevicetoupdate, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Resource.pleaseselectadevicetoupdate, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
                 if (chkBxConfigFile.Checked)
@@ -289,7 +289,7 @@ namespace EasyConnect.Communication.DCCP
                     string key = converterList[cmbDeviceName.Text];
                     if (appWrapperObj.EC_getProtConfigChildCount(key) > 0)
                     {
-                        if (MessageBox.Show(GlobalData.Resource.updatingtheconfigurationfilewillremovethechannelswhicharecurrentlyconfigured + " " + GlobalData.Resource.doyouwanttocontinue, GlobalData.Resource.warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                        if (MessageBox.Show(Resource.updatingtheconfigurationfilewillremovethechannelswhicharecurrentlyconfigured + " " + Resource.doyouwanttocontinue, Resource.warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                         {
                             return false;
                         }
@@ -325,7 +325,7 @@ namespace EasyConnect.Communication.DCCP
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -338,7 +338,7 @@ namespace EasyConnect.Communication.DCCP
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -351,7 +351,7 @@ namespace EasyConnect.Communication.DCCP
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -367,7 +367,7 @@ namespace EasyConnect.Communication.DCCP
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -385,7 +385,7 @@ namespace EasyConnect.Communication.DCCP
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -412,7 +412,7 @@ namespace EasyConnect.Communication.DCCP
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         public string deviceID = string.Empty;
@@ -430,7 +430,7 @@ namespace EasyConnect.Communication.DCCP
                 {
                     EasyConnect.GeneralForms.fclsPrgBar.ShowProgressBarForm(ProgressBarStyle.Continuous);
                     EasyConnect.GeneralForms.fclsPrgBar.UpdateProgress("Initializing", 10);
-                    updateStatusValues(10, GlobalData.Resource.initializingthevalues);
+                    updateStatusValues(10, Resource.initializingthevalues);
                     // dialogRes stays 0 if validation fails, so the dialog stays open and the
                     // status line is reset.
                     dialogRes = 0;
@@ -480,13 +480,13 @@ namespace EasyConnect.Communication.DCCP
 
                 if (dialogRes > 0)
                     this.DialogResult = DialogResult.OK;
-                updateStatusValues(0, GlobalData.Resource.pressuploadtoupload);
+                updateStatusValues(0, Resource.pressuploadtoupload);
             }
             catch (Exception ex)
             {
                 prgBar.Value = 0;
-                lblStatus.Text = EasyConnect.GlobalData.Resource.pressuploadtoupload;
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                lblStatus.Text = Resource.pressuploadtoupload;
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                 EasyConnect.GeneralForms.fclsPrgBar.CloseProgressBarForm();
             }
@@ -508,7 +508,7 @@ namespace EasyConnect.Communication.DCCP
                 prgBar.Visible = lblStatus.Visible = true;
                 prgBar.Value = 10;
                 prgBar.Value = 20;
-                lblStatus.Text = GlobalData.Resource.terminatingprocesspleasewait;
+                lblStatus.Text = Resource.terminatingprocesspleasewait;
                 // threadTable is looked up by the consett field, so this needs consett to be the
                 // key the running transfer was stored under, or the lookup throws.
                 if (threadTable[consett].IsAlive)
@@ -752,7 +752,7 @@ namespace EasyConnect.Communication.DCCP
                 string paddr = "";
                 //Get Lan settings
                 dccpCtrlr = new DCCPCommnController();
-                EasyConnect.GeneralForms.fclsPrgBar.UpdateProgress(GlobalData.Resource.connectingto + " " + consett.IPAddress, 20);
+                EasyConnect.GeneralForms.fclsPrgBar.UpdateProgress(Resource.connectingto + " " + consett.IPAddress, 20);
                 if (IsContinue)
                 {
                     dccpCtrlr.getLanSettings(consett, EasyConnect.GlobalData.ButtonID.VELDARIO_GET_LAN_SETTINGS, out eth0, out eth1, out gate0, out gate1, out paddr, out tunnelAddr, out netMask);
