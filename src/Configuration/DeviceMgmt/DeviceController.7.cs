@@ -25,7 +25,7 @@ namespace EasyConnect.Configuration.DeviceMgmt
         /// mappings that depend on those in turn. isDelete is true when the element is deleted, and
         /// false when its instance number changed from oldRowNum.
         /// </summary>
-        public bool deleteLogicInterfaceRows(string elementKey, bool isDelete, long oldRowNum)
+        public bool deleteLogicInterfaceRows(string elementKey, bool isDelete, long oldRowNum = -1)
         {
             // When an instance number of a row has changed, when a station is deleted, when a channel is deleted.
             List<Row> rowListToDelete = new List<Row>();
