@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
@@ -244,6 +245,26 @@ namespace EasyConnect.Configuration.DeviceMgmt
         public ProtocolConfigCtrlr getProtocolConfigurationCntrlr()
         {
             return protocolConfigCtrlr;
+        }
+        #endregion
+
+        #region LOGIC CHECK
+        /// <summary>
+        /// The basic type a row's current data type (its GPC value) stands for, read through the
+        /// GetBasicType of the row's data type class (row class name plus "DataType"). NULL when the
+        /// row has no GPC or its protocol has no such lookup, so the caller keeps the saved type.
+        /// </summary>
+        private BasicTypes getRowBasicType(Row rowObj)
+        {
+            Parameter gpc = rowObj.Parameters["GPC"] as Parameter;
+            Type dataType = rowObj.GetType().Assembly.GetType(rowObj.GetType().FullName + "DataType");
+            if (gpc == null || dataType == null)
+                return BasicTypes.NULL;
+            MethodInfo lookup = dataType.GetMethod("GetBasicType", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
+                null, new Type[] { typeof(string) }, null);
+            if (lookup == null || lookup.ReturnType != typeof(BasicTypes))
+                return BasicTypes.NULL;
+            return (BasicTypes)lookup.Invoke(null, new object[] { gpc.XmlInnerText });
         }
         #endregion
     }
