@@ -6,7 +6,6 @@ using System.Configuration;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
-using FlexSetup;
 using System.Drawing.Imaging;
 using ComponentFactory.Krypton.Toolkit;
 using System.Security.Cryptography.X509Certificates;

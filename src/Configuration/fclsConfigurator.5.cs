@@ -1,5 +1,4 @@
 using ComponentFactory.Krypton.Toolkit;
-using CoAPLib;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,7 +9,6 @@ using EasyConnect.AppWrapper.Communication.REST;
 using EasyConnect.Communication.REST;
 using EasyConnect.DataStructures.Devicedef;
 using EasyConnect.Customization;
-using RepoController;
 using EasyConnect.DataStructures;
 using System.Linq;
 using EasyConnect.UserInterface.Configuration;

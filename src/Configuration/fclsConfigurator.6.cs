@@ -3,7 +3,6 @@ using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.DBConversions;
 using EasyConnect.GeneralForms;
 using EasyConnect.GlobalData;
-using LoadingControls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -49,7 +49,6 @@ using EasyConnect.Services.OpCenter.OpBE;
 using System.Xml.XPath;
 using EasyConnect.GlobalData.ManipulatedClasses.Logic.LogicElements;
 using EasyConnect.Services.Diagnostics;
-using ManagedOpenSsl.Bindings;
 using EasyConnect.UserInterface.Configuration.CommunicationSettings.Firewall;
 using ICSharpCode.SharpZipLib.Zip;
 using log4net;

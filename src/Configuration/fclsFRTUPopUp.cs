@@ -12,7 +12,6 @@ using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 
-using EasyConnect.Configuration.Protocols.Serial.Packets.M2MSP.Spec;
 using EasyConnect.EasyConnectObjects.Converters;
 
 namespace EasyConnect.Configuration

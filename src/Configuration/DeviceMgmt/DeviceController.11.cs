@@ -53,12 +53,9 @@ using EasyConnect.Configuration.Web_Bind;
 using System.IO;
 using EasyConnect.Configuration.DeviceMgmt.VolatileVariables;
 using EasyConnect.HelperClasses;
-using SNMPLib;
 using System.Windows.Forms.DataVisualization.Charting;
 using EasyConnect.EasyConnectObjects.Protocols.LogicController.LogicVariables;
-using EasyLogicLib;
 
-using MessagingLib;
 using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration;
 using EasyConnect.UserInterface.Configuration.DeviceMgmt;

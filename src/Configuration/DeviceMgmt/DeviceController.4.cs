@@ -10,7 +10,6 @@ using EasyConnect.EasyConnectObjects.SettingsObjects;
 using EasyConnect.EasyConnectObjects.TLSObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.Properties;
-using Logger;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -18,6 +18,7 @@ using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 using EasyConnect.EasyConnectObjects.Protocols.IEC_104.Slave;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects.TLSObjects;
+using Protocols = EasyConnect.EasyConnectObjects.Protocols;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {
