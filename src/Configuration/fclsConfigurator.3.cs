@@ -4,16 +4,10 @@ using System.IO;
 using System.Collections.Generic;
 using ComponentFactory.Krypton.Toolkit;
 using EasyConnect.GlobalData;
-using EasyConnect.Configuration.GlobalForms;
-using EasyConnect.Configuration.ConfigurationPages;
 using EasyConnect.UserInterface.GeneralForms;
-using EasyConnect.Configuration.GeneralForms;
 using Microsoft.Win32;
 using log4net.Appender;
 using System.Net.Sockets;
-using EasyConnect.Configuration.SerialCommunications;
-using EasyConnect.Configuration.UDPCommunications;
-using EasyConnect.Configuration.LANCommunications;
 using System.Diagnostics.Contracts;
 using System.Linq;
 

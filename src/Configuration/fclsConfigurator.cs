@@ -1,35 +1,17 @@
 using System;
 using System.Windows.Forms;
-using EasyConnect.XMLC;
 using EasyConnect.GlobalData;
 using EasyConnect.Communication;
 using EasyConnect.Configuration.SupportControls;
-using EasyConnect.Configuration.GatewayDialogs;
-using EasyConnect.Configuration.SupportForms;
 using System.Collections.Generic;
 using Excel = Microsoft.Office.Interop.Excel;
-using EasyConnect.Configuration.DevController;
-using EasyConnect.IEC61850;
 using EasyConnect.Configuration.SupportControls.FloatingToolbar;
 using ComponentFactory.Krypton.Toolkit;
 
-using EasyConnect.Communication.TCPNet.Client.DeviceController;
-using EasyConnect.ECUpdator;
 using System.Runtime.InteropServices;
-using EasyConnect.Configuration.GatewayDialogs.UserManagement;
-using EasyConnect.IEC61850.IID_Import;
 using EasyConnect.AppWrapper;
-using EasyConnect.Configuration.GatewayDialogs.GatewayDevice;
-using EasyConnect.Configuration.DBManager.DBCommon;
-using EasyConnect.Configuration.DBManager;
-using EasyConnect.DBMonitor;
-using EasyConnect.ToggleSwitch;
-using EasyConnect.Configuration.Forms;
-using EasyConnect.UserManagement.BLL;
 using EasyConnect.UserManagement.Entity;
 using log4net;
-using EasyConnect.UserManagement.Common;
-using EasyConnect.API.Util;
 using FileManager = EasyConnect.Configuration.FileManager;
 using static EasyConnect.IEC61850.DeviceProfileMappingController;
 

@@ -10,8 +10,6 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
-using EasyConnect.Logger;
-using EasyConnect.Connection;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using TextBoxRange = EasyConnect.GlobalData.TextBoxRange;
 

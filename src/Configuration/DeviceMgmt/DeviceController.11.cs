@@ -8,26 +8,7 @@ using System.Windows.Forms;
 
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.EasyConnectObjects.Protocols.BACnet;
-using EasyConnect.EasyConnectObjects.Protocols.CDT;
-using EasyConnect.EasyConnectObjects.Protocols.Counter;
-using EasyConnect.EasyConnectObjects.Protocols.Dcubed;
-using EasyConnect.EasyConnectObjects.Protocols.DNP3;
-using EasyConnect.EasyConnectObjects.Protocols.EIP_Master;
-using EasyConnect.EasyConnectObjects.Protocols.GemstonePMU;
-using EasyConnect.EasyConnectObjects.Protocols.GlobalMaster;
-using EasyConnect.EasyConnectObjects.Protocols.IEC104;
-using EasyConnect.EasyConnectObjects.Protocols.LogicController;
-using EasyConnect.EasyConnectObjects.Protocols.MBTCP;
-using EasyConnect.EasyConnectObjects.Protocols.Modbus;
-using EasyConnect.EasyConnectObjects.Protocols.Modbus.EasySerial;
-using EasyConnect.EasyConnectObjects.Protocols.Omicron;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.Buffer;
-using EasyConnect.EasyConnectObjects.Protocols.SNMP;
-using EasyConnect.EasyConnectObjects.Protocols.SPA;
-using EasyConnect.EasyConnectObjects.Protocols.STANDARD_PROTOCOL;
-using EasyConnect.EasyConnectObjects.ServerDevice;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
@@ -35,36 +16,18 @@ using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
 using EasyConnect.EasyConnectObjects.Converters;
 
 using EasyConnect.DBManagement.XMLManagement;
-using EasyConnect.Conversion;
 using EasyConnect.UserInterface;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.DBManagement;
-using EasyConnect.DBManagement.SQLManagement;
 using EasyConnect.DBManagement.ExcelManagement;
 
-using EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration;
-using EasyConnect.UserInterface.Library;
-using EasyConnect.Configuration.DeviceMgmt.EventsAlarmsConfiguration;
-using EasyConnect.EasyConnectObjects.ChangeOut;
-using EasyConnect.UserInterface.ServerDevice;
-using EasyConnect.EasyConnectObjects.DevConfig;
 using EasyConnect.DBManagement.LogManagament;
-using EasyConnect.Configuration.Web_Bind;
 using System.IO;
-using EasyConnect.Configuration.DeviceMgmt.VolatileVariables;
-using EasyConnect.HelperClasses;
 using System.Windows.Forms.DataVisualization.Charting;
-using EasyConnect.EasyConnectObjects.Protocols.LogicController.LogicVariables;
 
 using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration;
 using EasyConnect.UserInterface.Configuration.DeviceMgmt;
-using EasyConnect.DBManagement.ExcelManagement.VariableSummaryExport;
-using EasyConnect.DBManagement.ExcelManagement.VariableImport;
-using EasyConnect.UserInterface.Configuration.ServerDevice;
-using EasyConnect.DBManagement.CommonConfigHandler;
-using EasyConnect.EasyConnectObjects.Protocols.C37118Masterr;
-using EasyConnect.EasyConnectObjects.Protocols.MatrikonOpcServer;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {

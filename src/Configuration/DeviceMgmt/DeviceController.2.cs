@@ -8,19 +8,12 @@ using log4net;
 using EasyConnect;
 using EasyConnect.GlobalData;
 
-using EasyConnect.Validation;
 
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.EasyConnectObjects.Profiles;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
-using EasyConnect.EasyConnectObjects.AnalogAndDigitalPoints;
 using EasyConnect.EasyConnectObjects.Converters;
 
-using EasyConnect.Configuration.AnalogAndDigitalPoints;
-using EasyConnect.Configuration.ProfileMapping;
-using EasyConnect.Configuration.ProtocolMapping;
-using EasyConnect.Configuration.EventAlarmMgmt;
 
 using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.XMLManagement;         
@@ -28,8 +21,6 @@ using EasyConnect.DBManagement.XMLManagement;
 using System.Xml.Serialization;
 using System.Data.SQLite;
 using EasyConnect.EasyConnectObjects.MeterAPIObjects;
-using EasyConnect.EasyConnectObjects.MeterAPIObjects.EmeraldMeter;
-using EasyConnect.DBManagement.DBOperations;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {

@@ -5,12 +5,9 @@ using System.Collections;
 using log4net;
 using ComponentFactory.Krypton.Toolkit;
 using Excel = Microsoft.Office.Interop.Excel;
-using EasyConnect.SqlRepository;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.Configuration.DeviceMgmt.ServerConfiguration;
-using EasyConnect.Configuration.FrameProcessingEngine;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
 
 namespace EasyConnect.Configuration.DeviceMgmt
