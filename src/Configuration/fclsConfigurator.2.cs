@@ -11,7 +11,6 @@ using ComponentFactory.Krypton.Toolkit;
 using System.Security.Cryptography.X509Certificates;
 using EasyConnect.GlobalData;
 using EasyConnect.AppWrapper;
-using EasyConnect.Converters.Entity;
 using EasyConnect.UserManagement.Entity;
 using EasyConnect.Configuration.SupportControls.FloatingToolbar;
 

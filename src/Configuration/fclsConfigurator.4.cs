@@ -12,21 +12,12 @@ using System.IO;
 using System.Configuration;
 using System.Text.RegularExpressions;
 using EasyConnect.EasyConnectObjects;
-using EasyConnect.EasyConnectObjects.DataLinkLayer;
-using EasyConnect.EasyConnectObjects.PhysicalLayer;
-using EasyConnect.EasyConnectObjects.ApplicationLayer;
-using EasyConnect.EasyConnectObjects.PresentationLayer;
-using EasyConnect.EasyConnectObjects.TransportLayer;
-using EasyConnect.EasyConnectObjects.SessionLayer;
-using EasyConnect.EasyConnectObjects.NetworkLayer;
-using EasyConnect.EasyConnectObjects.VPN;
 using EasyConnect.EasyConnectObjects.Converters;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Zip;
 using EasyConnect.GlobalData;
 using EasyConnect.GeneralForms;
-using EasyConnect.UserManagement.Controller;
 using EasyConnect.UserManagement.Entity;
 
 

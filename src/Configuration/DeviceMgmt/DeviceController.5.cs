@@ -5,26 +5,13 @@ using System.Linq;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GlobalData;
-using EasyConnect.CutCopyPasteMgr;
 using EasyConnect.EasyConnectObjects.Protocols;
 using System.Windows.Forms;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.EasyConnectObjects.MeterAPIObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
-using EasyConnect.EasyConnectObjects.Protocols.IEC61850;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.DNP;
-using EasyConnect.EasyConnectObjects.Protocols.Modbus;
-using EasyConnect.XmlNodeMgr;
-using EasyConnect.XMLManagementLib;
 using EasyConnect.EasyConnectObjects.Protocols.TCP;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.IEC101;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.IEC103;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.IEC102;
-using EasyConnect.EasyConnectObjects.Protocols.Serial.IEC870_5;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
-using EasyConnect.EasyConnectObjects.Protocols.Peer.IEC61850;
-using EasyConnect.EasyConnectObjects.Protocols.OPCClient;
-using EasyConnect.EasyConnectObjects.Protocols.DICN2;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {

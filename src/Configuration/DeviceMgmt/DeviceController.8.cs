@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using EasyConnect.EasyConnectObjects.Parameters;
-using EasyConnect.GlobalDataDefinitions;
-using EasyConnect.Common;
-using EasyConnect.DBManagement.Miscellaneous;
 using EasyConnect.Configuration.ProtocolConfiguration;
 
 namespace EasyConnect.Configuration.DeviceMgmt
