@@ -33,7 +33,6 @@ using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.Configuration.VPNConfiguration;
-using EasyConnect.Configuration.DataStructures;
 
 using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.LogManagament;

@@ -7,12 +7,8 @@ using System.Security.Cryptography;
 using EasyConnect.AppWrapper;
 using EasyConnect.AppWrapper.Communication.REST;
 using EasyConnect.Communication.REST;
-using EasyConnect.DataStructures.Devicedef;
-using EasyConnect.Customization;
-using EasyConnect.DataStructures;
 using System.Linq;
 using EasyConnect.UserInterface.Configuration;
-using EasyConnect.UserInterface.Configuration.IED_ModelDesigner;
 
 namespace EasyConnect.Configuration
 {

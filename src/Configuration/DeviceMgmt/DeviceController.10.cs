@@ -22,7 +22,6 @@ using EasyConnect.EasyConnectObjects.Protocols.Peer;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
-using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.DBSettings;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings;
 #endregion
 

@@ -1,6 +1,4 @@
 using EasyConnect.DBManagement;
-using EasyConnect.DBManagement.ConverterManagement;
-using EasyConnect.DBManagement.ExportCfg;
 using EasyConnect.DBManagement.XMLManagement;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
@@ -18,7 +16,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using EasyConnect.DBManagement.EventsAndAlarms;
 using EasyConnect.DBManagement.ProtocolDBManagement;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 using EasyConnect.LicenseMangmnt;
