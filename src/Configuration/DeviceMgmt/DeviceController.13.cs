@@ -200,7 +200,7 @@ namespace EasyConnect.Configuration.DeviceMgmt
                     if (param.HeaderText != null && rowData.TryGetValue(param.HeaderText, out cellText) && cellText != null)
                     {
                         List<Parameter> changedParams;
-                        row.ModifyParameter(param, param.GetXmlValue(cellText), out changedParams, UpdateType.MODIFY);
+                        row.ModifyParameter(param, param.GetXmlValue(cellText), out changedParams, UpdateType.LOAD);
                     }
                 }
                 protocolConfigCtrlr.SaveProfileRow(station.Elementkey, row, false);
