@@ -22,9 +22,9 @@ namespace EasyConnect.SupportControls
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue,
             DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             DateTimePickerEditingControl ctl =
                 (DateTimePickerEditingControl)this.DataGridView.EditingControl;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             ctl.Format = DateTimePickerFormat.Custom;
             ctl.CustomFormat = this.Style.Format;
             // This format is parsed by hand, splitting on the space, then on '/' and ':'. A

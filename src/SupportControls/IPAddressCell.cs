@@ -18,8 +18,8 @@ namespace EasyConnect.SupportControls
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             IPAddressEditingControl ec = this.DataGridView.EditingControl as IPAddressEditingControl;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
             try
             {

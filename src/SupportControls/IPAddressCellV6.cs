@@ -19,8 +19,8 @@ namespace EasyConnect.SupportControls
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
 
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             IPAddressV6EditingControl ctl = this.DataGridView.EditingControl as IPAddressV6EditingControl;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             try
             {
 

@@ -18,12 +18,12 @@ namespace EasyConnect.SupportControls
             DataGridViewCellStyle dataGridViewCellStyle)
         {
             // Set the value of the editing control to the current cell value.
-            base.InitializeEditingControl(rowIndex, initialFormattedValue,
-                dataGridViewCellStyle);
             // The grid has already built the editor from EditType, so this cast yields a
             // MACAddrEditingControl.
             MACAddrEditingControl ctl =
                 DataGridView.EditingControl as MACAddrEditingControl;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue,
+                dataGridViewCellStyle);
 
             // If the value cannot be converted, the editor opens empty instead of failing the
             // edit.

@@ -18,10 +18,10 @@ namespace EasyConnect.SupportControls
         public override void InitializeEditingControl(int rowIndex, object
           initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue,
-                dataGridViewCellStyle);
             MACAddressEditingControl ctl =
                 DataGridView.EditingControl as MACAddressEditingControl;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue,
+                dataGridViewCellStyle);
 
             try
             {

@@ -18,10 +18,10 @@ namespace EasyConnect.SupportControls
           initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             // The base call runs first so the editor is styled before its text is set.
-            base.InitializeEditingControl(rowIndex, initialFormattedValue,
-                dataGridViewCellStyle);
             TimeStampHHMMEditingControl ctl =
                 DataGridView.EditingControl as TimeStampHHMMEditingControl;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue,
+                dataGridViewCellStyle);
 
             try
             {
