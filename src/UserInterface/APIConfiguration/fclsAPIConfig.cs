@@ -1392,14 +1392,14 @@ namespace EasyConnect.UserInterface.APIConfiguration
             // validate protocol name
             if (string.IsNullOrEmpty(this.txtBoxName.Text))
             {
-                MessageBox.Show(EasyConnect.GlobalData.Resource.pleasespecifyaprotocolname, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(EasyConnect.Resource.pleasespecifyaprotocolname, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (this.txtBoxName.Text.Length > 0)
             {
                 if (!pattern.IsMatch(this.txtBoxName.Text))
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.specialcharactersotherthanthesenotallowed, EasyConnect.GlobalData.Resource.rename, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(EasyConnect.Resource.specialcharactersotherthanthesenotallowed, EasyConnect.Resource.rename, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // On a rejected name the text box returns to the last accepted name.
                     this.txtBoxName.Text = tempProtocolObj.protocolName;
                     return false;
@@ -1409,7 +1409,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             // keep its own name.
             if (tempProtocolObj.protocolName != this.txtBoxName.Text && nameExists(this.txtBoxName.Text))
             {
-                MessageBox.Show(EasyConnect.GlobalData.Resource.namealreadyexists, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(EasyConnect.Resource.namealreadyexists, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtBoxName.Text = tempProtocolObj.protocolName;
                 return false;
             }
@@ -1434,7 +1434,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 if (param.Key == newTag)
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.xmltagnamemustbeuniquesametagnamealreadyexists, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(EasyConnect.Resource.xmltagnamemustbeuniquesametagnamealreadyexists, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -1453,7 +1453,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 if (param.HeaderText == newTag)
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.parameternamemustbeuniquesametagnamealreadyexists, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(EasyConnect.Resource.parameternamemustbeuniquesametagnamealreadyexists, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -1478,7 +1478,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                 if (!temp.XmlAttributes.ContainsKey("Type") ||
                     (temp.XmlAttributes.ContainsKey("Type") && string.IsNullOrEmpty(temp.XmlAttributes["Type"].ToString())))
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.pleaseenterthevalueoftypeattributeforthepreviousxmltagname, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(EasyConnect.Resource.pleaseenterthevalueoftypeattributeforthepreviousxmltagname, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -1511,7 +1511,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         // A combo box parameter with no entries cannot be saved.
                         if (param.DisplayControl == GridViewControlType.COMBOBOX && param.DisplayList.Count == 0)
                         {
-                            MessageBox.Show(EasyConnect.GlobalData.Resource.pleasedefinethecomboboxrangeof + " " + param.HeaderText + " " + EasyConnect.GlobalData.Resource.in1 + " " + tabPage.Text + ".", EasyConnect.GlobalData.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(EasyConnect.Resource.pleasedefinethecomboboxrangeof + " " + param.HeaderText + " " + EasyConnect.Resource.in1 + " " + tabPage.Text + ".", EasyConnect.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                     }
@@ -1546,7 +1546,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         // if string -- then mandatory to set the value range of the strings
                         if (param.DisplayControl == GridViewControlType.TEXTBOX && param.Datatype == DataType.STRING && param.DisplayList.Count == 0)
                         {
-                            MessageBox.Show(EasyConnect.GlobalData.Resource.pleaseenteravalidintegernumberforstringlength.TrimEnd('.') + " " + EasyConnect.GlobalData.Resource.for1 + " " + param.HeaderText + " " + EasyConnect.GlobalData.Resource.in1 + " " + tabPage.Text + ".", EasyConnect.GlobalData.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(EasyConnect.Resource.pleaseenteravalidintegernumberforstringlength.TrimEnd('.') + " " + EasyConnect.Resource.for1 + " " + param.HeaderText + " " + EasyConnect.Resource.in1 + " " + tabPage.Text + ".", EasyConnect.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                     }
@@ -1587,7 +1587,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         i++;
                         if (i == 2)
                         {
-                            MessageBox.Show(EasyConnect.GlobalData.Resource.multiplefirmwareselectionforthesamedeviceisnotallowed, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(EasyConnect.Resource.multiplefirmwareselectionforthesamedeviceisnotallowed, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
                     }
@@ -1609,7 +1609,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             // is written.
             if (istempObjModified || !newProtocolSaved)
             {
-                if (MessageBox.Show(EasyConnect.GlobalData.Resource.changesintheselectedprotocolconfigurationisnotsavedproceedwithoutsaving, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                if (MessageBox.Show(EasyConnect.Resource.changesintheselectedprotocolconfigurationisnotsavedproceedwithoutsaving, EasyConnect.Resource.error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
                     return;
                 }
@@ -1617,8 +1617,8 @@ namespace EasyConnect.UserInterface.APIConfiguration
                 newProtocolSaved = true;
             }
             isSaveListClicked = true;
-            MessageBox.Show(EasyConnect.GlobalData.Resource.applicationshouldberestartedtogetthecurrentupdatesincustomprotocols, EasyConnect.GlobalData.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            fclsCircleLoadingbar.ShowProgressBarForm(LoadingControls.LoadingCircle.StylePresets.Firefox, EasyConnect.GlobalData.Resource.savingconfiguration);
+            MessageBox.Show(EasyConnect.Resource.applicationshouldberestartedtogetthecurrentupdatesincustomprotocols, EasyConnect.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            fclsCircleLoadingbar.ShowProgressBarForm(LoadingControls.LoadingCircle.StylePresets.Firefox, EasyConnect.Resource.savingconfiguration);
             bgdwrker = new BackgroundWorker();
             // Cancel stays disabled until the worker finishes, so the form cannot close while the
             // database write runs.
@@ -1769,7 +1769,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.dgvParams.CancelEdit();
             }
         }
@@ -1796,7 +1796,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -1834,7 +1834,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.dgvParams.CancelEdit();
             }
         }
@@ -1897,7 +1897,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                     }
                     else
                     {
-                        MessageBox.Show(EasyConnect.GlobalData.Resource.pleaseselectadevice, EasyConnect.GlobalData.Resource.devicenotselected, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(EasyConnect.Resource.pleaseselectadevice, EasyConnect.Resource.devicenotselected, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
@@ -1963,7 +1963,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -2008,7 +2008,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.dgvFirmwareSettings.CancelEdit();
             }
         }
@@ -2027,7 +2027,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                 // Confirming here drops the current unsaved edits before another protocol loads.
                 if (istempObjModified || !newProtocolSaved)
                 {
-                    if (MessageBox.Show(EasyConnect.GlobalData.Resource.changesintheselectedprotocolconfigurationisnotsavedproceedwithoutsaving, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                    if (MessageBox.Show(EasyConnect.Resource.changesintheselectedprotocolconfigurationisnotsavedproceedwithoutsaving, EasyConnect.Resource.error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                     {
                         return;
                     }
@@ -2161,7 +2161,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         break;
                 }
                 if (!continueOps)
-                    if (MessageBox.Show(EasyConnect.GlobalData.Resource.changingprotocoltypewillresettheaddedparametersatnodelevel + ".", EasyConnect.GlobalData.Resource.information, MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK)
+                    if (MessageBox.Show(EasyConnect.Resource.changingprotocoltypewillresettheaddedparametersatnodelevel + ".", EasyConnect.Resource.information, MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK)
                         continueOps = true;
                 if (continueOps)
                 {
@@ -2271,13 +2271,13 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         }
                         else
                         {
-                            MessageBox.Show(EasyConnect.GlobalData.Resource.defaultparameterscannotbereordered, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(EasyConnect.Resource.defaultparameterscannotbereordered, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
                 else
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.pleaseselectrowtoreorder, EasyConnect.GlobalData.Resource.noitemselected, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(EasyConnect.Resource.pleaseselectrowtoreorder, EasyConnect.Resource.noitemselected, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -2323,13 +2323,13 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         }
                         else
                         {
-                            MessageBox.Show(EasyConnect.GlobalData.Resource.defaultparameterscannotbereordered, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(EasyConnect.Resource.defaultparameterscannotbereordered, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
                 else
                 {
-                    MessageBox.Show(EasyConnect.GlobalData.Resource.pleaseselectrowtoreorder, EasyConnect.GlobalData.Resource.noitemselected, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(EasyConnect.Resource.pleaseselectrowtoreorder, EasyConnect.Resource.noitemselected, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -2380,7 +2380,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
 
                         }
                         else
-                            MessageBox.Show(EasyConnect.GlobalData.Resource.defaultparameterscannotbedeleted, EasyConnect.GlobalData.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(EasyConnect.Resource.defaultparameterscannotbedeleted, EasyConnect.Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
                 else
@@ -2423,7 +2423,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                     // validate fimware data
                     if (defaultFirmData.Count == 0)
                     {
-                        if (MessageBox.Show(EasyConnect.GlobalData.Resource.firmwaredetailsarenotspecified + EasyConnect.GlobalData.Resource.doyouwanttocontinue, EasyConnect.GlobalData.Resource.firmwarenotincluded, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
+                        if (MessageBox.Show(EasyConnect.Resource.firmwaredetailsarenotspecified + EasyConnect.Resource.doyouwanttocontinue, EasyConnect.Resource.firmwarenotincluded, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                             return;
                     }
                     else
@@ -2523,7 +2523,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
         {
             if (listProtocols.Items.Count > 0)
             {
-                if (MessageBox.Show(EasyConnect.GlobalData.Resource.doyouwanttodelete + " " + listProtocols.SelectedItem.ToString() + " " + EasyConnect.GlobalData.Resource.fromthelist, EasyConnect.GlobalData.Resource.delete, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                if (MessageBox.Show(EasyConnect.Resource.doyouwanttodelete + " " + listProtocols.SelectedItem.ToString() + " " + EasyConnect.Resource.fromthelist, EasyConnect.Resource.delete, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     string keyValue = getKeyValue(listProtocols.SelectedItem.ToString());
                     if (protocolList.ContainsKey(keyValue))
@@ -2608,7 +2608,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         if (listProtocols.Items.Contains(kvp.Value.protocolName))
                         {
                             name = getDefaultProtocolName();
-                            if (MessageBox.Show(EasyConnect.GlobalData.Resource.aprotocolwithsameprotocolnamealreadyexists + EasyConnect.GlobalData.Resource.Theimportedprotocolwillbesavedas + " " + name + ".", EasyConnect.GlobalData.Resource.duplicateprotocol, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+                            if (MessageBox.Show(EasyConnect.Resource.aprotocolwithsameprotocolnamealreadyexists + EasyConnect.Resource.Theimportedprotocolwillbesavedas + " " + name + ".", EasyConnect.Resource.duplicateprotocol, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
                                 return;
                         }
                         protocol.protocolName = name;
@@ -2645,7 +2645,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                 {
                     if (istempObjModified || !newProtocolSaved)
                     {
-                        if (MessageBox.Show(EasyConnect.GlobalData.Resource.changesintheselectedprotocolconfigurationisnotsavedproceedwithoutsaving, EasyConnect.GlobalData.Resource.error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                        if (MessageBox.Show(EasyConnect.Resource.changesintheselectedprotocolconfigurationisnotsavedproceedwithoutsaving, EasyConnect.Resource.error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                         {
                             e.Cancel = true;
                             return;
@@ -2795,7 +2795,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 if (listProtocols.Items.Count > 0)
                 {
-                    if (MessageBox.Show(EasyConnect.GlobalData.Resource.doyouwanttodelete + " " + listProtocols.SelectedItem.ToString() + " " + EasyConnect.GlobalData.Resource.fromthelist, EasyConnect.GlobalData.Resource.delete, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                    if (MessageBox.Show(EasyConnect.Resource.doyouwanttodelete + " " + listProtocols.SelectedItem.ToString() + " " + EasyConnect.Resource.fromthelist, EasyConnect.Resource.delete, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         string keyValue = getKeyValue(listProtocols.SelectedItem.ToString());
                         if (protocolList.ContainsKey(keyValue))
