@@ -2,7 +2,6 @@
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GlobalData;
-using EasyConnect.LogEvents;
 using EasyConnect.SupportControls;
 using System;
 using System.Collections;

@@ -8,10 +8,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
     using EasyConnect.EasyConnectObjects.Protocols;
     using EasyConnect.EasyConnectObjects;
     using EasyConnect.GlobalData;
-    using EasyConnect.EasyConnectObjects.Protocols.Security;
     using EasyConnect.GeneralForms;
     using System.Collections;
-    using EasyConnect.EasyConnectObjects.Protocols.Web;
 
     /// <summary>
     /// A form for showing profile and mapping

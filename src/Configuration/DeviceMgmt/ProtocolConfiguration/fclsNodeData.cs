@@ -5,7 +5,6 @@ using EasyConnect.GlobalData;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EasyConnect.EasyConnectObjects.Protocols.C37118_Master.Configuration;
 
 namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 {

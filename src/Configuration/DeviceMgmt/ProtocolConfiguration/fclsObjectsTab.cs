@@ -10,9 +10,7 @@ using System.Collections.Generic;
 using EasyConnect.GlobalData;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
-using EasyConnect.EasyConnectObjects.Protocols.TCPIP;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
-using EasyConnect.DBCommands;
 
 namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 {

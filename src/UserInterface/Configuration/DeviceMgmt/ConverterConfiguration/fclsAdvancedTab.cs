@@ -22,19 +22,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections;
-using CheckComboBox;
 using ComponentFactory.Krypton.Toolkit;
-using EasyConnect.SQLite;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GlobalData;
 using EasyConnect.Configuration;
 using IPAddressControlLib;
 using System.IO;
-using EasyConnect.EasyConnectObjects.Operations;
-using EasyConnect.EasyConnectObjects.OutputDevice;
-using EasyConnect.EasyConnectObjects.InputDevice;
-using EasyConnect.SecurityHandler;
 
 namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ConverterConfiguration
 {

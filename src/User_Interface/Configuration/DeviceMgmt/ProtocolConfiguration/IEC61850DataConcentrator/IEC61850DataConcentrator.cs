@@ -8,7 +8,6 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
     using EasyConnect.Configuration;
     using EasyConnect.Configuration.DeviceMgmt;
     using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
-    using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration.Peer;
     using EasyConnect.EasyConnectObjects;
     using EasyConnect.EasyConnectObjects.Protocols;
     using EasyConnect.EasyConnectObjects.Protocols.Peer;

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EasyConnect.User_Interface.Controls;
-using EasyConnect.ProtocolConfiguration;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
-using CheckBoxCombobox;
-using EasyConnect.User_Interface.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects;
 
 namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator

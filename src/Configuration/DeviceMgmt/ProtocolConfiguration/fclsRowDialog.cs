@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.GlobalData;
+
+namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
+{
+    /// <summary>
+    /// The shape shared by the add and modify dialogs of profile and mapped rows: the row's
+    /// parameters in a grid, each edit goes through Row.ModifyParameter after
+    /// dgvParamFns.ValidateParam, and Save checks the row against the station (overlap, number of
+    /// points) before ProtocolConfigCtrlr saves it. Adding profile rows keeps the dialog open with
+    /// a fresh row for the next entry; a mapped row or a modified row closes it with OK.
+    /// </summary>
+    public class fclsRowDialog : Form
+    {
+        protected ProtocolConfigCtrlr protocolConfigCtrlr;
+        protected string stationKey;
+        protected Row row;
+        protected Row mapFrom;
+        protected bool isModify;
+        protected bool isMapped;
+
+        protected DataGridView dgvParameters;
+        protected Panel pnlBtm;
+        protected Button btnSave;
+        protected Button btnCancel;
+        private bool isFilling;
+
+        public fclsRowDialog()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The row being added or modified.
+        /// </summary>
+        public Row CurrentRow
+        {
+            get { return row; }
+        }
+
+        /// <summary>
+        /// A new profile row of the station.
+        /// </summary>
+        protected void InitProfileRow(ProtocolConfigCtrlr protocolConfigCtrlr, string stationKey)
+        {
+            this.protocolConfigCtrlr = protocolConfigCtrlr;
+            this.stationKey = stationKey;
+            this.isModify = false;
+            this.isMapped = false;
+            this.Text = Resource.add;
+            CreateNewRow();
+        }
+
+        /// <summary>
+        /// A new row of the station mapped from a profile row of another station.
+        /// </summary>
+        protected void InitMappedRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station)
+        {
+            this.protocolConfigCtrlr = protocolConfigCtrlr;
+            this.stationKey = station.Elementkey;
+            this.mapFrom = mapFrom;
+            this.isModify = false;
+            this.isMapped = true;
+            this.Text = Resource.add;
+            CreateNewRow();
+        }
+
+        /// <summary>
+        /// An existing profile or mapped row.
+        /// </summary>
+        protected void InitModifyRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row row, bool isMapped)
+        {
+            this.protocolConfigCtrlr = protocolConfigCtrlr;
+            this.stationKey = row.Parent.Elementkey;
+            this.row = row;
+            this.mapFrom = row.MapFrom;
+            this.isModify = true;
+            this.isMapped = isMapped;
+            this.Text = Resource.modify;
+            DisplayParameters();
+        }
+
+        protected virtual void CreateNewRow()
+        {
+            if (isMapped)
+                row = protocolConfigCtrlr.CreateNewMappedRow(mapFrom.Elementkey, stationKey);
+            else
+                row = protocolConfigCtrlr.CreateNewProfileRow(stationKey, false);
+            DisplayParameters();
+        }
+
+        protected void DisplayParameters()
+        {
+            isFilling = true;
+            try
+            {
+                dgvParamFns.DisplayParameters(dgvParameters, row.Parameters);
+                dgvParameters.Columns[dgvParamFns.colParamName].Width = 200;
+                dgvParameters.Columns[dgvParamFns.colParamValue].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
+            finally
+            {
+                isFilling = false;
+            }
+        }
+
+        /// <summary>
+        /// Sets one parameter of the row as the grid would, and shows the values it changed.
+        /// </summary>
+        public bool ModifyParameter(Parameter param, string newXmlValue)
+        {
+            if (!dgvParamFns.ValidateParam(row.Elementkey ?? string.Empty, param, newXmlValue))
+                return false;
+            List<Parameter> changedParamList;
+            if (!row.ModifyParameter(param, newXmlValue, out changedParamList, UpdateType.MODIFY))
+                return false;
+            isFilling = true;
+            try
+            {
+                foreach (DataGridViewRow gridRow in dgvParameters.Rows)
+                {
+                    if (gridRow.Tag == param)
+                        gridRow.Cells[dgvParamFns.colParamValue].Value = param.CellValue;
+                }
+                dgvParamFns.ModifyDependencyParameters(dgvParameters, changedParamList);
+            }
+            finally
+            {
+                isFilling = false;
+            }
+            return true;
+        }
+
+        private void ModifyParameter(int rowIndex)
+        {
+            DataGridViewRow gridRow = dgvParameters.Rows[rowIndex];
+            Parameter param = gridRow.Tag as Parameter;
+            if (param == null || param.IsHeading)
+                return;
+            DataGridViewCell cell = gridRow.Cells[dgvParamFns.colParamValue];
+            string newXmlValue = param.GetXmlValue(Convert.ToString(cell.Value));
+            if (newXmlValue == param.XmlInnerText)
+                return;
+            try
+            {
+                if (!ModifyParameter(param, newXmlValue))
+                    RestoreCell(cell, param);
+            }
+            catch (Exception ex)
+            {
+                RestoreCell(cell, param);
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void RestoreCell(DataGridViewCell cell, Parameter param)
+        {
+            isFilling = true;
+            cell.Value = param.CellValue;
+            isFilling = false;
+        }
+
+        protected virtual bool ValidateRow()
+        {
+            foreach (DataGridViewRow gridRow in dgvParameters.Rows)
+            {
+                Parameter param = gridRow.Tag as Parameter;
+                if (param == null || param.IsHeading || !param.IsCellEnabled)
+                    continue;
+                if (!dgvParamFns.ValidateParam(row.Elementkey ?? string.Empty, param, param.XmlInnerText))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Checks and saves the row; false when a check refused it. The station's checks raise
+        /// their own messages as exceptions.
+        /// </summary>
+        public bool SaveRow()
+        {
+            if (!ValidateRow())
+                return false;
+            Row overlapWith;
+            if (protocolConfigCtrlr.IsRowOverlapped(stationKey, row, out overlapWith))
+                return false;
+            if (isMapped)
+            {
+                if (protocolConfigCtrlr.IsNoOfPointsExceedsInMapping(stationKey, row, mapFrom.Elementkey))
+                    return false;
+                protocolConfigCtrlr.SaveMappedRow(stationKey, row, mapFrom.Elementkey, isModify);
+            }
+            else
+            {
+                if (row.IsNoOfPointsExceedsInMapping(isModify))
+                    return false;
+                if (!row.IsValidNpoints(row.offsetValTable, isModify))
+                    return false;
+                protocolConfigCtrlr.SaveProfileRow(stationKey, row, isModify);
+            }
+            return true;
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                dgvParameters.EndEdit();
+                if (!SaveRow())
+                    return;
+                if (isModify || isMapped)
+                    DialogResult = DialogResult.OK;
+                else
+                    CreateNewRow();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void dgvParameters_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (isFilling || e.RowIndex < 0 || dgvParameters.Columns[e.ColumnIndex].Name != dgvParamFns.colParamValue)
+                return;
+            ModifyParameter(e.RowIndex);
+        }
+
+        private void dgvParameters_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            // A combo choice is applied at once, so that dependent parameters follow it.
+            if (dgvParameters.IsCurrentCellDirty && dgvParameters.CurrentCell is DataGridViewComboBoxCell)
+                dgvParameters.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        private void dgvParameters_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            e.Cancel = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.dgvParameters = new DataGridView();
+            this.pnlBtm = new Panel();
+            this.btnSave = new Button();
+            this.btnCancel = new Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvParameters)).BeginInit();
+            this.pnlBtm.SuspendLayout();
+            this.SuspendLayout();
+
+            this.dgvParameters.Name = "dgvParameters";
+            this.dgvParameters.Dock = DockStyle.Fill;
+            this.dgvParameters.AllowUserToAddRows = false;
+            this.dgvParameters.AllowUserToDeleteRows = false;
+            this.dgvParameters.AllowUserToResizeRows = false;
+            this.dgvParameters.RowHeadersVisible = false;
+            this.dgvParameters.ColumnHeadersVisible = false;
+            this.dgvParameters.BackgroundColor = SystemColors.Control;
+            this.dgvParameters.EditMode = DataGridViewEditMode.EditOnEnter;
+            this.dgvParameters.CellValueChanged += new DataGridViewCellEventHandler(this.dgvParameters_CellValueChanged);
+            this.dgvParameters.CurrentCellDirtyStateChanged += new EventHandler(this.dgvParameters_CurrentCellDirtyStateChanged);
+            this.dgvParameters.DataError += new DataGridViewDataErrorEventHandler(this.dgvParameters_DataError);
+
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Text = Resource.save;
+            this.btnSave.Location = new Point(330, 8);
+            this.btnSave.Size = new Size(75, 25);
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
+
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = Resource.cancel;
+            this.btnCancel.Location = new Point(415, 8);
+            this.btnCancel.Size = new Size(75, 25);
+            this.btnCancel.DialogResult = DialogResult.Cancel;
+
+            this.pnlBtm.Name = "pnlBtm";
+            this.pnlBtm.Dock = DockStyle.Bottom;
+            this.pnlBtm.Height = 41;
+            this.pnlBtm.Controls.Add(this.btnSave);
+            this.pnlBtm.Controls.Add(this.btnCancel);
+
+            this.Controls.Add(this.dgvParameters);
+            this.Controls.Add(this.pnlBtm);
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(500, 480);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Name = "fclsRowDialog";
+            ((System.ComponentModel.ISupportInitialize)(this.dgvParameters)).EndInit();
+            this.pnlBtm.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+}

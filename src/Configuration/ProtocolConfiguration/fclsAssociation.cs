@@ -1,0 +1,36 @@
+using System;
+using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
+using EasyConnect.GlobalData;
+
+namespace EasyConnect.Configuration.ProtocolConfiguration
+{
+    /// <summary>
+    /// Adds an association to a DLMS slave station; it is handed to the association tab through
+    /// AddAssociation.
+    /// </summary>
+    public class fclsAssociation : fclsElementDialog
+    {
+        private fclsAssociationTab owner;
+
+        public fclsAssociation(fclsAssociationTab owner, ProtocolConfigCtrlr protocolConfigCtrlr, Station station, ElementType elementType)
+        {
+            this.owner = owner;
+            int noOfAssociations = 1;
+            foreach (GenericObject child in station.ChildList)
+            {
+                if (child.ElementType == ElementType.Association)
+                    noOfAssociations++;
+            }
+            GenericObject association = ObjectController.Instance().CreateAssociation(station.ProtocolType, station.GetNextAssociationNo(), noOfAssociations);
+            SetElement(protocolConfigCtrlr, station, association, false);
+        }
+
+        protected override void HandToOwner()
+        {
+            owner.AddAssociation((DLMSSlaveAssociation)element);
+        }
+    }
+}
