@@ -54,4 +54,12 @@ namespace EasyConnect.GlobalData
     {
         SERIALOVERIP
     }
+
+    /// <summary>
+    /// Parameter keys of a device (converter), by name.
+    /// </summary>
+    public enum ParameterList
+    {
+        Name
+    }
 }
