@@ -304,13 +304,6 @@ namespace EasyConnect.GlobalData
     public class ProtocolList
     {
         public const string IEC61850_CLIENT = "IEC61850_Client";
-        /// <summary>
-        /// Protocol keys of the list.
-        /// </summary>
-        public static class ProtocolName
-        {
-            public const string PROCOME_Master = "PROCOME_Master";
-        }
         public static Dictionary<string, string> protocolList = new Dictionary<string, string>();
         public static Dictionary<string, string> protocolName = new Dictionary<string, string>();
         public static Dictionary<string, ChannelType> protocolType = new Dictionary<string, ChannelType>();

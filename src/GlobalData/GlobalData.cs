@@ -28,7 +28,7 @@ namespace EasyConnect.GlobalData
     };
     public enum Operation_Type { DOWNLOAD, UPLOAD, UPDATE_FIRMWARE, LOG_FILE_GET, LOG_STATUS_GET, LOG_STATUS_SET, DATE_TIME_SET, DATE_TIME_GET, RESTART, NONE }
     public enum ObjectType { Channel, MasterStation, SlaveStation, ProfileRow }
-    public enum UpdateType { INSERT, REMOVE, LOAD, MODIFY, UPDATE }
+    public enum UpdateType { INSERT, REMOVE, LOAD, MODIFY }
     public enum LogTypes { NOT_DEFINED, DIALUP, VPN }
     internal static class YesNo
     {
