@@ -2,7 +2,6 @@
 // serves and which needs Excel itself: the members DeviceExcelController calls, working on a real
 // .xlsx workbook through NPOI. Excel's window is not rebuilt: making the application visible
 // saves each new workbook as <workbook name>.xlsx in the temp folder, where the user finds it.
-// It sits here rather than in stubs/ because NPOI is referenced by this project only.
 using System;
 using System.Collections.Generic;
 using System.IO;
