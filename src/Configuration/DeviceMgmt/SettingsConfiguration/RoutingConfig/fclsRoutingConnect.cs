@@ -102,7 +102,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConf
                 Parameter genParam = (Parameter)converter.Parameters["Name"];
                 if (!convList.ContainsKey(genParam.CellValue))
                 {
-                    convList.Add(genParam.CellValue, converter);
+                    convList.Add(genParam.CellValue, (Converter)converter);
                 }
             }
             // "Other device" is always listed. At most one known device follows it: the one whose

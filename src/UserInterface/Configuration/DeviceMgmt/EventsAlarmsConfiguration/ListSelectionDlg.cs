@@ -11,7 +11,6 @@ using EasyConnect.DBManagement;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.GlobalData;
-using EasyConnect.Resources;
 using System.Data.SQLite;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 
