@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -10,8 +11,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 {
     /// <summary>
     /// The shape shared by the add and modify dialogs of profile and mapped rows: the row's
-    /// parameters in a grid, each edit goes through Row.ModifyParameter after
-    /// dgvParamFns.ValidateParam, and Save checks the row against the station (overlap, number of
+    /// parameters in a grid (its logic-engine settings on a tab of their own), each edit goes
+    /// through Row.ModifyParameter after dgvParamFns.ValidateParam, and Save checks the row against the station (overlap, number of
     /// points) before ProtocolConfigCtrlr saves it. Adding profile rows keeps the dialog open with
     /// a fresh row for the next entry; a mapped row or a modified row closes it with OK.
     /// </summary>
@@ -25,6 +26,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         protected bool isMapped;
 
         protected DataGridView dgvParameters;
+        protected DataGridView dgvLogicParams;
+        protected TabControl tabControl;
+        protected TabPage tabPageLogic;
         protected Panel pnlBtm;
         protected Button btnSave;
         protected Button btnCancel;
@@ -94,19 +98,58 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             DisplayParameters();
         }
 
+        /// <summary>
+        /// The logic-engine settings go to their own grid, numbered from 0 there as they are in a
+        /// loaded row; the rest go to the parameter grid.
+        /// </summary>
         protected void DisplayParameters()
         {
             isFilling = true;
             try
             {
-                dgvParamFns.DisplayParameters(dgvParameters, row.Parameters);
-                dgvParameters.Columns[dgvParamFns.colParamName].Width = 200;
-                dgvParameters.Columns[dgvParamFns.colParamValue].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                Hashtable tableCommon = new Hashtable();
+                Hashtable tableLogic = new Hashtable();
+                Dictionary<string, string> logicColumns = Constants.getLogicProfileColumnNames();
+                int firstLogicIndex = int.MaxValue;
+                foreach (Parameter param in row.Parameters.Values)
+                {
+                    if (logicColumns.ContainsKey(param.Key))
+                    {
+                        tableLogic.Add(param.Key, param);
+                        if (param.RowColIndex >= 0 && param.RowColIndex < firstLogicIndex)
+                            firstLogicIndex = param.RowColIndex;
+                    }
+                    else
+                    {
+                        tableCommon.Add(param.Key, param);
+                    }
+                }
+
+                dgvParamFns.DisplayParameters(dgvParameters, tableCommon);
+                SetColumns(dgvParameters);
+                if (tableLogic.Count > 0 && firstLogicIndex != int.MaxValue)
+                {
+                    dgvParamFns.DisplayParametersforLogic(dgvLogicParams, tableLogic, firstLogicIndex, true);
+                    SetColumns(dgvLogicParams);
+                    if (!tabControl.TabPages.Contains(tabPageLogic))
+                        tabControl.TabPages.Add(tabPageLogic);
+                }
+                else
+                {
+                    dgvLogicParams.Rows.Clear();
+                    tabControl.TabPages.Remove(tabPageLogic);
+                }
             }
             finally
             {
                 isFilling = false;
             }
+        }
+
+        private static void SetColumns(DataGridView dgv)
+        {
+            dgv.Columns[dgvParamFns.colParamName].Width = 200;
+            dgv.Columns[dgvParamFns.colParamValue].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
 
         /// <summary>
@@ -122,12 +165,15 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             isFilling = true;
             try
             {
-                foreach (DataGridViewRow gridRow in dgvParameters.Rows)
+                foreach (DataGridView dgv in new DataGridView[] { dgvParameters, dgvLogicParams })
                 {
-                    if (gridRow.Tag == param)
-                        gridRow.Cells[dgvParamFns.colParamValue].Value = param.CellValue;
+                    foreach (DataGridViewRow gridRow in dgv.Rows)
+                    {
+                        if (gridRow.Tag == param)
+                            gridRow.Cells[dgvParamFns.colParamValue].Value = param.CellValue;
+                    }
                 }
-                dgvParamFns.ModifyDependencyParameters(dgvParameters, changedParamList);
+                dgvParamFns.ModifyDependencyParameters(dgvParameters, dgvLogicParams, changedParamList);
             }
             finally
             {
@@ -136,9 +182,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             return true;
         }
 
-        private void ModifyParameter(int rowIndex)
+        private void ModifyParameter(DataGridView dgv, int rowIndex)
         {
-            DataGridViewRow gridRow = dgvParameters.Rows[rowIndex];
+            DataGridViewRow gridRow = dgv.Rows[rowIndex];
             Parameter param = gridRow.Tag as Parameter;
             if (param == null || param.IsHeading)
                 return;
@@ -167,13 +213,16 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
         protected virtual bool ValidateRow()
         {
-            foreach (DataGridViewRow gridRow in dgvParameters.Rows)
+            foreach (DataGridView dgv in new DataGridView[] { dgvParameters, dgvLogicParams })
             {
-                Parameter param = gridRow.Tag as Parameter;
-                if (param == null || param.IsHeading || !param.IsCellEnabled)
-                    continue;
-                if (!dgvParamFns.ValidateParam(row.Elementkey ?? string.Empty, param, param.XmlInnerText))
-                    return false;
+                foreach (DataGridViewRow gridRow in dgv.Rows)
+                {
+                    Parameter param = gridRow.Tag as Parameter;
+                    if (param == null || param.IsHeading || !param.IsCellEnabled)
+                        continue;
+                    if (!dgvParamFns.ValidateParam(row.Elementkey ?? string.Empty, param, param.XmlInnerText))
+                        return false;
+                }
             }
             return true;
         }
@@ -211,6 +260,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             try
             {
                 dgvParameters.EndEdit();
+                dgvLogicParams.EndEdit();
                 if (!SaveRow())
                     return;
                 if (isModify || isMapped)
@@ -226,16 +276,18 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
         private void dgvParameters_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (isFilling || e.RowIndex < 0 || dgvParameters.Columns[e.ColumnIndex].Name != dgvParamFns.colParamValue)
+            DataGridView dgv = (DataGridView)sender;
+            if (isFilling || e.RowIndex < 0 || dgv.Columns[e.ColumnIndex].Name != dgvParamFns.colParamValue)
                 return;
-            ModifyParameter(e.RowIndex);
+            ModifyParameter(dgv, e.RowIndex);
         }
 
         private void dgvParameters_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             // A combo choice is applied at once, so that dependent parameters follow it.
-            if (dgvParameters.IsCurrentCellDirty && dgvParameters.CurrentCell is DataGridViewComboBoxCell)
-                dgvParameters.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            DataGridView dgv = (DataGridView)sender;
+            if (dgv.IsCurrentCellDirty && dgv.CurrentCell is DataGridViewComboBoxCell)
+                dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void dgvParameters_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -243,28 +295,42 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             e.Cancel = true;
         }
 
+        private DataGridView NewGrid(string name)
+        {
+            DataGridView dgv = new DataGridView();
+            dgv.Name = name;
+            dgv.Dock = DockStyle.Fill;
+            dgv.AllowUserToAddRows = false;
+            dgv.AllowUserToDeleteRows = false;
+            dgv.AllowUserToResizeRows = false;
+            dgv.RowHeadersVisible = false;
+            dgv.ColumnHeadersVisible = false;
+            dgv.BackgroundColor = SystemColors.Control;
+            dgv.EditMode = DataGridViewEditMode.EditOnEnter;
+            dgv.CellValueChanged += new DataGridViewCellEventHandler(this.dgvParameters_CellValueChanged);
+            dgv.CurrentCellDirtyStateChanged += new EventHandler(this.dgvParameters_CurrentCellDirtyStateChanged);
+            dgv.DataError += new DataGridViewDataErrorEventHandler(this.dgvParameters_DataError);
+            return dgv;
+        }
+
         private void InitializeComponent()
         {
-            this.dgvParameters = new DataGridView();
+            this.dgvParameters = NewGrid("dgvParameters");
+            this.dgvLogicParams = NewGrid("dgvLogicParams");
+            this.tabControl = new TabControl();
+            this.tabPageLogic = new TabPage("Logic Settings");
+            TabPage tabPageParams = new TabPage("Parameters");
             this.pnlBtm = new Panel();
             this.btnSave = new Button();
             this.btnCancel = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dgvParameters)).BeginInit();
             this.pnlBtm.SuspendLayout();
             this.SuspendLayout();
 
-            this.dgvParameters.Name = "dgvParameters";
-            this.dgvParameters.Dock = DockStyle.Fill;
-            this.dgvParameters.AllowUserToAddRows = false;
-            this.dgvParameters.AllowUserToDeleteRows = false;
-            this.dgvParameters.AllowUserToResizeRows = false;
-            this.dgvParameters.RowHeadersVisible = false;
-            this.dgvParameters.ColumnHeadersVisible = false;
-            this.dgvParameters.BackgroundColor = SystemColors.Control;
-            this.dgvParameters.EditMode = DataGridViewEditMode.EditOnEnter;
-            this.dgvParameters.CellValueChanged += new DataGridViewCellEventHandler(this.dgvParameters_CellValueChanged);
-            this.dgvParameters.CurrentCellDirtyStateChanged += new EventHandler(this.dgvParameters_CurrentCellDirtyStateChanged);
-            this.dgvParameters.DataError += new DataGridViewDataErrorEventHandler(this.dgvParameters_DataError);
+            tabPageParams.Controls.Add(this.dgvParameters);
+            this.tabPageLogic.Controls.Add(this.dgvLogicParams);
+            this.tabControl.Dock = DockStyle.Fill;
+            this.tabControl.TabPages.Add(tabPageParams);
+            this.tabControl.TabPages.Add(this.tabPageLogic);
 
             this.btnSave.Name = "btnSave";
             this.btnSave.Text = Resource.save;
@@ -284,7 +350,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             this.pnlBtm.Controls.Add(this.btnSave);
             this.pnlBtm.Controls.Add(this.btnCancel);
 
-            this.Controls.Add(this.dgvParameters);
+            this.Controls.Add(this.tabControl);
             this.Controls.Add(this.pnlBtm);
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(500, 480);
@@ -294,7 +360,6 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Name = "fclsRowDialog";
-            ((System.ComponentModel.ISupportInitialize)(this.dgvParameters)).EndInit();
             this.pnlBtm.ResumeLayout(false);
             this.ResumeLayout(false);
         }
