@@ -76,6 +76,93 @@ namespace EasyConnect.Tests
             });
         }
 
+        public string Explore()
+        {
+            return Run(() =>
+            {
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                Action<string, GenericObject> dump = (name, o) =>
+                {
+                    sb.AppendLine("== " + name + " " + (o == null ? "null" : o.GetType().Name));
+                    if (o == null) return;
+                    foreach (Parameter p in o.Parameters.Values)
+                    {
+                        string dl = "";
+                        foreach (object x in p.DisplayList) dl += (x is ComboBoxRange ? ((ComboBoxRange)x).displayText + "/" + ((ComboBoxRange)x).xmlText : x.GetType().Name) + ";";
+                        sb.AppendLine("  " + p.Key + "=" + p.XmlInnerText + " [" + p.DisplayControl + "] en=" + p.IsCellEnabled + " idx=" + p.RowColIndex + " " + dl);
+                    }
+                };
+                GenericObject device;
+                Station st = AddStation(ConverterList.SYNC211, "RALBETO_Slave", ElementType.SlaveStation, out device);
+                dump("recipient", ObjectController.Instance().CreateRecipient(st.ProtocolType, st.GetNextRecipientNo()));
+                st = AddStation(ConverterList.SYNC211, "FileTransfer_Slave", ElementType.SlaveStation, out device);
+                GenericObject sched = ObjectController.Instance().CreateSchedule(st.ProtocolType, st.GetNextScheduleNo());
+                dump("schedule", sched);
+                dump("userlist", ObjectController.Instance().CreateUserList(st.ProtocolType, st.GetNextUserListNo()));
+                st = AddStation(ConverterList.SYNC211, "FileTransfer_Master", ElementType.MasterStation, out device);
+                dump("clientschedule", ObjectController.Instance().CreateSchedule(st.ProtocolType, st.GetNextScheduleNo()));
+                st = AddStation(ConverterList.SYNC3000S12R6PDC, "C_37118_Slave", ElementType.SlaveStation, out device);
+                dump("address", ObjectController.Instance().CreateAddress(st));
+                return sb.ToString();
+            });
+        }
+
+        private static string[] AddElement(GenericObject device, Station station, Form tab, fclsElementDialog dialog, ElementType type, string grid, string key)
+        {
+            Click(dialog, "btnOK_Click");
+            GenericObject element = station.GetChild(type);
+            DataGridView dgv = (DataGridView)tab.Controls.Find(grid, true)[0];
+            string[] result = { dialog.DialogResult.ToString(), element == null ? "none" : ((Parameter)element.Parameters[key]).XmlInnerText, dgv.Rows.Count.ToString() };
+            ConfigurationController.Instance().DeleteElement(device.Elementkey);
+            return result;
+        }
+
+        public string[] AddSchedule()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "FileTransfer_Slave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                fclsTabSizeLimit tab = new fclsTabSizeLimit(ctrl, station);
+                fclsScheduleORFolder dialog = new fclsScheduleORFolder(tab, ctrl, station, ElementType.Schedule);
+                SetCell(dialog, "SMODE", "Daily");
+                return AddElement(device, station, tab, dialog, ElementType.Schedule, "dgvSchedule", "SMODE");
+            });
+        }
+
+        public string[] AddRecipient()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "RALBETO_Slave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                fclsTabRecipient tab = new fclsTabRecipient(ctrl, station);
+                fclsAddRecipients dialog = new fclsAddRecipients(tab, ctrl, station, ElementType.Recipient);
+                SetCell(dialog, "PHNO", "9876543210");
+                SetCell(dialog, "RECNAME", "Control room");
+                return AddElement(device, station, tab, dialog, ElementType.Recipient, "dgvRecipient", "RECNAME");
+            });
+        }
+
+        public string[] AddAddress()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC3000S12R6PDC, "C_37118_Slave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                tabAddress tab = new tabAddress(ctrl, station);
+                int before = ((DataGridView)tab.Controls.Find("dgvAddress", true)[0]).Rows.Count;
+                fclsAddress dialog = new fclsAddress(tab, ctrl, station);
+                SetCell(dialog, "CMDPORTNUMBER", "4800");
+                string[] result = AddElement(device, station, tab, dialog, ElementType.Address, "dgvAddress", "CMDPORTNUMBER");
+                result[2] = (Convert.ToInt32(result[2]) - before).ToString();
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -172,6 +259,24 @@ namespace EasyConnect.Tests
             {
                 File.Delete(config);
             }
+        }
+
+        [Fact]
+        public void ScheduleAddedInItsDialogIsSavedUnderTheFileTransferServer()
+        {
+            Assert.Equal(new[] { "OK", "Daily", "1" }, forms.AddSchedule());
+        }
+
+        [Fact]
+        public void RecipientAddedInItsDialogIsSavedUnderTheStation()
+        {
+            Assert.Equal(new[] { "OK", "Control room", "1" }, forms.AddRecipient());
+        }
+
+        [Fact]
+        public void AddressAddedInItsDialogIsSavedUnderTheStreamStation()
+        {
+            Assert.Equal(new[] { "OK", "4800", "1" }, forms.AddAddress());
         }
 
         [Fact]
