@@ -63,7 +63,7 @@ namespace EasyConnect.Configuration.DeviceMgmt
                 string gatewayInterface = string.Empty;
                 if (ConverterObj.converterType != ConverterList.SYNC3000S12R4F1 && ConverterObj.converterType != ConverterList.SYNC3000S12R2F2)
                 {
-                    foreach (string gateway in GatewayNames.GetGatewayInterfaces(Convert.ToString(converterObj.converterType)))
+                    foreach (string gateway in GatewayNames.GetGatewayInterfaces(Convert.ToString(converterObj.converterType), null))
                     {
                         gatewayInterface = gateway;
                         if (gatewayInterface == " ")
@@ -160,7 +160,7 @@ namespace EasyConnect.Configuration.DeviceMgmt
                 //Gateway control interface
                 if (ConverterObj.converterType != ConverterList.SYNC3000S12R4F1 && ConverterObj.converterType != ConverterList.SYNC3000S12R2F2)
                 {
-                    foreach (string gateway in GatewayNames.GetGatewayInterfaces(Convert.ToString(converterObj.converterType)))
+                    foreach (string gateway in GatewayNames.GetGatewayInterfaces(Convert.ToString(converterObj.converterType), null))
                     {
                         string gatewayInterface = gateway;
                         bool canproceed = true;
