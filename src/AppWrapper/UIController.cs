@@ -4,13 +4,10 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
-using EasyConnect.EasyConnectObjects.Remote;
-using EasyConnect.Security;
 using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.IO;
-using CoAP;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.Communication.DCCP;
 using EasyConnect.Configuration;
@@ -20,7 +17,6 @@ using System.Windows.Forms;
 using EasyConnect.DBManagement.XMLManagement;
 using EasyConnect.GlobalData;
 using System.Text;
-using EasyConnect.EasyConnectObjects.Expiry;
 using System.Runtime.InteropServices;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.DBManagement.ProtocolDBManagement;
@@ -903,7 +899,7 @@ namespace EasyConnect.AppWrapper
                 if (common.CheckedItems["ImportToconfiguration"]) 
                 {
                     evAlmConfigPath = null;
-                    loadConfiguration loadConfig = null;
+                    string loadConfig = null;
                     if (!isUploadModelAvailable)
                     {
                         modelToUplaod = common.deviceModel;
@@ -961,7 +957,7 @@ namespace EasyConnect.AppWrapper
                         modelToUplaod == ConverterList.SYNC1911)
                     {
                         evAlmConfigPath = null;
-                        loadConfiguration loadConfig = null;
+                        string loadConfig = null;
                         if (!isUploadModelAvailable)
                         {
                             modelToUplaod = common.deviceModel;

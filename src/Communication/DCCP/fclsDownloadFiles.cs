@@ -1,4 +1,3 @@
-using EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.HSBMaster;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,8 +10,6 @@ using System.Windows.Forms;
 using System.Xml;
 using EasyConnect.AppWrapper;
 using EasyConnect.AppWrapper.Communication.DCCP;
-using EasyConnect.AppWrapper.DatabaseService;
-using EasyConnect.AppWrapper.UIConfigurationService;
 using EasyConnect.Communication.DCCP.DccpPackage;
 using EasyConnect.Communication.DCCP.VersionInformation;
 using EasyConnect.GeneralForms;
@@ -21,7 +18,6 @@ using EasyConnect.Properties;
 using EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.User_Interface.GeneralForms;
 using EasyConnect.UserInterface;
-using EasyConnect.UserInterface.UserControls;
 
 namespace EasyConnect.Communication.DCCP
 {
