@@ -12,8 +12,6 @@ using System.Runtime.InteropServices;
 using EasyConnect.AppWrapper;
 using EasyConnect.UserManagement.Entity;
 using log4net;
-using FileManager = EasyConnect.Configuration.FileManager;
-using static EasyConnect.IEC61850.DeviceProfileMappingController;
 
 
 namespace EasyConnect.Configuration
