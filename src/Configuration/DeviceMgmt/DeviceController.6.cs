@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using EasyConnect.GlobalData;
-using EasyConnect.FrontEnd.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.DBManagement.XMLManagement;
 using EasyConnect.EasyConnectObjects.Protocols;
@@ -11,9 +10,7 @@ using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration;
-using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.VPN;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForwarding;
-using EasyConnect.Configuration.XMLLoader;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {
