@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
 
@@ -14,19 +15,20 @@ namespace EasyConnect.UserInterface.Configuration.ParamAndTabForm
     public class fclsConfigLogicNames : Form
     {
         public string name;
-        private Row row;
+        private GenericObject row;
         private Converter converter;
         private DataGridView dgvNames;
         private Button btnOK;
         private Button btnCancel;
 
-        public fclsConfigLogicNames(Row row, Converter converter, string currentName, int count)
+        public fclsConfigLogicNames(GenericObject row, Converter converter, string currentName, int count)
         {
             this.row = row;
             this.converter = converter;
             this.name = currentName;
             InitializeComponent();
-            this.Text = "Logic Names - Row " + (count > 0 ? count : row.RowNumber);
+            Row profileRow = row as Row;
+            this.Text = "Logic Names - Row " + (count > 0 || profileRow == null ? count : profileRow.RowNumber);
             string[] names = string.IsNullOrEmpty(currentName) ? new string[] { string.Empty } : currentName.Split(':');
             for (int i = 0; i < names.Length; i++)
                 dgvNames.Rows.Add((i + 1).ToString(), names[i]);
