@@ -18,6 +18,9 @@ namespace EasyConnect
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The device catalogue and its series lists, read by the model menus and fclsModels.
+            ApplicationData.fillDeviceDictionaries();
+            ApplicationData.fillSyncOtherList();
             ApplicationData.usrMgmtController = new UserManagementContoller();
             using (fclsLicenseMgmt signIn = new fclsLicenseMgmt(ApplicationData.usrMgmtController))
             {
