@@ -716,6 +716,9 @@ namespace EasyConnect.Configuration
                                             profile = devCtrlr.AddElement(station.Elementkey, ElementType.Profile, ProtocolList.getProtocol("MRTU_IO"));
                                         }
                                         mrtuChannel = new TreeItem(profile.Name, profile.Elementkey, profile.ElementType);
+                                        // The channel was added to this same child list, so the
+                                        // walk stops here instead of going on over a changed list.
+                                        break;
                                     }   // Globals
                                 }   // ConfigurationElements
 
