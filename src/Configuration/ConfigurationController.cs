@@ -2286,9 +2286,9 @@ namespace EasyConnect.Configuration
                 DeviceController devCtrlr = htDevCtrlr[devID];
                 int noOfAccessLevels=-1;
                 int noPoints = devCtrlr.ConverterObj.GetNoOfPointsConfigured(out noOfAccessLevels);
-                // A bare name with no backslash is placed in the device's XML folder, and any old
-                // file there is removed first.
-                if (!devXmlFile.Contains("\\"))
+                // A bare name with no directory separator is placed in the device's XML folder,
+                // and any old file there is removed first.
+                if (!devXmlFile.Contains("\\") && !devXmlFile.Contains(Path.DirectorySeparatorChar.ToString()))
                 {
                     devXmlFile = devCtrlr.getXmlFilePath(devXmlFile);
                    if (File.Exists(devXmlFile))
