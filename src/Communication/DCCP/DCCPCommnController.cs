@@ -732,11 +732,11 @@ namespace EasyConnect.Communication.DCCP
                 for (int i = 0; i < mac.Length; i++)
                     mac[i] = data[pos + ScanDataConstants.StartBitOfInterfaceMac + i].ToString("X2");
                 intf.MacAddress = string.Join(":", mac);
-                intf.ConnectionType = data[pos + ScanDataConstants.ConnectTypeIndex];
-                if ((intf.ConnectionType & 0xC0) == 0xC0) intf.Status = "Primary";
-                else if ((intf.ConnectionType & 0x80) == 0x80) intf.Status = "Secondary";
+                byte connectType = data[pos + ScanDataConstants.ConnectTypeIndex];
+                if ((connectType & 0xC0) == 0xC0) intf.Status = "Primary";
+                else if ((connectType & 0x80) == 0x80) intf.Status = "Secondary";
                 else intf.Status = "None";
-                intf.GatewayInterface = (intf.ConnectionType & 0x10) == 0x10 ? "Yes" : "No";
+                intf.GatewayInterface = (connectType & 0x10) == 0x10 ? "Yes" : "No";
                 intf.DefaultGateway = ipText(data, pos + ScanDataConstants.StartBitOfDefaultGatewayAddress);
                 Interfaces.Add(intf);
             }
@@ -762,6 +762,20 @@ namespace EasyConnect.Communication.DCCP
         internal string Status = "None";
         /// <summary>"Yes" for the interface that holds the default gateway.</summary>
         internal string GatewayInterface = "No";
-        internal byte ConnectionType;
+
+        /// <summary>
+        /// The connection byte of the interface records, from the role and the gateway flag as
+        /// DCCPCommnDefinitions.IPInf codes them: 0xC0 primary, 0x80 secondary, else 0x10 for
+        /// the default-gateway interface.
+        /// </summary>
+        internal byte ConnectionType
+        {
+            get
+            {
+                if (Status == "Primary") return 0xC0;
+                if (Status == "Secondary") return 0x80;
+                return GatewayInterface == "Yes" ? (byte)0x10 : (byte)0x00;
+            }
+        }
     }
 }

@@ -300,7 +300,7 @@ namespace EasyConnect.Communication.DCCP
                     // interface name copied into a 9-byte field, then 6 more bytes, then the
                     // connection type (1 byte): 4+4+4+9+6+1 = 28, which matches
                     // ENDPOINTHEADERLENGTH.
-                    int size = -1;
+                    int size = selectedInterfaceList.Count;
                     byte[] buffer = new byte[1024];
                     string modelname = selectedInterface.ModelName;
                     int totalbufferbyteslength = 0;
