@@ -1,5 +1,4 @@
 using ComponentFactory.Krypton.Toolkit;
-using CoAPLib;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -8,13 +7,8 @@ using System.Security.Cryptography;
 using EasyConnect.AppWrapper;
 using EasyConnect.AppWrapper.Communication.REST;
 using EasyConnect.Communication.REST;
-using EasyConnect.DataStructures.Devicedef;
-using EasyConnect.Customization;
-using RepoController;
-using EasyConnect.DataStructures;
 using System.Linq;
 using EasyConnect.UserInterface.Configuration;
-using EasyConnect.UserInterface.Configuration.IED_ModelDesigner;
 
 namespace EasyConnect.Configuration
 {

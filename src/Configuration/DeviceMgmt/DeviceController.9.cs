@@ -8,16 +8,12 @@ using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.XMLManagement;
-using EasyConnect.EasyConnectObjects.Protocols.IEC_104;
 using EasyConnect.GlobalData;
 using System.Data.SQLite;
-using EasyConnect.EasyConnectObjects.Interfaces.IEC8506.HotStandby;
-using EasyConnect.EasyConnectObjects.Interfaces.DevMgt.HotStandby;
-using EasyConnect.EasyConnectObjects.Interfaces.DevMgt.Routing;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
-using EasyConnect.EasyConnectObjects.Protocols.IEC_104.Slave;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects.TLSObjects;
+using Protocols = EasyConnect.EasyConnectObjects.Protocols;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {

@@ -66,13 +66,12 @@ namespace EasyConnect.UserManagement.Controller
             UserMgmtDBController.insertObject(adminRole);
             UserClass adminUser = new UserClass();
             adminUser.UserRole = adminRole;
-            adminUser.UserDesc = "Administrator";
             UserMgmtDBController.insertObject(adminUser);
         }
 
         /// <summary>
         /// True when the user exists and the MD5 hash of the password matches the stored one; the
-        /// user then becomes the signed-in user.
+        /// user then becomes the signed-in user and the session's start time is taken.
         /// </summary>
         public bool userLogIn(string userName, string password)
         {
@@ -97,9 +96,9 @@ namespace EasyConnect.UserManagement.Controller
                 return false;
 
             UserClass user = UserMgmtDBController.getUserclass(Convert.ToInt32(dt.Rows[0][0]));
-            user.Password = password;
             ApplicationData.currentUser = user;
             ApplicationData.loggedInUser = userName;
+            ApplicationData.starttime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             return true;
         }
 
@@ -117,6 +116,7 @@ namespace EasyConnect.UserManagement.Controller
             int userID = getUserLicenseID(userName);
             ApplicationData.currentUserLicense = new UserLicense(userName, password, license, userID);
             ApplicationData.currentUserLicense.cloudSave = UserMgmtDBController.getUserPreference(userID);
+            ApplicationData.starttime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             return true;
         }
 
@@ -129,7 +129,14 @@ namespace EasyConnect.UserManagement.Controller
             if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value)
                 return false;
             string path = writeTempZip((byte[])dt.Rows[0][0]);
-            return new LicenseHandler().verifyLicense(path, null);
+            try
+            {
+                return new LicenseHandler().verifyLicense(path, null);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         public void SaveNewUser(UserClass user, bool isUpdate)
