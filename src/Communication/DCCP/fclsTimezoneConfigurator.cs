@@ -77,9 +77,8 @@ namespace EasyConnect.Communication.DCCP
             int i = 1;
             foreach (TimeZoneInfo z in TimeZoneInfo.GetSystemTimeZones())
             {
-                // Dictionary.Add throws on a duplicate key, so this relies on every system zone
-                // having a distinct display string.
-                timZoneList.Add(z.ToString(), z.Id);
+                // Zones that share a display string (as some do outside Windows) keep the last one.
+                timZoneList[z.ToString()] = z.Id;
                 i++;
             }
             this.commnID = commnID;
