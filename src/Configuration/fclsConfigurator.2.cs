@@ -6,13 +6,11 @@ using System.Configuration;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
-using FlexSetup;
 using System.Drawing.Imaging;
 using ComponentFactory.Krypton.Toolkit;
 using System.Security.Cryptography.X509Certificates;
 using EasyConnect.GlobalData;
 using EasyConnect.AppWrapper;
-using EasyConnect.Converters.Entity;
 using EasyConnect.UserManagement.Entity;
 using EasyConnect.Configuration.SupportControls.FloatingToolbar;
 
