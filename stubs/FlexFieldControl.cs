@@ -34,6 +34,27 @@ namespace FlexFieldControlLib
             }
         }
 
+        /// <summary>The height follows the font, as a one-line text box does.</summary>
+        public bool AutoHeight { get { return AutoSize; } set { AutoSize = value; } }
+
+        /// <summary>Tab moves to the next field instead of the next control, up to the last field.</summary>
+        public bool AllowInternalTab { get; set; }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            if (keyData == Keys.Tab && AllowInternalTab && NextFieldStart() >= 0)
+                return true;
+            return base.IsInputKey(keyData);
+        }
+
+        private int NextFieldStart()
+        {
+            if (fieldCount < 2 || separators[1].Length == 0)
+                return -1;
+            int next = Text.IndexOf(separators[1], SelectionStart, StringComparison.Ordinal);
+            return next < 0 ? -1 : next + separators[1].Length;
+        }
+
         public void SetMaxLength(int length) { maxLength = length; }
         public void SetSeparatorText(string text) { for (int i = 1; i < fieldCount; i++) separators[i] = text; }
         public void SetSeparatorText(int index, string text) { separators[index] = text; }
@@ -72,6 +93,12 @@ namespace FlexFieldControlLib
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Tab && AllowInternalTab && NextFieldStart() >= 0)
+            {
+                SelectionStart = NextFieldStart();
+                e.SuppressKeyPress = true;
+                return;
+            }
             // A cede-focus key is typed as the next separator.
             if (cedeFocusKeys.Exists(k => k.KeyCode == e.KeyCode) && fieldCount > 1)
             {
