@@ -67,9 +67,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         public override void InitializeParameters()
         {
             int index = 0;
-            // VALBEZA is read from the station's parent. It decides whether CMDINV and GIMASK are
+            // ENDESA is read from the station's parent. It decides whether CMDINV and GIMASK are
             // editable and which CMASK classes are offered.
-            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["VALBEZA"];
+            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
 
             Parameter param = new Parameter();
             param.Key = "ASDU";
@@ -257,7 +257,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
             param.DisplayList.Add(new ComboBoxRange("Cyclic Segment 1", "5"));
             param.DisplayList.Add(new ComboBoxRange("Cyclic Segment 2", "6"));
-            // The three extra cyclic and integrated-total classes are offered only when VALBEZA
+            // The three extra cyclic and integrated-total classes are offered only when ENDESA
             // is "Enable".
             if (paramValbeza.CellValue == "Enable")
             {
@@ -465,7 +465,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
             }
 
-            // CMASK returns on every path through this branch, so the VALBEZA handling further
+            // CMASK returns on every path through this branch, so the ENDESA handling further
             // down never runs for CMASK edits.
             if (param.Key == "CMASK")
             {
@@ -512,7 +512,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 /* update parameter value */
                 param.CellValue = param.GetDisplayValue(newXmlValue);
                 param.XmlInnerText = newXmlValue;
-                Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["VALBEZA"];
+                Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
 
                 if (param.Key == "ASDU")
                 {
@@ -640,7 +640,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     changedParamList.Add(paramGIMask);
                 }
 
-                // With VALBEZA "Disable", every edit clears and locks CMDINV and GIMASK and
+                // With ENDESA "Disable", every edit clears and locks CMDINV and GIMASK and
                 // rebuilds the CMASK choices. This overrides whatever the branches above set.
                 if (paramValbeza.CellValue == "Disable")
                 {
@@ -662,7 +662,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         public void fillParameterDisplayList(Parameter param, string asdu)
         {
-            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["VALBEZA"];
+            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
             // Strips every CMASK choice after the first two, so the fixed "1" and "2" entries stay
             // and only the ASDU-specific cyclic entries are rebuilt. Calling this twice never
             // duplicates entries.
@@ -793,8 +793,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 paramCmdInv.CellValue = "Disabled";
                 paramCmdInv.XmlInnerText = paramCmdInv.GetXmlValue(paramCmdInv.CellValue);
             }
-            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["VALBEZA"];
-            // With VALBEZA "Disable", GIMASK is fixed to Enabled and locked, CMDINV is cleared,
+            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
+            // With ENDESA "Disable", GIMASK is fixed to Enabled and locked, CMDINV is cleared,
             // and CMASK loses the extra cyclic classes.
             if (paramValbeza.CellValue == "Disable")
             {

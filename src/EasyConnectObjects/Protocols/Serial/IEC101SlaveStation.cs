@@ -22,7 +22,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         
         /// <summary>
         /// Registers the new node with its parent before building parameters. InitializeParameters
-        /// reads the parent's VALBEZA and the converter found here, so the order matters.
+        /// reads the parent's ENDESA and the converter found here, so the order matters.
         /// </summary>
         public IEC101SlaveStation(GenericObject parent, uint stationNo)
         {
@@ -233,9 +233,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("123"));
             param.DisplayList.Add(new ComboBoxRange("252"));
-            // This and the other parameters gated on the parent's VALBEZA are editable only while
+            // This and the other parameters gated on the parent's ENDESA are editable only while
             // it reads "Enable". ModifyParameter resets them when it does not.
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Max ASDU Size";
             param.XmlInnerText = "252";
@@ -340,7 +340,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Measured Value (S) Segment1 Cyclic Interval (0 – 4294967 sec)";
             param.XmlInnerText = "0";
@@ -355,7 +355,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Measured Value (S) Segment2 Cyclic Interval (0 – 4294967 sec)";
             param.XmlInnerText = "0";
@@ -370,7 +370,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Step Position Cyclic Interval (0 – 4294967 sec)";
             param.XmlInnerText = "0";
@@ -385,7 +385,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Integrated Totals Cyclic Interval (0 – 4294967 sec)";
             param.XmlInnerText = "0";
@@ -706,7 +706,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enable", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Uninterrupted GI";
             param.XmlInnerText = "0";
@@ -722,7 +722,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enable", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Enable Integrated Totals Event Scan";
             param.XmlInnerText = "0";
@@ -798,7 +798,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
             param.CellValue = "Disable";
             param.XmlInnerText = "0";
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.XmlAttributes.Add("Type", param.Key);
             param.RowColIndex = rowColIndexTable[param.Key];
@@ -815,7 +815,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayList.Add(new ComboBoxRange("False", "0"));
             param.CellValue = "False";
             param.XmlInnerText = "0";
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.XmlAttributes.Add("Type", param.Key);
             param.RowColIndex = rowColIndexTable[param.Key];
@@ -881,17 +881,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         /// <summary>
         /// Stores the new value, then applies the dependencies that follow from the parent's
-        /// VALBEZA setting. This method always returns true.
+        /// ENDESA setting. This method always returns true.
         /// </summary>
         public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode)
         {
-            Parameter valbezaParam = (Parameter)this.Parent.Parameters["VALBEZA"];
+            Parameter valbezaParam = (Parameter)this.Parent.Parameters["ENDESA"];
             changedParamList = new List<Parameter>();
             // The display text is derived from the XML value, so a value missing from a combo list
             // depends on how GetDisplayValue handles it.
             param.CellValue = param.GetDisplayValue(newXmlValue);
             param.XmlInnerText = newXmlValue;
-            // While VALBEZA is enabled, only a change to MITEVT updates other parameters.
+            // While ENDESA is enabled, only a change to MITEVT updates other parameters.
             if (valbezaParam.CellValue == "Enable")
             {
                 if (param.Key == "MITEVT") // Enable Integrated Totals Event Scan
