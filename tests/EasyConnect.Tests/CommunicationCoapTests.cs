@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using EasyConnect.Communication.COAP;
+using EasyConnect.GlobalData;
+using EasyConnect.UserInterface;
+using Stubs.Device;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>The SYNC1811 configuration download and upload over CoAP, against the stand-in.</summary>
+    public class CommunicationCoapTests
+    {
+        private static int freeUdpPort()
+        {
+            using (var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                return ((IPEndPoint)u.Client.LocalEndPoint).Port;
+        }
+
+        private static void waitWhile(System.Func<bool> busy)
+        {
+            for (int i = 0; i < 100 && busy(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationGoesDownInBlocksAndComesBackUp()
+        {
+            int port = freeUdpPort();
+            using (var device = new GatewayDevice("127.0.0.1", 0, 0, port, 0))
+            using (var form = new Veldario_Form_Template())
+            {
+                device.Start();
+                var handle = form.Handle;
+                byte[] config = Enumerable.Range(0, 700).Select(i => (byte)(i * 7)).ToArray();
+
+                var wrapper = new _1811coapWrapper(form, "127.0.0.1", false);
+                wrapper.SetupClient("127.0.0.1", port, false);
+                wrapper.processCoAPRequest(new _1811CoAPCommnSettingsParams(Func_Type.PUT, Operation_Type.DOWNLOAD, "/config", config, null));
+                waitWhile(() => wrapper.isblockExecuting);
+                Assert.Equal(Result_Type.SUCCESS, wrapper.reslt);
+                Assert.Equal(config, device.CoapResources["/config"]);
+                wrapper._coapClient.Shutdown();
+
+                var reader = new _1811coapWrapper(form, "127.0.0.1", false);
+                reader.SetupClient("127.0.0.1", port, false);
+                reader.processCoAPRequest(new _1811CoAPCommnSettingsParams(Func_Type.GET, Operation_Type.UPLOAD, "/config", null, string.Empty));
+                waitWhile(() => reader.isGetOperationExecuting);
+                reader._coapClient.Shutdown();
+                Assert.Equal(config, reader.dataBuffList.OrderBy(b => b.Key).SelectMany(b => b.Value).ToArray());
+            }
+        }
+    }
+}

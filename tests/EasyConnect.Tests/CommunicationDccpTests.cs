@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using EasyConnect.AppWrapper.Communication.DCCP;
+using EasyConnect.Communication;
+using EasyConnect.Communication.DCCP;
+using EasyConnect.GlobalData;
+using Stubs.Device;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// The device jobs over DCCP against the gateway stand-in on 127.0.0.1 (the configurator's own
+    /// ports, so these tests share one class and run one after another).
+    /// </summary>
+    public class CommunicationDccpTests : IDisposable
+    {
+        private readonly GatewayDevice device;
+        private readonly string temp;
+
+        public CommunicationDccpTests()
+        {
+            device = new GatewayDevice("127.0.0.1", 2500, 2501, 15683, 14712);
+            device.Start();
+            temp = Path.Combine(Path.GetTempPath(), "ecdccp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(temp);
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+            Directory.Delete(temp, true);
+        }
+
+        private ConnectionSettings connect(DCCPCommnController ctrl, ConverterList model)
+        {
+            var consett = new ConnectionSettings("127.0.0.1", true, model != ConverterList.NULL, true, model);
+            ctrl.Connect(consett);
+            return consett;
+        }
+
+        [Fact]
+        public void ConfigurationDownloadedByTheWrapperComesBackWithTheUpload()
+        {
+            string config = Path.Combine(temp, "Config.xml");
+            File.WriteAllText(config, "<Converter><GENERAL><Model>SYNC211</Model></GENERAL></Converter>");
+            var items = new Dictionary<string, bool> { { "Configuration File", true }, { "License File", false } };
+            var settings = new Dictionary<string, string>
+            {
+                { "ipAddress", "127.0.0.1" }, { "selDev", ConverterList.SYNC211.ToString() }, { "devID", "" }, { "elementKey", "" },
+                { "configFile", "" }, { "DBconfigFile", "" }, { "selectedFile", config }
+            };
+            var down = new CommParams { funcType = FUNCType.Download, paramlist = new object[] { new DownloadParams(items, settings, null, default(UpdatePacakgeInfo), null) } };
+
+            Assert.True(new DCCPCommnWrapper().downloadFunc(down, false));
+            Assert.Equal(File.ReadAllBytes(config), device.Files[DCCPCommnWrapper.REMOTE_CONFIG_FILE]);
+
+            string saveDir = Path.Combine(temp, "saved");
+            var up = new UploadParams
+            {
+                CheckedItems = new Dictionary<string, bool> { { "Configuration File", true }, { "SaveToDirectory", true }, { "Lan Settings", false } },
+                values = new Dictionary<string, string> { { "ipAddress", "127.0.0.1" }, { "SaveTODirectoryPath", saveDir }, { "deviceModel", "SYNC211" } }
+            };
+            new DCCPCommnWrapper().uploadFunc(new CommParams { funcType = FUNCType.Upload, paramlist = new object[] { up } });
+            Assert.Equal(File.ReadAllText(config), File.ReadAllText(Path.Combine(saveDir, "Config.xml")));
+        }
+
+        [Fact]
+        public void WrongModelAndMissingFileAreReportedAsErrors()
+        {
+            var ctrl = new DCCPCommnController();
+            var consett = connect(ctrl, ConverterList.KSGL_S);
+            try
+            {
+                Assert.Throws<Exception>(() => ctrl.GetDeviceData(consett));
+                var ex = Assert.Throws<Exception>(() => ctrl.UploadFile(consett, "/etc/resolv.conf", Path.Combine(temp, "resolv.conf")));
+                Assert.Contains("Cannot find the file", ex.Message);
+            }
+            finally
+            {
+                ctrl.DisConnect(consett);
+            }
+        }
+
+        [Fact]
+        public void FirmwareStopsAndStartsAndASecondStartIsRefused()
+        {
+            var ctrl = new DCCPCommnController();
+            var consett = connect(ctrl, ConverterList.SYNC211);
+            try
+            {
+                ctrl.SendSimpleCommand(consett, ButtonID.VELDARIO_STOPFIRMWARE);
+                Assert.False(device.FirmwareRunning);
+                ctrl.SendSimpleCommand(consett, ButtonID.VELDARIO_STARTFIRMWARE);
+                Assert.True(device.FirmwareRunning);
+                Assert.Throws<Exception>(() => ctrl.SendSimpleCommand(consett, ButtonID.VELDARIO_STARTFIRMWARE));
+                ctrl.SendSimpleCommand(consett, ButtonID.VELDARIO_RESTART);
+                Assert.Contains(((byte)ButtonID.VELDARIO_RESTART).ToString(), device.Commands);
+            }
+            finally
+            {
+                ctrl.DisConnect(consett);
+            }
+        }
+
+        [Fact]
+        public void TimeZoneAndDateSetAreReadBack()
+        {
+            var ctrl = new DCCPCommnController();
+            var consett = connect(ctrl, ConverterList.SYNC211);
+            try
+            {
+                ctrl.SetTimeZoneInfo(consett, new DCCPCommnDefinitions.Time_Zone(true, 5, 30, 42));
+                var zone = ctrl.GetTimeZoneInfo(consett);
+                Assert.Equal(42, zone.timezone_index);
+                Assert.Equal(new byte[] { 1, 5, 30 }, zone.zoneInfo.Take(3));
+
+                long unix = (long)(new DateTime(2025, 3, 4, 5, 6, 7, DateTimeKind.Utc) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+                ctrl.SetDateTime(consett, unix, 0, 0);
+                byte[] time = ctrl.GetDateTime(consett);
+                Assert.Equal(new byte[] { 6, 5 }, new[] { time[2], time[3] });
+                Assert.Equal(2025, BitConverter.ToInt16(time, 7));
+            }
+            finally
+            {
+                ctrl.DisConnect(consett);
+            }
+        }
+
+        [Fact]
+        public void VersionAndLanSettingsComeFromTheDevice()
+        {
+            var ctrl = new DCCPCommnController();
+            var consett = connect(ctrl, ConverterList.SYNC211);
+            try
+            {
+                var version = ctrl.GetVersionInfo(consett);
+                Assert.Equal("SYNC211", version.productName);
+                Assert.Equal(device.FirmwareVersion, version.gpcVersion);
+
+                List<string> names, ips, masks, gateways;
+                string def, standby, hot;
+                ctrl.getLanSettings(consett, ButtonID.VELDARIO_GET_LAN_SETTINGS, out names, out ips, out masks, out gateways, out def, out standby, out hot);
+                Assert.Equal(new[] { "eth0" }, names);
+                Assert.Equal("127.0.0.1", ips[0]);
+                Assert.Equal("eth0", def);
+                Assert.Equal(1, ctrl.getEthernetcount());
+            }
+            finally
+            {
+                ctrl.DisConnect(consett);
+            }
+        }
+
+        [Fact]
+        public void SignInWithAWrongPasswordIsRefused()
+        {
+            device.UserName = "admin";
+            device.Password = "secret";
+            var ctrl = new DCCPCommnController();
+            var consett = connect(ctrl, ConverterList.SYNC211);
+            try
+            {
+                var wrong = new DCCPCommnDefinitions.Authentication(0, Encoding.ASCII.GetBytes("admin"), Encoding.ASCII.GetBytes("guess"), 0, 0);
+                Assert.Throws<Exception>(() => ctrl.CheckForAuthentication(consett, wrong, false));
+                var right = new DCCPCommnDefinitions.Authentication(0, Encoding.ASCII.GetBytes("admin"), Encoding.ASCII.GetBytes("secret"), 0, 0);
+                ctrl.CheckForAuthentication(consett, right, false);
+                Assert.Equal("admin", consett.username);
+            }
+            finally
+            {
+                ctrl.DisConnect(consett);
+            }
+        }
+
+        [Fact]
+        public void LicenceSentToTheDeviceIsRefused()
+        {
+            string licence = Path.Combine(temp, "licence.tar");
+            File.WriteAllBytes(licence, new byte[] { 1, 2, 3 });
+            var ctrl = new DCCPCommnController();
+            var consett = connect(ctrl, ConverterList.SYNC211);
+            try
+            {
+                var ex = Assert.Throws<Exception>(() => ctrl.DownloadFile(consett, licence, "/home/lite/license/licence.tar", ButtonID.VELDARIO_UPDATE_LICENSE));
+                Assert.Contains("DCCP_ERRLIC_OTHER", ex.Message);
+                Assert.False(device.Files.ContainsKey("/home/lite/license/licence.tar"));
+            }
+            finally
+            {
+                ctrl.DisConnect(consett);
+            }
+        }
+    }
+}
