@@ -127,13 +127,17 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
             bool allDone = true;
             Hashtable statusTable = new Hashtable();
             List<ConnectionSettings> doneDevices = new List<ConnectionSettings>();
-            foreach (object item in inputParams.paramlist)
+            for (int index = 0; index < inputParams.paramlist.Length; index++)
             {
-                DownloadParams dParams = (DownloadParams)item;
+                DownloadParams dParams = (DownloadParams)inputParams.paramlist[index];
                 List<HSBDownloadLog> log = dParams.downloadLogList ?? new List<HSBDownloadLog>();
                 string ipAddress = dParams.settings["ipAddress"];
                 try
                 {
+                    // A hot-standby pair: the first device gets the configuration as main, the
+                    // second as standby.
+                    if (isHSBDownload)
+                        UIController.setHSBTye(setting(dParams.settings, "elementKey"), index == 0 ? "Main" : "Standby", dParams);
                     ConnectionSettings consett = open(ipAddress, parseModel(dParams.settings, "selDev"));
                     if (consett == null)
                     {
@@ -169,6 +173,8 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
 
             if (isHSBDownload)
             {
+                // The project keeps its main configuration.
+                UIController.setHSBTye(setting(((DownloadParams)inputParams.paramlist[0]).settings, "elementKey"), "Main", (DownloadParams)inputParams.paramlist[0]);
                 // The status window lists both devices; OK there applies the configuration to
                 // the devices that took it.
                 if (invokeUI(FormType.HSBDownloadStatus, new object[] { allDone, statusTable }) && allDone)
@@ -217,6 +223,17 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                 UIController.getConfigFile(devID, setting(settings, "selectedFile"), ref configFile, ref dbConfigFile);
                 if (string.IsNullOrEmpty(configFile) || !File.Exists(configFile))
                     throw new Exception("Configuration file not found: " + configFile);
+                // The protocol files that the configuration names go with it: the IEC 61850
+                // server's SCL and datamap (renamed to the IED name when that is ticked) and the
+                // ICCP peer's configuration files.
+                string sclFile = string.Empty, dataMapFile = string.Empty, oldIedName = string.Empty;
+                string iedKey = UIController.checkIEC61850ServerSCLDatamapFile(configFile, devID, ref sclFile, ref dataMapFile, ref oldIedName,
+                    setting(settings, "IedName"), isChecked(items, "IED Name"));
+                if (!string.IsNullOrEmpty(iedKey))
+                    invokeUI(FormType.UpdateIEDName, new object[] { iedKey });
+                string iccpConfig = string.Empty, osiConfig = string.Empty;
+                UIController.checkICCPPeerFiles(configFile, devID, ref iccpConfig, ref osiConfig);
+
                 notify(NotifyMsgType.Status, 40, Resource.downloading);
                 // The application info tells where this firmware reads its configuration.
                 int appInfo = dccpCtrlr.getDeviceAppInfo(consett, false);
@@ -224,6 +241,9 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                 dccpCtrlr.DownloadFile(consett, configFile, remoteFolder + Path.GetFileName(REMOTE_CONFIG_FILE), ButtonID.VELDARIO_DOWNLOAD);
                 if (!string.IsNullOrEmpty(dbConfigFile) && File.Exists(dbConfigFile))
                     dccpCtrlr.DownloadFile(consett, dbConfigFile, remoteFolder + Path.GetFileName(REMOTE_DATALOG_DB), ButtonID.VELDARIO_DOWNLOAD);
+                foreach (string protocolFile in new[] { sclFile, dataMapFile, iccpConfig, osiConfig })
+                    if (!string.IsNullOrEmpty(protocolFile) && File.Exists(protocolFile))
+                        dccpCtrlr.DownloadFile(consett, protocolFile, remoteFolder + Path.GetFileName(protocolFile), ButtonID.VELDARIO_DOWNLOAD);
                 log.Add(new HSBDownloadLog(1, "Configuration file " + Resource.successfullydownloaded));
             }
 
