@@ -177,6 +177,31 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void ScanFindsTheDeviceAndIPResetChangesItsAddress()
+        {
+            Properties.Settings.Default["ScanBroadcastAddress"] = "127.0.0.1";
+            var ctrl = new DCCPCommnController();
+            var scan = (ScanResultParameter)ctrl.Scan(new CommnSettingsParameter { ID = ButtonID.VELDARIO_SCAN, ReceiveTimeout = 1500 });
+            var found = Assert.Single(scan.Interfaces);
+            Assert.Equal("SYNC211", found.ModelName);
+            Assert.Equal("00:1A:2B:3C:4D:5E", found.MacAddress);
+            Assert.Equal("Yes", found.GatewayInterface);
+
+            // The interface command as the IP configuration dialog builds it: header, then one
+            // 28-byte record a interface.
+            byte[] buffer = new byte[8 + 28];
+            buffer[0] = 2;
+            buffer[1] = 28;
+            Array.Copy(new byte[] { 0x00, 0x1A, 0x2B, 0x3C, 0x4D, 0x5E }, 0, buffer, 2, 6);
+            Array.Copy(new byte[] { 127, 0, 0, 2, 255, 0, 0, 0, 127, 0, 0, 1 }, 0, buffer, 8, 12);
+            buffer[8 + 27] = found.ConnectionType;
+            ctrl.ResetIP(buffer, new byte[6], buffer.Length);
+            for (int i = 0; i < 50 && device.Interfaces[0].IP != "127.0.0.2"; i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.Equal("127.0.0.2", device.Interfaces[0].IP);
+        }
+
+        [Fact]
         public void LicenceSentToTheDeviceIsRefused()
         {
             string licence = Path.Combine(temp, "licence.tar");
