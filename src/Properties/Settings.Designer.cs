@@ -121,6 +121,18 @@ namespace EasyConnect.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string ScanBroadcastAddress {
+            get {
+                return ((string)(this["ScanBroadcastAddress"]));
+            }
+            set {
+                this["ScanBroadcastAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int LastConnectedModel {
             get {

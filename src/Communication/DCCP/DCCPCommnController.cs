@@ -628,7 +628,7 @@ namespace EasyConnect.Communication.DCCP
 
         private static IPEndPoint scanEndPoint(int port)
         {
-            return new IPEndPoint(IPAddress.Parse((string)Settings.Default["ScanBroadcastAddress"]), port);
+            return new IPEndPoint(IPAddress.Parse(Settings.Default.ScanBroadcastAddress), port);
         }
 
         /// <summary>
