@@ -1,0 +1,219 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.GlobalData;
+using EasyConnect.UserManagement.Controller;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// Runs the main window, as the program starts it after sign-in, in an application domain of
+    /// its own: the window and its controllers are single instances that fill shared lists at
+    /// start, which the other tests of this process use too. Each job runs on the window's thread.
+    /// </summary>
+    public class MainWindowHost : MarshalByRefObject
+    {
+        private Exception startError;
+        private string micomCopy;
+
+        public void Start()
+        {
+            // DeviceController reads MiCOM.csv from the program folder, which under the test
+            // host is the host's folder.
+            string micom = Path.Combine(Application.StartupPath, "MiCOM.csv");
+            if (!File.Exists(micom))
+            {
+                string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MiCOM.csv");
+                if (!File.Exists(shipped))
+                    shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/Configuration/DeviceMgmt/MiCOM.csv");
+                File.Copy(shipped, micom);
+                micomCopy = micom;
+            }
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread uiThread = new Thread(() =>
+            {
+                try
+                {
+                    ApplicationData.fillDeviceDictionaries();
+                    ApplicationData.fillSyncOtherList();
+                    ApplicationData.usrMgmtController = new UserManagementContoller();
+                    ApplicationData.loggedInUser = "Admin";
+                    Application.Idle += (s, e) =>
+                    {
+                        if (fclsConfigurator.Instance().Visible)
+                            shown.Set();
+                    };
+                    ConfigurationController.Instance();
+                }
+                catch (Exception ex)
+                {
+                    startError = ex;
+                    shown.Set();
+                }
+            });
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.IsBackground = true;
+            uiThread.Start();
+            shown.WaitOne(60000);
+            if (startError != null)
+                throw new Exception(startError.ToString());
+        }
+
+        /// <summary>
+        /// The window ends with the test process: closing it ends the process when communication
+        /// threads are still registered.
+        /// </summary>
+        public void Cleanup()
+        {
+            if (micomCopy != null)
+                File.Delete(micomCopy);
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        private static T Run<T>(Func<T> step)
+        {
+            return (T)fclsConfigurator.Instance().Invoke(step);
+        }
+
+        private static TreeNode Node(string key)
+        {
+            TreeView tree = (TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0];
+            TreeNode[] nodes = tree.Nodes.Find(key, true);
+            return nodes.Length == 1 ? nodes[0] : null;
+        }
+
+        private static GenericObject AddDevice(ConverterList model)
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            return cc.GetConverterObj(cc.AddConverter(model));
+        }
+
+        public string[] AddAndDeleteDevice()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                bool inTree = Node(device.Elementkey) != null;
+                bool protocolsInTree = Node(device.GetChild(ElementType.ProtocolConfiguration).Elementkey) != null;
+                cc.DeleteElement(device.Elementkey);
+                return new[] { inTree.ToString(), protocolsInTree.ToString(), cc.GetAllDevices().Contains(device) ? "kept" : "gone" };
+            });
+        }
+
+        public string[] Iec103StationTabs()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("IEC_103_Master"));
+                TreeItem station = cc.AddConverterChilds(channel.key, ElementType.MasterStation, ProtocolList.getProtocol("IEC_103_Master"));
+                Form form = cc.GetSelectedForm(ElementType.MasterStation, station.key);
+                TabControl tabControl = (TabControl)form.Controls[0];
+                string[] texts = new string[tabControl.TabPages.Count];
+                for (int i = 0; i < texts.Length; i++)
+                    texts[i] = tabControl.TabPages[i].Text;
+                form.Close();
+                cc.DeleteElement(device.Elementkey);
+                return texts;
+            });
+        }
+
+        public string[] RenameChannelAndExport()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode node = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                new fclsRename(cc, node, "Feeder A");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-rename-" + Guid.NewGuid() + ".xml");
+                cc.ExportDeviceConfigFile(device.Elementkey, file);
+                string xml = File.ReadAllText(file);
+                File.Delete(file);
+                cc.DeleteElement(device.Elementkey);
+                return new[] { node.Text, xml.Contains("DisplayName=\"Feeder A\"").ToString() };
+            });
+        }
+
+        public string FrtuForm()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2111M2);
+                Form form = cc.GetSelectedForm(ElementType.FRTUConfiguration, device.Elementkey);
+                cc.DeleteElement(device.Elementkey);
+                return form == null ? "none" : form.GetType().Name;
+            });
+        }
+    }
+
+    public class MainWindowFixture : IDisposable
+    {
+        public readonly MainWindowHost Host;
+
+        public MainWindowFixture()
+        {
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+            AppDomain domain = AppDomain.CreateDomain("MainWindow", null, setup);
+            Host = (MainWindowHost)domain.CreateInstanceAndUnwrap(typeof(MainWindowHost).Assembly.FullName, typeof(MainWindowHost).FullName);
+            Host.Start();
+        }
+
+        public void Dispose()
+        {
+            Host.Cleanup();
+        }
+    }
+
+    public class MainWindowJobsTests : IClassFixture<MainWindowFixture>
+    {
+        private readonly MainWindowHost window;
+
+        public MainWindowJobsTests(MainWindowFixture fixture)
+        {
+            window = fixture.Host;
+        }
+
+        [Fact]
+        public void DeviceOfAModelIsAddedToTheTreeAndDeleted()
+        {
+            Assert.Equal(new[] { "True", "True", "gone" }, window.AddAndDeleteDevice());
+        }
+
+        [Fact]
+        public void Iec103StationOpensWithItsDigitalAndAnalogPointTabs()
+        {
+            string[] tabs = window.Iec103StationTabs();
+            Assert.Equal(3, tabs.Length);
+            Assert.Equal("Digital Points", tabs[1]);
+            Assert.Equal("Analog Points", tabs[2]);
+        }
+
+        [Fact]
+        public void RenamedChannelKeepsItsNameInTheTreeAndTheExportedDeviceFile()
+        {
+            Assert.Equal(new[] { "Feeder A", "True" }, window.RenameChannelAndExport());
+        }
+
+        [Fact]
+        public void FrtuDeviceOpensItsCardView()
+        {
+            Assert.Equal("fclsFRTU", window.FrtuForm());
+        }
+    }
+}
