@@ -242,9 +242,8 @@ namespace EasyConnect.FileVersioning
             SQLiteCommand config_command = new SQLiteCommand(config_sqlQuery, db_Connection);
             config_command.Parameters.AddWithValue("@tagName", tagName);
             SQLiteDataReader config_reader = config_command.ExecuteReader();
-            // Reading column 0 without calling Read() first relies on the reader's behaviour for
-            // an unread row. If no row matches tagName, the cast or the read throws and the
-            // restore stops at that point.
+            // If no row matches tagName, the read throws and the restore stops at that point.
+            config_reader.Read();
             Byte[] config_byteArray = (Byte[])config_reader[0];
             File.WriteAllBytes(Path.GetTempPath() + "\\Config.zip", config_byteArray);
             string configFolderPath = TempFolder;
@@ -305,6 +304,7 @@ namespace EasyConnect.FileVersioning
             SQLiteCommand settings_command = new SQLiteCommand(settings_sqlQuery, db_Connection);
             settings_command.Parameters.AddWithValue("@tagName", tagName);
             SQLiteDataReader settings_reader = settings_command.ExecuteReader();
+            settings_reader.Read();
             Byte[] settings_byteArray = (Byte[])settings_reader[0];
             File.WriteAllBytes(Path.GetTempPath() + "\\Settings.zip", settings_byteArray);
 
@@ -333,6 +333,7 @@ namespace EasyConnect.FileVersioning
             SQLiteCommand eventAndAlarm_command = new SQLiteCommand(eventAndAlarm_sqlQuery, db_Connection);
             eventAndAlarm_command.Parameters.AddWithValue("@tagName", tagName);
             SQLiteDataReader eventAndAlarm_reader = eventAndAlarm_command.ExecuteReader();
+            eventAndAlarm_reader.Read();
             Byte[] eventAlarm_byteArray = (Byte[])eventAndAlarm_reader[0];
             // An empty blob means the snapshot had no event/alarm folder. In that case the current
             // event/alarm setup is left as it is and not cleared.

@@ -456,7 +456,7 @@ namespace EasyConnect.UserManagement.DBMgmt
                 string timeStamp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 int logType = Convert.ToInt32(((FileLogStruct)objToInsert).type);
                 listOfQuery.Add("insert into " + UserMgmtConstants.AUDIT_TABLE +
-                                        "(SLNO,TIMESTAMP,USERNAME,ACTION,USERID,LOGTYPE) values (NULL,'" + timeStamp + "','" + escapeSqlValue(LoginUser) + "','" + ((FileLogStruct)objToInsert).description
+                                        "(SLNO,TIMESTAMP,USERNAME,ACTION,USERID,LOGTYPE) values (NULL,'" + timeStamp + "','" + escapeSqlValue(LoginUser) + "','" + escapeSqlValue(((FileLogStruct)objToInsert).description)
                                         + "','" + UserId + "','" + logType + "')");
                 listOfQuery.Add("end transaction");
                 listOfDefCommand = new List<SQLiteCommand>();

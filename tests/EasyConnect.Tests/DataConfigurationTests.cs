@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
+using EasyConnect.DBManagement;
+using EasyConnect.DBManagement.DBConversions;
+using EasyConnect.DBManagement.ExcelManagement;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.FileVersioning;
+using EasyConnect.GlobalData;
+using EasyConnect.UserManagement.Controller;
+using EasyConnect.UserManagement.DBMgmt;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    [CollectionDefinition("Data", DisableParallelization = true)]
+    public class DataCollection : ICollectionFixture<DataMainWindow> { }
+
+    /// <summary>
+    /// The program's start as Program.Main makes it (user database, signed-in Admin), with the main
+    /// window running on its own STA thread; Run hands work to that window's thread.
+    /// </summary>
+    public class DataMainWindow : IDisposable
+    {
+        private readonly Thread thread;
+        private readonly ManualResetEvent ready = new ManualResetEvent(false);
+        private Exception startError;
+
+        public DataMainWindow()
+        {
+            // Loading a configuration copies the openssl start files from the program's folder.
+            string openssl = Path.Combine(Application.StartupPath, "openssl");
+            Directory.CreateDirectory(openssl);
+            foreach (string file in Directory.GetFiles(Path.Combine(SourceDir(), "src", "DBManagement", "SettingsDBMgmt", "openssl")))
+                File.Copy(file, Path.Combine(openssl, Path.GetFileName(file)), true);
+
+            // The main window fills the protocol list itself, once a process; other tests may
+            // have filled it first.
+            ProtocolList.protocolList.Clear();
+            ProtocolList.protocolName.Clear();
+            ProtocolList.protocolType.Clear();
+            ProtocolList.displayType.Clear();
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    ApplicationData.fillDeviceDictionaries();
+                    ApplicationData.fillSyncOtherList();
+                    ApplicationData.usrMgmtController = new UserManagementContoller();
+                    ApplicationData.usrMgmtController.userLogIn("Admin", "Admin");
+                    Application.Idle += OnFirstIdle;
+                    ConfigurationController.Instance();
+                }
+                catch (Exception ex)
+                {
+                    startError = ex;
+                    ready.Set();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(ready.WaitOne(60000), "the main window did not start");
+            Assert.Null(startError);
+        }
+
+        private void OnFirstIdle(object sender, EventArgs e)
+        {
+            Application.Idle -= OnFirstIdle;
+            ready.Set();
+        }
+
+        private static string SourceDir()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "EasyConnect.csproj")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+
+        public ConfigurationController Controller { get { return ConfigurationController.Instance(); } }
+
+        public T Run<T>(Func<T> work)
+        {
+            IAsyncResult result = fclsConfigurator.Instance().BeginInvoke(work);
+            Assert.True(result.AsyncWaitHandle.WaitOne(60000), "the main window did not finish the work");
+            return (T)fclsConfigurator.Instance().EndInvoke(result);
+        }
+
+        /// <summary>
+        /// A new configuration, as File - New makes it, with one SYNC211 holding a Modbus RTU
+        /// master channel and station; returns the station's key.
+        /// </summary>
+        public string NewDeviceWithStation()
+        {
+            ConfigurationController cc = Controller;
+            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+            cc.AddConverter(ConverterList.SYNC211);
+            GenericObject converter = cc.GetAllDevices()[0];
+            string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+            TreeItem channel = cc.AddConverterChilds(converter.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+            return cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol).key;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Run(() => { ApplicationData.IsConfigSaved = true; Application.Exit(); return 0; });
+                thread.Join(10000);
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// Configurations saved and loaded through the main window's controllers: project files,
+    /// device databases, Excel, logs and revisions.
+    /// </summary>
+    [Collection("Data")]
+    public class DataConfigurationTests
+    {
+        private readonly DataMainWindow app;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "DataConfig" + Guid.NewGuid().ToString("N"));
+
+        public DataConfigurationTests(DataMainWindow app)
+        {
+            this.app = app;
+            Directory.CreateDirectory(dir);
+        }
+
+        private static string Value(GenericObject obj, string key)
+        {
+            return ((Parameter)obj.Parameters[key]).XmlInnerText;
+        }
+
+        /// <summary>
+        /// Devices, their protocol channels and the first LAN address, as one line (the logic and
+        /// diagnostics channels under Globals are left out: the device database keeps none).
+        /// </summary>
+        private static string Describe(ConfigurationController cc)
+        {
+            List<string> parts = new List<string>();
+            foreach (GenericObject device in cc.GetAllDevices())
+            {
+                parts.Add(device.Name);
+                foreach (GenericObject channel in device.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                    if (channel.ElementType == ElementType.Channel)
+                        parts.Add(channel.ProtocolType + "/" + channel.ChildList.Count);
+                parts.Add(Value(((GenericObject)((Converter)device).GetLanSettingsObj()).ChildList[0], "Ip"));
+            }
+            return string.Join(" ", parts);
+        }
+
+        [Fact]
+        public void SavedProjectOpensWithItsDevicesChannelsAndSettings()
+        {
+            string file = Path.Combine(dir, "Plant.ecc");
+            string[] states = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewDeviceWithStation();
+                Converter converter = (Converter)cc.GetAllDevices()[0];
+                Parameter ip = (Parameter)((GenericObject)converter.GetLanSettingsObj()).ChildList[0].Parameters["Ip"];
+                ip.XmlInnerText = ip.CellValue = "127.0.0.7";
+                cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey)).SaveLanSettingsFile();
+                string saved = Describe(cc);
+                cc.SaveConfiguration(file);
+
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                return new[] { saved, Describe(cc) };
+            });
+            Assert.Contains("Modbus_RTU_Master/1 127.0.0.7", states[0]);
+            Assert.Equal(states[0], states[1]);
+        }
+
+        [Fact]
+        public void DeviceExportedToADatabaseImportsBackAsTheSameDevice()
+        {
+            string db = Path.Combine(dir, "Device.db");
+            string xml = Path.Combine(dir, "Config.xml");
+            string[] states = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewDeviceWithStation();
+                GenericObject converter = cc.GetAllDevices()[0];
+                string exported = Describe(cc);
+                cc.ExportDB(converter.Elementkey, db);
+
+                new DBToXmlConverter().initializeBasics(db, xml, dir + Path.DirectorySeparatorChar);
+                XmlDocument doc = new XmlDocument();
+                doc.Load(xml);
+                cc.DeleteElement(converter.Elementkey);
+                cc.ImportDeviceConfigFile(converter.Parent.Elementkey, doc, false, null);
+                return new[] { exported, Describe(cc) };
+            });
+            Assert.Contains("Modbus_RTU_Master/1", states[0]);
+            Assert.Equal(states[0], states[1]);
+        }
+
+        [Fact]
+        public void ProfileRowsExportToAWorkbookThatImportReadsBack()
+        {
+            List<Dictionary<string, string>> rows = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                string stationKey = app.NewDeviceWithStation();
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(stationKey));
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                string profileKey = cc.AddConverterChilds(stationKey, ElementType.Profile, protocol).key;
+                Row row = dc.CreateNewProfileRow(stationKey, false);
+                foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", "10" }, new[] { "NPOINTS", "4" } })
+                    ((Parameter)row.Parameters[kv[0]]).XmlInnerText = ((Parameter)row.Parameters[kv[0]]).CellValue = kv[1];
+                dc.SaveProfileRow(stationKey, row, false);
+
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                cc.ExportToExcel(profileKey);
+                string workbook = null;
+                foreach (string file in Directory.GetFiles(Path.GetTempPath(), "Book*.xlsx"))
+                    if (File.GetLastWriteTime(file) >= before)
+                        workbook = file;
+                Assert.NotNull(workbook);
+                List<Dictionary<string, string>> read = new DeviceExcelController(dc).ImportExcel(cc.GetObject(profileKey), workbook);
+                File.Delete(workbook);
+                return read;
+            });
+            Dictionary<string, string> first = Assert.Single(rows);
+            Assert.Contains("Single Indications", first.Values);
+            Assert.Contains("Read Coil Status", first.Values);
+            Assert.Contains("10", first.Values);
+        }
+
+        [Fact]
+        public void SavingAFileWritesTheAuditLogUnderTheSignedInUser()
+        {
+            string file = Path.Combine(dir, "Bob's plant.ecc");
+            DataTable log = app.Run(() =>
+            {
+                FileLogStruct entry = new FileLogStruct();
+                entry.path = file;
+                entry.filename = Path.GetFileName(file);
+                entry.description = Resource.successfullysavedfile;
+                entry.type = FileLogData.FILE_EVENT;
+                app.Controller.writeToLogFile(entry);
+                return UserMgmtGenericFunctions.getDBValues(UserMgmtDBController.db_log_Connection, "select " + UserMgmtConstants.USERNAME_COL + ", " +
+                    UserMgmtConstants.ACTION_COL + " from " + UserMgmtConstants.AUDIT_TABLE + " order by " + UserMgmtConstants.SL_COL + " desc limit 1");
+            });
+            Assert.Equal("Admin", log.Rows[0][0]);
+            Assert.Equal(Resource.successfullysavedfile + "-Bob's plant.ecc at path " + file, log.Rows[0][1]);
+        }
+
+        [Fact]
+        public void TaggedRevisionIsListedAndLoadsBack()
+        {
+            string[] states = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                string stationKey = app.NewDeviceWithStation();
+                string devID = KeyGenerator.GetDeviceID(stationKey);
+                string tagged = Describe(cc);
+                // As the tag menu does: the configuration is saved first.
+                cc.SaveConfiguration(Path.Combine(dir, "Tagged.ecc"));
+                RevisionController.tagDevice(devID, "first");
+                cc.AddConverterChilds(cc.GetObject(stationKey).Parent.Elementkey, ElementType.MasterStation, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                string changed = Describe(cc);
+
+                Revision revisions = RevisionController.listAllRevisons(devID);
+                RevisionController.loadRevision(fclsConfigurator.Instance(), devID, "first");
+                return new[] { string.Join(",", revisions.RevisionsCollection.Keys), tagged, changed, Describe(cc) };
+            });
+            Assert.Equal("first", states[0]);
+            Assert.NotEqual(states[1], states[2]);
+            Assert.Equal(states[1], states[3]);
+        }
+    }
+}
