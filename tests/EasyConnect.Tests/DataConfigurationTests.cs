@@ -10,15 +10,21 @@ using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.DBManagement;
 using EasyConnect.DBManagement.DBConversions;
+using EasyConnect.DBManagement.DBMgmt;
 using EasyConnect.DBManagement.ExcelManagement;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.FileVersioning;
 using EasyConnect.GlobalData;
+using EasyConnect.LicenseMangmnt;
 using EasyConnect.UserManagement.Controller;
 using EasyConnect.UserManagement.DBMgmt;
 using Xunit;
+
+// The program's catalogues (ProtocolList and the device dictionaries) are static and filled once
+// a process, as the start does; test classes that fill them side by side collide.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EasyConnect.Tests
 {
@@ -53,8 +59,11 @@ namespace EasyConnect.Tests
             {
                 try
                 {
-                    ApplicationData.fillDeviceDictionaries();
-                    ApplicationData.fillSyncOtherList();
+                    if (ApplicationData.seriesDict.Count == 0)
+                    {
+                        ApplicationData.fillDeviceDictionaries();
+                        ApplicationData.fillSyncOtherList();
+                    }
                     ApplicationData.usrMgmtController = new UserManagementContoller();
                     ApplicationData.usrMgmtController.userLogIn("Admin", "Admin");
                     Application.Idle += OnFirstIdle;
@@ -282,6 +291,57 @@ namespace EasyConnect.Tests
             Assert.Equal("first", states[0]);
             Assert.NotEqual(states[1], states[2]);
             Assert.Equal(states[1], states[3]);
+        }
+
+        [Fact]
+        public void ProjectSavedIntoTheMySqlDatabaseLoadsBackFromIt()
+        {
+            // The MariaDB server that .ci/run starts, with the database and user it makes.
+            Properties.Settings settings = Properties.Settings.Default;
+            settings.DBValues.Clear();
+            settings.DBValues.AddRange(new[] { "127.0.0.1", "easyconnect", "easyconnect", "easyconnect" });
+            settings.IsConndFrmSync5k = true;
+            ApplicationData.databaseType = 2;
+            string file = Path.Combine(dir, "Shared.ecc");
+            try
+            {
+                string loaded = app.Run(() =>
+                {
+                    app.NewDeviceWithStation();
+                    app.Controller.SaveConfiguration(file);
+                    ApplicationData.DBloadedFilePath = null;
+                    DBMgmtController.LoadfilefromDB();
+                    return ApplicationData.DBloadedFilePath;
+                });
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(loaded));
+            }
+            finally
+            {
+                settings.IsConndFrmSync5k = false;
+                settings.DBValues.Clear();
+                ApplicationData.databaseType = 0;
+            }
+        }
+
+        [Fact]
+        public void DeviceLicencePackageGoesToTheDeviceDatabaseAndBackAndStaysRefused()
+        {
+            string package = Path.Combine(dir, "device.zip");
+            File.WriteAllBytes(package, new byte[] { 0x50, 0x4B, 0x05, 0x06, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
+            object[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                string devID = KeyGenerator.GetDeviceID(app.NewDeviceWithStation());
+                Converter converter = cc.GetDeviceController(devID).ConverterObj;
+                string serial = "SN-" + modelVariantMap.getModelVariant(converter.converterType) + "-0001";
+                devLicenseController licences = new devLicenseController(devID);
+                licences.insertDeviceLicense(package, (int)LicenseType.DEVICE, serial, devID);
+                string back = licences.getDeviceLicnse(serial, "LICENSE_PASSWORD", (int)LicenseType.DEVICE);
+                return new object[] { File.ReadAllBytes(back), Record.Exception(() => licences.getDeviceLicenseParams(back)), converter.devLicenseDetails };
+            });
+            Assert.Equal(File.ReadAllBytes(package), (byte[])result[0]);
+            Assert.NotNull(result[1]);
+            Assert.Empty((Dictionary<string, string>)result[2]);
         }
     }
 }
