@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.Windows.Forms;
+using EasyConnect.Communication.DCCP;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
+using EasyConnect.GeneralForms;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig
@@ -17,10 +20,13 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
     {
         private readonly List<RoutingObject> addedRouteList = new List<RoutingObject>();
         private readonly List<RoutingObject> deletedRouteList = new List<RoutingObject>();
+        // The sign-in the connect form made, which the table's own connections reuse.
+        private bool isAuthenticated;
+        private string userName, password;
 
         public fclsRoutingTable(fclsRoutingConnect connectForm, ConverterList devmodel, string ip,
             bool isAuthenticated, string userName, string password)
-            : this(devmodel, ip)
+            : this(devmodel, ip, isAuthenticated, userName, password)
         {
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Text = "Routing Table";
@@ -29,6 +35,21 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
             btnModify.Click += btnModify_Click;
             btnDelete.Click += btnDelete_Click;
             btnSave.Click += btnSave_Click;
+        }
+
+        /// <summary>
+        /// Signs a new connection of the table in: with the credentials of the connect form when it
+        /// signed in, else through the sign-in dialog. False when the dialog is cancelled.
+        /// </summary>
+        private bool signIn(DCCPCommnController commnController, ConnectionSettings commnSettings)
+        {
+            if (isAuthenticated)
+            {
+                commnController.CheckForAuthentication(commnSettings, new DCCPCommnDefinitions.Authentication(0,
+                    Encoding.ASCII.GetBytes(userName), Encoding.ASCII.GetBytes(password), 0, 0), false);
+                return true;
+            }
+            return new fclsAuthenticate(commnSettings).ShowDialog() == DialogResult.OK;
         }
 
         private RoutingObject SelectedRoute()

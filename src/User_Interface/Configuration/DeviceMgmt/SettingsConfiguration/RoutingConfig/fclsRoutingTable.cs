@@ -43,9 +43,17 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
         #region CONSTRUCTOR
 
         public fclsRoutingTable(ConverterList devmodel, string ip)
+            : this(devmodel, ip, false, string.Empty, string.Empty)
+        {
+        }
+
+        private fclsRoutingTable(ConverterList devmodel, string ip, bool isAuthenticated, string userName, string password)
         {
             this.devModel = devmodel;
             this.ipAddr = ip;
+            this.isAuthenticated = isAuthenticated;
+            this.userName = userName;
+            this.password = password;
             InitializeComponent();
             // The empty-table notice shows only when the load succeeded. A failed or cancelled
             // login returns false and shows nothing here.
@@ -72,11 +80,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
                 // A login prompt appears only for secure links that require authentication.
                 // Cancelling it skips the device read, and the method returns false.
                 if (commnSettings.IsSecureCommn && commnSettings.ChkAuthentication)
-                {
-                    fclsAuthenticate objfrm = new fclsAuthenticate(commnSettings);
-                    if (objfrm.ShowDialog() != DialogResult.OK)
-                        retVal = false;
-                }
+                    retVal = signIn(commnController, commnSettings);
 
                 if (retVal)
                 {
@@ -391,11 +395,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
                 bool retVal = true;
                 commnController.Connect(commnSettings);
                 if (commnSettings.IsSecureCommn && commnSettings.ChkAuthentication)
-                {
-                    fclsAuthenticate objfrm = new fclsAuthenticate(commnSettings);
-                    if (objfrm.ShowDialog() != DialogResult.OK)
-                        retVal = false;
-                }
+                    retVal = signIn(commnController, commnSettings);
 
                 if (retVal)
                 {
@@ -490,11 +490,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfigurat
                 bool retVal = true;
                 commnController.Connect(commnSettings);
                 if (commnSettings.IsSecureCommn && commnSettings.ChkAuthentication)
-                {
-                    fclsAuthenticate objfrm = new fclsAuthenticate(commnSettings);
-                    if (objfrm.ShowDialog() != DialogResult.OK)
-                        retVal = false;
-                }
+                    retVal = signIn(commnController, commnSettings);
 
                 if (retVal)
                 {

@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using EasyConnect.GlobalData;
+using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
+using Stubs.Device;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// The settings jobs that reach a device, against the gateway stand-in on 127.0.0.2 (this
+    /// machine, apart from the communication tests' 127.0.0.1 on the same ports).
+    /// </summary>
+    public class SettingsDeviceTests : IDisposable
+    {
+        private const string IP = "127.0.0.2";
+        private readonly GatewayDevice device;
+
+        static SettingsDeviceTests()
+        {
+            if (ProtocolList.protocolList.Count == 0)
+                ProtocolList.fillProtocolList();
+        }
+
+        public SettingsDeviceTests()
+        {
+            device = new GatewayDevice(IP, 2500, 2501, 25683, 24712) { UserName = "admin", Password = "secret" };
+            device.Start();
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void RoutingTableIsReadFromTheDeviceAndADeletedRouteIsRemovedOnSave()
+        {
+            device.Routes.Add(new GatewayRoute { Device = "eth0", Gateway = "192.0.2.254" });
+            device.Routes.Add(new GatewayRoute { Device = "eth0", IP = "198.51.100.0", Netmask = "255.255.255.0", Gateway = "192.0.2.1", Metric = 2 });
+            device.Routes.Add(new GatewayRoute { Device = "eth1", IP = "203.0.113.9", Host = true });
+
+            // As the connect form opens it, after its sign-in: the table reuses those credentials.
+            fclsRoutingTable table = new fclsRoutingTable(null, ConverterList.SYNC211, IP, true, "admin", "secret");
+            DataGridView grid = Find<DataGridView>(table, "dgvRoutes");
+            Assert.Equal(new[] { "198.51.100.0/255.255.255.0/192.0.2.1/2/Network", "203.0.113.9/0.0.0.0/0.0.0.0/0/Host" },
+                grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("/", r.Cells["IP"].Value, r.Cells["Netmask"].Value,
+                    r.Cells["Gateway"].Value, r.Cells["Metric"].Value, r.Cells["Target"].Value)));
+
+            table.Show();
+            grid.Rows[0].Selected = true;
+            Find<Button>(table, "btnDelete").PerformClick();
+            Find<Button>(table, "btnSave").PerformClick();
+
+            Assert.Equal(new[] { "0.0.0.0", "203.0.113.9" }, device.Routes.Select(r => r.IP));
+        }
+    }
+}
