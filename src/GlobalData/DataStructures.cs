@@ -1060,7 +1060,11 @@ namespace EasyConnect.GlobalData
         Peer,
         Application,
         NULL,
-        GlobalData
+        /// <summary>
+        /// The master channels whose rows carry the logic-engine columns (Row.addLogicParameters);
+        /// the protocol list files them under Master.
+        /// </summary>
+        GlobalData = Master
     }
 
     public enum ConverterList
