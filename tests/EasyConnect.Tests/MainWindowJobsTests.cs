@@ -148,6 +148,18 @@ namespace EasyConnect.Tests
             });
         }
 
+        public string MrtuForm()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                cc.DeleteElement(device.Elementkey);
+                return form == null ? "none" : form.GetType().Name;
+            });
+        }
+
         public string FrtuForm()
         {
             return Run(() =>
@@ -214,6 +226,12 @@ namespace EasyConnect.Tests
         public void FrtuDeviceOpensItsCardView()
         {
             Assert.Equal("fclsFRTU", window.FrtuForm());
+        }
+
+        [Fact]
+        public void MrtuModulesOpenWithTheirRows()
+        {
+            Assert.Equal("fclsMRTU", window.MrtuForm());
         }
     }
 }
