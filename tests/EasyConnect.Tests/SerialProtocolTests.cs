@@ -1,0 +1,418 @@
+using System;
+using System.Collections.Generic;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
+using EasyConnect.GlobalData;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// The serial protocols' channels, stations, rows and their child objects, built through
+    /// ProtocolController (the class the device controller calls) under a converter's protocol
+    /// configuration, the way the main window's tree holds them.
+    /// </summary>
+    public class SerialProtocolTests
+    {
+        private static readonly ProtocolController Ctl = ProtocolController.Instance();
+
+        private static GenericObject ProtocolConfiguration()
+        {
+            // The main window fills the protocol list once a process; another test may have
+            // cleared it for its own main window.
+            if (ProtocolList.protocolList.Count == 0)
+            {
+                ProtocolList.protocolName.Clear();
+                ProtocolList.protocolType.Clear();
+                ProtocolList.displayType.Clear();
+                ProtocolList.fillProtocolList();
+            }
+            ObjectController oc = ObjectController.Instance();
+            GenericObject devices = oc.CreateDevices(oc.CreateConfiguration());
+            return oc.CreateProtocolConfiguration(oc.CreateConverter("1", devices, ConverterList.SYNC3000S16R2));
+        }
+
+        private static Channel NewChannel(string protocol)
+        {
+            return Ctl.CreateChannnel(ProtocolConfiguration(), protocol, 1);
+        }
+
+        private static Station NewStation(string protocol, ElementType type = ElementType.MasterStation)
+        {
+            return Ctl.CreateStation(null, type, NewChannel(protocol), protocol, 1);
+        }
+
+        private static Parameter P(GenericObject obj, string key)
+        {
+            return (Parameter)obj.Parameters[key];
+        }
+
+        private static List<Parameter> Set(GenericObject obj, string key, string value)
+        {
+            List<Parameter> changed;
+            Assert.True(obj.ModifyParameter(P(obj, key), value, out changed, UpdateType.MODIFY));
+            Assert.Equal(value, P(obj, key).XmlInnerText);
+            return changed;
+        }
+
+        [Fact]
+        public void DnpSerialMasterChannelTypeAndStationClassPolling()
+        {
+            Channel channel = NewChannel("DNP_Serial_Master");
+            Assert.Equal("DNP3.0 Serial Master", channel.ProtocolName);
+            Assert.Contains(P(channel, "CHMODE"), Set(channel, "CHTYPE", "RS485"));
+            Assert.True(P(channel, "CHMODE").IsCellEnabled);
+            Set(channel, "CHTYPE", "RS232");
+            Assert.False(P(channel, "CHMODE").IsCellEnabled);
+
+            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "DNP_Serial_Master", 1);
+            Set(station, "CLASSEN", "0");
+            Assert.False(P(station, "CLASS1INT").IsCellEnabled);
+            Assert.False(P(station, "CLASS3INT").IsCellEnabled);
+        }
+
+        [Fact]
+        public void DnpSerialSlaveUnsolicitedAddressFollowsItsSwitch()
+        {
+            Station station = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+            Set(station, "ENUSADDR", "0");
+            Assert.False(P(station, "USDESTADDR").IsCellEnabled);
+            Set(station, "ENUSADDR", "1");
+            Assert.True(P(station, "USDESTADDR").IsCellEnabled);
+        }
+
+        [Fact]
+        public void Iec101MasterInterrogationTypeUnlocksWithInterrogation()
+        {
+            Station station = NewStation("IEC_101_Master");
+            Set(station, "GEI", "0");
+            Assert.False(P(station, "GEITYPE").IsCellEnabled);
+            Set(station, "GEI", "1");
+            Assert.True(P(station, "GEITYPE").IsCellEnabled);
+        }
+
+        [Fact]
+        public void Iec101SlaveDevicesFollowTheChannelsEndesaProfile()
+        {
+            Channel channel = NewChannel("IEC_101_Slave");
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_101_Slave", 1);
+            Assert.Equal("0", P(channel, "ENDESA").XmlInnerText);
+            Assert.False(P(station, "MASDU").IsCellEnabled);
+
+            Set(channel, "ENDESA", "1");
+            Assert.True(P(station, "MASDU").IsCellEnabled);
+            Set(channel, "ENDESA", "0");
+            Assert.False(P(station, "MASDU").IsCellEnabled);
+            Assert.Equal("252", P(station, "MASDU").XmlInnerText);
+        }
+
+        [Fact]
+        public void Iec103MasterDisturbanceRecordsUnlockTheirSettings()
+        {
+            Channel channel = NewChannel("IEC_103_Master");
+            Assert.IsType<IEC103MasterRChannel>(Ctl.CreateR_Channnel(channel, "IEC_103_Master", 1));
+            Assert.Equal("SERIALOVERIP", P(channel.ChildList[0], "CHTYPE").XmlInnerText);
+
+            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "IEC_103_Master", 1);
+            Set(station, "ENDR", "1");
+            Assert.True(P(station, "FREQ").IsCellEnabled);
+            Assert.True(P(station, "DIVTYPE").IsCellEnabled);
+        }
+
+        [Fact]
+        public void Iec103SlaveChannelModeOnlyForMultiDropLines()
+        {
+            Channel channel = NewChannel("IEC_103_Slave");
+            Set(channel, "CHTYPE", "RS485");
+            Assert.True(P(channel, "CM").IsCellEnabled);
+            Set(channel, "CHTYPE", "RS232");
+            Assert.False(P(channel, "CM").IsCellEnabled);
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_103_Slave", 1);
+            Assert.Equal("1440", P(station, "CVALID").XmlInnerText);
+        }
+
+        [Fact]
+        public void Iec1107MeterTypeSetsTheLineSettings()
+        {
+            Channel channel = NewChannel("IEC_1107_Master");
+            Set(channel, "METERTYPE", "1");
+            Assert.Equal("4800", P(channel, "BAUD").XmlInnerText);
+            Assert.Equal("None", P(channel, "Parity").XmlInnerText);
+            Assert.False(P(channel, "BAUD").IsCellEnabled);
+            Set(channel, "METERTYPE", "0");
+            Assert.Equal("7", P(channel, "DB").XmlInnerText);
+            Assert.Equal("Even", P(channel, "Parity").XmlInnerText);
+            Assert.True(P(channel, "BAUD").IsCellEnabled);
+        }
+
+        [Fact]
+        public void ModbusRtuMasterTriggerFieldsFollowTheTriggerCondition()
+        {
+            Station station = NewStation("Modbus_RTU_Master");
+            Set(station, "TIMESYNC", "1");
+            Assert.True(P(station, "DIVSYNC").IsCellEnabled);
+
+            Trigger trigger = Ctl.CreateTrigger("Modbus_RTU_Master", 1);
+            Set(trigger, "TGRON", "0");
+            Assert.False(P(trigger, "TGROBJTYP").IsCellEnabled);
+            Assert.False(P(trigger, "TGRADDR").IsCellEnabled);
+            Set(trigger, "TGRON", "3");
+            Assert.True(P(trigger, "TGROBJTYP").IsCellEnabled);
+            Assert.Equal("0", P(trigger, "TGRADDR").XmlInnerText);
+        }
+
+        [Fact]
+        public void ModbusRtuSlaveEventBufferFollowsEvents()
+        {
+            Station station = NewStation("Modbus_RTU_Slave", ElementType.SlaveStation);
+            Set(station, "EVENT", "0");
+            Assert.False(P(station, "EBA").IsCellEnabled);
+            Assert.False(P(station, "EQS").IsCellEnabled);
+        }
+
+        [Fact]
+        public void SpaTriggerOnEventUsesTheEventNumberOnly()
+        {
+            Station station = NewStation("SPA_Master");
+            Set(station, "DISTURBANEPOLL", "1");
+            Assert.True(P(station, "DEVICETYPE").IsCellEnabled);
+
+            Trigger trigger = Ctl.CreateTrigger("SPA_Master", 1);
+            Set(trigger, "TGRON", "1");
+            Assert.True(P(trigger, "TGREVTNO").IsCellEnabled);
+            Assert.False(P(trigger, "TGRDN").IsCellEnabled);
+            Set(trigger, "TGRON", "0");
+            Assert.False(P(trigger, "TGREVTNO").IsCellEnabled);
+            Assert.True(P(trigger, "TGRDN").IsCellEnabled);
+        }
+
+        [Fact]
+        public void SelChannelSerialOverIpTakesTheNetworkSettings()
+        {
+            Channel channel = NewChannel("SEL_Master");
+            Set(channel, "CHTYPE", "SERIALOVERIP");
+            Assert.True(P(channel, "IP").IsCellEnabled);
+            Assert.False(P(channel, "BAUD").IsCellEnabled);
+            Set(channel, "CHTYPE", "RS232");
+            Assert.False(P(channel, "IP").IsCellEnabled);
+            Assert.True(P(channel, "BAUD").IsCellEnabled);
+        }
+
+        [Fact]
+        public void CourierTimeSyncIntervalFollowsTimeSync()
+        {
+            Station station = NewStation("Courier_Master");
+            Set(station, "TS", "0");
+            Assert.False(P(station, "TINT").IsCellEnabled);
+        }
+
+        [Fact]
+        public void SepamTimeSyncNeedsClockWriting()
+        {
+            Station station = NewStation("SEPAM_Modbus_Master");
+            Set(station, "SCWP", "0");
+            Assert.False(P(station, "TIMESYNC").IsCellEnabled);
+        }
+
+        [Fact]
+        public void SatecFlowControlNoneLocksItsDelays()
+        {
+            Channel channel = NewChannel("Satec_Modbus_Master");
+            Set(channel, "FC", "None");
+            Assert.False(P(channel, "CTS").IsCellEnabled);
+            Assert.False(P(channel, "PTD").IsCellEnabled);
+        }
+
+        [Fact]
+        public void SelbevioStationIsNumberedOnItsChannel()
+        {
+            Channel channel = NewChannel("Selbevio_Modbus_Master");
+            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "Selbevio_Modbus_Master", 4);
+            Assert.Same(channel, station.Parent);
+            Assert.Equal("Node_4", station.Name);
+        }
+
+        [Fact]
+        public void DlmsMasterAuthenticationAndAddressingSchemes()
+        {
+            Station station = NewStation("DLMSMaster");
+            Set(station, "AUTHENTICATIONLVL", "0");
+            Assert.False(P(station, "PASSWD").IsCellEnabled);
+            Set(station, "HDLCADDRSCHEME", "1");
+            Assert.False(P(station, "PHYSID").IsCellEnabled);
+            Assert.True(P(station, "LOGICALDEVID").IsCellEnabled);
+        }
+
+        [Fact]
+        public void DlmsSlaveAssociationsObjectsCaptureAndSapList()
+        {
+            Station station = NewStation("DLMSSlave", ElementType.SlaveStation);
+            DLMSSlaveAssociation association = Ctl.CreateAssociation("DLMSSlave", 1, 2);
+            Assert.Equal(DLMSSlaveAccessRights.GetAccessRightValue("LN"), P(association, "PERM1").XmlInnerText);
+            Set(association, "AUTHMECH", "1");
+            Assert.True(P(association, "PASSWD").IsCellEnabled);
+
+            DLMSSlaveObjects obj = Ctl.CreateObjects(station, "DLMSSlave", 1, 2);
+            Set(obj, "ICLASS", "7");
+            Assert.True(P(obj, "SORTMETH").IsCellEnabled);
+            Assert.False(P(obj, "SCALAR").IsCellEnabled);
+
+            Assert.Equal("1", P(Ctl.CreateCaptureObject("DLMSSlave", 1), "ICLASS").XmlInnerText);
+            Assert.Equal("DEVICENAME1", P(Ctl.CreateSAPObject("DLMSSlave", 1), "LDNAME").XmlInnerText);
+            Assert.Throws<Exception>(() => Ctl.CreateSAPObject("DLMSMaster", 1));
+        }
+
+        [Fact]
+        public void Rp570MasterClockSyncSwitchLocksTypeAndInterval()
+        {
+            Station station = NewStation("RP570_Master");
+            Set(station, "CLOCKSYNCENABLE", "0");
+            Assert.False(P(station, "CLOCKSYNCTYPE").IsCellEnabled);
+            Assert.False(P(station, "CLOCKSYNCINT").IsCellEnabled);
+        }
+
+        [Fact]
+        public void Rp570SlaveEventTypeFiveClearsTheClassMask()
+        {
+            Station station = NewStation("RP570_Slave", ElementType.SlaveStation);
+            Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(row, "CMASK", "1");
+            Assert.Contains(P(row, "CMASK"), Set(row, "EVTTYPE", "5"));
+            Assert.False(P(row, "CMASK").IsCellEnabled);
+            Assert.Equal("", P(row, "CMASK").XmlInnerText);
+            Set(row, "EVTTYPE", "0");
+            Assert.True(P(row, "CMASK").IsCellEnabled);
+        }
+
+        [Fact]
+        public void RtkChannelModeOnlyForMultiDropLines()
+        {
+            Channel channel = NewChannel("RTK_Master");
+            Set(channel, "CHTYPE", "RS232");
+            Assert.False(P(channel, "CM").IsCellEnabled);
+            Assert.Equal("2000", P(Ctl.CreateStation(null, ElementType.MasterStation, channel, "RTK_Master", 1), "EVENTPOLLPERIOD").XmlInnerText);
+        }
+
+        [Fact]
+        public void SportPollIntervalFollowsPolling()
+        {
+            Station station = NewStation("SPORT_Master");
+            Set(station, "POLLDIGANALOG", "0");
+            Assert.False(P(station, "POLLDIGANALOGINT").IsCellEnabled);
+        }
+
+        [Fact]
+        public void ExcomChannelModeOnlyForMultiDropLines()
+        {
+            Channel channel = NewChannel("EXCOM_Master");
+            Set(channel, "CHTYPE", "RS485");
+            Assert.True(P(channel, "CM").IsCellEnabled);
+            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "EXCOM_Master", 1);
+            Assert.Equal("3000", P(station, "APPTOUT").XmlInnerText);
+        }
+
+        [Fact]
+        public void EventLoggerTypeUnlocksTheRecordLayout()
+        {
+            Station station = NewStation("Event_Logger_Master");
+            Set(station, "ELTYPE", "0");
+            Assert.True(P(station, "DATEPOS").IsCellEnabled);
+            Assert.True(P(station, "DELIMITER").IsCellEnabled);
+        }
+
+        [Fact]
+        public void ProcomeRs232LocksTheChannelMode()
+        {
+            Channel channel = NewChannel("PROCOME_Master");
+            Set(channel, "CHTYPE", "RS232");
+            Assert.False(P(channel, "CHMODE").IsCellEnabled);
+            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "PROCOME_Master", 1);
+            Assert.Equal("PROCOME Master", station.ProtocolName);
+        }
+
+        [Fact]
+        public void ZigbeeSepClusterListsItsAttributeSets()
+        {
+            Station station = NewStation("Zigbee_SEP_Master");
+            Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Assert.Contains(P(row, "ATST"), Set(row, "CLID", "1794"));
+            Assert.Contains(P(row, "ATST").DisplayList.ToArray(), r => ((ComboBoxRange)r).xmlText == "Meter Status");
+        }
+
+        [Fact]
+        public void Nmea0183SlaveDefaults()
+        {
+            Channel channel = NewChannel("NMEA0183_Slave");
+            Assert.Equal("4800", P(channel, "BAUD").XmlInnerText);
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "NMEA0183_Slave", 1);
+            Assert.Equal("GP", P(station, "TALKER ID").XmlInnerText);
+        }
+
+        [Fact]
+        public void RalbetoSenderIdIsAtMostTwentyCharacters()
+        {
+            Station station = NewStation("RALBETO_Slave", ElementType.SlaveStation);
+            Set(station, "SNDRID", "GATEWAY1");
+            List<Parameter> changed;
+            Exception e = Assert.Throws<Exception>(() => station.ModifyParameter(P(station, "SNDRID"), new string('x', 21), out changed, UpdateType.MODIFY));
+            Assert.Contains("20", e.Message);
+        }
+
+        [Fact]
+        public void FrtuAndMrtuFlashWritingUnlocksItsPeriods()
+        {
+            foreach (string protocol in new[] { "FRTU_IO", "MRTU_IO" })
+            {
+                Station station = NewStation(protocol);
+                Set(station, "EFLASH", "0");
+                Assert.False(P(station, "FWMASK").IsCellEnabled);
+                Assert.Equal("30", P(station, "OBPRD").XmlInnerText);
+                Set(station, "EFLASH", "1");
+                Assert.True(P(station, "FWMASK").IsCellEnabled);
+            }
+        }
+
+        [Fact]
+        public void FileTransferClientServerPortsScheduleAndLogin()
+        {
+            Channel channel = NewChannel("FileTransfer_Master");
+            Set(channel, "PROT", "FTP");
+            Assert.Equal("21", P(channel, "RPORT").XmlInnerText);
+            Set(channel, "REDUNDANT", "0");
+            Assert.False(P(channel, "RADDR2").IsCellEnabled);
+
+            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "FileTransfer_Master", 1);
+            Set(station, "AUTH", "Password");
+            List<Parameter> changed;
+            Exception e = Assert.Throws<Exception>(() => station.ModifyParameter(P(station, "UNAME"), "", out changed, UpdateType.MODIFY));
+            Assert.Contains("Username", e.Message);
+
+            Schedule schedule = Ctl.CreateSchedule("FileTransfer_Master", 1);
+            Set(schedule, "SMODE", "Weekly");
+            Assert.Equal("Monday", P(schedule, "SWDAY").XmlInnerText);
+            Assert.True(P(schedule, "SWDAY").IsCellEnabled);
+        }
+
+        [Fact]
+        public void FileTransferServerMonthlyScheduleTakesADay()
+        {
+            Station station = NewStation("FileTransfer_Slave", ElementType.SlaveStation);
+            Assert.NotNull(station);
+            Schedule schedule = Ctl.CreateSchedule("FileTransfer_Slave", 1);
+            Set(schedule, "SMODE", "Monthly");
+            Assert.Equal("1", P(schedule, "SMDAY").XmlInnerText);
+            Assert.False(P(schedule, "SWDAY").IsCellEnabled);
+        }
+
+        [Fact]
+        public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
+        {
+            ProtocolConfiguration();
+            Assert.Equal("8", DNPSerialMasterRowDataType.GetGpcNumber(DNPSerialMasterRowDataType.FrozenCounters));
+            Assert.Equal(BasicTypes.DIGITAL_INPUT, DNPSerialMasterRowDataType.GetBasicType(DNPSerialMasterRowDataType.DoubleBitInputs));
+            Exception e = Assert.Throws<Exception>(() => DNPSerialMasterRowDataType.GetGpcNumber("Strings"));
+            Assert.Contains("Strings", e.Message);
+        }
+    }
+}
