@@ -70,6 +70,14 @@ namespace EasyConnect.Tests
             Set(station, "CLASSEN", "0");
             Assert.False(P(station, "CLASS1INT").IsCellEnabled);
             Assert.False(P(station, "CLASS3INT").IsCellEnabled);
+
+            Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(row, "OT", DNPSerialMasterRowDataType.BinaryOutputCommand);
+            Assert.True(P(row, "COMMTYPE").IsCellEnabled);
+            Assert.True(P(row, "LOGICEN").IsCellEnabled);
+            Set(row, "OT", DNPSerialMasterRowDataType.BinaryInputs);
+            Assert.False(P(row, "COMMTYPE").IsCellEnabled);
+            Assert.False(P(row, "DBAND").IsCellEnabled);
         }
 
         [Fact]
@@ -225,12 +233,13 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void SelbevioStationIsNumberedOnItsChannel()
+        public void SelbevioAlarmFormatReadsHoldingRegisters()
         {
-            Channel channel = NewChannel("Selbevio_Modbus_Master");
-            Station station = Ctl.CreateStation(null, ElementType.MasterStation, channel, "Selbevio_Modbus_Master", 4);
-            Assert.Same(channel, station.Parent);
-            Assert.Equal("Node_4", station.Name);
+            Row row = Ctl.GetNewProfileRow(NewStation("Selbevio_Modbus_Master"), false, RowType.NORMAL, false);
+            Set(row, "Format", "Alarm Signals mapped to SI");
+            Assert.Equal("Read Holding Register", P(row, "FT").XmlInnerText);
+            Assert.True(P(row, "NBLOCKS").IsCellEnabled);
+            Assert.False(P(row, "ARE").IsCellEnabled);
         }
 
         [Fact]
