@@ -398,9 +398,15 @@ namespace EasyConnect.Tests
             Assert.Contains("Username", e.Message);
 
             Schedule schedule = Ctl.CreateSchedule("FileTransfer_Master", 1);
+            schedule.Save(station, false);
             Set(schedule, "SMODE", "Weekly");
             Assert.Equal("Monday", P(schedule, "SWDAY").XmlInnerText);
             Assert.True(P(schedule, "SWDAY").IsCellEnabled);
+
+            FileTransferClientTask task = Ctl.CreateTask(schedule, "FileTransfer_Master", 1);
+            task.Save(schedule, false);
+            Assert.Contains<GenericObject>(task, schedule.ChildList);
+            Assert.Equal(new object[] { "ASCII", "Binary" }, task.getFileType().ToArray());
         }
 
         [Fact]
