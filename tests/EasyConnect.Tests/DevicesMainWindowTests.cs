@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.CloudObjects;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 using EasyConnect.GlobalData;
 using Xunit;
@@ -56,6 +58,37 @@ namespace EasyConnect.Tests
                 return result;
             });
         }
+
+        public string[] CloudConfiguration()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+                cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+                EventAndAlarmDB db = (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
+
+                CloudConfigDBHandler handler = new CloudConfigDBHandler(devCtrlr, db);
+                handler.createCloudPointCollection();
+                CloudConfigConstants.cloudPointStruct point = new CloudConfigConstants.cloudPointStruct();
+                point.gpID = 5;
+                point.tagname = "Feeder 'B' current";
+                point.resourceType = 4;
+                point.prepareForCloud = 1;
+                point.enableEvent = 1;
+                handler.storedCloudPointsConfig.Add(point.gpID, point);
+                handler.updateCloudSettings(5, false, true);
+                handler.saveCloudPointsToDB();
+
+                List<CloudConfigConstants.cloudPointStruct> stored = new CloudConfigDBHandler(devCtrlr, db).loadStoredPointsFromDB();
+                cc.DeleteElement(device.Elementkey);
+                if (stored.Count != 1)
+                    return new[] { stored.Count.ToString() };
+                return new[] { stored[0].gpID.ToString(), stored[0].tagname, stored[0].resourceType.ToString(), stored[0].prepareForCloud.ToString(), stored[0].enableEvent.ToString() };
+            });
+        }
     }
 
     public class DevicesWindowFixture : IDisposable
@@ -99,6 +132,12 @@ namespace EasyConnect.Tests
         public void DataLoggingPointIsStoredInTheDeviceDatabaseAndDeleted()
         {
             Assert.Equal(new[] { "page", "Breaker 'A'", "90", EventAndAlarmDB.INVALID, "deleted" }, window.EventsAndAlarmsDatabase());
+        }
+
+        [Fact]
+        public void CloudSettingsOfAPointAreSavedAndReadBack()
+        {
+            Assert.Equal(new[] { "5", "Feeder 'B' current", "4", "0", "1" }, window.CloudConfiguration());
         }
     }
 }

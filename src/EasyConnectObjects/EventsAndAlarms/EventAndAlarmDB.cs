@@ -130,6 +130,7 @@ namespace EasyConnect.EasyConnectObjects.EventsAndAlarms
                 createDBTables("DeviceInfo");
                 createDBTables("NodeInfo");
                 createDBTables("DataLogConfig");
+                createDBTables("CloudConfigInfo");
             }
             catch (Exception)
             {
@@ -193,6 +194,16 @@ namespace EasyConnect.EasyConnectObjects.EventsAndAlarms
                                           "PREPARE_FOR_CLOUD INT" + "," + 
                                           "CLOUD_EVENT_ENABLE INT," + 
                                           "STARTUP INT" + ")");
+                        break;
+                    case "CloudConfigInfo":
+                        // The cloud settings of each point, keyed by GP_ID so that saving a point
+                        // again replaces its row. INT columns read back as Int32.
+                        sqlLiteString.Add("CREATE TABLE IF NOT EXISTS CloudConfigInfo (" +
+                                          CloudObjects.CloudConfigConstants.colGPID + " INT PRIMARY KEY," +
+                                          CloudObjects.CloudConfigConstants.colTagName + " VARCHAR(50)," +
+                                          CloudObjects.CloudConfigConstants.colResourceType + " INT," +
+                                          CloudObjects.CloudConfigConstants.colPrepareForCloud + " INT," +
+                                          CloudObjects.CloudConfigConstants.colCloudEventEnable + " INT)");
                         break;
                 }
 
