@@ -7,6 +7,7 @@ using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.CloudObjects;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
+using EasyConnect.EasyConnectObjects.TLSObjects;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -89,6 +90,45 @@ namespace EasyConnect.Tests
                 return new[] { stored[0].gpID.ToString(), stored[0].tagname, stored[0].resourceType.ToString(), stored[0].prepareForCloud.ToString(), stored[0].enableEvent.ToString() };
             });
         }
+
+        /// <summary>
+        /// Fills the certificate form with a three-letter country code and presses Generate; the
+        /// form's check refuses it under the country label, and the form stays open.
+        /// </summary>
+        public string[] CertificateFormCountryCheck()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                fclsGenerate form = new fclsGenerate("1", null, "IEC 104 Slave", new DataGridView(), new Certificate(devCtrlr), "SS1", devCtrlr, device);
+                form.Show();
+                string[] fields = { "txtComonName", "gateway1", "cmbCountry", "IND", "txtState", "Karnataka", "txtCity", "Bangalore", "txtOrg", "Utility", "txtEmail", "ops@utility.test" };
+                for (int i = 0; i < fields.Length; i += 2)
+                    form.Controls.Find(fields[i], true)[0].Text = fields[i + 1];
+                string caption = null;
+                Timer timer = new Timer();
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                        if (open.GetType().Name == "MessageBoxForm")
+                        {
+                            caption = open.Text;
+                            open.Close();
+                            return;
+                        }
+                };
+                timer.Start();
+                ((Button)form.Controls.Find("btnGenerate", true)[0]).PerformClick();
+                timer.Stop();
+                string[] result = { form.Controls.Find("chkBoxDetails", true)[0].Text, caption, form.DialogResult.ToString() };
+                form.Dispose();
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
     }
 
     public class DevicesWindowFixture : IDisposable
@@ -138,6 +178,12 @@ namespace EasyConnect.Tests
         public void CloudSettingsOfAPointAreSavedAndReadBack()
         {
             Assert.Equal(new[] { "5", "Feeder 'B' current", "4", "0", "1" }, window.CloudConfiguration());
+        }
+
+        [Fact]
+        public void CertificateFormRefusesACountryCodeOfThreeLetters()
+        {
+            Assert.Equal(new[] { "IEC 104 Slave Channel 1.Node 0", "Country Code", "None" }, window.CertificateFormCountryCheck());
         }
     }
 }
