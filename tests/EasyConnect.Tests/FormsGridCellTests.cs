@@ -8,6 +8,7 @@ namespace EasyConnect.Tests
     /// The grid cells that other forms use: a cell opens its editor on the cell's value and the
     /// edited text becomes the cell's value.
     /// </summary>
+    [Collection("Forms")]
     public class FormsGridCellTests
     {
         private static DataGridView ShowGrid(Form form, DataGridViewColumn column)
