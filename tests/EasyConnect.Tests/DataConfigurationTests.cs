@@ -101,7 +101,13 @@ namespace EasyConnect.Tests
         public T Run<T>(Func<T> work)
         {
             IAsyncResult result = fclsConfigurator.Instance().BeginInvoke(work);
-            Assert.True(result.AsyncWaitHandle.WaitOne(60000), "the main window did not finish the work");
+            if (!result.AsyncWaitHandle.WaitOne(60000))
+            {
+                List<string> open = new List<string>();
+                foreach (Form form in Application.OpenForms)
+                    open.Add(form.GetType().Name + " '" + form.Text + "'");
+                Assert.True(false, "the main window did not finish the work; open: " + string.Join(", ", open));
+            }
             return (T)fclsConfigurator.Instance().EndInvoke(result);
         }
 
@@ -219,9 +225,9 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void ProfileRowsExportToAWorkbookThatImportReadsBack()
+        public void ProfileRowsExportToAWorkbookThatImportReadsBackOnlyIntoItsProtocol()
         {
-            List<Dictionary<string, string>> rows = app.Run(() =>
+            object[] result = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
                 string stationKey = app.NewDeviceWithStation();
@@ -232,6 +238,10 @@ namespace EasyConnect.Tests
                 foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", "10" }, new[] { "NPOINTS", "4" } })
                     ((Parameter)row.Parameters[kv[0]]).XmlInnerText = ((Parameter)row.Parameters[kv[0]]).CellValue = kv[1];
                 dc.SaveProfileRow(stationKey, row, false);
+                string iec101 = ProtocolList.getProtocol("IEC_101_Master");
+                string channelKey = cc.AddConverterChilds(cc.GetObject(stationKey).Parent.Parent.Elementkey, ElementType.Channel, iec101).key;
+                string iecStationKey = cc.AddConverterChilds(channelKey, ElementType.MasterStation, iec101).key;
+                string iecProfileKey = cc.AddConverterChilds(iecStationKey, ElementType.Profile, iec101).key;
 
                 DateTime before = DateTime.Now.AddSeconds(-1);
                 cc.ExportToExcel(profileKey);
@@ -241,13 +251,15 @@ namespace EasyConnect.Tests
                         workbook = file;
                 Assert.NotNull(workbook);
                 List<Dictionary<string, string>> read = new DeviceExcelController(dc).ImportExcel(cc.GetObject(profileKey), workbook);
+                Exception refused = Record.Exception(() => cc.ImportExcel(iecProfileKey, workbook));
                 File.Delete(workbook);
-                return read;
+                return new object[] { read, refused };
             });
-            Dictionary<string, string> first = Assert.Single(rows);
+            Dictionary<string, string> first = Assert.Single((List<Dictionary<string, string>>)result[0]);
             Assert.Contains("Single Indications", first.Values);
             Assert.Contains("Read Coil Status", first.Values);
             Assert.Contains("10", first.Values);
+            Assert.StartsWith(Resource.youcanimportonlythedataof, ((Exception)result[1]).Message);
         }
 
         [Fact]
