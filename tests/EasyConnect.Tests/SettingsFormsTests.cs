@@ -6,6 +6,7 @@ using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSetting
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RfInterface;
 using EasyConnect.Configuration.VPNConfiguration;
+using EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfiguration.DNSConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 using EasyConnect.GlobalData;
@@ -93,6 +94,20 @@ namespace EasyConnect.Tests
             Assert.Equal("15", form.dgvParameters.Rows[1].Cells[2].Value);
             form.resetColumn(2);
             Assert.Null(form.dgvParameters.Rows[1].Cells[2].Value);
+        }
+
+        [Fact]
+        public void DnsFormListsTheDevicesServersAndClearLeavesOnePlaceholder()
+        {
+            // As ShowDNSConfigForm opens it with the name servers read from the device.
+            fclsDNSSettings form = new fclsDNSSettings(new List<string> { "192.0.2.53", "198.51.100.53" }, new List<string>(), ConverterList.SYNC211, "127.0.0.1");
+            DataGridView v4 = (DataGridView)form.Controls.Find("dgvIPV4", true).Single();
+            Assert.Equal(new[] { "192.0.2.53", "198.51.100.53" }, v4.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+
+            form.Show();
+            ((Button)form.Controls.Find("btnClear", true).Single()).PerformClick();
+            Assert.Equal(new[] { "0.0.0.0" }, v4.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            form.Close();
         }
     }
 }
