@@ -21,6 +21,9 @@ namespace EasyConnect
             // The device catalogue and its series lists, read by the model menus and fclsModels.
             ApplicationData.fillDeviceDictionaries();
             ApplicationData.fillSyncOtherList();
+            // The start-up properties (appInit.bin) saved by fclsStartupProperties take effect here.
+            ApplicationData.isAdvancedMode = EasyMode.getSelectedMode() == "Advanced";
+            ApplicationData.devCloudConnect = DevConnect.getDevConnectMode() == "Cloud";
             ApplicationData.usrMgmtController = new UserManagementContoller();
             using (fclsLicenseMgmt signIn = new fclsLicenseMgmt(ApplicationData.usrMgmtController))
             {
