@@ -101,6 +101,21 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec104SlaveStationFollowsTheChannelsValbezaProfile()
+        {
+            ProtocolController ctl = ProtocolController.Instance();
+            ObjectController objects = ObjectController.Instance();
+            GenericObject device = objects.CreateConverter("Device#1", objects.CreateDevices(objects.CreateConfiguration()), ConverterList.SYNC211);
+            Channel channel = ctl.CreateChannnel(device, "IEC_104_Slave", 1);
+            List<Parameter> changed;
+            channel.ModifyParameter(P(channel, "VALBEZA"), "1", out changed, UpdateType.MODIFY);
+
+            Station station = ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_104_Slave", 1);
+
+            Assert.True(P(station, "STOUT").IsCellEnabled);
+        }
+
+        [Fact]
         public void SntpClientRedundantServersFollowEnableAndCount()
         {
             ProtocolController ctl = ProtocolController.Instance();

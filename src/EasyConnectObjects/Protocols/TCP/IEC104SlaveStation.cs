@@ -185,10 +185,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("252"));
             param.DisplayList.Add(new ComboBoxRange("123"));
-            // This and the other ENDESA-dependent cells are editable only when the parent has
-            // "Enable" in ENDESA. The parent must hold that key, or the lookup fails when the
+            // This and the other Valbeza-dependent cells are editable only when the parent has
+            // "Enable" in VALBEZA. The parent must hold that key, or the lookup fails when the
             // station is built.
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Maximum ASDU Size";
             param.XmlInnerText = param.GetXmlValue(param.CellValue);
@@ -266,7 +266,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Measured Value (S) Segment1 Cyclic Interval";
             param.XmlInnerText = "0";
@@ -281,7 +281,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Measured Value (S) Segment2 Cyclic Interval";
             param.XmlInnerText = "0";
@@ -296,7 +296,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 4294967));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Step position Cyclic Interval";
             param.XmlInnerText = "0";
@@ -313,7 +313,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
             param.DisplayList.Add(new ComboBoxRange("Enable", "1"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Spontaneous Integrated Totals";
             param.XmlInnerText = "0";
@@ -641,7 +641,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enable", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Uninterrupted GI";
             param.XmlInnerText = "0";
@@ -657,7 +657,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enable", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Enable Integrated Totals Event Scan";
             param.XmlInnerText = "0";
@@ -695,7 +695,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayList.Add(new ComboBoxRange("8"));
             param.DisplayList.Add(new ComboBoxRange("12"));
             param.DisplayList.Add(new ComboBoxRange("24"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Integrated Total Reference Scan Period";
             param.XmlInnerText = param.GetXmlValue(param.CellValue);
@@ -710,7 +710,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.CellValue = "0";
             param.DisplayControl = GridViewControlType.TEXTBOX;
             param.DisplayList.Add(new TextBoxRange(0, 60));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Receive from RTU delay";
             param.XmlInnerText = param.GetXmlValue(param.CellValue);
@@ -726,7 +726,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Disabled", "0"));
             param.DisplayList.Add(new ComboBoxRange("Enabled", "1"));
-            param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Interlock for Master";
             param.XmlInnerText = param.GetXmlValue(param.CellValue);
@@ -789,7 +789,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enable", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disable", "0"));
-            param.IsCellEnabled = param.IsCellEnabled = ((Parameter)Parent.Parameters["ENDESA"]).CellValue == "Enable";
+            param.IsCellEnabled = param.IsCellEnabled = ((Parameter)Parent.Parameters["VALBEZA"]).CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Disable Time Synchronization on SNTP Sync";
             param.XmlInnerText = "0";
