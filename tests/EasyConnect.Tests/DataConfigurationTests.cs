@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -274,11 +275,12 @@ namespace EasyConnect.Tests
                 entry.description = Resource.successfullysavedfile;
                 entry.type = FileLogData.FILE_EVENT;
                 app.Controller.writeToLogFile(entry);
-                return UserMgmtGenericFunctions.getDBValues(UserMgmtDBController.db_log_Connection, "select " + UserMgmtConstants.USERNAME_COL + ", " +
-                    UserMgmtConstants.ACTION_COL + " from " + UserMgmtConstants.AUDIT_TABLE + " order by " + UserMgmtConstants.SL_COL + " desc limit 1");
+                // Read back as the audit trail form (Tools - Audit Trail) shows it, newest first.
+                using (fclsViewLog view = new fclsViewLog())
+                    return (DataTable)view.Controls.OfType<DataGridView>().Single().DataSource;
             });
-            Assert.Equal("Admin", log.Rows[0][0]);
-            Assert.Equal(Resource.successfullysavedfile + "-Bob's plant.ecc at path " + file, log.Rows[0][1]);
+            Assert.Equal("Admin", log.Rows[0][UserMgmtConstants.USERNAME_COL]);
+            Assert.Equal(Resource.successfullysavedfile + "-Bob's plant.ecc at path " + file, log.Rows[0][UserMgmtConstants.ACTION_COL]);
         }
 
         [Fact]
