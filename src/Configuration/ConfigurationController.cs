@@ -716,6 +716,9 @@ namespace EasyConnect.Configuration
                                             profile = devCtrlr.AddElement(station.Elementkey, ElementType.Profile, ProtocolList.getProtocol("MRTU_IO"));
                                         }
                                         mrtuChannel = new TreeItem(profile.Name, profile.Elementkey, profile.ElementType);
+                                        // The channel was added to this same child list, so the
+                                        // walk stops here instead of going on over a changed list.
+                                        break;
                                     }   // Globals
                                 }   // ConfigurationElements
 
@@ -2283,9 +2286,9 @@ namespace EasyConnect.Configuration
                 DeviceController devCtrlr = htDevCtrlr[devID];
                 int noOfAccessLevels=-1;
                 int noPoints = devCtrlr.ConverterObj.GetNoOfPointsConfigured(out noOfAccessLevels);
-                // A bare name with no backslash is placed in the device's XML folder, and any old
-                // file there is removed first.
-                if (!devXmlFile.Contains("\\"))
+                // A bare name with no directory separator is placed in the device's XML folder,
+                // and any old file there is removed first.
+                if (!devXmlFile.Contains("\\") && !devXmlFile.Contains(Path.DirectorySeparatorChar.ToString()))
                 {
                     devXmlFile = devCtrlr.getXmlFilePath(devXmlFile);
                    if (File.Exists(devXmlFile))
