@@ -76,37 +76,6 @@ namespace EasyConnect.Tests
             });
         }
 
-        public string Explore()
-        {
-            return Run(() =>
-            {
-                System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                Action<string, GenericObject> dump = (name, o) =>
-                {
-                    sb.AppendLine("== " + name + " " + (o == null ? "null" : o.GetType().Name));
-                    if (o == null) return;
-                    foreach (Parameter p in o.Parameters.Values)
-                    {
-                        string dl = "";
-                        foreach (object x in p.DisplayList) dl += (x is ComboBoxRange ? ((ComboBoxRange)x).displayText + "/" + ((ComboBoxRange)x).xmlText : x.GetType().Name) + ";";
-                        sb.AppendLine("  " + p.Key + "=" + p.XmlInnerText + " [" + p.DisplayControl + "] en=" + p.IsCellEnabled + " idx=" + p.RowColIndex + " " + dl);
-                    }
-                };
-                GenericObject device;
-                Station st = AddStation(ConverterList.SYNC211, "RALBETO_Slave", ElementType.SlaveStation, out device);
-                dump("recipient", ObjectController.Instance().CreateRecipient(st.ProtocolType, st.GetNextRecipientNo()));
-                st = AddStation(ConverterList.SYNC211, "FileTransfer_Slave", ElementType.SlaveStation, out device);
-                GenericObject sched = ObjectController.Instance().CreateSchedule(st.ProtocolType, st.GetNextScheduleNo());
-                dump("schedule", sched);
-                dump("userlist", ObjectController.Instance().CreateUserList(st.ProtocolType, st.GetNextUserListNo()));
-                st = AddStation(ConverterList.SYNC211, "FileTransfer_Master", ElementType.MasterStation, out device);
-                dump("clientschedule", ObjectController.Instance().CreateSchedule(st.ProtocolType, st.GetNextScheduleNo()));
-                st = AddStation(ConverterList.SYNC3000S12R6PDC, "C_37118_Slave", ElementType.SlaveStation, out device);
-                dump("address", ObjectController.Instance().CreateAddress(st));
-                return sb.ToString();
-            });
-        }
-
         private static string[] AddElement(GenericObject device, Station station, Form tab, fclsElementDialog dialog, ElementType type, string grid, string key)
         {
             Click(dialog, "btnOK_Click");
