@@ -132,6 +132,20 @@ namespace EasyConnect.Tests
             });
         }
 
+        public string[] AddUserList()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "FileTransfer_Slave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                fclsTabUserList tab = new fclsTabUserList(ctrl, station);
+                fclsAddUserList dialog = new fclsAddUserList(tab, ctrl, station, ElementType.UserList);
+                SetCell(dialog, "UNAME", "operator");
+                return AddElement(device, station, tab, dialog, ElementType.UserList, "dgvUserList", "UNAME");
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -234,6 +248,12 @@ namespace EasyConnect.Tests
         public void ScheduleAddedInItsDialogIsSavedUnderTheFileTransferServer()
         {
             Assert.Equal(new[] { "OK", "Daily", "1" }, forms.AddSchedule());
+        }
+
+        [Fact]
+        public void UserListAddedInItsDialogIsSavedUnderTheFileTransferServer()
+        {
+            Assert.Equal(new[] { "OK", "operator", "1" }, forms.AddUserList());
         }
 
         [Fact]
