@@ -146,6 +146,28 @@ namespace EasyConnect.Tests
             });
         }
 
+        public string[] AddProfileRow()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                ConfigurationController.Instance().AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsAddRow dialog = new fclsAddRow(ctrl, station.Elementkey);
+                Row first = dialog.CurrentRow;
+                SetCell(dialog, "ASDU", "Single Indications");
+                SetCell(dialog, "ADDRESS", "100");
+                SetCell(dialog, "NPOINTS", "2");
+                Click(dialog, "btnSave_Click");
+                string[] result = { station.ChildList.Contains(first) ? "saved" : "not saved", ((Parameter)first.Parameters["ADDRESS"]).XmlInnerText,
+                    ((Parameter)first.Parameters["NPOINTS"]).XmlInnerText, dialog.CurrentRow != first ? "next row" : "same row" };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -254,6 +276,12 @@ namespace EasyConnect.Tests
         public void UserListAddedInItsDialogIsSavedUnderTheFileTransferServer()
         {
             Assert.Equal(new[] { "OK", "operator", "1" }, forms.AddUserList());
+        }
+
+        [Fact]
+        public void ProfileRowAddedInTheAddRowDialogIsSavedAndTheDialogOffersTheNextRow()
+        {
+            Assert.Equal(new[] { "saved", "100", "2", "next row" }, forms.AddProfileRow());
         }
 
         [Fact]
