@@ -19,6 +19,7 @@ namespace EasyConnect.Configuration.VPNConfiguration
         private tabVPNDevices()
         {
             Text = "VPN Devices";
+            FormBorderStyle = FormBorderStyle.None;
             dgvDevices = new KryptonDataGridView
             {
                 Dock = DockStyle.Fill,

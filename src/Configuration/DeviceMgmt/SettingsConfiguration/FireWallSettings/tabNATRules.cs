@@ -31,6 +31,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
         {
             fireWallObj = fireWall;
             Text = "NAT Policies";
+            FormBorderStyle = FormBorderStyle.None;
             dgvRules = new KryptonDataGridView
             {
                 Dock = DockStyle.Fill,

@@ -35,6 +35,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
             devCtlr = devCntlr;
             convType = type;
             Text = "LAN Settings";
+            FormBorderStyle = FormBorderStyle.None;
             dgvInterfaces = new KryptonDataGridView
             {
                 Dock = DockStyle.Fill,
