@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using EasyConnect.GlobalData;
 using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
@@ -19,8 +20,10 @@ namespace EasyConnect.Tests
 
         static SettingsDeviceTests()
         {
-            if (ProtocolList.protocolList.Count == 0)
-                ProtocolList.fillProtocolList();
+            // The built-in protocol list, filled once by the protocol tests' type initializer
+            // (the runtime runs it once), as the main window fills it at start; test classes
+            // run side by side, so a second filler would race it.
+            RuntimeHelpers.RunClassConstructor(typeof(ProtocolsTcpTests).TypeHandle);
         }
 
         public SettingsDeviceTests()

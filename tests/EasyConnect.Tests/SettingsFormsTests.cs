@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSettings;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings;
@@ -18,8 +19,10 @@ namespace EasyConnect.Tests
     {
         static SettingsFormsTests()
         {
-            if (ProtocolList.protocolList.Count == 0)
-                ProtocolList.fillProtocolList();
+            // The built-in protocol list, filled once by the protocol tests' type initializer
+            // (the runtime runs it once), as the main window fills it at start; test classes
+            // run side by side, so a second filler would race it.
+            RuntimeHelpers.RunClassConstructor(typeof(ProtocolsTcpTests).TypeHandle);
         }
 
         private static GenericObject Element(string key)
