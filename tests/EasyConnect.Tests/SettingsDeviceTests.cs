@@ -63,5 +63,27 @@ namespace EasyConnect.Tests
 
             Assert.Equal(new[] { "0.0.0.0", "203.0.113.9" }, device.Routes.Select(r => r.IP));
         }
+        [Fact]
+        public void DeletedHostAndRejectRoutesAreSentAsRouteDelLinesTheDeviceMatches()
+        {
+            device.Routes.Add(new GatewayRoute { Device = "eth0", IP = "198.51.100.7", Host = true, Gateway = "192.0.2.1", Metric = 3 });
+            device.Routes.Add(new GatewayRoute { Device = "eth1", IP = "203.0.113.0", Netmask = "255.255.255.0", Reject = true });
+
+            fclsRoutingTable table = new fclsRoutingTable(null, ConverterList.SYNC211, IP, true, "admin", "secret");
+            DataGridView grid = Find<DataGridView>(table, "dgvRoutes");
+            table.Show();
+            for (int i = 0; i < 2; i++)
+            {
+                grid.Rows[0].Selected = true;
+                Find<Button>(table, "btnDelete").PerformClick();
+            }
+            Find<Button>(table, "btnSave").PerformClick();
+
+            // A host route names its device; a reject route names none (route del takes not both).
+            Assert.Equal("route del -host 198.51.100.7 dev eth0 gw 192.0.2.1 metric 3 \n"
+                + "route del -net 203.0.113.0 netmask 255.255.255.0 metric 0 reject \n",
+                System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/delRoute"]).Replace("\r\n", "\n"));
+            Assert.Empty(device.Routes);
+        }
     }
 }
