@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.EasyConnectObjects;
@@ -94,6 +97,174 @@ namespace EasyConnect.Tests
         {
             ConfigurationController cc = ConfigurationController.Instance();
             return cc.GetConverterObj(cc.AddConverter(model));
+        }
+
+
+        private static object Call(string member, params object[] args)
+        {
+            MethodInfo method = typeof(fclsConfigurator).GetMethod(member, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return method.Invoke(fclsConfigurator.Instance(), args);
+        }
+
+        /// <summary>Runs a menu handler of the window on its selected tree node.</summary>
+        private static void Click(string handler, TreeNode selected)
+        {
+            ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = selected;
+            Call(handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Answers the dialogs that a handler opens modally: each is handed to answer, and a
+        /// message box that answer leaves open is closed with its text kept in seen.
+        /// </summary>
+        private static System.Windows.Forms.Timer Answer(List<string> seen, Func<Form, bool> answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (!form.Visible || form == fclsConfigurator.Instance())
+                        continue;
+                    if (answer(form))
+                        continue;
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(text != null ? Convert.ToString(text.GetValue(form)) : form.Text);
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static bool PressButton(Form form, string text)
+        {
+            foreach (Control c in form.Controls)
+                if (c is Button && c.Text.Replace("&", "") == text)
+                {
+                    ((Button)c).PerformClick();
+                    return true;
+                }
+            return false;
+        }
+
+        public string[] SaveAndOpenAgain()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder B");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-save-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                try
+                {
+                    typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
+                    bool saved = (bool)Call("SaveConfiguration", false);
+                    Call("newConfiguration");
+                    int afterNew = cc.GetAllDevices().Count;
+                    fclsConfigurator.Instance().OpenFile(file);
+                    TreeNode[] found = Find("Feeder B");
+                    string first = MRUManager.Instance().GetMRUList()[0];
+                    Call("newConfiguration");
+                    MRUManager.Instance().RemoveFile(file);
+                    File.Delete(file);
+                    return new[] { saved.ToString(), afterNew.ToString(), found.Length.ToString(), (first == file).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+        private static TreeNode[] Find(string text)
+        {
+            List<TreeNode> found = new List<TreeNode>();
+            Stack<TreeNode> open = new Stack<TreeNode>();
+            foreach (TreeNode n in ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).Nodes)
+                open.Push(n);
+            while (open.Count > 0)
+            {
+                TreeNode n = open.Pop();
+                if (n.Text == text)
+                    found.Add(n);
+                foreach (TreeNode c in n.Nodes)
+                    open.Push(c);
+            }
+            return found.ToArray();
+        }
+
+        public string[] CopyAndPasteDevice()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                int before = cc.GetAllDevices().Count;
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (f.GetType().Name != "fclsMultipleCopies")
+                        return false;
+                    f.Controls.Find("txtBoxNumber", true)[0].Text = "2";
+                    ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    return true;
+                });
+                try
+                {
+                    Click("conMnuStrCopy_Click", Node(device.Elementkey));
+                    Click("conMnuStrPaste_Click", Node(device.Elementkey).Parent);
+                    int after = cc.GetAllDevices().Count;
+                    foreach (GenericObject d in new List<GenericObject>(cc.GetAllDevices()))
+                        cc.DeleteElement(d.Elementkey);
+                    return new[] { (after - before).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+        public string[] CopyAllOfAChannel()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                GenericObject protocols = device.GetChild(ElementType.ProtocolConfiguration);
+                TreeItem channel = cc.AddConverterChilds(protocols.Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols.Elementkey, channel);
+                TreeItem station = cc.AddConverterChilds(channel.key, ElementType.MasterStation, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                fclsConfigurator.Instance().InsertTreeItem(channel.key, station);
+                TreeItem second = cc.AddConverterChilds(protocols.Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode secondNode = fclsConfigurator.Instance().InsertTreeItem(protocols.Elementkey, second);
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => f.GetType().Name.Contains("MessageBox") && PressButton(f, "Yes"));
+                try
+                {
+                    Click("conMnuStrCopyAll_Click", channelNode);
+                    Click("conMnuStrPaste_Click", secondNode);
+                    int stations = 0;
+                    foreach (TreeNode n in Node(second.key).Nodes)
+                        if (Convert.ToString(n.Tag) == ElementType.MasterStation.ToString())
+                            stations++;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { stations.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
         }
 
         public string[] AddAndDeleteDevice()
@@ -232,6 +403,24 @@ namespace EasyConnect.Tests
         public void MrtuModulesOpenWithTheirRows()
         {
             Assert.Equal("fclsMRTU", window.MrtuForm());
+        }
+
+        [Fact]
+        public void SavedProjectOpensAgainWithItsChannelAndHeadsTheRecentFiles()
+        {
+            Assert.Equal(new[] { "True", "0", "1", "True", "" }, window.SaveAndOpenAgain());
+        }
+
+        [Fact]
+        public void CopiedDeviceIsPastedAsManyTimesAsAsked()
+        {
+            Assert.Equal(new[] { "2", "" }, window.CopyAndPasteDevice());
+        }
+
+        [Fact]
+        public void CopyAllPastesTheStationsOfAChannelIntoAnotherOfItsProtocol()
+        {
+            Assert.Equal(new[] { "1", "" }, window.CopyAllOfAChannel());
         }
     }
 }
