@@ -29,6 +29,11 @@ namespace EasyConnect.Configuration
         /// to rename.
         /// </summary>
         string oldFileName;
+        /// <summary>
+        /// Set when the text of the cell being edited changes. Mono's grid never reports its
+        /// current cell dirty, so the edit is seen through its editing control's text.
+        /// </summary>
+        bool cellTextEdited;
 
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvParameters;
         private System.Windows.Forms.Panel pnlTop;
@@ -240,7 +245,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (dgvParameters.IsCurrentCellDirty || cellTextEdited)
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.TEXTBOX
@@ -283,6 +288,9 @@ namespace EasyConnect.Configuration
             {
                 ApplicationData.IsConfigSaved = false;
                 Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
+                cellTextEdited = false;
+                e.Control.TextChanged -= new EventHandler(editingControl_TextChanged);
+                e.Control.TextChanged += new EventHandler(editingControl_TextChanged);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvComboBox_SelectionChangeCommitted);
@@ -293,6 +301,11 @@ namespace EasyConnect.Configuration
             {
                 MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
+        }
+
+        private void editingControl_TextChanged(object sender, EventArgs e)
+        {
+            cellTextEdited = true;
         }
 
         /// <summary>
@@ -363,8 +376,9 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (dgvParameters.IsCurrentCellDirty || cellTextEdited)
                 {
+                    cellTextEdited = false;
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
 
                     string oldCellValue = param.CellValue;

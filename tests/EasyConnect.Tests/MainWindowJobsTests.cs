@@ -267,6 +267,54 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Types a value into the first range-checked text row of the grid of the channel's form
+        /// (a Modbus master's CTS delay, 0 to 65535), ends the edit and moves on, as the user does.
+        /// </summary>
+        public string[] EditRangeInTheGrid(string typed)
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode node = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = node;
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                try
+                {
+                    DataGridView grid = (DataGridView)fclsConfigurator.Instance().Controls.Find("dgvParameters", true)[0];
+                    Parameter param = null;
+                    int rowIndex = 0;
+                    for (; rowIndex < grid.Rows.Count; rowIndex++)
+                    {
+                        param = grid.Rows[rowIndex].Tag as Parameter;
+                        if (param != null && param.DisplayControl == GridViewControlType.TEXTBOX && param.DisplayList.Count > 0 && param.DisplayList[0] is TextBoxRange)
+                            break;
+                    }
+                    string old = param.CellValue;
+                    grid.Focus();
+                    grid.CurrentCell = grid.Rows[rowIndex].Cells[1];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = typed;
+                    grid.NotifyCurrentCellDirty(true);
+                    grid.EndEdit();
+                    grid.CurrentCell = grid.Rows[rowIndex == 0 ? 1 : 0].Cells[1];
+                    string shown = Convert.ToString(grid.Rows[rowIndex].Cells[1].Value);
+                    string stored = ((Parameter)cc.GetObject(channel.key).Parameters[param.Key]).CellValue;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { old, shown, stored, string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -421,6 +469,16 @@ namespace EasyConnect.Tests
         public void CopyAllPastesTheStationsOfAChannelIntoAnotherOfItsProtocol()
         {
             Assert.Equal(new[] { "1", "" }, window.CopyAllOfAChannel());
+        }
+
+        [Fact]
+        public void RangeCheckedGridValueIsTakenOrRejectedKeepingTheOld()
+        {
+            string[] taken = window.EditRangeInTheGrid("7");
+            string[] rejected = window.EditRangeInTheGrid("99999999");
+            Assert.Equal(new[] { "15000", "7", "7", "" }, taken);
+            Assert.Equal(new[] { "15000", "15000", "15000" }, rejected.Take(3));
+            Assert.Contains("65535", rejected[3]);
         }
     }
 }
