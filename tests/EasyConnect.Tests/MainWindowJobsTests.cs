@@ -6,6 +6,7 @@ using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.UserManagement.Controller;
@@ -315,6 +316,54 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Exports the profile of an IEC 1107 master station (added from the menu, which gives it
+        /// its profile) with two rows added, and imports the file into a second station.
+        /// </summary>
+        public string[] ExportAndImportProfile()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string protocol = ProtocolList.getProtocol("IEC_1107_Master");
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-profile-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+                try
+                {
+                    Click("conMnuStrAddStation_Click", channelNode);
+                    GenericObject first = cc.GetObject(channelNode.Nodes[0].Name);
+                    GenericObject profile = first.GetChild(ElementType.Profile);
+                    DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                    // The rows are added on the profile's view, as its add-points form does.
+                    ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(profile.Elementkey);
+                    for (int i = 0; i < 2; i++)
+                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, devCtrlr.CreateNewProfileRow(first.Elementkey, false), false);
+                    cc.ExportProfile(profile.Elementkey, file);
+                    TreeItem second = cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol);
+                    cc.ImportProfile(second.key, file);
+                    int[] rows = new int[2];
+                    foreach (GenericObject row in first.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[0]++;
+                    foreach (GenericObject row in cc.GetObject(second.key).ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[1]++;
+                    bool hasProfile = cc.GetObject(second.key).GetChild(ElementType.Profile) != null;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { rows[0].ToString(), rows[1].ToString(), hasProfile.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    File.Delete(file);
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -479,6 +528,13 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "15000", "7", "7", "" }, taken);
             Assert.Equal(new[] { "15000", "15000", "15000" }, rejected.Take(3));
             Assert.Contains("65535", rejected[3]);
+        }
+
+        [Fact]
+        public void ExportedProfileIsImportedIntoAnotherStationWithItsRows()
+        {
+            // An IEC 1107 station comes with eight rows; two more are added.
+            Assert.Equal(new[] { "10", "10", "True", "" }, window.ExportAndImportProfile());
         }
     }
 }
