@@ -9,6 +9,7 @@ using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
+using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.UserManagement.Controller;
 using Xunit;
 
@@ -364,6 +365,77 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Exports the two rows of a Modbus master station to Excel from the menu of its profile
+        /// (the workbook lands in the temp folder) and imports the workbook into a second station.
+        /// </summary>
+        /// <summary>A new Modbus profile row reading single indications from coil status.</summary>
+        private static Row NewRow(DeviceController devCtrlr, string stationKey)
+        {
+            Row row = devCtrlr.CreateNewProfileRow(stationKey, false);
+            List<Parameter> changed;
+            row.ModifyParameter((Parameter)row.Parameters["OT"], "Single Indications", out changed, UpdateType.MODIFY);
+            row.ModifyParameter((Parameter)row.Parameters["FT"], "Read Coil Status", out changed, UpdateType.MODIFY);
+            row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], "1", out changed, UpdateType.MODIFY);
+            return row;
+        }
+
+        public string[] ExportAndImportExcel()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                string workbook = null;
+                try
+                {
+                    GenericObject[] stations = new GenericObject[2];
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Click("conMnuStrAddStation_Click", channelNode);
+                        stations[i] = cc.GetObject(channelNode.Nodes[i].Name);
+                        Click("conMnuStrAddProfile_Click", Node(stations[i].Elementkey));
+                    }
+                    GenericObject first = stations[0], second = stations[1];
+                    // Two rows added on the first profile's view, as its add-points form does.
+                    ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(first.GetChild(ElementType.Profile).Elementkey);
+                    for (int i = 0; i < 2; i++)
+                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, NewRow(devCtrlr, first.Elementkey), false);
+                    Click("conMnuStrExportExcel_Click", Node(first.GetChild(ElementType.Profile).Elementkey));
+                    foreach (FileInfo f in new DirectoryInfo(Path.GetTempPath()).GetFiles("Book*.xlsx"))
+                        if (f.LastWriteTime >= start && (workbook == null || f.LastWriteTime > File.GetLastWriteTime(workbook)))
+                            workbook = f.FullName;
+                    int[] rows = new int[2];
+                    int before = 0;
+                    foreach (GenericObject row in second.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) before++;
+                    if (workbook != null)
+                        cc.ImportExcel(second.GetChild(ElementType.Profile).Elementkey, workbook);
+                    foreach (GenericObject row in first.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[0]++;
+                    foreach (GenericObject row in second.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[1]++;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { (workbook != null).ToString(), rows[0].ToString(), (rows[1] - before).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    if (workbook != null)
+                        File.Delete(workbook);
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -535,6 +607,13 @@ namespace EasyConnect.Tests
         {
             // An IEC 1107 station comes with eight rows; two more are added.
             Assert.Equal(new[] { "10", "10", "True", "" }, window.ExportAndImportProfile());
+        }
+
+        [Fact]
+        public void StationRowsExportedToExcelAreImportedIntoAnotherStation()
+        {
+            // The first station holds its two diagnostic rows and the two added; the two user rows travel.
+            Assert.Equal(new[] { "True", "4", "2", "" }, window.ExportAndImportExcel());
         }
     }
 }
