@@ -1,87 +1,11 @@
-using System;
-using System.Windows.Forms;
 using IPAddressControlLib;
 
 namespace EasyConnect.SupportControls
 {
     /// <summary>
-    /// The IPv4 address box that IPAddressCell shows while its value is edited.
+    /// The editor, holding an IPv4 address box, that IPAddressCell shows while its value is edited.
     /// </summary>
-    public class IPAddressEditingControl : IPAddressControl, IDataGridViewEditingControl
+    public class IPAddressEditingControl : TextBoxEditingControl<IPAddressControl>
     {
-        private bool valueChanged;
-
-        public IPAddressEditingControl()
-        {
-            this.BorderStyle = BorderStyle.None;
-        }
-
-        public object EditingControlFormattedValue
-        {
-            get { return this.Text; }
-            set { this.Text = Convert.ToString(value); }
-        }
-
-        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
-        {
-            return EditingControlFormattedValue;
-        }
-
-        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
-        {
-            this.Font = dataGridViewCellStyle.Font;
-            this.ForeColor = dataGridViewCellStyle.ForeColor;
-            this.BackColor = dataGridViewCellStyle.BackColor;
-        }
-
-        public int EditingControlRowIndex { get; set; }
-
-        public bool EditingControlWantsInputKey(Keys key, bool dataGridViewWantsInputKey)
-        {
-            switch (key & Keys.KeyCode)
-            {
-                case Keys.Left:
-                case Keys.Right:
-                case Keys.Home:
-                case Keys.End:
-                case Keys.Delete:
-                case Keys.Back:
-                    return true;
-                default:
-                    return !dataGridViewWantsInputKey;
-            }
-        }
-
-        public void PrepareEditingControlForEdit(bool selectAll)
-        {
-            if (selectAll)
-                this.SelectAll();
-        }
-
-        public bool RepositionEditingControlOnValueChange
-        {
-            get { return false; }
-        }
-
-        public DataGridView EditingControlDataGridView { get; set; }
-
-        public bool EditingControlValueChanged
-        {
-            get { return valueChanged; }
-            set { valueChanged = value; }
-        }
-
-        public Cursor EditingPanelCursor
-        {
-            get { return base.Cursor; }
-        }
-
-        protected override void OnTextChanged(EventArgs e)
-        {
-            valueChanged = true;
-            if (EditingControlDataGridView != null)
-                EditingControlDataGridView.NotifyCurrentCellDirty(true);
-            base.OnTextChanged(e);
-        }
     }
 }
