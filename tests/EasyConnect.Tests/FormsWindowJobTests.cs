@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.TLSObjects;
+using EasyConnect.GlobalData;
+using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// The part's dialogs that work on the open configuration, run on the main window's thread.
+    /// </summary>
+    [Collection("Data")]
+    public class FormsWindowJobTests
+    {
+        private readonly DataMainWindow app;
+
+        public FormsWindowJobTests(DataMainWindow app)
+        {
+            this.app = app;
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A new configuration with one SYNC211 holding a Modbus TCP master channel; returns the
+        /// channel.
+        /// </summary>
+        private GenericObject NewTcpChannel()
+        {
+            ConfigurationController cc = app.Controller;
+            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+            cc.AddConverter(ConverterList.SYNC211);
+            GenericObject converter = cc.GetAllDevices()[0];
+            string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
+            return cc.GetObject(cc.AddConverterChilds(converter.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+        }
+
+        [Fact]
+        public void CertificatesImportedWithAPrivateKeyPasswordReachTheDeviceAndTheChannelKeepsThePassword()
+        {
+            string source = Path.Combine(Path.GetTempPath(), "FormsCerts" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(source);
+            string[] picked = new[] { "root.crt", "gateway.crt", "gateway.key", "dh.pem" }.Select(n => Path.Combine(source, n)).ToArray();
+            foreach (string file in picked)
+                File.WriteAllText(file, "-----BEGIN " + Path.GetFileName(file) + "-----\n");
+            try
+            {
+                object[] result = app.Run(() =>
+                {
+                    GenericObject channel = NewTcpChannel();
+                    string devID = KeyGenerator.GetDeviceID(channel.Elementkey);
+                    DeviceController dc = app.Controller.GetDeviceController(devID);
+                    Parameter password = (Parameter)channel.Parameters["PASSWORD"];
+                    using (fclsCertificates certificates = new fclsCertificates(channel.Parameters, channel.ProtocolName, "0", "1", channel, dc))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        // The private-key password dialog opens modally from the check box; answer it.
+                        answer.Tick += delegate
+                        {
+                            foreach (fclsPrivtkeyPasswrd dialog in Application.OpenForms.OfType<fclsPrivtkeyPasswrd>().ToList())
+                            {
+                                Field<TextBox>(dialog, "txtPasswd").Text = "K3ypass";
+                                Field<TextBox>(dialog, "txtConfirm").Text = "K3ypass";
+                                Click(dialog, "btnOk_Click");
+                            }
+                        };
+                        answer.Start();
+                        fclsImportCertificte import = new fclsImportCertificte(Field<string>(certificates, "fileName"),
+                            Field<Certificate>(certificates, "certificate"), devID, dc, channel, Field<DataGridView>(certificates, "dgvCertificates"));
+                        Field<TextBox>(import, "txtCA").Text = picked[0];
+                        Field<TextBox>(import, "txtCertificate").Text = picked[1];
+                        Field<TextBox>(import, "txtPvtKey").Text = picked[2];
+                        Field<TextBox>(import, "txtbxDH").Text = picked[3];
+                        Field<CheckBox>(import, "chckbxPasswrd").Checked = true;
+                        Click(import, "btnImport_Click");
+
+                        string dispName = dc.ConverterObj.GetDisplayName();
+                        string sync = Certificate.DIR_TLS_Cert(devID) + dispName.Substring(0, dispName.IndexOf(" :")) + "\\Sync\\";
+                        return new object[]
+                        {
+                            import.DialogResult,
+                            Directory.GetFiles(sync).Select(Path.GetFileName).OrderBy(n => n).ToArray(),
+                            password.XmlInnerText,
+                            ((Parameter)Field<Certificate>(certificates, "certificate").Parameters["Privatekey"]).CellValue
+                        };
+                    }
+                });
+
+                Assert.Equal(DialogResult.OK, result[0]);
+                Assert.Equal(new[] { "ca_1.0.crt", "certificate_1.0.crt", "dh1024_1.0.pem", "pvtkey_1.0.key" }, (string[])result[1]);
+                Assert.False(string.IsNullOrEmpty((string)result[2]));
+                Assert.NotEqual("K3ypass", result[2]);
+                Assert.Equal("gateway.key", result[3]);
+            }
+            finally
+            {
+                Directory.Delete(source, true);
+            }
+        }
+    }
+}
