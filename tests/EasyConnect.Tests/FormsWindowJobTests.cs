@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -6,9 +7,11 @@ using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.TLSObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
+using EasyConnect.UserInterface.LicenseModule;
 using Xunit;
 
 namespace EasyConnect.Tests
@@ -44,11 +47,79 @@ namespace EasyConnect.Tests
         private GenericObject NewTcpChannel()
         {
             ConfigurationController cc = app.Controller;
-            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
-            cc.AddConverter(ConverterList.SYNC211);
-            GenericObject converter = cc.GetAllDevices()[0];
+            GenericObject converter = NewDevice();
             string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
             return cc.GetObject(cc.AddConverterChilds(converter.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+        }
+
+        private GenericObject NewDevice()
+        {
+            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+            app.Controller.AddConverter(ConverterList.SYNC211);
+            return app.Controller.GetAllDevices()[0];
+        }
+
+        [Fact]
+        public void DeviceLicenceDialogRefusesAPackageThatDoesNotVerify()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "FormsDevLicence" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "package"));
+            try
+            {
+                File.WriteAllBytes(Path.Combine(dir, "package", "license.p12"), new byte[] { 0x30, 0x82, 0x01, 0x00, 0x02, 0x01, 0x03 });
+                string zip = Path.Combine(dir, "device.zip");
+                GenericFunctions.CreateZipFolder(zip, Path.Combine(dir, "package"));
+                object[] result = app.Run(() =>
+                {
+                    Converter conv = (Converter)NewDevice();
+                    List<string> shown = new List<string>();
+                    bool tried = false;
+                    DialogResult importResult = DialogResult.None;
+                    using (fclsDeviceLicense licence = new fclsDeviceLicense(conv))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        // The import dialog and its message boxes open modally; pick the package,
+                        // close each message and then cancel the import.
+                        answer.Tick += delegate
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is fclsImportLicense)).ToList())
+                            {
+                                shown.Add(box.Text);
+                                box.Close();
+                            }
+                            foreach (fclsImportLicense import in Application.OpenForms.OfType<fclsImportLicense>().ToList())
+                            {
+                                if (!tried)
+                                {
+                                    tried = true;
+                                    Field<TextBox>(import, "txtFile").Text = zip;
+                                    // Posted, so that its message box opens outside this tick.
+                                    import.BeginInvoke((Action)(() =>
+                                    {
+                                        Click(import, "btnOk_Click");
+                                        importResult = import.DialogResult;
+                                        Click(import, "btnCancel_Click");
+                                    }));
+                                }
+                            }
+                        };
+                        answer.Start();
+                        Click(licence, "btnImportDevLicnse_Click");
+                        return new object[] { tried, importResult, shown.ToArray(), conv.devLicenseDetails.Count,
+                            Field<DataGridView>(licence, "dgvLicenseDetails").Rows.Count };
+                    }
+                });
+
+                Assert.True((bool)result[0]);
+                Assert.NotEqual(DialogResult.OK, result[1]);
+                Assert.Equal(new[] { Resource.error }, (string[])result[2]);
+                Assert.Equal(0, result[3]);
+                Assert.Equal(0, result[4]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
