@@ -10,6 +10,7 @@ using EasyConnect.Communication.DCCP;
 using EasyConnect.GlobalData;
 using EasyConnect.LicenseMangmnt;
 using EasyConnect.User_Interface.GeneralForms;
+using EasyConnect.UserInterface.GeneralForms;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 using EasyConnect.UserInterface.LicenseModule;
 using EasyConnect.UserManagement.Controller;
@@ -151,6 +152,32 @@ namespace EasyConnect.Tests
                         ctrl.DisConnect(main);
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void StartupPropertiesShowTheSavedAdvancedModeCloudConnectionAndLanguage()
+        {
+            // The dialog reads appInit.bin as its Apply writes it and as Program.Main reads it.
+            string file = Path.Combine(ApplicationData.DB_PATH(), "appInit.bin");
+            byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            try
+            {
+                File.WriteAllLines(file, new[] { "Language-Spanish", "Mode-Advanced", "ConnectDevice-Cloud" });
+                using (fclsStartupProperties properties = new fclsStartupProperties())
+                {
+                    Assert.True(Field<RadioButton>(properties, "rBtnAdvanced").Checked);
+                    Assert.True(Field<GroupBox>(properties, "grpBoxConnect").Enabled);
+                    Assert.True(Field<RadioButton>(properties, "rBtnCloudDev").Checked);
+                    Assert.True(Field<RadioButton>(properties, "rBtnSpanish").Checked);
+                }
+            }
+            finally
+            {
+                if (saved == null)
+                    File.Delete(file);
+                else
+                    File.WriteAllBytes(file, saved);
             }
         }
     }
