@@ -12,6 +12,7 @@ using EasyConnect.EasyConnectObjects.TLSObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 using EasyConnect.UserInterface.LicenseModule;
+using EasyConnect.UserInterface.Configuration;
 using Xunit;
 
 namespace EasyConnect.Tests
@@ -183,6 +184,60 @@ namespace EasyConnect.Tests
             {
                 Directory.Delete(source, true);
             }
+        }
+
+        [Fact]
+        public void StationCopiedAndPastedTwiceGivesTheChannelThreeStations()
+        {
+            object[] result = app.Run(() =>
+            {
+                // A device with a Modbus RTU master channel and station, added to the tree as the
+                // window adds them.
+                fclsConfigurator window = fclsConfigurator.Instance();
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                string protocols = NewDevice().GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channelItem = app.Controller.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                window.InsertTreeItem(protocols, channelItem);
+                string channelKey = channelItem.key;
+                TreeItem stationItem = app.Controller.AddConverterChilds(channelKey, ElementType.MasterStation, protocol);
+                window.InsertTreeItem(channelKey, stationItem);
+                string stationKey = stationItem.key;
+                TreeView tree = (TreeView)window.Controls.Find("MainTree", true)[0];
+                List<string> shown = new List<string>();
+                bool answered = false;
+                tree.SelectedNode = tree.Nodes.Find(stationKey, true)[0];
+                Click(window, "conMnuStrCopy_Click");
+                tree.SelectedNode = tree.Nodes.Find(channelKey, true)[0];
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    // The copies dialog opens modally from Paste: ask for two copies.
+                    answer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is fclsMultipleCopies)).ToList())
+                        {
+                            shown.Add(box.GetType().Name + " " + box.Text);
+                            box.Close();
+                        }
+                        foreach (fclsMultipleCopies copies in Application.OpenForms.OfType<fclsMultipleCopies>().Where(f => !answered).ToList())
+                        {
+                            answered = true;
+                            Field<TextBox>(copies, "txtBoxNumber").Text = "2";
+                            copies.BeginInvoke((Action)(() => Click(copies, "btnOK_Click")));
+                        }
+                    };
+                    answer.Start();
+                    Click(window, "conMnuStrPaste_Click");
+                }
+                GenericObject channel = app.Controller.GetObject(channelKey);
+                return new object[] { answered, shown.ToArray(),
+                    channel.ChildList.Count(c => c.ElementType == ElementType.MasterStation),
+                    tree.Nodes.Find(channelKey, true)[0].Nodes.Count };
+            });
+
+            Assert.True((bool)result[0]);
+            Assert.Empty((string[])result[1]);
+            Assert.Equal(3, result[2]);
+            Assert.Equal(3, result[3]);
         }
     }
 }
