@@ -548,18 +548,13 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 }
             }
             // Switching stratum validation either way resets the maximum stratum to 3; only the
-            // enabled state differs.
+            // enabled state differs. A load keeps the saved maximum.
             if (param.Key == GlobalData.PeerConsts.STRTMVALDTN)
             {
                 Parameter param2 = (Parameter)this.Parameters[GlobalData.PeerConsts.MAXSTRTM];
-                if (newXmlValue == "0")
+                param2.IsCellEnabled = newXmlValue != "0";
+                if (mode != UpdateType.LOAD)
                 {
-                    param2.IsCellEnabled = false;
-                    param2.XmlInnerText = param2.CellValue = "3";
-                }
-                else
-                {
-                    param2.IsCellEnabled = true;
                     param2.XmlInnerText = param2.CellValue = "3";
                 }
                 changedParamList.Add(param2);

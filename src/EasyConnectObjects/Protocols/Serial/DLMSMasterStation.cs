@@ -631,8 +631,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
 
                 // DisplayList[0] is always filled by the branches above for "1", "2" and "4". Any
-                // other value leaves the list empty, and the index would throw.
-                if (oldAddressScheme != newXmlValue)
+                // other value leaves the list empty, and the index would throw. A load keeps the
+                // saved IDs.
+                if (oldAddressScheme != newXmlValue && mode != UpdateType.LOAD)
                 {
                     // On a real scheme change the logical device ID is reset to the lowest value
                     // of the new range. For example, moving to scheme 4 sets it to "1". A value
@@ -649,7 +650,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else
                 {
-                    if (oldAddressScheme != newXmlValue)
+                    if (oldAddressScheme != newXmlValue && mode != UpdateType.LOAD)
                     {
                         // An enabled physical ID is likewise reset to the new range's minimum,
                         // which is 16 for both scheme 2 and scheme 4. Reselecting the same scheme

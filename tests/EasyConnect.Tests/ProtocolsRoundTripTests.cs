@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.GlobalData;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// Protocol channels, stations and rows edited through the main window's controllers, saved
+    /// into a project file and opened again, as File - Save and File - Open do.
+    /// </summary>
+    [Collection("Data")]
+    public class ProtocolsRoundTripTests
+    {
+        private readonly DataMainWindow app;
+        private readonly string file = Path.Combine(Path.GetTempPath(), "ProtocolsRoundTrip" + Guid.NewGuid().ToString("N") + ".ecc");
+
+        public ProtocolsRoundTripTests(DataMainWindow app)
+        {
+            this.app = app;
+        }
+
+        /// <summary>
+        /// Runs the action, answering each message box it opens (a refused value shows one).
+        /// </summary>
+        private static void CloseMessageBoxes(Action action)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        box.Close();
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>
+        /// Gives each editable parameter of obj, in the grid's column order, another value of its
+        /// range (the last choice of the list the grid offers, the lowest number but one), through
+        /// edit; returns the keys that took it.
+        /// </summary>
+        private static List<string> EditAll(GenericObject obj, Func<Parameter, string, bool> edit)
+        {
+            List<string> edited = new List<string>();
+            foreach (Parameter p in obj.Parameters.Values.Cast<Parameter>().OrderBy(p => p.RowColIndex).ThenBy(p => p.Key, StringComparer.Ordinal).ToList())
+            {
+                string key = p.Key;
+                obj.FillParameterDisplayList(p);
+                // Encryption opens the certificate dialog; the logic columns follow the logic name.
+                if (key == "Name" || key == "ENENCPT" || key == "LOGICEN" || !p.IsCellEnabled || p.DisplayList.Count == 0)
+                    continue;
+                object last = p.DisplayList[p.DisplayList.Count - 1];
+                string value = null;
+                if (last is ComboBoxRange && p.DisplayList.Count > 1)
+                    value = ((ComboBoxRange)last).xmlText;
+                else if (last is TextBoxRange && ((TextBoxRange)last).maxRange > ((TextBoxRange)last).minRange)
+                    value = ((long)((TextBoxRange)last).minRange + 1).ToString();
+                if (value == null || value == p.XmlInnerText)
+                    continue;
+                bool taken = false;
+                CloseMessageBoxes(() =>
+                {
+                    try { taken = edit(p, value); }
+                    catch (Exception) { }
+                });
+                if (taken && p.XmlInnerText == value)
+                    edited.Add(key);
+            }
+            return edited;
+        }
+
+        /// <summary>
+        /// The object, its parameters and its children (in a fixed order), as lines; the slave
+        /// stations' event settings that opening adds are left out.
+        /// </summary>
+        private static IEnumerable<string> Describe(GenericObject obj)
+        {
+            string line = obj.ElementType + " " + (obj.ElementType == ElementType.LanIterface ? "" : obj.Name) + ":";
+            foreach (string key in obj.Parameters.Keys.Cast<string>().OrderBy(k => k, StringComparer.Ordinal))
+                line += " " + key + "=" + ((Parameter)obj.Parameters[key]).XmlInnerText;
+            return new[] { line }.Concat(obj.ChildList.Where(c => c.ElementType != ElementType.EVENTCONFIGRTN)
+                .SelectMany(c => Describe(c)).OrderBy(l => l, StringComparer.Ordinal));
+        }
+
+        private static void NewConfiguration()
+        {
+            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+        }
+
+        private void SaveAndOpen()
+        {
+            app.Controller.SaveConfiguration(file);
+            typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+            File.Delete(file);
+        }
+
+        [Theory]
+        [InlineData("DNP_TCP_Master", "MasterStation", true)]
+        [InlineData("DNP_TCP_Slave", "SlaveStation", true)]
+        [InlineData("IEC_104_Master", "MasterStation", true)]
+        [InlineData("IEC_104_Slave", "SlaveStation", true)]
+        [InlineData("Modbus_TCP_Master", "MasterStation", true)]
+        [InlineData("IEC61850_Client", "MasterStation,SlaveStation", false)]
+        [InlineData("IEC61850_Server", "SlaveStation,MasterStation", false)]
+        [InlineData("ICCP_Peer", "MasterStation,SlaveStation", false)]
+        [InlineData("SNTP_Peer", "Client,Server", false)]
+        [InlineData("Transparent_Peer", "Input,Output", false)]
+        [InlineData("C_37118_Master", "MasterStation", true)]
+        [InlineData("C_37118_Slave", "SlaveStation", false)]
+        [InlineData("HSB_Master", "MasterStation", false)]
+        [InlineData("IOBoard_Master", "MasterStation", true)]
+        [InlineData("LogicInterface_Master", "MasterStation", true)]
+        [InlineData("DNP_Serial_Master", "MasterStation", true)]
+        [InlineData("IEC_101_Slave", "SlaveStation", true)]
+        [InlineData("Modbus_RTU_Master", "MasterStation", true)]
+        [InlineData("Courier_Master", "MasterStation", true)]
+        [InlineData("RP570_Slave", "SlaveStation", true)]
+        [InlineData("Event_Logger_Master", "MasterStation", true)]
+        [InlineData("DLMSMaster", "MasterStation", true)]
+        [InlineData("DLMSSlave", "SlaveStation", false)]
+        [InlineData("FileTransfer_Master", "MasterStation", false)]
+        public void EditedChannelStationsAndRowsOpenAsSaved(string protocolType, string stationTypes, bool withRow)
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S16R2);
+                GenericObject device = cc.GetAllDevices()[0];
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                string protocol = ProtocolList.getProtocol(protocolType);
+                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+                List<string> edited = EditAll(channel, (p, v) => { List<Parameter> changed; return cc.ModifyParameter(channel.Elementkey, p, v, out changed, UpdateType.MODIFY); });
+                foreach (string type in stationTypes.Split(','))
+                {
+                    GenericObject station = cc.GetObject(cc.AddConverterChilds(channel.Elementkey, (ElementType)Enum.Parse(typeof(ElementType), type), protocol).key);
+                    edited.AddRange(EditAll(station, (p, v) => { List<Parameter> changed; return cc.ModifyParameter(station.Elementkey, p, v, out changed, UpdateType.MODIFY); }));
+                    if (withRow)
+                    {
+                        // As the profile's add-row dialog does: the row is edited, then saved.
+                        cc.AddConverterChilds(station.Elementkey, ElementType.Profile, protocol);
+                        Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                        edited.AddRange(EditAll(row, (p, v) => { List<Parameter> changed; return row.ModifyParameter(p, v, out changed, UpdateType.MODIFY); }));
+                        row.generateDefLogicName(station);
+                        dc.SaveProfileRow(station.Elementkey, row, false);
+                    }
+                }
+                string saved = string.Join("\n", Describe(channel));
+
+                SaveAndOpen();
+                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                return new[] { edited.Count.ToString(), saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.NotEqual("0", result[0]);
+            Assert.Equal(result[1], result[2]);
+        }
+    }
+}
