@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.EasyConnectObjects.TLSObjects;
+using EasyConnect.GlobalData;
+using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
+using EasyConnect.UserInterface.LicenseModule;
+using EasyConnect.UserInterface.Configuration;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// The part's dialogs that work on the open configuration, run on the main window's thread.
+    /// </summary>
+    [Collection("Data")]
+    public class FormsWindowJobTests
+    {
+        private readonly DataMainWindow app;
+
+        public FormsWindowJobTests(DataMainWindow app)
+        {
+            this.app = app;
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A new configuration with one SYNC211 holding a Modbus TCP master channel; returns the
+        /// channel.
+        /// </summary>
+        private GenericObject NewTcpChannel()
+        {
+            ConfigurationController cc = app.Controller;
+            GenericObject converter = NewDevice();
+            string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
+            return cc.GetObject(cc.AddConverterChilds(converter.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+        }
+
+        private GenericObject NewDevice()
+        {
+            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+            app.Controller.AddConverter(ConverterList.SYNC211);
+            return app.Controller.GetAllDevices()[0];
+        }
+
+        [Fact]
+        public void DeviceLicenceDialogRefusesAPackageThatDoesNotVerify()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "FormsDevLicence" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "package"));
+            try
+            {
+                File.WriteAllBytes(Path.Combine(dir, "package", "license.p12"), new byte[] { 0x30, 0x82, 0x01, 0x00, 0x02, 0x01, 0x03 });
+                string zip = Path.Combine(dir, "device.zip");
+                GenericFunctions.CreateZipFolder(zip, Path.Combine(dir, "package"));
+                object[] result = app.Run(() =>
+                {
+                    Converter conv = (Converter)NewDevice();
+                    List<string> shown = new List<string>();
+                    bool tried = false;
+                    DialogResult importResult = DialogResult.None;
+                    using (fclsDeviceLicense licence = new fclsDeviceLicense(conv))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        // The import dialog and its message boxes open modally; pick the package,
+                        // close each message and then cancel the import.
+                        answer.Tick += delegate
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is fclsImportLicense)).ToList())
+                            {
+                                shown.Add(box.Text);
+                                box.Close();
+                            }
+                            foreach (fclsImportLicense import in Application.OpenForms.OfType<fclsImportLicense>().ToList())
+                            {
+                                if (!tried)
+                                {
+                                    tried = true;
+                                    Field<TextBox>(import, "txtFile").Text = zip;
+                                    // Posted, so that its message box opens outside this tick.
+                                    import.BeginInvoke((Action)(() =>
+                                    {
+                                        Click(import, "btnOk_Click");
+                                        importResult = import.DialogResult;
+                                        Click(import, "btnCancel_Click");
+                                    }));
+                                }
+                            }
+                        };
+                        answer.Start();
+                        Click(licence, "btnImportDevLicnse_Click");
+                        return new object[] { tried, importResult, shown.ToArray(), conv.devLicenseDetails.Count,
+                            Field<DataGridView>(licence, "dgvLicenseDetails").Rows.Count };
+                    }
+                });
+
+                Assert.True((bool)result[0]);
+                Assert.NotEqual(DialogResult.OK, result[1]);
+                Assert.Equal(new[] { Resource.error }, (string[])result[2]);
+                Assert.Equal(0, result[3]);
+                Assert.Equal(0, result[4]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void CertificatesImportedWithAPrivateKeyPasswordReachTheDeviceAndTheChannelKeepsThePassword()
+        {
+            string source = Path.Combine(Path.GetTempPath(), "FormsCerts" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(source);
+            string[] picked = new[] { "root.crt", "gateway.crt", "gateway.key", "dh.pem" }.Select(n => Path.Combine(source, n)).ToArray();
+            foreach (string file in picked)
+                File.WriteAllText(file, "-----BEGIN " + Path.GetFileName(file) + "-----\n");
+            try
+            {
+                object[] result = app.Run(() =>
+                {
+                    GenericObject channel = NewTcpChannel();
+                    string devID = KeyGenerator.GetDeviceID(channel.Elementkey);
+                    DeviceController dc = app.Controller.GetDeviceController(devID);
+                    Parameter password = (Parameter)channel.Parameters["PASSWORD"];
+                    using (fclsCertificates certificates = new fclsCertificates(channel.Parameters, channel.ProtocolName, "0", "1", channel, dc))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        // The private-key password dialog opens modally from the check box; answer it.
+                        answer.Tick += delegate
+                        {
+                            foreach (fclsPrivtkeyPasswrd dialog in Application.OpenForms.OfType<fclsPrivtkeyPasswrd>().ToList())
+                            {
+                                Field<TextBox>(dialog, "txtPasswd").Text = "K3ypass";
+                                Field<TextBox>(dialog, "txtConfirm").Text = "K3ypass";
+                                Click(dialog, "btnOk_Click");
+                            }
+                        };
+                        answer.Start();
+                        fclsImportCertificte import = new fclsImportCertificte(Field<string>(certificates, "fileName"),
+                            Field<Certificate>(certificates, "certificate"), devID, dc, channel, Field<DataGridView>(certificates, "dgvCertificates"));
+                        Field<TextBox>(import, "txtCA").Text = picked[0];
+                        Field<TextBox>(import, "txtCertificate").Text = picked[1];
+                        Field<TextBox>(import, "txtPvtKey").Text = picked[2];
+                        Field<TextBox>(import, "txtbxDH").Text = picked[3];
+                        Field<CheckBox>(import, "chckbxPasswrd").Checked = true;
+                        Click(import, "btnImport_Click");
+
+                        string dispName = dc.ConverterObj.GetDisplayName();
+                        string sync = Certificate.DIR_TLS_Cert(devID) + dispName.Substring(0, dispName.IndexOf(" :")) + "\\Sync\\";
+                        return new object[]
+                        {
+                            import.DialogResult,
+                            Directory.GetFiles(sync).Select(Path.GetFileName).OrderBy(n => n).ToArray(),
+                            password.XmlInnerText,
+                            ((Parameter)Field<Certificate>(certificates, "certificate").Parameters["Privatekey"]).CellValue
+                        };
+                    }
+                });
+
+                Assert.Equal(DialogResult.OK, result[0]);
+                Assert.Equal(new[] { "ca_1.0.crt", "certificate_1.0.crt", "dh1024_1.0.pem", "pvtkey_1.0.key" }, (string[])result[1]);
+                Assert.False(string.IsNullOrEmpty((string)result[2]));
+                Assert.NotEqual("K3ypass", result[2]);
+                Assert.Equal("gateway.key", result[3]);
+            }
+            finally
+            {
+                Directory.Delete(source, true);
+            }
+        }
+
+        [Fact]
+        public void StationCopiedAndPastedTwiceGivesTheChannelThreeStations()
+        {
+            object[] result = app.Run(() =>
+            {
+                // A device with a Modbus RTU master channel and station, added to the tree as the
+                // window adds them.
+                fclsConfigurator window = fclsConfigurator.Instance();
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                string protocols = NewDevice().GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channelItem = app.Controller.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                window.InsertTreeItem(protocols, channelItem);
+                string channelKey = channelItem.key;
+                TreeItem stationItem = app.Controller.AddConverterChilds(channelKey, ElementType.MasterStation, protocol);
+                window.InsertTreeItem(channelKey, stationItem);
+                string stationKey = stationItem.key;
+                TreeView tree = (TreeView)window.Controls.Find("MainTree", true)[0];
+                List<string> shown = new List<string>();
+                bool answered = false;
+                tree.SelectedNode = tree.Nodes.Find(stationKey, true)[0];
+                Click(window, "conMnuStrCopy_Click");
+                tree.SelectedNode = tree.Nodes.Find(channelKey, true)[0];
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    // The copies dialog opens modally from Paste: ask for two copies.
+                    answer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is fclsMultipleCopies)).ToList())
+                        {
+                            shown.Add(box.GetType().Name + " " + box.Text);
+                            box.Close();
+                        }
+                        foreach (fclsMultipleCopies copies in Application.OpenForms.OfType<fclsMultipleCopies>().Where(f => !answered).ToList())
+                        {
+                            answered = true;
+                            Field<TextBox>(copies, "txtBoxNumber").Text = "2";
+                            copies.BeginInvoke((Action)(() => Click(copies, "btnOK_Click")));
+                        }
+                    };
+                    answer.Start();
+                    Click(window, "conMnuStrPaste_Click");
+                }
+                GenericObject channel = app.Controller.GetObject(channelKey);
+                return new object[] { answered, shown.ToArray(),
+                    channel.ChildList.Count(c => c.ElementType == ElementType.MasterStation),
+                    tree.Nodes.Find(channelKey, true)[0].Nodes.Count };
+            });
+
+            Assert.True((bool)result[0]);
+            Assert.Empty((string[])result[1]);
+            Assert.Equal(3, result[2]);
+            Assert.Equal(3, result[3]);
+        }
+    }
+}
