@@ -123,12 +123,20 @@ namespace EasyConnect.Tests
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
+            DateTime deadline = DateTime.Now.AddSeconds(20);
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
-                    if (!form.Visible || form == fclsConfigurator.Instance())
+                    if (!form.Visible || !form.TopLevel || form == fclsConfigurator.Instance())
                         continue;
+                    if (DateTime.Now > deadline)
+                    {
+                        // A dialog left unanswered fails the job instead of hanging it.
+                        seen.Add("left open: " + form.GetType().Name);
+                        form.Close();
+                        continue;
+                    }
                     if (answer(form))
                         continue;
                     if (form.GetType().Name.Contains("MessageBox"))
@@ -436,6 +444,72 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Answers a file dialog (Mono shows it as a form of its own, a DialogForm) with the given path: the
+        /// path goes into the file name box and the dialog's open or save button is pressed.
+        /// </summary>
+        private static bool ChooseFile(Form form, string path)
+        {
+            if (form.GetType().Name != "DialogForm")
+                return false;
+            foreach (Control c in Descendants(form))
+                if (c is ComboBox && c.Visible && c.Enabled && !(((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList))
+                    c.Text = path;
+            foreach (Control c in Descendants(form))
+                if (c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))
+                {
+                    ((Button)c).PerformClick();
+                    return true;
+                }
+            return false;
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>
+        /// Exports a device with a renamed channel to its configuration file and imports the
+        /// file under the devices node from the menu, choosing it in the file dialog.
+        /// </summary>
+        public string[] ImportDeviceConfigFile()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder C");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-device-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+                cc.ExportDeviceConfigFile(device.Elementkey, file);
+                int before = cc.GetAllDevices().Count;
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
+                try
+                {
+                    Click("conMnuStrImportDeviceConfigFile_Click", Node(device.Elementkey).Parent);
+                    int added = cc.GetAllDevices().Count - before;
+                    int named = Find("Feeder C").Length;
+                    foreach (GenericObject d in new List<GenericObject>(cc.GetAllDevices()))
+                        cc.DeleteElement(d.Elementkey);
+                    return new[] { added.ToString(), named.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    File.Delete(file);
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -614,6 +688,12 @@ namespace EasyConnect.Tests
         {
             // The first station holds its two diagnostic rows and the two added; the two user rows travel.
             Assert.Equal(new[] { "True", "4", "2", "" }, window.ExportAndImportExcel());
+        }
+
+        [Fact]
+        public void DeviceConfigurationFileChosenInTheDialogIsImportedAsANewDevice()
+        {
+            Assert.Equal(new[] { "1", "2", "" }, window.ImportDeviceConfigFile());
         }
     }
 }
