@@ -350,9 +350,7 @@ namespace EasyConnect.Configuration
             {
                 if (n.Text.Contains(deviceName))
                 {
-                    // This removes from the root collection only. A node that is not top-level is
-                    // not removed by this call.
-                    MainTree.Nodes.Remove(n);
+                    n.Remove();
                 }
             }
 

@@ -510,6 +510,51 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Saves a revision of a device of a saved project under a tag, renames its channel, and
+        /// loads the revision back from the menu.
+        /// </summary>
+        public string[] SaveAndLoadRevision()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                new fclsRename(cc, channelNode, "Feeder D");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-rev-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (f is fclsRevisionConfig)
+                    {
+                        f.Controls.OfType<TextBox>().First().Text = "before";
+                        return PressButton(f, "Save");
+                    }
+                    return f is fclsRevisions && PressButton(f, "Load");
+                });
+                try
+                {
+                    Click("conMnuStrSaveRevision_Click", Node(device.Elementkey));
+                    new fclsRename(cc, Node(channel.key), "Feeder E");
+                    Click("conMnuStrLoadRevision_Click", Node(device.Elementkey));
+                    string[] result = { Find("Feeder D").Length.ToString(), Find("Feeder E").Length.ToString(), string.Join("|", seen) };
+                    Call("newConfiguration");
+                    MRUManager.Instance().RemoveFile(file);
+                    File.Delete(file);
+                    return result;
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -694,6 +739,12 @@ namespace EasyConnect.Tests
         public void DeviceConfigurationFileChosenInTheDialogIsImportedAsANewDevice()
         {
             Assert.Equal(new[] { "1", "2", "" }, window.ImportDeviceConfigFile());
+        }
+
+        [Fact]
+        public void LoadedRevisionBringsBackTheDeviceAsTagged()
+        {
+            Assert.Equal(new[] { "1", "0", "" }, window.SaveAndLoadRevision());
         }
     }
 }
