@@ -48,6 +48,9 @@ namespace EasyConnect.Configuration.SupportControls.FloatingToolbar
         private ScrollableControl dockStation;
         private Form mainForm;
         private List<ToolBarDockHolder> holders = new List<ToolBarDockHolder>();
+        // The tool bars hidden by ShowControl: Control.Visible reads false for every tool bar
+        // until the form is shown, so the station is sized from this list instead.
+        private List<Control> hidden = new List<Control>();
 
         public ToolBarManager()
         {
@@ -104,6 +107,9 @@ namespace EasyConnect.Configuration.SupportControls.FloatingToolbar
         public void ShowControl(Control control, bool show)
         {
             control.Visible = show;
+            hidden.Remove(control);
+            if (!show)
+                hidden.Add(control);
             Relayout();
         }
 
@@ -115,7 +121,7 @@ namespace EasyConnect.Configuration.SupportControls.FloatingToolbar
             {
                 int height = 0;
                 foreach (ToolBarDockHolder holder in holders)
-                    if (holder.Control.Visible)
+                    if (!hidden.Contains(holder.Control))
                         height += holder.Control.Height;
                 dockStation.Height = height;
             }
