@@ -47,10 +47,12 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Gives each editable parameter of obj, in the grid's column order, another value of its
-        /// range (the last choice of the list the grid offers, the lowest number but one), through
-        /// edit; returns the keys that took it.
+        /// range (the last choice of the list the grid offers, the lowest number but one, a name in
+        /// an empty text), through
+        /// edit; returns the keys that took it. Locked cells are filled too where the program fills
+        /// them itself (report and GOOSE blocks take theirs from the SCL file).
         /// </summary>
-        private static List<string> EditAll(GenericObject obj, Func<Parameter, string, bool> edit)
+        private static List<string> EditAll(GenericObject obj, Func<Parameter, string, bool> edit, bool lockedToo = false)
         {
             List<string> edited = new List<string>();
             foreach (Parameter p in obj.Parameters.Values.Cast<Parameter>().OrderBy(p => p.RowColIndex).ThenBy(p => p.Key, StringComparer.Ordinal).ToList())
@@ -58,11 +60,13 @@ namespace EasyConnect.Tests
                 string key = p.Key;
                 obj.FillParameterDisplayList(p);
                 // Encryption opens the certificate dialog; the logic columns follow the logic name.
-                if (key == "Name" || key == "ENENCPT" || key == "LOGICEN" || !p.IsCellEnabled || p.DisplayList.Count == 0)
+                if (key == "Name" || key == "ENENCPT" || key == "LOGICEN" || !(p.IsCellEnabled || lockedToo))
                     continue;
-                object last = p.DisplayList[p.DisplayList.Count - 1];
+                object last = p.DisplayList.Count == 0 ? null : p.DisplayList[p.DisplayList.Count - 1];
                 string value = null;
-                if (last is ComboBoxRange && p.DisplayList.Count > 1)
+                if (last == null && p.DisplayControl == GridViewControlType.TEXTBOX && p.XmlInnerText == string.Empty)
+                    value = "Feeder7";
+                else if (last is ComboBoxRange && p.DisplayList.Count > 1)
                     value = ((ComboBoxRange)last).xmlText;
                 else if (last is TextBoxRange && ((TextBoxRange)last).maxRange > ((TextBoxRange)last).minRange)
                     value = ((long)((TextBoxRange)last).minRange + 1).ToString();
@@ -182,6 +186,67 @@ namespace EasyConnect.Tests
                 return new[] { edited.Count.ToString(), saved, string.Join("\n", Describe(opened)) };
             });
             Assert.NotEqual("0", result[0]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        [Theory]
+        [InlineData("IEC61850_Client", "MasterStation", "RCB")]
+        [InlineData("IEC61850_Client", "MasterStation", "GCB")]
+        [InlineData("C_37118_Slave", "SlaveStation", "NodeData")]
+        [InlineData("Modbus_TCP_Master", "MasterStation", "Trigger")]
+        [InlineData("Modbus_RTU_Master", "MasterStation", "Trigger")]
+        [InlineData("IEC_103_Master", "", "RChannel")]
+        [InlineData("Courier_Master", "", "RChannel")]
+        [InlineData("SPA_Master", "", "RChannel")]
+        [InlineData("SEL_Master", "", "RChannel")]
+        [InlineData("PROCOME_Master", "", "RChannel")]
+        [InlineData("Event_Logger_Master", "", "RChannel")]
+        [InlineData("Modbus_RTU_Slave", "", "RChannel")]
+        [InlineData("Modbus_RTU_Master", "", "RChannel")]
+        [InlineData("Modbus_RTU_Master", "", "TChannel")]
+        [InlineData("SPA_Master", "", "TChannel")]
+        [InlineData("Courier_Master", "", "TChannel")]
+        [InlineData("IEC_103_Master", "", "TChannel")]
+        [InlineData("SEPAM_Modbus_Master", "", "TChannel")]
+        [InlineData("DNP_Serial_Master", "", "RChannel")]
+        [InlineData("DNP_Serial_Slave", "", "RChannel")]
+        [InlineData("IEC_101_Master", "", "RChannel")]
+        [InlineData("IEC_104_Slave", "", "RChannel")]
+        public void ChannelAndStationChildrenOpenAsSaved(string protocolType, string stationType, string childType)
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S16R2);
+                GenericObject device = cc.GetAllDevices()[0];
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                string protocol = ProtocolList.getProtocol(protocolType);
+                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+                ElementType type = (ElementType)Enum.Parse(typeof(ElementType), childType);
+                List<string> edited;
+                if (stationType == "")
+                {
+                    // Redundant and transparent channels hang under the channel.
+                    GenericObject ch = cc.GetObject(cc.AddConverterChilds(channel.Elementkey, type, protocol).key);
+                    edited = EditAll(ch, (p, v) => { List<Parameter> changed; return cc.ModifyParameter(ch.Elementkey, p, v, out changed, UpdateType.MODIFY); });
+                }
+                else
+                {
+                    // As the station's dialogs do (report and GOOSE blocks, stream node data,
+                    // triggers): the element is made, edited, then saved under the station.
+                    GenericObject station = cc.GetObject(cc.AddConverterChilds(channel.Elementkey, (ElementType)Enum.Parse(typeof(ElementType), stationType), protocol).key);
+                    GenericObject child = type == ElementType.Trigger ? ObjectController.Instance().CreateTrigger(protocol, ((Station)station).GetNextTriggerNo()) : dc.CreateElement(station, type);
+                    edited = EditAll(child, (p, v) => { List<Parameter> changed; return child.ModifyParameter(p, v, out changed, UpdateType.MODIFY); }, type == ElementType.RCB || type == ElementType.GCB);
+                    dc.SaveElement(station, child, false);
+                }
+                string saved = string.Join("\n", Describe(channel));
+                SaveAndOpen();
+                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                return new[] { string.Join(",", edited), saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.NotEqual("", result[0]);
             Assert.Equal(result[1], result[2]);
         }
     }

@@ -529,12 +529,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             param.XmlInnerText = "0";
             param.XmlAttributes.Add("Type", "DIVTYPE");
             param.RowColIndex = rowColIndexTable["DIVTYPE"];
-            // DIVTYPE gets a fixed XmlIndex of 24 and node "P25", and neither counter is advanced.
-            // The next parameter therefore continues from XmlIndex 23 and node "P24".
-            param.XmlIndex = 24;
-            param.XmlNodeName = "P25";
+            param.XmlIndex = index++;
+            param.XmlNodeName = "P" + nodeIndex;
             param.Key = "DIVTYPE";
             this.Parameters.Add("DIVTYPE", param);
+            nodeIndex++;
 
             //------Meter Location Code
             param = new Parameter();
