@@ -83,6 +83,16 @@ namespace EasyConnect.Tests
             return null;
         }
 
+        /// <summary>
+        /// Runs another test class's job on the window's thread in this domain. The job must not
+        /// capture locals (it is carried across the domain boundary) and must return a serializable
+        /// result.
+        /// </summary>
+        public T RunJob<T>(Func<T> job)
+        {
+            return Run(job);
+        }
+
         private static T Run<T>(Func<T> step)
         {
             return (T)fclsConfigurator.Instance().Invoke(step);
