@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
@@ -34,6 +36,30 @@ namespace EasyConnect.Tests
             });
 
             Assert.Equal(new[] { "tabLanSettings:eth0" }, shown);
+        }
+
+        [Fact]
+        public void VpnDesignNodeOpensThePageOfItsServerAndClients()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter server = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Converter client = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                Dictionary<string, Hashtable> clients = new Dictionary<string, Hashtable> { { KeyGenerator.GetDeviceID(client.Elementkey), new Hashtable() } };
+                string designKey = cc.CreateVPNDesign(1, KeyGenerator.GetDeviceID(server.Elementkey), new Hashtable(), clients, false).Elementkey;
+                Form page = cc.GetSelectedForm(ElementType.VPNDesign, designKey);
+                DataGridView grid = page.Controls.OfType<DataGridView>().Single();
+                string[] rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Device"].Value + ":" + r.Cells["Role"].Value).ToArray();
+                cc.DeleteElement(designKey);
+                cc.DeleteElement(client.Elementkey);
+                cc.DeleteElement(server.Elementkey);
+                return rows;
+            });
+
+            Assert.Equal(2, shown.Length);
+            Assert.EndsWith(":Server", shown[0]);
+            Assert.EndsWith(":Client", shown[1]);
         }
     }
 }
