@@ -61,5 +61,36 @@ namespace EasyConnect.Tests
             Assert.EndsWith(":Server", shown[0]);
             Assert.EndsWith(":Client", shown[1]);
         }
+
+        [Fact]
+        public void PortForwardingPageListsTheRulesOfTheTable()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                GenericObject table = Descendant(device, ElementType.PORTFORWARDTABLE);
+                cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).AddElement(table.Elementkey, ElementType.PORTFORWARD);
+                Form page = cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, table.Elementkey);
+                DataGridView grid = page.Controls.Find("dgvInterfaces", true).OfType<DataGridView>().Single();
+                string[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => page.GetType().Name + ":" + r.Cells[0].Value).ToArray();
+                cc.DeleteElement(device.Elementkey);
+                return rows;
+            });
+
+            Assert.Single(shown);
+            Assert.StartsWith("tabPortForwarding:", shown[0]);
+        }
+
+        private static GenericObject Descendant(GenericObject parent, ElementType type)
+        {
+            foreach (GenericObject child in parent.ChildList)
+            {
+                GenericObject found = child.ElementType == type ? child : Descendant(child, type);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
     }
 }
