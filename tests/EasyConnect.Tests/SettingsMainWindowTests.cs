@@ -82,6 +82,26 @@ namespace EasyConnect.Tests
             Assert.StartsWith("tabPortForwarding:", shown[0]);
         }
 
+        [Fact]
+        public void RfInterfaceNodeOpensItsParameterList()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                GenericObject rf = Descendant(device, ElementType.RFInterface);
+                Form page = cc.GetSelectedForm(ElementType.RFInterface, rf.Elementkey);
+                DataGridView grid = ((EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RfInterface.fclsRFInterface)page)
+                    .Controls.Find("mainFill", true)[0].Controls.OfType<Form>().Single().Controls.OfType<DataGridView>().Single();
+                string[] rows = new[] { page.GetType().Name, grid.Rows.Count.ToString(), (grid.Rows.Count == rf.Parameters.Count).ToString() };
+                cc.DeleteElement(device.Elementkey);
+                return rows;
+            });
+
+            Assert.Equal("fclsRFInterface", shown[0]);
+            Assert.NotEqual("0", shown[1]);
+        }
+
         private static GenericObject Descendant(GenericObject parent, ElementType type)
         {
             foreach (GenericObject child in parent.ChildList)

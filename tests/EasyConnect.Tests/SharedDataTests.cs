@@ -52,5 +52,14 @@ namespace EasyConnect.Tests
             Assert.Contains("SYNC2000-M1 : SYNC2000-S2R1", ApplicationData.fillModelList("SYNC2000 : Protocol Gateway"));
             Assert.All(ApplicationData.fillModelList("KSGL"), m => Assert.StartsWith("KSGL", m));
         }
+
+        [Fact]
+        public void SavedSettingsKeepTheValuesThatWereOnlyRead()
+        {
+            Properties.Settings.Default.Save();
+            Properties.Settings.Default.Reload();
+
+            Assert.Equal("127.0.0.1", Properties.Settings.Default.ScanBroadcastAddress);
+        }
     }
 }
