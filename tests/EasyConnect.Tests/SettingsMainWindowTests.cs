@@ -102,6 +102,30 @@ namespace EasyConnect.Tests
             Assert.NotEqual("0", shown[1]);
         }
 
+        [Fact]
+        public void PopUpPageIsCreatedForAnRtuAndRecordedInThePopUpList()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                string devID = KeyGenerator.GetDeviceID(device.Elementkey);
+                var form = new EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfiguration.fclsCreatePage(devID);
+                form.Show();
+                ((TextBox)form.Controls.Find("txtPage", true)[0]).Text = "panel1";
+                ComboBox pageType = (ComboBox)form.Controls.Find("cmbPageType", true)[0];
+                pageType.SelectedItem = "PopUp";
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                object[] details = form.getPageDetails();
+                string popups = System.IO.File.ReadAllText(System.IO.Path.Combine(DBManagement.ProjectFileController.Instance().GetHMIFolder(devID), "popupconfig.xml"));
+                form.Close();
+                cc.DeleteElement(device.Elementkey);
+                return new[] { form.DialogResult.ToString(), details[0].ToString(), details[2].ToString(), popups.Contains("PANEL1").ToString() };
+            });
+
+            Assert.Equal(new[] { "OK", "PANEL1", "PopUp", "True" }, shown);
+        }
+
         private static GenericObject Descendant(GenericObject parent, ElementType type)
         {
             foreach (GenericObject child in parent.ChildList)
