@@ -249,5 +249,39 @@ namespace EasyConnect.Tests
             Assert.NotEqual("", result[0]);
             Assert.Equal(result[1], result[2]);
         }
+
+        private static string Cards(Form form)
+        {
+            System.Collections.IDictionary modules = (System.Collections.IDictionary)typeof(fclsFRTU).GetField("listModules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return string.Join("\n", modules.Values.Cast<GenericObject>().SelectMany(card => Describe(card)));
+        }
+
+        [Fact]
+        public void FrtuCardsOpenWithTheirPointsAndAliasNames()
+        {
+            object[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2111M2);
+                Form form = cc.GetSelectedForm(ElementType.FRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                // As the card view's Add button does, one card of each module type.
+                ComboBox moduleType = (ComboBox)typeof(fclsFRTU).GetField("cmbModuleType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                foreach (string type in new[] { "DI Module", "DO Module", "AI Module" })
+                {
+                    moduleType.SelectedItem = type;
+                    typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                string saved = Cards(form);
+
+                SaveAndOpen();
+                Form opened = cc.GetSelectedForm(ElementType.FRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                return new object[] { saved, Cards(opened), opened != form };
+            });
+            Assert.True((bool)result[2]);
+            Assert.Contains("ProfileRow Row20:", (string)result[0]);
+            Assert.Contains("NAME=CH1N1PR20 ", (string)result[0]);
+            Assert.Equal(result[0], result[1]);
+        }
     }
 }

@@ -241,6 +241,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 DefaultRow = new AIRow(this, 0, cardNum, devID, 2);
                 devctlr.SaveProfileRow(this.nodeObj.Elementkey, DefaultRow, false);//save to db 
                 DefaultRow.savePointAliasName();  // save row no. alias points
+                devctlr.UpdateXMLValue(DefaultRow, (Parameter)DefaultRow.Parameters["NAME"]);
                 fclsPrgBar.ShowProgressBarForm(ProgressBarStyle.Continuous);
                 fclsPrgBar.UpdateProgress(Resource.addingaipoints, 2);
                 for (j = 0; j < 8; j++)
@@ -252,6 +253,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     DefaultRow = new AIRow(this, percentComplete, cardNum, devID, 0);
                     devctlr.SaveProfileRow(this.nodeObj.Elementkey, DefaultRow, false);//save to db 
                     DefaultRow.savePointAliasName();  // save row no. alias points
+                    devctlr.UpdateXMLValue(DefaultRow, (Parameter)DefaultRow.Parameters["NAME"]);
                     rowIndex = dataGridView.Rows.Add();
                     dgvCardFns.DisplayParameters(dataGridView, DefaultRow.Parameters, rowIndex, "FRTU");
                 }

@@ -399,6 +399,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     int rowindex = dataGridView.Rows.Add();
                     devctlr.SaveProfileRow(nodeObj.Elementkey, (Row)child, false);
                     child.savePointAliasName();
+                    devctlr.UpdateXMLValue(child, (Parameter)child.Parameters["NAME"]);
                     dgvCardFns.DisplayParameters(this.dataGridView, child.Parameters, rowindex, "FRTU");
                 }
                 fclsPrgBar.UpdateProgress("", 100);

@@ -286,6 +286,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 drow = new DORow(devctlr, this, 0, cardNum, devID, 2);
                 devctlr.SaveProfileRow(nodeObj.Elementkey, drow, false);
                 drow.savePointAliasName();
+                devctlr.UpdateXMLValue(drow, (Parameter)drow.Parameters["NAME"]);
                 GeneralForms.fclsPrgBar.ShowProgressBarForm(ProgressBarStyle.Continuous);
                 GeneralForms.fclsPrgBar.UpdateProgress(Resource.addingdopoints, 2);
                 for (int i = 0; i < 16; i++)
@@ -297,6 +298,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     drow = new DORow(devctlr, this, (i + 1), cardNum, devID, 5);
                     devctlr.SaveProfileRow(nodeObj.Elementkey, drow, false);
                     drow.savePointAliasName();
+                    devctlr.UpdateXMLValue(drow, (Parameter)drow.Parameters["NAME"]);
                     int d = dataGridView.Rows.Add();
                     dgvCardFns.DisplayParameters(dataGridView, drow.Parameters, d, "FRTU");
                 }
@@ -632,6 +634,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // The status point is saved under station 1 rather than nodeObj.
             devctlr.SaveProfileRow(devctlr.GetStation(1).Elementkey,drow, false);
             drow.savePointAliasName();
+            devctlr.UpdateXMLValue(drow, (Parameter)drow.Parameters["NAME"]);
         }
 
         /// <summary>
