@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
+using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.UserManagement.Controller;
 using Xunit;
 
@@ -78,6 +83,16 @@ namespace EasyConnect.Tests
             return null;
         }
 
+        /// <summary>
+        /// Runs another test class's job on the window's thread in this domain. The job must not
+        /// capture locals (it is carried across the domain boundary) and must return a serializable
+        /// result.
+        /// </summary>
+        public T RunJob<T>(Func<T> job)
+        {
+            return Run(job);
+        }
+
         private static T Run<T>(Func<T> step)
         {
             return (T)fclsConfigurator.Instance().Invoke(step);
@@ -94,6 +109,460 @@ namespace EasyConnect.Tests
         {
             ConfigurationController cc = ConfigurationController.Instance();
             return cc.GetConverterObj(cc.AddConverter(model));
+        }
+
+
+        private static object Call(string member, params object[] args)
+        {
+            MethodInfo method = typeof(fclsConfigurator).GetMethod(member, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return method.Invoke(fclsConfigurator.Instance(), args);
+        }
+
+        /// <summary>Runs a menu handler of the window on its selected tree node.</summary>
+        private static void Click(string handler, TreeNode selected)
+        {
+            ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = selected;
+            Call(handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Answers the dialogs that a handler opens modally: each is handed to answer, and a
+        /// message box that answer leaves open is closed with its text kept in seen.
+        /// </summary>
+        private static System.Windows.Forms.Timer Answer(List<string> seen, Func<Form, bool> answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (!form.Visible || !form.TopLevel || form == fclsConfigurator.Instance())
+                        continue;
+                    if (DateTime.Now > deadline)
+                    {
+                        // A dialog left unanswered fails the job instead of hanging it.
+                        seen.Add("left open: " + form.GetType().Name);
+                        form.Close();
+                        continue;
+                    }
+                    if (answer(form))
+                        continue;
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(text != null ? Convert.ToString(text.GetValue(form)) : form.Text);
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static bool PressButton(Form form, string text)
+        {
+            foreach (Control c in form.Controls)
+                if (c is Button && c.Text.Replace("&", "") == text)
+                {
+                    ((Button)c).PerformClick();
+                    return true;
+                }
+            return false;
+        }
+
+        public string[] SaveAndOpenAgain()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder B");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-save-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                try
+                {
+                    typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
+                    bool saved = (bool)Call("SaveConfiguration", false);
+                    Call("newConfiguration");
+                    int afterNew = cc.GetAllDevices().Count;
+                    fclsConfigurator.Instance().OpenFile(file);
+                    TreeNode[] found = Find("Feeder B");
+                    string first = MRUManager.Instance().GetMRUList()[0];
+                    Call("newConfiguration");
+                    MRUManager.Instance().RemoveFile(file);
+                    File.Delete(file);
+                    return new[] { saved.ToString(), afterNew.ToString(), found.Length.ToString(), (first == file).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+        private static TreeNode[] Find(string text)
+        {
+            List<TreeNode> found = new List<TreeNode>();
+            Stack<TreeNode> open = new Stack<TreeNode>();
+            foreach (TreeNode n in ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).Nodes)
+                open.Push(n);
+            while (open.Count > 0)
+            {
+                TreeNode n = open.Pop();
+                if (n.Text == text)
+                    found.Add(n);
+                foreach (TreeNode c in n.Nodes)
+                    open.Push(c);
+            }
+            return found.ToArray();
+        }
+
+        public string[] CopyAndPasteDevice()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                int before = cc.GetAllDevices().Count;
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (f.GetType().Name != "fclsMultipleCopies")
+                        return false;
+                    f.Controls.Find("txtBoxNumber", true)[0].Text = "2";
+                    ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    return true;
+                });
+                try
+                {
+                    Click("conMnuStrCopy_Click", Node(device.Elementkey));
+                    Click("conMnuStrPaste_Click", Node(device.Elementkey).Parent);
+                    int after = cc.GetAllDevices().Count;
+                    foreach (GenericObject d in new List<GenericObject>(cc.GetAllDevices()))
+                        cc.DeleteElement(d.Elementkey);
+                    return new[] { (after - before).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+        public string[] CopyAllOfAChannel()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                GenericObject protocols = device.GetChild(ElementType.ProtocolConfiguration);
+                TreeItem channel = cc.AddConverterChilds(protocols.Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols.Elementkey, channel);
+                TreeItem station = cc.AddConverterChilds(channel.key, ElementType.MasterStation, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                fclsConfigurator.Instance().InsertTreeItem(channel.key, station);
+                TreeItem second = cc.AddConverterChilds(protocols.Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode secondNode = fclsConfigurator.Instance().InsertTreeItem(protocols.Elementkey, second);
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => f.GetType().Name.Contains("MessageBox") && PressButton(f, "Yes"));
+                try
+                {
+                    Click("conMnuStrCopyAll_Click", channelNode);
+                    Click("conMnuStrPaste_Click", secondNode);
+                    int stations = 0;
+                    foreach (TreeNode n in Node(second.key).Nodes)
+                        if (Convert.ToString(n.Tag) == ElementType.MasterStation.ToString())
+                            stations++;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { stations.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Types a value into the first range-checked text row of the grid of the channel's form
+        /// (a Modbus master's CTS delay, 0 to 65535), ends the edit and moves on, as the user does.
+        /// </summary>
+        public string[] EditRangeInTheGrid(string typed)
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode node = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = node;
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                try
+                {
+                    DataGridView grid = (DataGridView)fclsConfigurator.Instance().Controls.Find("dgvParameters", true)[0];
+                    Parameter param = null;
+                    int rowIndex = 0;
+                    for (; rowIndex < grid.Rows.Count; rowIndex++)
+                    {
+                        param = grid.Rows[rowIndex].Tag as Parameter;
+                        if (param != null && param.DisplayControl == GridViewControlType.TEXTBOX && param.DisplayList.Count > 0 && param.DisplayList[0] is TextBoxRange)
+                            break;
+                    }
+                    string old = param.CellValue;
+                    grid.Focus();
+                    grid.CurrentCell = grid.Rows[rowIndex].Cells[1];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = typed;
+                    grid.NotifyCurrentCellDirty(true);
+                    grid.EndEdit();
+                    grid.CurrentCell = grid.Rows[rowIndex == 0 ? 1 : 0].Cells[1];
+                    string shown = Convert.ToString(grid.Rows[rowIndex].Cells[1].Value);
+                    string stored = ((Parameter)cc.GetObject(channel.key).Parameters[param.Key]).CellValue;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { old, shown, stored, string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Exports the profile of an IEC 1107 master station (added from the menu, which gives it
+        /// its profile) with two rows added, and imports the file into a second station.
+        /// </summary>
+        public string[] ExportAndImportProfile()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string protocol = ProtocolList.getProtocol("IEC_1107_Master");
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-profile-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+                try
+                {
+                    Click("conMnuStrAddStation_Click", channelNode);
+                    GenericObject first = cc.GetObject(channelNode.Nodes[0].Name);
+                    GenericObject profile = first.GetChild(ElementType.Profile);
+                    DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                    // The rows are added on the profile's view, as its add-points form does.
+                    ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(profile.Elementkey);
+                    for (int i = 0; i < 2; i++)
+                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, devCtrlr.CreateNewProfileRow(first.Elementkey, false), false);
+                    cc.ExportProfile(profile.Elementkey, file);
+                    TreeItem second = cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol);
+                    cc.ImportProfile(second.key, file);
+                    int[] rows = new int[2];
+                    foreach (GenericObject row in first.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[0]++;
+                    foreach (GenericObject row in cc.GetObject(second.key).ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[1]++;
+                    bool hasProfile = cc.GetObject(second.key).GetChild(ElementType.Profile) != null;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { rows[0].ToString(), rows[1].ToString(), hasProfile.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    File.Delete(file);
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Exports the two rows of a Modbus master station to Excel from the menu of its profile
+        /// (the workbook lands in the temp folder) and imports the workbook into a second station.
+        /// </summary>
+        /// <summary>A new Modbus profile row reading single indications from coil status.</summary>
+        private static Row NewRow(DeviceController devCtrlr, string stationKey)
+        {
+            Row row = devCtrlr.CreateNewProfileRow(stationKey, false);
+            List<Parameter> changed;
+            row.ModifyParameter((Parameter)row.Parameters["OT"], "Single Indications", out changed, UpdateType.MODIFY);
+            row.ModifyParameter((Parameter)row.Parameters["FT"], "Read Coil Status", out changed, UpdateType.MODIFY);
+            row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], "1", out changed, UpdateType.MODIFY);
+            return row;
+        }
+
+        public string[] ExportAndImportExcel()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                string workbook = null;
+                try
+                {
+                    GenericObject[] stations = new GenericObject[2];
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Click("conMnuStrAddStation_Click", channelNode);
+                        stations[i] = cc.GetObject(channelNode.Nodes[i].Name);
+                        Click("conMnuStrAddProfile_Click", Node(stations[i].Elementkey));
+                    }
+                    GenericObject first = stations[0], second = stations[1];
+                    // Two rows added on the first profile's view, as its add-points form does.
+                    ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(first.GetChild(ElementType.Profile).Elementkey);
+                    for (int i = 0; i < 2; i++)
+                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, NewRow(devCtrlr, first.Elementkey), false);
+                    Click("conMnuStrExportExcel_Click", Node(first.GetChild(ElementType.Profile).Elementkey));
+                    foreach (FileInfo f in new DirectoryInfo(Path.GetTempPath()).GetFiles("Book*.xlsx"))
+                        if (f.LastWriteTime >= start && (workbook == null || f.LastWriteTime > File.GetLastWriteTime(workbook)))
+                            workbook = f.FullName;
+                    int[] rows = new int[2];
+                    int before = 0;
+                    foreach (GenericObject row in second.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) before++;
+                    if (workbook != null)
+                        cc.ImportExcel(second.GetChild(ElementType.Profile).Elementkey, workbook);
+                    foreach (GenericObject row in first.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[0]++;
+                    foreach (GenericObject row in second.ChildList)
+                        if (row.ElementType == ElementType.ProfileRow) rows[1]++;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { (workbook != null).ToString(), rows[0].ToString(), (rows[1] - before).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    if (workbook != null)
+                        File.Delete(workbook);
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Answers a file dialog (Mono shows it as a form of its own, a DialogForm) with the given path: the
+        /// path goes into the file name box and the dialog's open or save button is pressed.
+        /// </summary>
+        private static bool ChooseFile(Form form, string path)
+        {
+            if (form.GetType().Name != "DialogForm")
+                return false;
+            foreach (Control c in Descendants(form))
+                if (c is ComboBox && c.Visible && c.Enabled && !(((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList))
+                    c.Text = path;
+            foreach (Control c in Descendants(form))
+                if (c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))
+                {
+                    ((Button)c).PerformClick();
+                    return true;
+                }
+            return false;
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>
+        /// Exports a device with a renamed channel to its configuration file and imports the
+        /// file under the devices node from the menu, choosing it in the file dialog.
+        /// </summary>
+        public string[] ImportDeviceConfigFile()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder C");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-device-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+                cc.ExportDeviceConfigFile(device.Elementkey, file);
+                int before = cc.GetAllDevices().Count;
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
+                try
+                {
+                    Click("conMnuStrImportDeviceConfigFile_Click", Node(device.Elementkey).Parent);
+                    int added = cc.GetAllDevices().Count - before;
+                    int named = Find("Feeder C").Length;
+                    foreach (GenericObject d in new List<GenericObject>(cc.GetAllDevices()))
+                        cc.DeleteElement(d.Elementkey);
+                    return new[] { added.ToString(), named.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    File.Delete(file);
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Saves a revision of a device of a saved project under a tag, renames its channel, and
+        /// loads the revision back from the menu.
+        /// </summary>
+        public string[] SaveAndLoadRevision()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                new fclsRename(cc, channelNode, "Feeder D");
+                string file = Path.Combine(Path.GetTempPath(), "mainwin-rev-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (f is fclsRevisionConfig)
+                    {
+                        f.Controls.OfType<TextBox>().First().Text = "before";
+                        return PressButton(f, "Save");
+                    }
+                    return f is fclsRevisions && PressButton(f, "Load");
+                });
+                try
+                {
+                    Click("conMnuStrSaveRevision_Click", Node(device.Elementkey));
+                    new fclsRename(cc, Node(channel.key), "Feeder E");
+                    Click("conMnuStrLoadRevision_Click", Node(device.Elementkey));
+                    string[] result = { Find("Feeder D").Length.ToString(), Find("Feeder E").Length.ToString(), string.Join("|", seen) };
+                    Call("newConfiguration");
+                    MRUManager.Instance().RemoveFile(file);
+                    File.Delete(file);
+                    return result;
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
         }
 
         public string[] AddAndDeleteDevice()
@@ -232,6 +701,60 @@ namespace EasyConnect.Tests
         public void MrtuModulesOpenWithTheirRows()
         {
             Assert.Equal("fclsMRTU", window.MrtuForm());
+        }
+
+        [Fact]
+        public void SavedProjectOpensAgainWithItsChannelAndHeadsTheRecentFiles()
+        {
+            Assert.Equal(new[] { "True", "0", "1", "True", "" }, window.SaveAndOpenAgain());
+        }
+
+        [Fact]
+        public void CopiedDeviceIsPastedAsManyTimesAsAsked()
+        {
+            Assert.Equal(new[] { "2", "" }, window.CopyAndPasteDevice());
+        }
+
+        [Fact]
+        public void CopyAllPastesTheStationsOfAChannelIntoAnotherOfItsProtocol()
+        {
+            Assert.Equal(new[] { "1", "" }, window.CopyAllOfAChannel());
+        }
+
+        [Fact]
+        public void RangeCheckedGridValueIsTakenOrRejectedKeepingTheOld()
+        {
+            string[] taken = window.EditRangeInTheGrid("7");
+            string[] rejected = window.EditRangeInTheGrid("99999999");
+            Assert.Equal(new[] { "15000", "7", "7", "" }, taken);
+            Assert.Equal(new[] { "15000", "15000", "15000" }, rejected.Take(3));
+            Assert.Contains("65535", rejected[3]);
+        }
+
+        [Fact]
+        public void ExportedProfileIsImportedIntoAnotherStationWithItsRows()
+        {
+            // An IEC 1107 station comes with eight rows; two more are added.
+            Assert.Equal(new[] { "10", "10", "True", "" }, window.ExportAndImportProfile());
+        }
+
+        [Fact]
+        public void StationRowsExportedToExcelAreImportedIntoAnotherStation()
+        {
+            // The first station holds its two diagnostic rows and the two added; the two user rows travel.
+            Assert.Equal(new[] { "True", "4", "2", "" }, window.ExportAndImportExcel());
+        }
+
+        [Fact]
+        public void DeviceConfigurationFileChosenInTheDialogIsImportedAsANewDevice()
+        {
+            Assert.Equal(new[] { "1", "2", "" }, window.ImportDeviceConfigFile());
+        }
+
+        [Fact]
+        public void LoadedRevisionBringsBackTheDeviceAsTagged()
+        {
+            Assert.Equal(new[] { "1", "0", "" }, window.SaveAndLoadRevision());
         }
     }
 }
