@@ -52,7 +52,8 @@ namespace EasyConnect.Configuration
         }
 
         /// <summary>
-        /// Loaded rows come grouped by module: 1 the on-board DI, 2 the AI, 3 the DO and 4 the
+        /// Loaded rows come grouped as the device file loader sorts them: 1 the on-board DI, 2 the
+        /// rows of GPC 4 and 5 (the DO channels), 3 the rows of GPC 3 (the AI channels) and 4 the
         /// add-on DI module.
         /// </summary>
         private fclsMRTU(string devID, DeviceController devCtrlr, Dictionary<int, Dictionary<int, Hashtable>> rowVal)
@@ -67,11 +68,11 @@ namespace EasyConnect.Configuration
             modules.Add(tabModules.TabPages[tabModules.TabPages.Count - 1], diModule);
 
             dgv = NewModuleTab("4 AI");
-            GenericObject aiModule = (rowVal != null && rowVal.ContainsKey(2)) ? new MRTUAIModule(devctlr, station, dgv, devID, rowVal[2]) : new MRTUAIModule(devctlr, station, dgv, devID);
+            GenericObject aiModule = (rowVal != null && rowVal.ContainsKey(3)) ? new MRTUAIModule(devctlr, station, dgv, devID, rowVal[3]) : new MRTUAIModule(devctlr, station, dgv, devID);
             modules.Add(tabModules.TabPages[tabModules.TabPages.Count - 1], aiModule);
 
             dgv = NewModuleTab("6 DO");
-            doModule = (rowVal != null && rowVal.ContainsKey(3)) ? new MRTUDOModule(devctlr, station, dgv, devID, rowVal[3]) : new MRTUDOModule(devctlr, station, dgv, devID);
+            doModule = (rowVal != null && rowVal.ContainsKey(2)) ? new MRTUDOModule(devctlr, station, dgv, devID, rowVal[2]) : new MRTUDOModule(devctlr, station, dgv, devID);
             modules.Add(tabModules.TabPages[tabModules.TabPages.Count - 1], doModule);
 
             if (rowVal != null && rowVal.ContainsKey(4))

@@ -283,5 +283,31 @@ namespace EasyConnect.Tests
             Assert.Contains("NAME=CH1N1PR20 ", (string)result[0]);
             Assert.Equal(result[0], result[1]);
         }
+
+        [Fact]
+        public void MrtuModulesOpenWithTheirOwnPoints()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2101M1);
+                Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                string saved = Modules(form);
+
+                SaveAndOpen();
+                Form opened = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                return new[] { saved, Modules(opened), (opened != form).ToString() };
+            });
+            Assert.Equal("True", result[2]);
+            Assert.Equal(result[0], result[1]);
+        }
+
+        /// <summary>Each module tab with the rows of its module, in tab order.</summary>
+        private static string Modules(Form form)
+        {
+            IDictionary<TabPage, GenericObject> modules = (IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return string.Join("\n", modules.Select(m => m.Key.Text + ": " + string.Join("\n", Describe(m.Value))));
+        }
     }
 }
