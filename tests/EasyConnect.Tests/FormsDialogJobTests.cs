@@ -14,6 +14,9 @@ using EasyConnect.UserInterface.GeneralForms;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 using EasyConnect.UserInterface.LicenseModule;
 using EasyConnect.UserManagement.Controller;
+using EasyConnect.UserManagement.DBMgmt;
+using EasyConnect.UserManagement.Entity;
+using EasyConnect.UserManagement.View;
 using Stubs.Device;
 using Xunit;
 
@@ -178,6 +181,36 @@ namespace EasyConnect.Tests
                     File.Delete(file);
                 else
                     File.WriteAllBytes(file, saved);
+            }
+        }
+
+        [Fact]
+        public void AddedRoleIsStoredWithItsCheckedFeatureAndListed()
+        {
+            ApplicationData.usrMgmtController = new UserManagementContoller();
+            string name = "role" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (fclsUserManagementForm management = new fclsUserManagementForm())
+            {
+                // The role form, as selecting the role list's top node opens it.
+                RoleMgmtFrm roleForm = new RoleMgmtFrm(ApplicationData.usrMgmtController, management);
+                Field<TextBox>(roleForm, "txtBoxRoleName").Text = name;
+                Field<TextBox>(roleForm, "txtBoxDesc").Text = "Shift lead";
+                CheckedListBox features = Field<CheckedListBox>(roleForm, "featuresListChkList");
+                features.SetItemChecked(0, true);
+                Click(roleForm, "btnSave_Click");
+
+                new UserManagementContoller();
+                RoleClass role = UserManagementContoller.roleCollectionList.Values.Single(r => r.RoleName == name);
+                try
+                {
+                    Assert.Single(role.featureStatusCollection.Values, f => f.FeatureEnable);
+                    TreeView roles = Field<TreeView>(management, "treeViewRoles");
+                    Assert.Contains(roles.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == name);
+                }
+                finally
+                {
+                    UserMgmtDBController.deleteObject(role);
+                }
             }
         }
     }
