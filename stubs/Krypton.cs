@@ -50,7 +50,11 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonDataGridViewCheckBoxColumn : DataGridViewCheckBoxColumn { }
     public class KryptonDataGridViewButtonColumn : DataGridViewButtonColumn { }
     public class KryptonTextBox : TextBox { }
-    public class KryptonComboBox : ComboBox { }
+    public class KryptonComboBox : ComboBox, System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
     /// <summary>The label's content values, as the designers set them.</summary>
     public class LabelValues
     {

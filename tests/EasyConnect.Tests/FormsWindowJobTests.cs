@@ -239,5 +239,18 @@ namespace EasyConnect.Tests
             Assert.Equal(3, result[2]);
             Assert.Equal(3, result[3]);
         }
+
+        [Fact]
+        public void ApiConfigurationOpensWithANewProtocolToDefine()
+        {
+            string[] shown = app.Run(() =>
+            {
+                using (var form = new EasyConnect.UserInterface.APIConfiguration.fclsAPIConfig())
+                {
+                    return new[] { form.Controls.Find("listProtocols", true).Length.ToString(), form.Text };
+                }
+            });
+            Assert.Equal("1", shown[0]);
+        }
     }
 }
