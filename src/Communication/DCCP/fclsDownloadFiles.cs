@@ -165,9 +165,9 @@ namespace EasyConnect.Communication.DCCP
                     bool mainFlag = (bool)uiParams.args[0];
                     ConnectionSettings mainSettings = (ConnectionSettings)uiParams.args[1];
                     DownloadParams mainParams = (DownloadParams)uiParams.args[2];
-                    bool standbyFlag = (bool)uiParams.args[0];
-                    ConnectionSettings standbySettings = (ConnectionSettings)uiParams.args[1];
-                    DownloadParams standbyParams = (DownloadParams)uiParams.args[2];
+                    bool standbyFlag = (bool)uiParams.args[3];
+                    ConnectionSettings standbySettings = (ConnectionSettings)uiParams.args[4];
+                    DownloadParams standbyParams = (DownloadParams)uiParams.args[5];
                     fclsHsbAuthenticate hsbAuthForm = new fclsHsbAuthenticate(mainFlag, mainSettings, mainParams, standbyFlag, standbySettings, standbyParams);
                     if (hsbAuthForm.ShowDialog() == DialogResult.OK)
                         return true;
