@@ -137,7 +137,7 @@ namespace EasyConnect.Tests
                         form.Close();
                         continue;
                     }
-                    if (answer(form))
+                    if (pendingPresses == 0 && answer(form))
                         continue;
                     if (form.GetType().Name.Contains("MessageBox"))
                     {
@@ -156,11 +156,33 @@ namespace EasyConnect.Tests
             foreach (Control c in form.Controls)
                 if (c is Button && c.Text.Replace("&", "") == text)
                 {
-                    ((Button)c).PerformClick();
+                    Press((Button)c);
                     return true;
                 }
             return false;
         }
+
+        /// <summary>
+        /// Presses the button after the answering tick returns: a dialog that the press opens
+        /// would otherwise hold the tick, and no later tick could answer it.
+        /// </summary>
+        private static void Press(Button button)
+        {
+            pendingPresses++;
+            button.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    button.PerformClick();
+                }
+                finally
+                {
+                    pendingPresses--;
+                }
+            }));
+        }
+
+        private static int pendingPresses;
 
         public string[] SaveAndOpenAgain()
         {
@@ -225,7 +247,7 @@ namespace EasyConnect.Tests
                     if (f.GetType().Name != "fclsMultipleCopies")
                         return false;
                     f.Controls.Find("txtBoxNumber", true)[0].Text = "2";
-                    ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    Press((Button)f.Controls.Find("btnOK", true)[0]);
                     return true;
                 });
                 try
@@ -459,7 +481,7 @@ namespace EasyConnect.Tests
             foreach (Control c in Descendants(form))
                 if (c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))
                 {
-                    ((Button)c).PerformClick();
+                    Press((Button)c);
                     return true;
                 }
             return false;
@@ -546,6 +568,45 @@ namespace EasyConnect.Tests
                     Call("newConfiguration");
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
+                    return result;
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Opens the options from the Preferences menu and saves a DCCP frame time-out of 500
+        /// (refused: 30 to 240), then 90 with a receive time-out of 120 s.
+        /// </summary>
+        public string[] SaveOptions()
+        {
+            return Run(() =>
+            {
+                EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+                int oldFrame = settings.DCCPFrameTimeOut, oldAck = settings.AckRcvTimeOut;
+                List<string> seen = new List<string>();
+                List<string> frames = new List<string> { "500", "90" };
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (f.GetType().Name != "fclsOptions" || frames.Count == 0)
+                        return f.GetType().Name == "fclsOptions";
+                    f.Controls.Find("cmbRcvAckTimeOut", true)[0].Text = "120";
+                    f.Controls.Find("DccpFrmTimeOuttxtbx", true)[0].Text = frames[0];
+                    frames.RemoveAt(0);
+                    Press((Button)f.Controls.Find("btnSave", true)[0]);
+                    return true;
+                });
+                try
+                {
+                    Call("showOptionsForms", null, EventArgs.Empty);
+                    string[] result = { settings.DCCPFrameTimeOut.ToString(), settings.AckRcvTimeOut.ToString(), seen.Count.ToString(), frames.Count.ToString() };
+                    settings.DCCPFrameTimeOut = oldFrame;
+                    settings.AckRcvTimeOut = oldAck;
+                    settings.Save();
                     return result;
                 }
                 finally
@@ -745,6 +806,13 @@ namespace EasyConnect.Tests
         public void LoadedRevisionBringsBackTheDeviceAsTagged()
         {
             Assert.Equal(new[] { "1", "0", "" }, window.SaveAndLoadRevision());
+        }
+
+        [Fact]
+        public void OptionsRefuseAFrameTimeOutOutOfRangeAndSaveAValidOne()
+        {
+            // One refusal message, then both values saved (the receive time-out in milliseconds).
+            Assert.Equal(new[] { "90", "120000", "1", "0" }, window.SaveOptions());
         }
     }
 }
