@@ -616,6 +616,46 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>Signs in on the program's sign-in form with the user database.</summary>
+        public string[] SignIn(string user, string password)
+        {
+            return Run(() =>
+            {
+                List<string> seen = new List<string>();
+                bool typed = false;
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is EasyConnect.UserInterface.LicenseModule.fclsLicenseMgmt))
+                        return false;
+                    if (typed)
+                    {
+                        // A refused sign-in leaves the form open: it is closed once answered.
+                        if (seen.Count > 0)
+                            f.Close();
+                        return true;
+                    }
+                    typed = true;
+                    f.Controls.Find("txtBxUserName", true)[0].Text = user;
+                    f.Controls.Find("txtBxPassword", true)[0].Text = password;
+                    Press((Button)f.Controls.Find("btnLogin", true)[0]);
+                    return true;
+                });
+                try
+                {
+                    using (var signIn = new EasyConnect.UserInterface.LicenseModule.fclsLicenseMgmt(ApplicationData.usrMgmtController))
+                    {
+                        DialogResult result = signIn.ShowDialog();
+                        return new[] { result.ToString(), ApplicationData.loggedInUser, seen.Count.ToString() };
+                    }
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -813,6 +853,15 @@ namespace EasyConnect.Tests
         {
             // One refusal message, then both values saved (the receive time-out in milliseconds).
             Assert.Equal(new[] { "90", "120000", "1", "0" }, window.SaveOptions());
+        }
+
+        [Fact]
+        public void SignInTakesTheUserOfTheDatabaseAndRefusesAWrongPassword()
+        {
+            Assert.Equal(new[] { "OK", "Admin", "0" }, window.SignIn("Admin", "Admin"));
+            string[] refused = window.SignIn("Admin", "Wrong1");
+            Assert.NotEqual("OK", refused[0]);
+            Assert.Equal("1", refused[2]);
         }
     }
 }
