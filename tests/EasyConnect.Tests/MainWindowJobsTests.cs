@@ -656,6 +656,42 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Double-clicks the first point row of the MRTU view of a new device and reads the
+        /// pop-up that opens for it: its title and the number of its parameter rows.
+        /// </summary>
+        public string[] RtuPopUp()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                List<string> seen = new List<string>();
+                string[] popUp = { "none" };
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is fclsRTUPopUp))
+                        return false;
+                    popUp = new[] { f.Text, ((DataGridView)f.Controls.Find("dgvParameters", true)[0]).Rows.Count.ToString() };
+                    f.Close();
+                    return true;
+                });
+                try
+                {
+                    MethodInfo doubleClick = typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    doubleClick.Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    cc.DeleteElement(device.Elementkey);
+                    return popUp.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
@@ -862,6 +898,12 @@ namespace EasyConnect.Tests
             string[] refused = window.SignIn("Admin", "Wrong1");
             Assert.NotEqual("OK", refused[0]);
             Assert.Equal("1", refused[2]);
+        }
+
+        [Fact]
+        public void PointRowOfTheMrtuViewOpensItsPopUp()
+        {
+            Assert.Equal(new[] { "DI-IO Channel-1", "18" }, window.RtuPopUp());
         }
     }
 }
