@@ -50,6 +50,7 @@ namespace EasyConnect.Configuration
 
         private System.Windows.Forms.GroupBox grpBoxBtns;
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvParameters;
+        private GridCellEdit cellEdit = new GridCellEdit();
         private GroupBox grpBoxNavi;
         private GroupBox groupBox1;
         private Button btnClose;
@@ -1213,7 +1214,7 @@ namespace EasyConnect.Configuration
             {
                 // Text-like editors are only normalised when the cell is left. The commit comes
                 // from CellValueChanged, which calls ModifyParameter(true).
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.TEXTBOX
@@ -1251,6 +1252,7 @@ namespace EasyConnect.Configuration
             {
                 ApplicationData.IsConfigSaved = false;
                 Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
+                cellEdit.Watch(e.Control);
                 // The grid reuses one combo editing control, so the handler is removed before it
                 // is added to avoid it firing more than once.
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
@@ -1310,8 +1312,9 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
+                    cellEdit.Applied();
 
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
 
@@ -1399,7 +1402,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled)

@@ -29,11 +29,7 @@ namespace EasyConnect.Configuration
         /// to rename.
         /// </summary>
         string oldFileName;
-        /// <summary>
-        /// Set when the text of the cell being edited changes. Mono's grid never reports its
-        /// current cell dirty, so the edit is seen through its editing control's text.
-        /// </summary>
-        bool cellTextEdited;
+        GridCellEdit cellEdit = new GridCellEdit();
 
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvParameters;
         private System.Windows.Forms.Panel pnlTop;
@@ -245,7 +241,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty || cellTextEdited)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.TEXTBOX
@@ -288,9 +284,7 @@ namespace EasyConnect.Configuration
             {
                 ApplicationData.IsConfigSaved = false;
                 Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
-                cellTextEdited = false;
-                e.Control.TextChanged -= new EventHandler(editingControl_TextChanged);
-                e.Control.TextChanged += new EventHandler(editingControl_TextChanged);
+                cellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvComboBox_SelectionChangeCommitted);
@@ -301,11 +295,6 @@ namespace EasyConnect.Configuration
             {
                 MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-        }
-
-        private void editingControl_TextChanged(object sender, EventArgs e)
-        {
-            cellTextEdited = true;
         }
 
         /// <summary>
@@ -376,9 +365,9 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty || cellTextEdited)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
-                    cellTextEdited = false;
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
 
                     string oldCellValue = param.CellValue;

@@ -33,6 +33,7 @@ namespace EasyConnect.Configuration
         private static fclsRTUPopUp instance;
         private System.Windows.Forms.GroupBox grpBoxBtns;
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvParameters;
+        private GridCellEdit cellEdit = new GridCellEdit();
         private System.Windows.Forms.GroupBox grpBoxNavi;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnClose;
@@ -942,7 +943,7 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     //Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
@@ -988,6 +989,7 @@ namespace EasyConnect.Configuration
                 // unchanged.
                 ApplicationData.IsConfigSaved = false;
                 Parameter parameter = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
+                cellEdit.Watch(e.Control);
                 // Adding the event handler to all the combo box events
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
@@ -1068,8 +1070,9 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
+                    cellEdit.Applied();
                     // Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     string oldCellValue = parameter.CellValue;
@@ -1169,7 +1172,7 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     // Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
