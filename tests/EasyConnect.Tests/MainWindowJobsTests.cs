@@ -147,7 +147,7 @@ namespace EasyConnect.Tests
                         form.Close();
                         continue;
                     }
-                    if (answer(form))
+                    if (pendingPresses == 0 && answer(form))
                         continue;
                     if (form.GetType().Name.Contains("MessageBox"))
                     {
@@ -166,11 +166,33 @@ namespace EasyConnect.Tests
             foreach (Control c in form.Controls)
                 if (c is Button && c.Text.Replace("&", "") == text)
                 {
-                    ((Button)c).PerformClick();
+                    Press((Button)c);
                     return true;
                 }
             return false;
         }
+
+        /// <summary>
+        /// Presses the button after the answering tick returns: a dialog that the press opens
+        /// would otherwise hold the tick, and no later tick could answer it.
+        /// </summary>
+        private static void Press(Button button)
+        {
+            pendingPresses++;
+            button.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    button.PerformClick();
+                }
+                finally
+                {
+                    pendingPresses--;
+                }
+            }));
+        }
+
+        private static int pendingPresses;
 
         public string[] SaveAndOpenAgain()
         {
@@ -235,7 +257,7 @@ namespace EasyConnect.Tests
                     if (f.GetType().Name != "fclsMultipleCopies")
                         return false;
                     f.Controls.Find("txtBoxNumber", true)[0].Text = "2";
-                    ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    Press((Button)f.Controls.Find("btnOK", true)[0]);
                     return true;
                 });
                 try
@@ -469,7 +491,7 @@ namespace EasyConnect.Tests
             foreach (Control c in Descendants(form))
                 if (c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))
                 {
-                    ((Button)c).PerformClick();
+                    Press((Button)c);
                     return true;
                 }
             return false;
@@ -557,6 +579,121 @@ namespace EasyConnect.Tests
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
                     return result;
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Opens the options from the Preferences menu and saves a DCCP frame time-out of 500
+        /// (refused: 30 to 240), then 90 with a receive time-out of 120 s.
+        /// </summary>
+        public string[] SaveOptions()
+        {
+            return Run(() =>
+            {
+                EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+                int oldFrame = settings.DCCPFrameTimeOut, oldAck = settings.AckRcvTimeOut;
+                List<string> seen = new List<string>();
+                List<string> frames = new List<string> { "500", "90" };
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (f.GetType().Name != "fclsOptions" || frames.Count == 0)
+                        return f.GetType().Name == "fclsOptions";
+                    f.Controls.Find("cmbRcvAckTimeOut", true)[0].Text = "120";
+                    f.Controls.Find("DccpFrmTimeOuttxtbx", true)[0].Text = frames[0];
+                    frames.RemoveAt(0);
+                    Press((Button)f.Controls.Find("btnSave", true)[0]);
+                    return true;
+                });
+                try
+                {
+                    Call("showOptionsForms", null, EventArgs.Empty);
+                    string[] result = { settings.DCCPFrameTimeOut.ToString(), settings.AckRcvTimeOut.ToString(), seen.Count.ToString(), frames.Count.ToString() };
+                    settings.DCCPFrameTimeOut = oldFrame;
+                    settings.AckRcvTimeOut = oldAck;
+                    settings.Save();
+                    return result;
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+
+        /// <summary>Signs in on the program's sign-in form with the user database.</summary>
+        public string[] SignIn(string user, string password)
+        {
+            return Run(() =>
+            {
+                List<string> seen = new List<string>();
+                bool typed = false;
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is EasyConnect.UserInterface.LicenseModule.fclsLicenseMgmt))
+                        return false;
+                    if (typed)
+                    {
+                        // A refused sign-in leaves the form open: it is closed once answered.
+                        if (seen.Count > 0)
+                            f.Close();
+                        return true;
+                    }
+                    typed = true;
+                    f.Controls.Find("txtBxUserName", true)[0].Text = user;
+                    f.Controls.Find("txtBxPassword", true)[0].Text = password;
+                    Press((Button)f.Controls.Find("btnLogin", true)[0]);
+                    return true;
+                });
+                try
+                {
+                    using (var signIn = new EasyConnect.UserInterface.LicenseModule.fclsLicenseMgmt(ApplicationData.usrMgmtController))
+                    {
+                        DialogResult result = signIn.ShowDialog();
+                        return new[] { result.ToString(), ApplicationData.loggedInUser, seen.Count.ToString() };
+                    }
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+
+        /// <summary>
+        /// Double-clicks the first point row of the MRTU view of a new device and reads the
+        /// pop-up that opens for it: its title and the number of its parameter rows.
+        /// </summary>
+        public string[] RtuPopUp()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                List<string> seen = new List<string>();
+                string[] popUp = { "none" };
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is fclsRTUPopUp))
+                        return false;
+                    popUp = new[] { f.Text, ((DataGridView)f.Controls.Find("dgvParameters", true)[0]).Rows.Count.ToString() };
+                    f.Close();
+                    return true;
+                });
+                try
+                {
+                    MethodInfo doubleClick = typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    doubleClick.Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    cc.DeleteElement(device.Elementkey);
+                    return popUp.Concat(seen).ToArray();
                 }
                 finally
                 {
@@ -755,6 +892,28 @@ namespace EasyConnect.Tests
         public void LoadedRevisionBringsBackTheDeviceAsTagged()
         {
             Assert.Equal(new[] { "1", "0", "" }, window.SaveAndLoadRevision());
+        }
+
+        [Fact]
+        public void OptionsRefuseAFrameTimeOutOutOfRangeAndSaveAValidOne()
+        {
+            // One refusal message, then both values saved (the receive time-out in milliseconds).
+            Assert.Equal(new[] { "90", "120000", "1", "0" }, window.SaveOptions());
+        }
+
+        [Fact]
+        public void SignInTakesTheUserOfTheDatabaseAndRefusesAWrongPassword()
+        {
+            Assert.Equal(new[] { "OK", "Admin", "0" }, window.SignIn("Admin", "Admin"));
+            string[] refused = window.SignIn("Admin", "Wrong1");
+            Assert.NotEqual("OK", refused[0]);
+            Assert.Equal("1", refused[2]);
+        }
+
+        [Fact]
+        public void PointRowOfTheMrtuViewOpensItsPopUp()
+        {
+            Assert.Equal(new[] { "DI-IO Channel-1", "18" }, window.RtuPopUp());
         }
     }
 }
