@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.EasyConnectObjects;
@@ -83,6 +84,34 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void PortForwardingRuleDialogKeepsTheTypedListenPortNormalisedOnOk()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                GenericObject table = Descendant(device, ElementType.PORTFORWARDTABLE);
+                GenericObject rule = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).AddElement(table.Elementkey, ElementType.PORTFORWARD);
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForwarding.fclsAddPFRule((EasyConnect.EasyConnectObjects.SettingsObjects.PortForward)rule, "Add");
+                form.Show();
+                DataGridView grid = (DataGridView)form.Controls.Find("dgvParameters", true)[0];
+                DataGridViewRow port = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Parameter)r.Tag).Key == "LISTENPORT");
+                grid.Focus();
+                grid.CurrentCell = port.Cells["colValue"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "0080";
+                grid.EndEdit();
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                form.Close();
+                string[] result = { form.DialogResult.ToString(), ((Parameter)rule.Parameters["LISTENPORT"]).XmlInnerText };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "OK", "80" }, shown);
+        }
+
+        [Fact]
         public void RfInterfaceNodeOpensItsParameterList()
         {
             string[] shown = window.RunJob(() =>
@@ -124,6 +153,40 @@ namespace EasyConnect.Tests
             });
 
             Assert.Equal(new[] { "OK", "PANEL1", "PopUp", "True" }, shown);
+        }
+
+        [Fact]
+        public void TeamingBondsTwoSelectedPortsAndKeepsTheAddressTypedIntoItsRow()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings.fclsTeaming(
+                    device.GetLanSettingsObj(), cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)));
+                form.Show();
+                DataGridView ports = (DataGridView)form.Controls.Find("dgvInterfaces", true)[0];
+                ports.ClearSelection();
+                ports.Rows[0].Selected = ports.Rows[1].Selected = true;
+                ((ToolStripMenuItem)form.GetType().GetField("menuAddTeaming", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                DataGridView bonds = (DataGridView)form.Controls.Find("dgvRedundantInterfaces", true)[0];
+                bonds.Focus();
+                foreach (int column in new[] { 1, 3 })
+                {
+                    bonds.CurrentCell = bonds.Rows[0].Cells[column];
+                    bonds.BeginEdit(true);
+                    bonds.EditingControl.Text = column == 1 ? "10.1.1.5" : "10.1.1.1";
+                    bonds.EndEdit();
+                }
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                GenericObject bond = (GenericObject)bonds.Rows[0].Tag;
+                string[] rows = { bond.Name, ((Parameter)bond.Parameters["SlaveInterfaces"]).CellValue, ((Parameter)bond.Parameters["Ip"]).CellValue, ((Parameter)bond.Parameters["Gateway"]).CellValue, form.DialogResult.ToString() };
+                form.Close();
+                cc.DeleteElement(device.Elementkey);
+                return rows;
+            });
+
+            Assert.Equal(new[] { "bond0", "eth0,eth1", "10.1.1.5", "10.1.1.1", "OK" }, shown);
         }
 
         private static GenericObject Descendant(GenericObject parent, ElementType type)

@@ -17,6 +17,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
         /// menuRemove_Click parses the number back out after the prefix length.
         /// </summary>
         private const string BOND = "bond";
+        private GridCellEdit cellEdit = new GridCellEdit();
         private const string HSR = "hsr";
         private const string PRP = "prp";
         private GenericObject lanSettObj;
@@ -51,6 +52,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
         public fclsTeaming(GenericObject lanSetObj, DeviceController devcntlr)
         {
             InitializeComponent();
+            dgvRedundantInterfaces.EditingControlShowing += (s, e) => cellEdit.Watch(e.Control);
             lanSettObj = lanSetObj;
             devCntrlr = devcntlr;
             redundantInterfaces = new List<LanInterface>();
@@ -318,7 +320,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
         {
             try
             {
-                if (dgvRedundantInterfaces.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvRedundantInterfaces))
                 {
                     Parameter tempParameter = null;
                     GenericObject hsrIfc = null;
@@ -370,6 +372,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
                         dgvRedundantInterfaces.CancelEdit();
                         return;
                     }
+                    cellEdit.Applied();
                     List<Parameter> paraList = new List<Parameter>();
                     hsrIfc.ModifyParameter(tempParameter, newValue, out paraList, UpdateType.MODIFY);
 
@@ -386,7 +389,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
         {
             try
             {
-                if (dgvRedundantInterfaces.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvRedundantInterfaces))
                 {
                     Parameter tempParameter = null;
                     GenericObject hsrIfc = null;
@@ -432,6 +435,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
                         dgvRedundantInterfaces.CancelEdit();
                         return;
                     }
+                    cellEdit.Applied();
                     List<Parameter> paraList = new List<Parameter>();
                     hsrIfc.ModifyParameter(tempParameter, newValue, out paraList, UpdateType.MODIFY);
 

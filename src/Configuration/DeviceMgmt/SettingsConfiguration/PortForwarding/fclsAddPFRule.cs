@@ -30,6 +30,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
 
         DeviceController devCtlr;
 
+        GridCellEdit cellEdit = new GridCellEdit();
+
         public fclsAddPFRule(GenericObject pfObj, string title)
         {
             genObj = pfObj;
@@ -329,7 +331,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
             try
             {
                 // Only user edits are handled. Values set from code do not leave the cell dirty.
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter gridParam = (Parameter)(dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag);
 
@@ -363,6 +365,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
                 // Starting any edit marks the configuration as unsaved, even if the edit is later
                 // cancelled.
                 ApplicationData.IsConfigSaved = false;
+                cellEdit.Watch(e.Control);
 
                 Parameter gridParam = (Parameter)(dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag);
 
@@ -408,7 +411,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
             try
             {
                 //Add the condition to verify if the content in the cell is modified. 
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter gridParam = (Parameter)(dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag);
 
@@ -425,6 +428,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
                         gridParam.DisplayControl == GridViewControlType.MACADDRESS ||
                         gridParam.DisplayControl == GridViewControlType.TIME_HH_MM )
                     {
+                        cellEdit.Applied();
                         this.ModifyParameter(true);
                         // The stored value is written back, so a rejected or normalised entry is
                         // shown as the parameter now holds it.
