@@ -2,6 +2,11 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.GeneralForms;
 using EasyConnect.GlobalData;
 using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
 using Stubs.Device;
@@ -13,10 +18,11 @@ namespace EasyConnect.Tests
     /// The settings jobs that reach a device, against the gateway stand-in on 127.0.0.2 (this
     /// machine, apart from the communication tests' 127.0.0.1 on the same ports).
     /// </summary>
-    public class SettingsDeviceTests : IDisposable
+    public class SettingsDeviceTests : IDisposable, IClassFixture<MainWindowFixture>
     {
         private const string IP = "127.0.0.2";
         private readonly GatewayDevice device;
+        private readonly MainWindowHost window;
 
         static SettingsDeviceTests()
         {
@@ -26,8 +32,9 @@ namespace EasyConnect.Tests
             RuntimeHelpers.RunClassConstructor(typeof(ProtocolsTcpTests).TypeHandle);
         }
 
-        public SettingsDeviceTests()
+        public SettingsDeviceTests(MainWindowFixture fixture)
         {
+            window = fixture.Host;
             device = new GatewayDevice(IP, 2500, 2501, 25683, 24712) { UserName = "admin", Password = "secret" };
             device.Start();
         }
@@ -40,6 +47,47 @@ namespace EasyConnect.Tests
         private static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void LanSettingsAreReadFromTheDeviceIntoTheProjectAfterTheDeviceSignIn()
+        {
+            device.Model = "SYNC261";
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC261));
+                getLanSettings form = new getLanSettings(conv.Elementkey, cc.GetDeviceController(KeyGenerator.GetDeviceID(conv.Elementkey)));
+                form.Controls.Find("ipConnect", true)[0].Text = IP;
+                Timer signIn = new Timer { Interval = 100 };
+                signIn.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (open is fclsAuthenticateRoute)
+                        {
+                            open.Controls.Find("txtBxUserName", true)[0].Text = "admin";
+                            open.Controls.Find("txtBxPassword", true)[0].Text = "secret";
+                            ((Button)open.Controls.Find("btnOK", true)[0]).PerformClick();
+                        }
+                        else if (open.GetType().Name.Contains("MessageBox"))
+                        {
+                            // A message box fails the job instead of hanging it.
+                            open.Close();
+                        }
+                    }
+                };
+                signIn.Start();
+                form.btnOk_Click(null, null);
+                signIn.Stop();
+                GenericObject lan = conv.GetLanSettingsObj();
+                string[] result = { form.DialogResult.ToString(), string.Join(",", form.Interfacelist),
+                    string.Join(",", lan.ChildList.Select(c => ((Parameter)c.Parameters["Name"]).CellValue + "=" + ((Parameter)c.Parameters["Ip"]).CellValue)) };
+                cc.DeleteElement(conv.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "OK", "eth0", "eth0=" + IP }, shown);
         }
 
         [Fact]
