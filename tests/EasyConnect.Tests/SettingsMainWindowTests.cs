@@ -189,6 +189,34 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "bond0", "eth0,eth1", "10.1.1.5", "10.1.1.1", "OK" }, shown);
         }
 
+        [Fact]
+        public void EditPageRenamesAMainPageInTheWebConfigurationAndItsFiles()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                string hmi = DBManagement.ProjectFileController.Instance().GetHMIFolder(KeyGenerator.GetDeviceID(device.Elementkey));
+                System.IO.Directory.CreateDirectory(hmi);
+                // As the HMI builder's preferences leave them.
+                System.IO.File.WriteAllText(hmi + "/webconfig.xml", "<webconfig><pageconfig><PAGE1>Overview:2</PAGE1></pageconfig></webconfig>");
+                System.IO.File.WriteAllText(hmi + "/PAGE1.mimic", "<mimic/>");
+                TreeItem server = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.HMI);
+                TreeItem page = cc.AddConverterChilds(server.key, ElementType.HMIPage, "PAGE1");
+                var form = new EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfiguration.fclsEditPage(page.key);
+                form.Show();
+                form.Controls.Find("txtPagename", true)[0].Text = "page2";
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                string[] result = { form.DialogResult.ToString(), cc.GetObject(page.key).Name, System.IO.File.ReadAllText(hmi + "/webconfig.xml"),
+                    System.IO.File.Exists(hmi + "/PAGE2.mimic").ToString() };
+                form.Close();
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "OK", "PAGE2", "<webconfig><pageconfig><PAGE2>Overview:2</PAGE2></pageconfig></webconfig>", "True" }, shown);
+        }
+
         private static GenericObject Descendant(GenericObject parent, ElementType type)
         {
             foreach (GenericObject child in parent.ChildList)
