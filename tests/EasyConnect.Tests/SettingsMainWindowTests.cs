@@ -64,6 +64,45 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void VpnClientCertificatesAreImportedAndExportedAgain()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter server = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Converter client = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                Dictionary<string, Hashtable> clients = new Dictionary<string, Hashtable> { { KeyGenerator.GetDeviceID(client.Elementkey), new Hashtable() } };
+                string designKey = cc.CreateVPNDesign(1, KeyGenerator.GetDeviceID(server.Elementkey), new Hashtable(), clients, false).Elementkey;
+                string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vpn-certs-" + System.Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(dir);
+                var form = new EasyConnect.Configuration.VPNConfiguration.fclsVPNImportCerts(client);
+                form.Show();
+                string[] names = { "ca.pem", "client.crt", "client.key", "dh.pem" };
+                TextBox[] boxes = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                for (int i = 0; i < names.Length; i++)
+                {
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(dir, names[i]), names[i]);
+                    boxes[i].Text = System.IO.Path.Combine(dir, names[i]);
+                }
+                form.Controls.OfType<Button>().Single().PerformClick();
+                cc.ExportVPNCertificates(System.IO.Path.Combine(dir, "out"), client.Elementkey);
+                string[] result = new[] { form.DialogResult.ToString() }.Concat(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "out"))
+                    .OrderBy(f => f).Select(f => System.IO.Path.GetFileName(f) + "=" + System.IO.File.ReadAllText(f))).ToArray();
+                form.Close();
+                System.IO.Directory.Delete(dir, true);
+                cc.DeleteElement(designKey);
+                cc.DeleteElement(client.Elementkey);
+                cc.DeleteElement(server.Elementkey);
+                return result;
+            });
+
+            Assert.Equal("OK", shown[0]);
+            Assert.Contains("ca.crt=ca.pem", shown);
+            Assert.Contains(shown, f => f.EndsWith(".crt=client.crt"));
+            Assert.Contains(shown, f => f.EndsWith(".key=client.key"));
+        }
+
+        [Fact]
         public void PortForwardingPageListsTheRulesOfTheTable()
         {
             string[] shown = window.RunJob(() =>
