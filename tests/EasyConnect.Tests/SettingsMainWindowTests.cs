@@ -256,6 +256,38 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "OK", "PAGE2", "<webconfig><pageconfig><PAGE2>Overview:2</PAGE2></pageconfig></webconfig>", "True" }, shown);
         }
 
+        [Fact]
+        public void EventsPageOpensTheCloudConfigurationOfTheDevicesPoints()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+                Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+                page.Show();
+                List<string> seen = new List<string>();
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Name == "fclsCloudConfig").ToList())
+                    {
+                        seen.Add(((TreeView)open.Controls.Find("treeViewMain", true)[0]).Nodes[0].Text);
+                        ((IButtonControl)open.Controls.Find("buttonSave", true)[0]).PerformClick();
+                    }
+                };
+                answer.Start();
+                ((Button)page.Controls.Find("btnCloud", true)[0]).PerformClick();
+                answer.Stop();
+                cc.DeleteElement(device.Elementkey);
+                seen.Add(device.Name);
+                return seen.ToArray();
+            });
+
+            Assert.Equal(2, shown.Length);
+            Assert.Equal(shown[1], shown[0]);
+        }
+
         private static GenericObject Descendant(GenericObject parent, ElementType type)
         {
             foreach (GenericObject child in parent.ChildList)

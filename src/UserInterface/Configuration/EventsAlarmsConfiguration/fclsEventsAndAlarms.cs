@@ -5,8 +5,12 @@ using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.CloudObjects;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
+using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.GlobalData;
+using EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfiguration;
+using EasyConnect.UserInterface.Configuration.DeviceMgmt.EventsAlarmsConfiguration;
 
 namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
 {
@@ -75,12 +79,34 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
             this.dgvDataLogging.AllowUserToAddRows = false;
             this.dgvDataLogging.AllowUserToDeleteRows = false;
             loggingPage.Controls.Add(this.dgvDataLogging);
+            // The cloud selection of the device's points, and the station and bay lists of the
+            // selected row's station.
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            buttons.Controls.Add(NewButton("btnCloud", "Cloud Configuration", (s, e) => new fclsCloudConfig(new CloudConfigDBHandler(devCtrlr, eventAlarmDB)).ShowDialog()));
+            buttons.Controls.Add(NewButton("btnStations", "Stations", (s, e) => ShowList("Stations")));
+            buttons.Controls.Add(NewButton("btnBays", "Bays", (s, e) => ShowList("Bays")));
+            loggingPage.Controls.Add(buttons);
 
             this.tabControl.TabPages.Add(loggingPage);
             this.tabControl.TabPages.Add(settingsPage);
             this.Controls.Add(this.tabControl);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Text = "Events and Alarms";
+        }
+
+        private static Button NewButton(string name, string text, EventHandler click)
+        {
+            Button button = new Button { Name = name, Text = text, AutoSize = true };
+            button.Click += click;
+            return button;
+        }
+
+        private void ShowList(string listName)
+        {
+            DataGridViewRow row = dgvDataLogging.CurrentRow;
+            Station station = row == null ? null : devCtrlr.GetAllStations().Find(stn => stn.Name == Convert.ToString(row.Cells[EventAndAlarmDB.nodAliasName].Value));
+            if (station != null)
+                new ListSelectionDlg(listName, listName, station, devCtrlr.DevID).ShowDialog();
         }
 
         /// <summary>
