@@ -24,6 +24,7 @@ namespace EasyConnect.Configuration
         private bool isModify = false;
         //used to delete the routing object if this popup handled to modify an existing row
         private RoutingObject routeBeforeModify = null;
+        private GridCellEdit cellEdit = new GridCellEdit();
 
         public fclsRoutingPopUp(User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig.fclsRoutingTable tableInstance)
         {
@@ -207,7 +208,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     // Only dirty cells are handled, so leaving a cell without editing does not run
                     // validation.
@@ -215,9 +216,10 @@ namespace EasyConnect.Configuration
                     // These control types are applied when the cell is left; combo boxes are
                     // handled in RowLeave instead. The validated value is written back to the cell
                     // so the grid matches the parameter object.
-                    if (temp.DisplayControl == GridViewControlType.NONE || temp.DisplayControl == GridViewControlType.CHECKEDCOMBOBOX || temp.DisplayControl == GridViewControlType.BINARYCHKDCMB || temp.DisplayControl == GridViewControlType.IPADDRESS || temp.DisplayControl == GridViewControlType.FLOATTEXTBOX || temp.DisplayControl == GridViewControlType.PHONENUMBER || temp.DisplayControl == GridViewControlType.MACADDR || temp.DisplayControl == GridViewControlType.MACADDRESS)
+                    if (temp.DisplayControl == GridViewControlType.TEXTBOX || temp.DisplayControl == GridViewControlType.CHECKEDCOMBOBOX || temp.DisplayControl == GridViewControlType.BINARYCHKDCMB || temp.DisplayControl == GridViewControlType.IPADDRESS || temp.DisplayControl == GridViewControlType.FLOATTEXTBOX || temp.DisplayControl == GridViewControlType.PHONENUMBER || temp.DisplayControl == GridViewControlType.MACADDR || temp.DisplayControl == GridViewControlType.MACADDRESS)
                     {
                         ModifyParameter();
+                        cellEdit.Applied();
                         dgvParameters.CurrentCell.Value = temp.CellValue;
                     }
                 }
@@ -242,6 +244,7 @@ namespace EasyConnect.Configuration
                 // left unchanged.
                 EasyConnect.GlobalData.ApplicationData.IsConfigSaved = false;
                 EasyConnectObjects.Parameter temp = (EasyConnectObjects.Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
+                cellEdit.Watch(e.Control);
 
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
@@ -262,7 +265,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     EasyConnectObjects.Parameter temp = (EasyConnectObjects.Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     string tempCellValue = temp.CellValue;
