@@ -51,6 +51,7 @@ namespace EasyConnect.Configuration
         private System.Windows.Forms.GroupBox grpBoxBtns;
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvParameters;
         private GridCellEdit cellEdit = new GridCellEdit();
+        private GridCellEdit logicEdit = new GridCellEdit(), counterEdit = new GridCellEdit();
         private GroupBox grpBoxNavi;
         private GroupBox groupBox1;
         private Button btnClose;
@@ -1448,13 +1449,14 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (logicEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
 
                     if (param.DisplayControl != GridViewControlType.COMBOBOX)
                     {
                         ModifyLogicParameter();
+                        logicEdit.Applied();
                     }
                 }
             }
@@ -1469,6 +1471,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
+                logicEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvLogicComboBox_SelectionChangeCommitted);
@@ -1502,7 +1505,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (logicEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled)
@@ -1529,13 +1532,14 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvCounterParams.IsCurrentCellDirty)
+                if (counterEdit.IsDirty(dgvCounterParams))
                 {
                     Parameter param = (Parameter)dgvCounterParams.Rows[dgvCounterParams.CurrentCell.RowIndex].Tag;
 
                     if (param.DisplayControl != GridViewControlType.COMBOBOX)
                     {
                         ModifyCounterParameter();
+                        counterEdit.Applied();
                     }
                 }
             }
@@ -1550,7 +1554,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (dgvCounterParams.IsCurrentCellDirty)
+                if (counterEdit.IsDirty(dgvCounterParams))
                 {
                     Parameter param = (Parameter)dgvCounterParams.Rows[dgvCounterParams.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled)
@@ -1592,6 +1596,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
+                counterEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvCounterComboBox_SelectionChangeCommitted);

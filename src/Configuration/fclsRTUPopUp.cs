@@ -34,6 +34,7 @@ namespace EasyConnect.Configuration
         private System.Windows.Forms.GroupBox grpBoxBtns;
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvParameters;
         private GridCellEdit cellEdit = new GridCellEdit();
+        private GridCellEdit logicEdit = new GridCellEdit(), counterEdit = new GridCellEdit();
         private System.Windows.Forms.GroupBox grpBoxNavi;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnClose;
@@ -1230,13 +1231,14 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (logicEdit.IsDirty(dgvLogicParams))
                 {
                     // Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     if (!(parameter.DisplayControl == GridViewControlType.COMBOBOX))
                     {
                         ModifyLogicParameter();
+                        logicEdit.Applied();
                     }
                 }
             }
@@ -1256,6 +1258,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
+                logicEdit.Watch(e.Control);
                 // Adding the event handler to all the combo box events
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
@@ -1300,7 +1303,7 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (logicEdit.IsDirty(dgvLogicParams))
                 {
                     // Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
@@ -1341,13 +1344,14 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvCounterParams.IsCurrentCellDirty)
+                if (counterEdit.IsDirty(dgvCounterParams))
                 {
                     // Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvCounterParams.Rows[dgvCounterParams.CurrentCell.RowIndex].Tag;
                     if (!(parameter.DisplayControl == GridViewControlType.COMBOBOX))
                     {
                         ModifyCounterParameter();
+                        counterEdit.Applied();
                     }
                 }
             }
@@ -1366,7 +1370,7 @@ namespace EasyConnect.Configuration
             try
             {
                 // Modifying when a value is changed in the table
-                if (dgvCounterParams.IsCurrentCellDirty)
+                if (counterEdit.IsDirty(dgvCounterParams))
                 {
                     // Get the current cell's parameter and modify it according to its grid's cell value (->XmlValue)
                     Parameter parameter = (Parameter)dgvCounterParams.Rows[dgvCounterParams.CurrentCell.RowIndex].Tag;
@@ -1421,6 +1425,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
+                counterEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new System.EventHandler(dgvCounterComboBox_SelectionChangeCommitted);
