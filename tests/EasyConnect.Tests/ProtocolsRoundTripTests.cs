@@ -250,6 +250,39 @@ namespace EasyConnect.Tests
             Assert.Equal(result[1], result[2]);
         }
 
+        [Theory]
+        [InlineData("GlobalMaster")]
+        [InlineData("LogicEngineMaster")]
+        public void GlobalAndLogicEngineRowsOpenAsSaved(string protocolType)
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S16R2);
+                GenericObject device = cc.GetAllDevices()[0];
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                string protocol = ProtocolList.getProtocol(protocolType);
+                // A new device holds both channels, with their node and profile, under Globals.
+                GenericObject channel = device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                Station station = (Station)channel.ChildList[0];
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                List<string> edited = EditAll(row, (p, v) => { List<Parameter> changed; return row.ModifyParameter(p, v, out changed, UpdateType.MODIFY); });
+                row.generateDefLogicName(station);
+                dc.SaveProfileRow(station.Elementkey, row, false);
+                string saved = string.Join("\n", Describe(channel));
+
+                SaveAndOpen();
+                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                return new[] { string.Join(",", edited), saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.NotEqual("", result[0]);
+            Assert.Contains("ProfileRow", result[1]);
+            Assert.Equal(result[1], result[2]);
+        }
+
         private static string Cards(Form form)
         {
             System.Collections.IDictionary modules = (System.Collections.IDictionary)typeof(fclsFRTU).GetField("listModules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);

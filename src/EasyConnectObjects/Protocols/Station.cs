@@ -50,7 +50,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
             // instead of three.
             if (isProfile)
             {
-                if (ProtocolType == ProtocolList.getProtocol("GlobalMaster"))
+                if (ProtocolType == ProtocolList.getProtocol("GlobalMaster") || ProtocolType == ProtocolList.getProtocol("LogicEngineMaster"))
                 {
                     return ((Converter)Parent.Parent.Parent.Parent).GetNextProfileRowNo(1, false, null);
                 }
