@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
+using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.GlobalData;
@@ -281,6 +282,100 @@ namespace EasyConnect.Tests
             Assert.NotEqual("", result[0]);
             Assert.Contains("ProfileRow", result[1]);
             Assert.Equal(result[1], result[2]);
+        }
+
+        [Fact]
+        public void DnpTcpSlaveSecureAuthenticationUsersOpenAsSaved()
+        {
+            object[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S16R2);
+                GenericObject device = cc.GetAllDevices()[0];
+                ProtocolConfigCtrlr pc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).getProtocolConfigCtrlr();
+                string protocol = ProtocolList.getProtocol("DNP_TCP_Slave");
+                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+                Station station = (Station)cc.GetObject(cc.AddConverterChilds(channel.Elementkey, ElementType.SlaveStation, protocol).key);
+                // The station's page adds its secure-authentication element; the users tab adds
+                // users as its add dialog does, once DNP-SA is enabled.
+                cc.GetSelectedForm(ElementType.SlaveStation, station.Elementkey).Dispose();
+                GenericObject sa = station.GetChild(ElementType.SecureAuthentication);
+                List<Parameter> changed;
+                cc.ModifyParameter(sa.Elementkey, P(sa, "DNPSA"), "1", out changed, UpdateType.MODIFY);
+                bool clash = false;
+                for (int i = 0; i < 2; i++)
+                {
+                    GenericObject user = ObjectController.Instance().CreateDNPSecureUser(protocol, sa, station.GetNextSecureUserNo());
+                    if (i == 1)
+                    {
+                        user.ModifyParameter(P(user, "AUTHUSRNUM"), "1", out changed, UpdateType.MODIFY);
+                        try { pc.isUserNumExists(user); } catch (Exception) { clash = true; }
+                        user.ModifyParameter(P(user, "AUTHUSRNUM"), "9", out changed, UpdateType.MODIFY);
+                    }
+                    user.ModifyParameter(P(user, "AUTHUSRNAME"), "Operator" + i, out changed, UpdateType.MODIFY);
+                    pc.SaveElement(sa, user, false);
+                }
+                string saved = string.Join("\n", Describe(channel));
+
+                SaveAndOpen();
+                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                return new object[] { clash, saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.True((bool)result[0]);
+            Assert.Contains("AUTHUSRNAME=Operator1 AUTHUSRNUM=9", (string)result[1]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        [Fact]
+        public void FileTransferServerFoldersAndUserListsOpenAsSaved()
+        {
+            object[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S16R2);
+                GenericObject device = cc.GetAllDevices()[0];
+                ProtocolConfigCtrlr pc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).getProtocolConfigCtrlr();
+                string protocol = ProtocolList.getProtocol("FileTransfer_Slave");
+                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+                Station station = (Station)cc.GetObject(cc.AddConverterChilds(channel.Elementkey, ElementType.SlaveStation, protocol).key);
+                // As the size-limit and user-list tabs' add dialogs do.
+                Schedule schedule = (Schedule)ObjectController.Instance().CreateSchedule(protocol, station.GetNextScheduleNo());
+                pc.SaveElement(station, schedule, false);
+                List<Parameter> changed;
+                bool refused = true;
+                for (int i = 0; i < 2; i++)
+                {
+                    GenericObject folder = ObjectController.Instance().CreateFolder(protocol, schedule.GetNextFolderNo());
+                    CloseMessageBoxes(() => refused &= !folder.ModifyParameter(P(folder, "FLDNAME"), "logs//day", out changed, UpdateType.MODIFY));
+                    folder.ModifyParameter(P(folder, "FLDNAME"), "logs/day_" + i, out changed, UpdateType.MODIFY);
+                    folder.ModifyParameter(P(folder, "ROLIM"), "500", out changed, UpdateType.MODIFY);
+                    pc.SaveElement(schedule, folder, false);
+
+                    GenericObject user = ObjectController.Instance().CreateUserList(protocol, station.GetNextUserListNo());
+                    CloseMessageBoxes(() => refused &= !user.ModifyParameter(P(user, "UNAME"), "op 1", out changed, UpdateType.MODIFY));
+                    user.ModifyParameter(P(user, "UNAME"), "op.1" + i, out changed, UpdateType.MODIFY);
+                    user.ModifyParameter(P(user, "PWORD"), "Secret" + i, out changed, UpdateType.MODIFY);
+                    pc.SaveElement(station, user, false);
+                }
+                string saved = string.Join("\n", Describe(channel));
+
+                SaveAndOpen();
+                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                return new object[] { refused, saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.True((bool)result[0]);
+            Assert.Contains("FDNO=2 FLDNAME=logs/day_1 ROLIM=500", (string)result[1]);
+            Assert.Contains("PWORD=Secret1 ULNO=2 UNAME=op.11", (string)result[1]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        private static Parameter P(GenericObject obj, string key)
+        {
+            return (Parameter)obj.Parameters[key];
         }
 
         private static string Cards(Form form)
