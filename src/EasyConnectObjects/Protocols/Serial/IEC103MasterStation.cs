@@ -820,6 +820,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     }
                     else
                     {
+                        // An empty point table refuses the change before anything is touched.
+                        if (mode != UpdateType.LOAD && deviceCtlr.micomDIGIPOINTS.Count == 0)
+                            throw new Exception("CSV File either not found or has some invalid data.");
                         paramNOOFDIGI.IsCellEnabled=paramNOOFANLG.IsCellEnabled= false;
                         // Any other type fixes the counts at 355 digital and 9 analog inputs, and
                         // locks them.
@@ -839,7 +842,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             // The points come from deviceCtlr.micomDIGIPOINTS. Each entry's value
                             // list must hold at least two strings, which are passed to the point
                             // constructor.
-                            if (deviceCtlr.micomDIGIPOINTS.Count > 0)
                             {
                                 foreach (KeyValuePair<string, List<string>> kvp in deviceCtlr.micomDIGIPOINTS)
                                 {
@@ -863,14 +865,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 }                                
                                 deviceCtlr.iec103DigitalPointTab[this].displayPoints();
                                 deviceCtlr.iec103AnalogPointTab[this].displayPoints();
-                            }
-                            else
-                            {
-                                // An empty point table stops the change with an exception after
-                                // the existing points have been deleted and the counts set to 355
-                                // and 9. Because of the throw, the code that stores the new
-                                // DIVTYPE value is not reached.
-                                throw new Exception("CSV File either not found or has some invalid data.");
                             }
                         }
                         

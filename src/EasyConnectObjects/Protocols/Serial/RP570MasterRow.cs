@@ -713,6 +713,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 changedParamList.Add(pNoOfPoints);
                 changedParamList.Add(pAdd);
                 changedParamList.Add(pLastAdd);
+                // A row read from file may get its FT before its OT: its rules apply now.
+                List<Parameter> ftChanged;
+                if (mode == GlobalData.UpdateType.LOAD && pArea.XmlInnerText != string.Empty)
+                    ModifyParameter(pArea, pArea.XmlInnerText, out ftChanged, mode);
             }
             if (param.Key == "FT")
             {
@@ -803,7 +807,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                     }
                 }
-                if (IsProfileRow)
+                if (IsProfileRow && pType.XmlInnerText != string.Empty)
                 {
                     GlobalData.BasicTypes newBasicType = RP570MasterRowDataType.GetBasicType(Convert.ToInt16(RP570MasterRowDataType.GetGpcNumber(pType.XmlInnerText, newXmlValue)));
                     Parameter pLogicEn = (Parameter)Parameters["LOGICEN"];

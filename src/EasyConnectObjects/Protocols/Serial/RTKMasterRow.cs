@@ -596,6 +596,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 changedParamList.Add(param4);
                 changedParamList.Add(param2);
                 changedParamList.Add(param3);
+                // A row read from file may get its FT before its OT: its rules apply now.
+                List<Parameter> ftChanged;
+                if (mode == UpdateType.LOAD && param2.XmlInnerText != string.Empty)
+                    ModifyParameter(param2, param2.XmlInnerText, out ftChanged, mode);
             }
             if (param.Key == "FT")
             {
@@ -663,7 +667,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 // Only profile rows carry the logic column. Input and output basic types enable it
                 // and load its values, while any other type forces it to Disable with XML value
                 // "0" and applies that through the shared handler.
-                if (IsProfileRow)
+                if (IsProfileRow && param1.XmlInnerText != string.Empty)
                 {
                     // The GPC is built from newXmlValue rather than the stored FT, although the
                     // two are equal by now because the value was written above.
