@@ -119,12 +119,25 @@ namespace EasyConnect.Tests
         public string NewDeviceWithStation()
         {
             ConfigurationController cc = Controller;
-            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+            NewConfiguration();
             cc.AddConverter(ConverterList.SYNC211);
             GenericObject converter = cc.GetAllDevices()[0];
             string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
             TreeItem channel = cc.AddConverterChilds(converter.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
             return cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol).key;
+        }
+
+        /// <summary>An empty configuration, as File - New makes it.</summary>
+        public void NewConfiguration()
+        {
+            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
+        }
+
+        /// <summary>Saves the configuration into the file and opens it again, as File - Save and File - Open do.</summary>
+        public void SaveAndOpen(string file)
+        {
+            Controller.SaveConfiguration(file);
+            typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
         }
 
         public void Dispose()
@@ -192,9 +205,7 @@ namespace EasyConnect.Tests
                 ip.XmlInnerText = ip.CellValue = "127.0.0.7";
                 cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey)).SaveLanSettingsFile();
                 string saved = Describe(cc);
-                cc.SaveConfiguration(file);
-
-                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                app.SaveAndOpen(file);
                 return new[] { saved, Describe(cc) };
             });
             Assert.Contains("Modbus_RTU_Master/1 127.0.0.7", states[0]);
