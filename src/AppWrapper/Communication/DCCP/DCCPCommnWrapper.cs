@@ -26,7 +26,6 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
         internal const string REMOTE_SETTINGS_FILE = "/home/lite/out/settings.xml";
         internal const string REMOTE_LICENSE_FOLDER = "/home/lite/license/";
         internal const string REMOTE_UPDATE_FOLDER = "/home/lite/update/";
-        internal const string REMOTE_SETTINGS_FOLDER = "/home/lite/settings/";
 
         private readonly DCCPCommnController dccpCtrlr = new DCCPCommnController();
         private ConnectionSettings currentSettings;
@@ -271,18 +270,23 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                 log.Add(new HSBDownloadLog(1, Path.GetFileName(package) + " " + Resource.successfullydownloaded));
             }
 
-            // The settings packages are the device's own files of the project, each sent to the
-            // device's settings folder.
-            List<string> settingFiles = new List<string>();
-            if (isChecked(items, "Dialup Settings") && !string.IsNullOrEmpty(devID))
-                settingFiles.AddRange(UIController.getDialupFiles(devID, elementKey));
-            if (isChecked(items, "SNMP Settings") && !string.IsNullOrEmpty(devID))
-                settingFiles.AddRange(UIController.getSNMPFiles(devID, elementKey));
-            foreach (string file in settingFiles)
+            // The settings packages are the files of the device's settings objects, each sent to
+            // the system folder the device reads it from (as the download-all form sends them).
+            EasyConnect.EasyConnectObjects.Converters.Converter conv = string.IsNullOrEmpty(devID) ? null : ConfigurationController.Instance().GetConverterObj(devID);
+            List<string[]> settingFiles = new List<string[]>();
+            EasyConnect.EasyConnectObjects.GenericObject obj;
+            if (conv != null && isChecked(items, "Dialup Settings") && (obj = conv.GetDialupSettingsObj()) != null)
+                UIController.getDialupFiles(devID, obj.Elementkey).ForEach(f => settingFiles.Add(new[] { f, "/etc/ppp/" }));
+            if (conv != null && isChecked(items, "SNMP Settings") && (obj = conv.GetSNMPSettingsObj()) != null)
+                UIController.getSNMPFiles(devID, obj.Elementkey).ForEach(f => settingFiles.Add(new[] { f, "/etc/snmp/" }));
+            if (conv != null && isChecked(items, "Dialin Settings") && (obj = conv.GetDialinSettingsObj()) != null)
+                foreach (string folder in new[] { "mgetty+sendfax", "ppp" })
+                    UIController.getDialinFiles(devID, obj.Elementkey, folder).ForEach(f => settingFiles.Add(new[] { f, "/etc/" + folder + "/" }));
+            foreach (string[] file in settingFiles)
             {
                 checkTerminated();
-                if (File.Exists(file))
-                    dccpCtrlr.DownloadFile(consett, file, REMOTE_SETTINGS_FOLDER + Path.GetFileName(file), ButtonID.VELDARIO_DOWNLOAD);
+                if (File.Exists(file[0]))
+                    dccpCtrlr.DownloadFile(consett, file[0], file[1] + Path.GetFileName(file[0]), ButtonID.VELDARIO_DOWNLOAD);
             }
 
             dccpCtrlr.loggingFirmware(Resource.successfullydownloaded + " " + consett.SelectedDev + " : " + consett.IPAddress);
