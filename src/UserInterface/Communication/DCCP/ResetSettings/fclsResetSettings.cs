@@ -36,6 +36,7 @@ namespace EasyConnect.UserInterface.Communication.DCCP.ResetSettings
 
             appWrapperObj = ECWrapper.Instance();
             initControls(eleKey);
+            initCallbackFunctns();
         }
         private void initCallbackFunctns()
         {
