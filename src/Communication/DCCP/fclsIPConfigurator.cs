@@ -186,7 +186,7 @@ namespace EasyConnect.Communication.DCCP
             {
                 // The connect address must pass this check before any parsing. IPAddress.Parse
                 // throws on malformed entries, and the catch shows that message.
-                if (!GeneralValidation.isIPAddressZero(this.ipAddrConnect.Text))
+                if (GeneralValidation.isIPAddressZero(this.ipAddrConnect.Text))
                 {
                     MessageBox.Show(Resource.enteravalidipaddresstoconnect, Resource.configureip, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
