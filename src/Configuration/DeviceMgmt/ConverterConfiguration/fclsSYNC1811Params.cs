@@ -18,6 +18,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
         #region [Fields]
         
         System.Windows.Forms.DataGridView dgvParameters       = null;
+        private GridCellEdit cellEdit = new GridCellEdit();
         SYNC1811 currentDevice                                = null;
         int currPageCount                                     = 0;
         fclsSYNC1811Selector parentForm       				  = null;
@@ -480,7 +481,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
 
                 // Only uncommitted edits are handled. Leaving a cell that was not changed does
                 // nothing.
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
 
@@ -530,6 +531,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                 // The parameter is read here, but only the combo box wiring below uses the editing
                 // control.
                 Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
+                cellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     // Add the event handler.
@@ -627,8 +629,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
             {
                 dgvParameters = (DataGridView)sender;
 
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     string value = param.CellValue;
 
@@ -733,7 +736,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                 dgvParameters = (DataGridView)sender;
 
       
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
 

@@ -19,6 +19,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
     internal partial class fclsAutoMap : Form
     {
         string separator = "$";
+        GridCellEdit cellEdit = new GridCellEdit();
 
         // Create dictionary with automap item(source type) as key and list of objects of that type as value.
         Dictionary<AutoMapItem, List<GenericObject>> protocolTypeAndObjectCollection;
@@ -2526,6 +2527,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= dgvComboBox_SelectionChangeCommitted;
@@ -2596,8 +2598,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
                 //changed to get the value only when the relevant column edited
 
-                if (dgvMapType.IsCurrentCellDirty && (e.ColumnIndex == 2 || e.ColumnIndex == 3))
+                if (cellEdit.IsDirty(dgvMapType) && (e.ColumnIndex == 2 || e.ColumnIndex == 3))
                 {
+                    cellEdit.Applied();
                     if (destStation.ProtocolType == ProtocolList.getProtocol("IEC_103_Slave"))
                     {
                         selectedType = Convert.ToString(dgvMapType.Rows[e.RowIndex].Cells[1].Value);

@@ -23,6 +23,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         /// Hashtable.Add throws if a key occurs twice.
         /// </summary>
         private Hashtable logicParams = new Hashtable();
+        private GridCellEdit cellEdit = new GridCellEdit();
 
         public fclsICCPLogicSettings(ref Row modifyRow)
         {
@@ -82,7 +83,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty == true)
+                if (cellEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = ((Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag);
                     // A dirty combo box is committed when its row is left, and only if its cell is
@@ -104,7 +105,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty == true)
+                if (cellEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = ((Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag);
                     // Text-style cells are committed on CellLeave. Combo boxes are handled by
@@ -112,6 +113,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                     if (param.DisplayControl != GridViewControlType.COMBOBOX)
                     {
                         ModifyLogicParameter();
+                        cellEdit.Applied();
                     }
                 }
             }
@@ -127,6 +129,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 // The grid reuses one editing control across cells. Removing the handler before
                 // adding it keeps exactly one subscription, so a selection does not run
                 // ModifyLogicParameter once per edit session.

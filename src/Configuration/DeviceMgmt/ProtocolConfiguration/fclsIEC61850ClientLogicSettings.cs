@@ -27,6 +27,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.DataGridView dgvLogicParams;
        private Row row = null;
+        private GridCellEdit cellEdit = new GridCellEdit();
         Hashtable logicParams = new Hashtable();
         private System.ComponentModel.IContainer components = null;
         #endregion "Data Memebers"
@@ -112,7 +113,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     // Only enabled combo box rows are committed when the row is left. Text cells
@@ -138,7 +139,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             {
                 // The dirty check skips cells the user left unchanged, so they are not validated
                 // again just because focus moved.
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     // Combo box cells are handled by RowLeave and SelectionChangeCommitted, so
@@ -146,6 +147,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                     if (param.DisplayControl != GridViewControlType.COMBOBOX)
                     {
                         ModifyLogicParameter();
+                        cellEdit.Applied();
                     }
                 }
             }
@@ -160,6 +162,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 // The grid reuses its editing control between cells. Removing the handler before
                 // adding it keeps one subscription per control, so a selection never calls
                 // ModifyLogicParameter twice.

@@ -21,6 +21,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         private EasyConnect.EasyConnectObjects.Protocols.Station station;
         private bool isModify;
         private ResourceManager resource;
+        private GridCellEdit cellEdit = new GridCellEdit();
 
         #region Constructor
 
@@ -542,8 +543,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvAssociationGeneral.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAssociationGeneral))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvAssociationGeneral.Rows[dgvAssociationGeneral.CurrentCell.RowIndex].Tag;
                     if (!(param.DisplayControl == GridViewControlType.COMBOBOX))
                         this.ModifyParameter();
@@ -561,6 +563,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 // The combo editing control is reused between cells. Removing the handler before
                 // adding it keeps it attached once, so ModifyParameter runs once per selection.
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
@@ -621,7 +624,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             try
             {
 
-                if (dgvAssociationGeneral.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAssociationGeneral))
                 {
                     Parameter param = (Parameter)dgvAssociationGeneral.Rows[dgvAssociationGeneral.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled)
@@ -682,8 +685,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvAccessRights.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAccessRights))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvAccessRights.Rows[dgvAccessRights.CurrentCell.RowIndex].Tag;
                     if (!(param.DisplayControl == GridViewControlType.COMBOBOX))
                         this.ModifyParameterForAccessRights();
@@ -715,6 +719,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new System.EventHandler(this.dgvComboBox_AccessRight_SelectionChangeCommitted);
@@ -731,7 +736,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvAccessRights.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAccessRights))
                 {
                     Parameter param = (Parameter)dgvAccessRights.Rows[dgvAccessRights.CurrentCell.RowIndex].Tag;
                     if ((param.DisplayControl == GridViewControlType.COMBOBOX) && param.IsCellEnabled)

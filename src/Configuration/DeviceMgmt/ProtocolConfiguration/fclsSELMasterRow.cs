@@ -17,6 +17,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
     {
         private const string COLON = ":";
         private const string END_STRING = "End";
+        private GridCellEdit cellEdit = new GridCellEdit();
         private const string Delimiter = "        ";
         private const string HeadingMagnitude = "Parameters For Magnitude";
         private const string HeadingAngle = "Parameters For Angle";
@@ -2356,8 +2357,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     // Combo cells are handled by SelectionChangeCommitted and RowLeave. Leaving a
                     // dirty combo cell here would apply the change twice.
@@ -2378,6 +2380,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 // The combo editing control is reused across cells. Removing the handler before
                 // adding it keeps one subscription, so each selection runs ModifyParameter once.
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
@@ -2418,7 +2421,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
              try
             {
-                if (dgvParameters.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvParameters))
                 {
                     Parameter param = (Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     // A dirty combo that was never committed through the selection event is
@@ -2462,8 +2465,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvLogicParams))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl != GridViewControlType.COMBOBOX)
                     {
@@ -2482,6 +2486,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
+                cellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvComboBox_SelectionChangeCommitted);
@@ -2498,7 +2503,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (dgvLogicParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled)

@@ -38,6 +38,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ConverterConfigurat
 
         private string elementKey;
         private Hashtable parameters;
+        private GridCellEdit cellEdit = new GridCellEdit();
         private ConfigurationController configCtrl;
         /// <summary>
         /// Handling the Change of Device Name
@@ -136,7 +137,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ConverterConfigurat
             try
             {
                 //Commit the Value when CelllLeave if CurrentCell is Dirty
-                if (dgvAdvConverterParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAdvConverterParams))
                 {
                     Parameter param = (Parameter)dgvAdvConverterParams.Rows[dgvAdvConverterParams.CurrentCell.RowIndex].Tag;
                     if ((param.DisplayControl == GridViewControlType.TEXTBOX) ||
@@ -176,8 +177,9 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ConverterConfigurat
             try
             {
                 //Commit the Value when a CheckBox cell's value is Changed
-                if (dgvAdvConverterParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAdvConverterParams))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)dgvAdvConverterParams.Rows[dgvAdvConverterParams.CurrentCell.RowIndex].Tag;
                     // Taken before ModifyParameter so the log records the value from before the
                     // change.
@@ -234,6 +236,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ConverterConfigurat
                 // same.
                 ApplicationData.IsConfigSaved = false;
 
+                cellEdit.Watch(e.Control);
                 Parameter param = (Parameter)dgvAdvConverterParams.Rows[dgvAdvConverterParams.CurrentCell.RowIndex].Tag;
 
                 //When value is changed in ComboBox.
@@ -284,7 +287,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ConverterConfigurat
         {
             try
             {
-                if (dgvAdvConverterParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(dgvAdvConverterParams))
                 {
                     Parameter param = (Parameter)dgvAdvConverterParams.Rows[dgvAdvConverterParams.CurrentCell.RowIndex].Tag;
                     // Catches a dirty combo-box edit that the row is losing before

@@ -75,6 +75,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
             this.dgvparametrs.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvparametrs_CellClick);
             this.dgvparametrs.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvparametrs_CellLeave);
             this.dgvparametrs.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvparametrs_CellValueChanged);
+            this.dgvparametrs.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvparametrs_EditingControlShowing);
             // 
             // fclsIEC61850ServerConfiguration
             // 

@@ -8,6 +8,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
     public partial class fclsIEC61850ServerConfiguration : Form
     {
          GenericObject ServerData;
+        private EasyConnect.Configuration.GridCellEdit cellEdit = new EasyConnect.Configuration.GridCellEdit();
 
         /// <summary>
         /// Records this form as the shared instance that Instance() returns, even when it is
@@ -104,8 +105,9 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
         {
             try
             {
-                if (dgvparametrs.IsCurrentCellDirty == true)
+                if (cellEdit.IsDirty(dgvparametrs))
                 {
+                    cellEdit.Applied();
                    
                     Parameter param = (Parameter)dgvparametrs.Rows[dgvparametrs.CurrentCell.RowIndex].Tag;
                     String previousValue = param.CellValue;
@@ -135,6 +137,11 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                 MessageBox.Show(ex.Message, Resource.error, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 this.dgvparametrs.CancelEdit();
             }
+        }
+
+        private void dgvparametrs_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            cellEdit.Watch(e.Control);
         }
 
         private void dgvparametrs_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -170,7 +177,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
         {
             try
             {
-                if (dgvparametrs.IsCurrentCellDirty == true)
+                if (cellEdit.IsDirty(dgvparametrs))
                 {
                     Parameter param = (Parameter)dgvparametrs.Rows[dgvparametrs.CurrentCell.RowIndex].Tag;
                     String previousValue = param.CellValue;
