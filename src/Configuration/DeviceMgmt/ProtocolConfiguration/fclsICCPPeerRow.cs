@@ -16,7 +16,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
         public fclsICCPPeerRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station, bool isFirstProfileRow, bool isLastProfileRow)
         {
-            InitMappedRow(protocolConfigCtrlr, mapFrom, station);
+            InitMappedRow(protocolConfigCtrlr, mapFrom, station, isFirstProfileRow, isLastProfileRow);
         }
 
         public fclsICCPPeerRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row row, bool isMapped)

@@ -16,7 +16,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
         public fclsIEC61850ClientRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station, bool isFirstProfileRow, bool isLastProfileRow)
         {
-            InitMappedRow(protocolConfigCtrlr, mapFrom, station);
+            InitMappedRow(protocolConfigCtrlr, mapFrom, station, isFirstProfileRow, isLastProfileRow);
         }
 
         public fclsIEC61850ClientRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row row, bool isMapped)

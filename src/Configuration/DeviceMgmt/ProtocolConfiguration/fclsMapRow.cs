@@ -11,7 +11,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
     {
         public fclsMapRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station, bool isFirstProfileRow, bool isLastProfileRow)
         {
-            InitMappedRow(protocolConfigCtrlr, mapFrom, station);
+            InitMappedRow(protocolConfigCtrlr, mapFrom, station, isFirstProfileRow, isLastProfileRow);
         }
 
         public fclsMapRow(ProtocolConfigCtrlr protocolConfigCtrlr, Station station, Row row)

@@ -32,6 +32,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         protected Panel pnlBtm;
         protected Button btnSave;
         protected Button btnCancel;
+        protected Button btnPrevious;
+        protected Button btnNext;
         private bool isFilling;
 
         public fclsRowDialog()
@@ -61,10 +63,14 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         }
 
         /// <summary>
-        /// A new row of the station mapped from a profile row of another station.
+        /// A new row of the station mapped from a profile row of another station; previous and
+        /// next step to the neighbouring profile rows while there are any.
         /// </summary>
-        protected void InitMappedRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station)
+        protected void InitMappedRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station, bool isFirstProfileRow, bool isLastProfileRow)
         {
+            btnPrevious.Visible = btnNext.Visible = true;
+            btnPrevious.Enabled = !isFirstProfileRow;
+            btnNext.Enabled = !isLastProfileRow;
             this.protocolConfigCtrlr = protocolConfigCtrlr;
             this.stationKey = station.Elementkey;
             this.mapFrom = mapFrom;
@@ -274,6 +280,15 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             }
         }
 
+        private void btnPreviousOrNext_Click(object sender, EventArgs e)
+        {
+            bool isFirstProfileRow, isLastProfileRow;
+            mapFrom = protocolConfigCtrlr.GetProfileRowForMapping(sender == btnNext, out isFirstProfileRow, out isLastProfileRow);
+            btnPrevious.Enabled = !isFirstProfileRow;
+            btnNext.Enabled = !isLastProfileRow;
+            CreateNewRow();
+        }
+
         private void dgvParameters_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
@@ -323,6 +338,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             this.pnlBtm = new Panel();
             this.btnSave = new Button();
             this.btnCancel = new Button();
+            this.btnPrevious = new Button();
+            this.btnNext = new Button();
             this.pnlBtm.SuspendLayout();
             this.SuspendLayout();
 
@@ -344,11 +361,27 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             this.btnCancel.Size = new Size(75, 25);
             this.btnCancel.DialogResult = DialogResult.Cancel;
 
+            this.btnPrevious.Name = "btnPrevious";
+            this.btnPrevious.Text = "<<";
+            this.btnPrevious.Location = new Point(10, 8);
+            this.btnPrevious.Size = new Size(40, 25);
+            this.btnPrevious.Visible = false;
+            this.btnPrevious.Click += new EventHandler(this.btnPreviousOrNext_Click);
+
+            this.btnNext.Name = "btnNext";
+            this.btnNext.Text = ">>";
+            this.btnNext.Location = new Point(55, 8);
+            this.btnNext.Size = new Size(40, 25);
+            this.btnNext.Visible = false;
+            this.btnNext.Click += new EventHandler(this.btnPreviousOrNext_Click);
+
             this.pnlBtm.Name = "pnlBtm";
             this.pnlBtm.Dock = DockStyle.Bottom;
             this.pnlBtm.Height = 41;
             this.pnlBtm.Controls.Add(this.btnSave);
             this.pnlBtm.Controls.Add(this.btnCancel);
+            this.pnlBtm.Controls.Add(this.btnPrevious);
+            this.pnlBtm.Controls.Add(this.btnNext);
 
             this.Controls.Add(this.tabControl);
             this.Controls.Add(this.pnlBtm);

@@ -15,7 +15,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfigurati
 
         public fclsC37118MasterRow(ProtocolConfigCtrlr protocolConfigCtrlr, Row mapFrom, Station station, bool isFirstProfileRow, bool isLastProfileRow)
         {
-            InitMappedRow(protocolConfigCtrlr, mapFrom, station);
+            InitMappedRow(protocolConfigCtrlr, mapFrom, station, isFirstProfileRow, isLastProfileRow);
         }
     }
 }
