@@ -46,6 +46,10 @@ namespace EasyConnect.UserInterface.APIConfiguration
 
         KryptonDataGridView dgvParams = new KryptonDataGridView();
 
+        EasyConnect.Configuration.GridCellEdit cellEdit = new EasyConnect.Configuration.GridCellEdit();
+
+        EasyConnect.Configuration.GridCellEdit firmwareCellEdit = new EasyConnect.Configuration.GridCellEdit();
+
         ObjectType selectedObjectType;
 
         ProtocolDBController dbcontroller = null;
@@ -1730,8 +1734,9 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 // Only changes made through an edit in progress are handled; values set in code
                 // while building rows do not mark the cell dirty.
-                if (this.dgvParams.IsCurrentCellDirty)
+                if (cellEdit.IsDirty(this.dgvParams))
                 {
+                    cellEdit.Applied();
                     Parameter param = (Parameter)this.dgvParams.Rows[this.dgvParams.CurrentCell.RowIndex].Tag;
                     string previousText = param.CellValue;
                     if (this.dgvParams.Columns[e.ColumnIndex].Name == "colXML Tag Name")
@@ -1788,6 +1793,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 GlobalData.ApplicationData.IsConfigSaved = false;
                 Parameter param = (Parameter)this.dgvParams.Rows[this.dgvParams.CurrentCell.RowIndex].Tag;
+                cellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvParams_SelectionChangeCommitted);
@@ -1929,8 +1935,9 @@ namespace EasyConnect.UserInterface.APIConfiguration
         {
             if (e.RowIndex > -1 && e.ColumnIndex == 0)
             {
-                if (this.dgvFirmwareSettings.IsCurrentCellDirty)
+                if (firmwareCellEdit.IsDirty(this.dgvFirmwareSettings))
                 {
+                    firmwareCellEdit.Applied();
                     // Going back to "Select" is cancelled for rows that already have a file, so a
                     // stored file always has a device.
                     if (Convert.ToString(dgvFirmwareSettings.CurrentCell.EditedFormattedValue) == "Select")
@@ -1955,6 +1962,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 GlobalData.ApplicationData.IsConfigSaved = false;
                 FirmwareDetails data = (FirmwareDetails)dgvFirmwareSettings.Rows[dgvFirmwareSettings.CurrentCell.RowIndex].Tag;
+                firmwareCellEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvFirmwareSettings_SelectionChangeCommitted);
