@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -286,6 +287,53 @@ namespace EasyConnect.Tests
 
             Assert.Equal(2, shown.Length);
             Assert.Equal(shown[1], shown[0]);
+        }
+
+        [Fact]
+        public void StationListOfADataLoggedPointsStationIsSavedForThatStation()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                TreeItem channel = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                EasyConnect.EasyConnectObjects.Protocols.Station station = (EasyConnect.EasyConnectObjects.Protocols.Station)cc.GetObject(cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol).key);
+                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+                Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+                var db = (EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
+                var point = new EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAlarmConstants.DataLoggingStruct { gpID = 3, node = station.Name, tagname = "Breaker", channel = channel.text };
+                db.insertAllDataPoints(new List<EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAlarmConstants.DataLoggingStruct> { point }, "DataLogConfig");
+                ((EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration.fclsEventsAndAlarms)page).displayDataLogging();
+                page.Show();
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Name == "ListSelectionDlg").ToList())
+                    {
+                        ((ListBox)open.Controls.Find("lstItems", true)[0]).Items.Add("North");
+                        ((ListBox)open.Controls.Find("lstItems", true)[0]).SelectedIndex = 0;
+                        ((Button)open.Controls.Find("btnInsert", true)[0]).PerformClick();
+                        ((Button)open.Controls.Find("btnSave", true)[0]).PerformClick();
+                    }
+                };
+                answer.Start();
+                ((Button)page.Controls.Find("btnStations", true)[0]).PerformClick();
+                answer.Stop();
+                string file = DBManagement.ProjectFileController.Instance().GetEventAndAlarmDBFolder(KeyGenerator.GetDeviceID(device.Elementkey)) + "\\DeviceStationBayList.db";
+                using (var conn = new System.Data.SQLite.SQLiteConnection("Data source=" + file + ";Version=3;"))
+                {
+                    conn.Open();
+                    var cmd = new System.Data.SQLite.SQLiteCommand("select ConfiguredStations from ConfiguredStations where NODEID=@node", conn);
+                    cmd.Parameters.AddWithValue("@node", station.StationNo);
+                    string[] result = { Convert.ToString(cmd.ExecuteScalar()) };
+                    conn.Close();
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                }
+            });
+
+            Assert.Equal(new[] { "North" }, shown);
         }
 
         private static GenericObject Descendant(GenericObject parent, ElementType type)
