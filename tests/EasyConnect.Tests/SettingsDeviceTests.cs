@@ -50,7 +50,7 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void LanSettingsAreReadFromTheDeviceIntoTheProjectAfterTheDeviceSignIn()
+        public void LanSettingsAreReadFromTheDeviceAndANewAddressIsConfiguredOnIt()
         {
             device.Model = "SYNC261";
             string[] shown = window.RunJob(() =>
@@ -72,22 +72,36 @@ namespace EasyConnect.Tests
                         }
                         else if (open.GetType().Name.Contains("MessageBox"))
                         {
-                            // A message box fails the job instead of hanging it.
-                            open.Close();
+                            // The restart question is answered Yes; any other box fails the job
+                            // instead of hanging it.
+                            Button yes = open.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                            if (yes != null)
+                                yes.PerformClick();
+                            else
+                                open.Close();
                         }
                     }
                 };
                 signIn.Start();
                 form.btnOk_Click(null, null);
-                signIn.Stop();
                 GenericObject lan = conv.GetLanSettingsObj();
                 string[] result = { form.DialogResult.ToString(), string.Join(",", form.Interfacelist),
-                    string.Join(",", lan.ChildList.Select(c => ((Parameter)c.Parameters["Name"]).CellValue + "=" + ((Parameter)c.Parameters["Ip"]).CellValue)) };
+                    string.Join(",", lan.ChildList.Select(c => ((Parameter)c.Parameters["Name"]).CellValue + "=" + ((Parameter)c.Parameters["Ip"]).CellValue)), null };
+
+                // The new address is then configured on the device from the LAN settings form.
+                fclsLanSettings edit = new fclsLanSettings(lan, ConverterList.SYNC261, cc.GetDeviceController(KeyGenerator.GetDeviceID(conv.Elementkey)), IP);
+                edit.Show();
+                edit.Controls.Find("ipInt1Ip", true)[0].Text = "127.0.0.9";
+                ((Button)edit.Controls.Find("btnSave", true)[0]).PerformClick();
+                signIn.Stop();
+                result[3] = edit.DialogResult + ":" + ((Parameter)lan.ChildList[0].Parameters["Ip"]).CellValue;
+                edit.Close();
                 cc.DeleteElement(conv.Elementkey);
                 return result;
             });
 
-            Assert.Equal(new[] { "OK", "eth0", "eth0=" + IP }, shown);
+            Assert.Equal(new[] { "OK", "eth0", "eth0=" + IP, "OK:127.0.0.9" }, shown);
+            Assert.Equal("127.0.0.9", device.Interfaces.Single(i => i.Name == "eth0").IP);
         }
 
         [Fact]
