@@ -104,6 +104,49 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void VpnDesignDownloadOpensTheDeviceDownloadForEachDeviceOfTheDesign()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter server = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Converter client = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                Dictionary<string, Hashtable> clients = new Dictionary<string, Hashtable> { { KeyGenerator.GetDeviceID(client.Elementkey), new Hashtable() } };
+                string designKey = cc.CreateVPNDesign(1, KeyGenerator.GetDeviceID(server.Elementkey), new Hashtable(), clients, false).Elementkey;
+                List<string> seen = new List<string>();
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    {
+                        if (open is EasyConnect.Configuration.VPNConfiguration.fclsDownloadVPNDesign && !seen.Contains("list"))
+                        {
+                            seen.Add("list");
+                            seen.AddRange(open.Controls.OfType<CheckedListBox>().Single().CheckedItems.Cast<object>().Select(i => i.ToString()));
+                            Button download = open.Controls.OfType<Button>().Single();
+                            download.BeginInvoke((System.Action)download.PerformClick);
+                        }
+                        else if (open is EasyConnect.Communication.DCCP.fclsDownloadFiles)
+                        {
+                            seen.Add("download");
+                            open.Close();
+                        }
+                    }
+                };
+                answer.Start();
+                cc.ShowDownloadVPNDesignForm();
+                answer.Stop();
+                seen.Add(server.Name + "," + client.Name);
+                cc.DeleteElement(designKey);
+                cc.DeleteElement(client.Elementkey);
+                cc.DeleteElement(server.Elementkey);
+                return seen.ToArray();
+            });
+
+            Assert.Equal(new[] { "list", shown[5].Split(',')[0], shown[5].Split(',')[1], "download", "download" }, shown.Take(5));
+        }
+
+        [Fact]
         public void PortForwardingPageListsTheRulesOfTheTable()
         {
             string[] shown = window.RunJob(() =>
