@@ -289,9 +289,10 @@ namespace EasyConnect.Configuration
                 fclsPrgBar.UpdateProgress(Resource.loadingwebserversettings, 95);
                 devCtrlr.LoadWebServerSettingsFile();
 
-                // Only SYNC1911 and SYNC2101 load a port forwarding table here.
-                if (devCtrlr.ConverterObj.converterType == ConverterList.SYNC1911 ||
-                    devCtrlr.ConverterObj.converterType == ConverterList.SYNC2101)
+                // The models that get a port forwarding table when added load it here.
+                ConverterList model = devCtrlr.ConverterObj.converterType;
+                if (model == ConverterList.SYNC1911 || model == ConverterList.SYNC2101 || model == ConverterList.SYNC2101M1 ||
+                    model == ConverterList.SYNC2101M2 || model == ConverterList.SYNC2101M6 || model == ConverterList.SYNC2101M7)
                     devCtrlr.LoadPortForwardTable();
             }
             fclsPrgBar.UpdateProgress(Resource.loadingvpnconfiguration, 60);
