@@ -1,10 +1,15 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
 using CertificatesToDBandBack;
 using EasyConnect.DB_Management.GzipManagement;
+using EasyConnect.DBManagement.ProtocolDBManagement;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.GlobalData;
 using Xunit;
 
 namespace EasyConnect.Tests
@@ -85,6 +90,28 @@ namespace EasyConnect.Tests
             string target = Path.Combine(dir, "deep", "out2");
             Assert.Throws<InvalidDataException>(() => gzip.Decompress(evil, target, 0));
             Assert.False(File.Exists(Path.Combine(dir, "deep", "escaped.db")));
+        }
+
+        [Fact]
+        public void ApiProtocolExportedToAFileImportsWithItsParametersAndFirmware()
+        {
+            // As the API export form writes the chosen protocols and the API form imports a file.
+            Parameter baud = new Parameter { Key = "BAUD", HeaderText = "Baud Rate", XmlNodeName = "BAUD", XmlInnerText = "2", CellValue = "9600", Format = "",
+                DisplayList = new ArrayList { new ComboBoxRange("9600", "2"), new TextBoxRange(1, 65535.5) } };
+            CustomProcotocolDetails protocol = new CustomProcotocolDetails { protocolName = "Meter bus", type = ChannelType.Slave, gpcID = 7,
+                ObjDetails = new List<ObjectDetails> { new ObjectDetails { objType = ObjectType.Channel, paramlist = new List<Parameter> { baud } } },
+                firmDetails = new List<FirmwareDetails> { new FirmwareDetails { version = "1.2", devName = "SYNC211", fileName = "meter.bin", file = new byte[] { 1, 2, 3 } } } };
+            string file = Path.Combine(dir, "protocols.api");
+
+            Assert.True(ProtocolDBController.Instance().insertValuesFromConf(new Dictionary<string, CustomProcotocolDetails> { { "guid-1", protocol } }, file));
+            CustomProcotocolDetails back = Assert.Single(ProtocolDBController.Instance().getCustomProtocolDetails(file)).Value;
+
+            Assert.Equal(new object[] { "Meter bus", ChannelType.Slave, 7, "guid-1" }, new object[] { back.protocolName, back.type, back.gpcID, back.GUID });
+            Parameter p = Assert.Single(Assert.Single(back.ObjDetails).paramlist);
+            Assert.Equal(new[] { "BAUD", "Baud Rate", "2", "9600" }, new[] { p.Key, p.HeaderText, p.XmlInnerText, p.CellValue });
+            Assert.Equal("2", ((ComboBoxRange)p.DisplayList[0]).xmlText);
+            Assert.Equal(65535.5, ((TextBoxRange)p.DisplayList[1]).maxRange);
+            Assert.Equal(new byte[] { 1, 2, 3 }, Assert.Single(back.firmDetails).file);
         }
     }
 }
