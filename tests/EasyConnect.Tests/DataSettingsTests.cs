@@ -98,7 +98,7 @@ namespace EasyConnect.Tests
             string[] back = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
-                Converter device = NewDevice(ConverterList.SYNC1911);
+                Converter device = NewDevice(ConverterList.SYNC2101);
                 DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
                 // As the port forwarding page's Add Rule does once its dialog is confirmed.
                 GenericObject rule = dc.AddElement(device.GetChild(ElementType.PORTFORWARDTABLE).Elementkey, ElementType.PORTFORWARD);
