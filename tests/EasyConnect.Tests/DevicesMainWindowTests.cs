@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.CloudObjects;
 using EasyConnect.EasyConnectObjects.EventsAndAlarms;
+using EasyConnect.EasyConnectObjects.MeterAPIObjects;
 using EasyConnect.EasyConnectObjects.TLSObjects;
 using EasyConnect.GlobalData;
 using Xunit;
@@ -14,156 +16,181 @@ using Xunit;
 namespace EasyConnect.Tests
 {
     /// <summary>
-    /// The devices' jobs that need a device controller, run in the main window as the program
-    /// starts it, in an application domain of its own.
+    /// The devices' jobs that need a device controller, run on the main window's thread
+    /// (MainWindowHost.RunJob).
     /// </summary>
-    public class DevicesWindowHost : MainWindowHost
+    public static class DevicesJobs
     {
-        private static T Run<T>(Func<T> step)
+        public static string[] EventsAndAlarmsDatabase()
         {
-            return (T)fclsConfigurator.Instance().Invoke(step);
+            ConfigurationController cc = ConfigurationController.Instance();
+            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+            string devID = KeyGenerator.GetDeviceID(device.Elementkey);
+            GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+            Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+            EventAndAlarmDB db = (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
+
+            EventAlarmConstants.DataLoggingStruct point = new EventAlarmConstants.DataLoggingStruct();
+            point.chID = 1;
+            point.channel = "IEC 101 Master";
+            point.node = "Node 1";
+            point.tagname = "Breaker 'A'";
+            point.gpID = 7;
+            point.datalogging = 1;
+            point.anlgHHval = "90";
+            db.insertAllDataPoints(new List<EventAlarmConstants.DataLoggingStruct> { point }, "DataLogConfig");
+            DataRow stored = db.selectRecord(7);
+            string[] result = new string[]
+            {
+                page == null ? "no page" : "page",
+                stored == null ? "none" : Convert.ToString(stored[EventAndAlarmDB.tagName]),
+                stored == null ? "none" : Convert.ToString(stored[EventAndAlarmDB.anlgHHVal]),
+                stored == null ? "none" : Convert.ToString(stored[EventAndAlarmDB.anlgLLVal]),
+                null
+            };
+            EventAndAlarmDB.deleteRows(7, "DataLogConfig", devID);
+            result[4] = db.selectRecord(7) == null ? "deleted" : "kept";
+            cc.DeleteElement(device.Elementkey);
+            return result;
         }
 
-        public string[] EventsAndAlarmsDatabase()
+        public static string[] CloudConfiguration()
         {
-            return Run(() =>
-            {
-                ConfigurationController cc = ConfigurationController.Instance();
-                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
-                string devID = KeyGenerator.GetDeviceID(device.Elementkey);
-                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
-                Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
-                EventAndAlarmDB db = (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
+            ConfigurationController cc = ConfigurationController.Instance();
+            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+            GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+            cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+            EventAndAlarmDB db = (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
 
-                EventAlarmConstants.DataLoggingStruct point = new EventAlarmConstants.DataLoggingStruct();
-                point.chID = 1;
-                point.channel = "IEC 101 Master";
-                point.node = "Node 1";
-                point.tagname = "Breaker 'A'";
-                point.gpID = 7;
-                point.datalogging = 1;
-                point.anlgHHval = "90";
-                db.insertAllDataPoints(new List<EventAlarmConstants.DataLoggingStruct> { point }, "DataLogConfig");
-                DataRow stored = db.selectRecord(7);
-                string[] result = new string[]
-                {
-                    page == null ? "no page" : "page",
-                    stored == null ? "none" : Convert.ToString(stored[EventAndAlarmDB.tagName]),
-                    stored == null ? "none" : Convert.ToString(stored[EventAndAlarmDB.anlgHHVal]),
-                    stored == null ? "none" : Convert.ToString(stored[EventAndAlarmDB.anlgLLVal]),
-                    null
-                };
-                EventAndAlarmDB.deleteRows(7, "DataLogConfig", devID);
-                result[4] = db.selectRecord(7) == null ? "deleted" : "kept";
-                cc.DeleteElement(device.Elementkey);
-                return result;
-            });
-        }
+            CloudConfigDBHandler handler = new CloudConfigDBHandler(devCtrlr, db);
+            handler.createCloudPointCollection();
+            CloudConfigConstants.cloudPointStruct point = new CloudConfigConstants.cloudPointStruct();
+            point.gpID = 5;
+            point.tagname = "Feeder 'B' current";
+            point.resourceType = 4;
+            point.prepareForCloud = 1;
+            point.enableEvent = 1;
+            handler.storedCloudPointsConfig.Add(point.gpID, point);
+            handler.updateCloudSettings(5, false, true);
+            handler.saveCloudPointsToDB();
 
-        public string[] CloudConfiguration()
-        {
-            return Run(() =>
-            {
-                ConfigurationController cc = ConfigurationController.Instance();
-                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
-                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
-                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
-                cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
-                EventAndAlarmDB db = (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
-
-                CloudConfigDBHandler handler = new CloudConfigDBHandler(devCtrlr, db);
-                handler.createCloudPointCollection();
-                CloudConfigConstants.cloudPointStruct point = new CloudConfigConstants.cloudPointStruct();
-                point.gpID = 5;
-                point.tagname = "Feeder 'B' current";
-                point.resourceType = 4;
-                point.prepareForCloud = 1;
-                point.enableEvent = 1;
-                handler.storedCloudPointsConfig.Add(point.gpID, point);
-                handler.updateCloudSettings(5, false, true);
-                handler.saveCloudPointsToDB();
-
-                List<CloudConfigConstants.cloudPointStruct> stored = new CloudConfigDBHandler(devCtrlr, db).loadStoredPointsFromDB();
-                cc.DeleteElement(device.Elementkey);
-                if (stored.Count != 1)
-                    return new[] { stored.Count.ToString() };
-                return new[] { stored[0].gpID.ToString(), stored[0].tagname, stored[0].resourceType.ToString(), stored[0].prepareForCloud.ToString(), stored[0].enableEvent.ToString() };
-            });
+            List<CloudConfigConstants.cloudPointStruct> stored = new CloudConfigDBHandler(devCtrlr, db).loadStoredPointsFromDB();
+            cc.DeleteElement(device.Elementkey);
+            if (stored.Count != 1)
+                return new[] { stored.Count.ToString() };
+            return new[] { stored[0].gpID.ToString(), stored[0].tagname, stored[0].resourceType.ToString(), stored[0].prepareForCloud.ToString(), stored[0].enableEvent.ToString() };
         }
 
         /// <summary>
         /// Fills the certificate form with a three-letter country code and presses Generate; the
         /// form's check refuses it under the country label, and the form stays open.
         /// </summary>
-        public string[] CertificateFormCountryCheck()
+        public static string[] CertificateFormCountryCheck()
         {
-            return Run(() =>
+            ConfigurationController cc = ConfigurationController.Instance();
+            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+            fclsGenerate form = new fclsGenerate("1", null, "IEC 104 Slave", new DataGridView(), new Certificate(devCtrlr), "SS1", devCtrlr, device);
+            form.Show();
+            string[] fields = { "txtComonName", "gateway1", "cmbCountry", "IND", "txtState", "Karnataka", "txtCity", "Bangalore", "txtOrg", "Utility", "txtEmail", "ops@utility.test" };
+            for (int i = 0; i < fields.Length; i += 2)
+                form.Controls.Find(fields[i], true)[0].Text = fields[i + 1];
+            string shown;
+            DevicesTests.AnswerMessageBox(() => { ((Button)form.Controls.Find("btnGenerate", true)[0]).PerformClick(); return true; }, out shown);
+            string[] result = { form.Controls.Find("chkBoxDetails", true)[0].Text, shown, form.DialogResult.ToString() };
+            form.Dispose();
+            cc.DeleteElement(device.Elementkey);
+            return result;
+        }
+
+        /// <summary>
+        /// A DLMS API channel takes the meter objects of its meter type from the catalogue, a
+        /// data profile added under it starts with the catalogue's clock, and a confirmed change
+        /// of meter type takes the other type's objects and drops the profile.
+        /// </summary>
+        public static string[] MeterApiChannelAndDataProfile()
+        {
+            string csv = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(csv, new[]
             {
-                ConfigurationController cc = ConfigurationController.Instance();
-                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
-                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
-                fclsGenerate form = new fclsGenerate("1", null, "IEC 104 Slave", new DataGridView(), new Certificate(devCtrlr), "SS1", devCtrlr, device);
-                form.Show();
-                string[] fields = { "txtComonName", "gateway1", "cmbCountry", "IND", "txtState", "Karnataka", "txtCity", "Bangalore", "txtOrg", "Utility", "txtEmail", "ops@utility.test" };
-                for (int i = 0; i < fields.Length; i += 2)
-                    form.Controls.Find(fields[i], true)[0].Text = fields[i + 1];
-                string caption = null;
-                Timer timer = new Timer();
-                timer.Interval = 50;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            caption = open.Text;
-                            open.Close();
-                            return;
-                        }
-                };
-                timer.Start();
-                ((Button)form.Controls.Find("btnGenerate", true)[0]).PerformClick();
-                timer.Stop();
-                string[] result = { form.Controls.Find("chkBoxDetails", true)[0].Text, caption, form.DialogResult.ToString() };
-                form.Dispose();
-                cc.DeleteElement(device.Elementkey);
-                return result;
+                "MeterType,DispName,CodeName,Category,OBIS,ScalarOBIS,PType,EvtBitMap,ScaleEnabled,IsProfile",
+                "0,Clock of test meter,CLOCK,Data,0.0.1.0.0.255,,0,0,0,0",
+                "0,Voltage of test meter,VOLT,Data,1.0.32.7.0.255,1.0.32.7.0.255,0,0,1,0",
+                "1,Voltage L3 of test meter,VOLT_L3,Data,1.0.72.7.0.255,1.0.72.7.0.255,0,0,1,0",
             });
+            EasyConnect.Communication.MeterAPI.MC_DB_Controller.Instance().fillDataBase(csv);
+            System.IO.File.Delete(csv);
+            // The meter objects read meterMacro.csv from the program folder, here the test host's.
+            string macros = System.IO.Path.Combine(Application.StartupPath, "meterMacro.csv");
+            bool copied = !System.IO.File.Exists(macros);
+            if (copied)
+                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meterMacro.csv"), macros);
+            ConfigurationController cc = ConfigurationController.Instance();
+            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+            string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
+            DLMSApi api = (DLMSApi)cc.GetObject(channelKey);
+            DataProfile profile = (DataProfile)cc.GetObject(cc.AddConverterChilds(channelKey, ElementType.DataProfile).key);
+            Func<string> testObjects = () => string.Join(",", api.htObjects.Keys.Where(k => k.EndsWith("of test meter")).OrderBy(k => k));
+            List<string> result = new List<string> { testObjects(), string.Join(",", profile.nodeList["Instant"].Select(o => o.displayName)) };
+            List<Parameter> changed;
+            string shown;
+            DevicesTests.AnswerMessageBox(() => devCtrlr.ModifyParameter(channelKey, (Parameter)api.Parameters["MTRTYPE"], "3", out changed, UpdateType.MODIFY), out shown, "Yes");
+            result.Add(testObjects());
+            result.Add(api.ChildList.Count.ToString());
+            cc.DeleteElement(device.Elementkey);
+            if (copied)
+                System.IO.File.Delete(macros);
+            return result.ToArray();
         }
-    }
 
-    public class DevicesWindowFixture : IDisposable
-    {
-        public readonly DevicesWindowHost Host;
-
-        public DevicesWindowFixture()
+        private static string Set(DeviceController devCtrlr, GenericObject obj, string key, string value)
         {
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-            AppDomain domain = AppDomain.CreateDomain("DevicesWindow", null, setup);
-            Host = (DevicesWindowHost)domain.CreateInstanceAndUnwrap(typeof(DevicesWindowHost).Assembly.FullName, typeof(DevicesWindowHost).FullName);
-            Host.Start();
+            List<Parameter> changed;
+            string shown;
+            bool taken = DevicesTests.AnswerMessageBox(() => devCtrlr.ModifyParameter(obj.Elementkey, (Parameter)obj.Parameters[key], value, out changed, UpdateType.MODIFY), out shown);
+            return taken ? value : "refused: " + shown;
         }
 
-        public void Dispose()
+        /// <summary>
+        /// The settings objects of a cellular gateway (its own dial-up type, as its set-up page
+        /// chooses it) and its SNMP settings refuse what their checks forbid and take valid values.
+        /// </summary>
+        public static string[] SettingsChecks()
         {
-            Host.Cleanup();
+            ConfigurationController cc = ConfigurationController.Instance();
+            string devID = null, shown;
+            DevicesTests.AnswerMessageBox(() => (devID = cc.AddConverter(ConverterList.SYNC1811)) != null, out shown, null, "fclsSYNC1811Selector");
+            GenericObject device = cc.GetConverterObj(devID);
+            DeviceController devCtrlr = cc.GetDeviceController(devID);
+            Set(devCtrlr, device, "DEVTYPE", "2");
+            GenericObject tunnel = device.GetChild(ElementType.Tunnel);
+            GenericObject registration = device.GetChild(ElementType.Registration);
+            GenericObject cellular = device.GetChild(ElementType.CellularDialUp);
+            GenericObject snmp = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP).key);
+            Set(devCtrlr, tunnel, "TYPE", "2");
+            Set(devCtrlr, tunnel, "SCHTYPE", "2");
+            Set(devCtrlr, cellular, "CONNTYPE", "1");
+            string[] result =
+            {
+                Set(devCtrlr, tunnel, "ACTIVETIME", "60"),
+                Set(devCtrlr, tunnel, "ACTIVETIME", "30"),
+                Set(devCtrlr, registration, "HOSTNAMEHTTP", new string('h', 33)),
+                Set(devCtrlr, cellular, "NTPSERVER", "192.0.2.300"),
+                Set(devCtrlr, cellular, "NTPSERVER", "192.0.2.30"),
+                Set(devCtrlr, snmp, "syscontact", "operator"),
+            };
+            cc.DeleteElement(device.Elementkey);
+            return result;
         }
     }
 
-    /// <summary>
-    /// Runs alone, so that its window does not start beside the main window tests' one.
-    /// </summary>
-    [CollectionDefinition("Devices window", DisableParallelization = true)]
-    public class DevicesWindowCollection : ICollectionFixture<DevicesWindowFixture>
+    public class DevicesMainWindowTests : IClassFixture<MainWindowFixture>
     {
-    }
+        private readonly MainWindowHost window;
 
-    [Collection("Devices window")]
-    public class DevicesMainWindowTests
-    {
-        private readonly DevicesWindowHost window;
-
-        public DevicesMainWindowTests(DevicesWindowFixture fixture)
+        public DevicesMainWindowTests(MainWindowFixture fixture)
         {
             window = fixture.Host;
         }
@@ -171,19 +198,37 @@ namespace EasyConnect.Tests
         [Fact]
         public void DataLoggingPointIsStoredInTheDeviceDatabaseAndDeleted()
         {
-            Assert.Equal(new[] { "page", "Breaker 'A'", "90", EventAndAlarmDB.INVALID, "deleted" }, window.EventsAndAlarmsDatabase());
+            Assert.Equal(new[] { "page", "Breaker 'A'", "90", EventAndAlarmDB.INVALID, "deleted" }, window.RunJob(DevicesJobs.EventsAndAlarmsDatabase));
         }
 
         [Fact]
         public void CloudSettingsOfAPointAreSavedAndReadBack()
         {
-            Assert.Equal(new[] { "5", "Feeder 'B' current", "4", "0", "1" }, window.CloudConfiguration());
+            Assert.Equal(new[] { "5", "Feeder 'B' current", "4", "0", "1" }, window.RunJob(DevicesJobs.CloudConfiguration));
+        }
+
+        [Fact]
+        public void MeterApiChannelTakesTheCatalogueObjectsOfItsMeterType()
+        {
+            Assert.Equal(new[] { "Clock of test meter,Voltage of test meter", "Clock of test meter", "Voltage L3 of test meter", "0" }, window.RunJob(DevicesJobs.MeterApiChannelAndDataProfile));
+        }
+
+        [Fact]
+        public void SettingsObjectsRefuseWhatTheirChecksForbid()
+        {
+            string[] shown = window.RunJob(DevicesJobs.SettingsChecks);
+            Assert.Equal("30", shown[1]);
+            Assert.Equal("192.0.2.30", shown[4]);
+            Assert.All(new[] { shown[0], shown[2], shown[3], shown[5] }, s => Assert.StartsWith("refused: ", s));
         }
 
         [Fact]
         public void CertificateFormRefusesACountryCodeOfThreeLetters()
         {
-            Assert.Equal(new[] { "IEC 104 Slave Channel 1.Node 0", "Country Code", "None" }, window.CertificateFormCountryCheck());
+            string[] shown = window.RunJob(DevicesJobs.CertificateFormCountryCheck);
+            Assert.Equal("IEC 104 Slave Channel 1.Node 0", shown[0]);
+            Assert.StartsWith("Country Code: ", shown[1]);
+            Assert.Equal("None", shown[2]);
         }
     }
 }

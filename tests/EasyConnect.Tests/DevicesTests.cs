@@ -62,10 +62,11 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// Runs check while answering the message box it shows with its default button, and
-        /// returns the check's result and the box's text.
+        /// Runs check while answering the message box it shows with its default button (or the
+        /// button named press), and returns the check's result and the box's text. A dialog of
+        /// the type named dialog is closed as well.
         /// </summary>
-        static bool AnswerMessageBox(Func<bool> check, out string shownText)
+        internal static bool AnswerMessageBox(Func<bool> check, out string shownText, string press = null, string dialog = "MessageBoxForm")
         {
             string text = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -74,11 +75,16 @@ namespace EasyConnect.Tests
             {
                 foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
                 {
-                    if (form.GetType().Name == "MessageBoxForm")
+                    if (form.GetType().Name == "MessageBoxForm" || form.GetType().Name == dialog)
                     {
+                        System.Reflection.FieldInfo message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        text += form.Text + ": " + (message == null ? "" : message.GetValue(form));
                         foreach (System.Windows.Forms.Control control in form.Controls)
-                            text += control.Text;
-                        text += form.Text;
+                            if (press != null && control is System.Windows.Forms.Button && control.Text.Replace("&", "") == press)
+                            {
+                                ((System.Windows.Forms.Button)control).PerformClick();
+                                return;
+                            }
                         form.Close();
                         return;
                     }
