@@ -7,6 +7,8 @@ using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
+using EasyConnect.EasyConnectObjects.Protocols.Peer;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -18,15 +20,56 @@ namespace EasyConnect.Tests
     /// </summary>
     public class ProtocolFormsHost : MainWindowHost
     {
+        /// <summary>
+        /// Runs a job on the window's thread. A message box that the job raises is closed (so a
+        /// failing job fails instead of hanging) and its text is added to the job's result.
+        /// </summary>
         private static T Run<T>(Func<T> step)
         {
-            return (T)fclsConfigurator.Instance().Invoke(step);
+            return (T)fclsConfigurator.Instance().Invoke((Func<T>)(() =>
+            {
+                List<string> messages = new List<string>();
+                Timer guard = new Timer();
+                guard.Interval = 200;
+                guard.Tick += (s, e) =>
+                {
+                    foreach (Form form in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    {
+                        if (form.Visible && form.GetType().Name.Contains("MessageBox"))
+                        {
+                            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                            messages.Add(text != null ? Convert.ToString(text.GetValue(form)) : form.Text);
+                            form.Close();
+                        }
+                    }
+                };
+                guard.Start();
+                try
+                {
+                    object result = step();
+                    if (messages.Count > 0 && result is string[])
+                        result = new List<string>((string[])result) { "message: " + string.Join(" | ", messages.ToArray()) }.ToArray();
+                    else if (messages.Count > 0 && result is string)
+                        result = result + " message: " + string.Join(" | ", messages.ToArray());
+                    return (T)result;
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            }));
         }
 
         private static Station AddStation(ConverterList model, string protocol, ElementType stationType, out GenericObject device)
         {
             ConfigurationController cc = ConfigurationController.Instance();
             device = cc.GetConverterObj(cc.AddConverter(model));
+            return AddStation(device, protocol, stationType);
+        }
+
+        private static Station AddStation(GenericObject device, string protocol, ElementType stationType)
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
             string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
             TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol(protocol));
             TreeItem station = cc.AddConverterChilds(channel.key, stationType, ProtocolList.getProtocol(protocol));
@@ -43,7 +86,41 @@ namespace EasyConnect.Tests
             }
         }
 
-        private static void Click(Form dialog, string handler)
+        /// <summary>
+        /// Types a value into a parameter's cell as the user does; the dialog's OK ends the edit,
+        /// or with leave the user moves on to another row.
+        /// </summary>
+        private static void Type(Form dialog, string key, string text, string grid = "dgvParameters", bool leave = false)
+        {
+            dialog.Show();
+            DataGridView dgv = (DataGridView)dialog.Controls.Find(grid, true)[0];
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                if (((Parameter)row.Tag).Key == key)
+                    dgv.CurrentCell = row.Cells[1];
+            }
+            int typedRow = dgv.CurrentCell.RowIndex;
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = text;
+            if (leave)
+                dgv.CurrentCell = dgv.Rows[typedRow == 0 ? 1 : 0].Cells[1];
+        }
+
+        /// <summary>The tab of type T among the tabs of a station's form.</summary>
+        private static T Tab<T>(Control form) where T : Control
+        {
+            if (form is T)
+                return (T)form;
+            foreach (Control c in form.Controls)
+            {
+                T found = Tab<T>(c);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static void Click(Form dialog, string handler, object sender)
         {
             Type type = dialog.GetType();
             MethodInfo method = null;
@@ -52,7 +129,12 @@ namespace EasyConnect.Tests
                 method = type.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
                 type = type.BaseType;
             }
-            method.Invoke(dialog, new object[] { null, EventArgs.Empty });
+            method.Invoke(dialog, new object[] { sender, EventArgs.Empty });
+        }
+
+        private static void Click(Form dialog, string handler)
+        {
+            Click(dialog, handler, null);
         }
 
         public string[] AddTrigger()
@@ -163,6 +245,408 @@ namespace EasyConnect.Tests
                 Click(dialog, "btnSave_Click");
                 string[] result = { station.ChildList.Contains(first) ? "saved" : "not saved", ((Parameter)first.Parameters["ADDRESS"]).XmlInnerText,
                     ((Parameter)first.Parameters["NPOINTS"]).XmlInnerText, dialog.CurrentRow != first ? "next row" : "same row" };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>Adds profile rows of single indications at the given addresses to an IEC 104 master.</summary>
+        private static ProtocolConfigCtrlr AddProfileRows(Station master, params string[] addresses)
+        {
+            ConfigurationController.Instance().AddConverterChilds(master.Elementkey, ElementType.Profile, master.ProtocolType);
+            ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(master.Elementkey);
+            ctrl.GetProfileAndMappingForm(master, true);
+            fclsAddRow add = new fclsAddRow(ctrl, master.Elementkey);
+            foreach (string address in addresses)
+            {
+                SetCell(add, "ASDU", "Single Indications");
+                SetCell(add, "ADDRESS", address);
+                SetCell(add, "NPOINTS", "1");
+                Click(add, "btnSave_Click");
+            }
+            return ctrl;
+        }
+
+        /// <summary>
+        /// Maps a profile row of an IEC 104 master to an IEC 104 slave of the same device after the
+        /// mapping dialog, opened on the first profile row, stepped to the second.
+        /// </summary>
+        public string[] MapProfileRow()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station slave = AddStation(device, "IEC_104_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "100", "200");
+                Form profile = ctrl.GetProfileAndMappingForm(master, true);
+                DataGridView rows = (DataGridView)profile.Controls.Find("dgvRows", true)[0];
+                rows.ClearSelection();
+                rows.Rows[0].Selected = true;
+                fclsMapRow map = new fclsMapRow(ctrl, (Row)rows.Rows[0].Tag, slave, true, false);
+                Button previous = (Button)map.Controls.Find("btnPrevious", true)[0];
+                string first = previous.Enabled ? "previous enabled" : "first row";
+                Click(map, "btnPreviousOrNext_Click", map.Controls.Find("btnNext", true)[0]);
+                SetCell(map, "ADDRESS", "300");
+                SetCell(map, "NPOINTS", "1");
+                DataGridView cells = (DataGridView)map.Controls.Find("dgvParameters", true)[0];
+                foreach (DataGridViewRow gridRow in cells.Rows)
+                {
+                    Parameter param = (Parameter)gridRow.Tag;
+                    // The slave's lists (ASDU type, masks) start empty: the user picks the first entry.
+                    if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
+                        SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
+                }
+                Click(map, "btnSave_Click");
+                Row mapped = (Row)slave.GetChild(ElementType.MappedRow);
+                string[] result = { first, previous.Enabled ? "previous enabled" : "first row", map.DialogResult.ToString(),
+                    mapped == null ? "none" : mapped.MapFrom == rows.Rows[1].Tag ? "mapped from the second row" : "mapped from another row" };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Opens a DLMS slave as the main window does (which gives it its default association) and
+        /// adds a second association with a description typed into its grid.
+        /// </summary>
+        public string[] AddAssociation()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab tab = Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab>(form);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation dialog =
+                    new EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation(tab, ctrl, station, ElementType.Association);
+                SetCell(dialog, "OBIS", "0.0.40.0.2.255");
+                Type(dialog, "DESC", "Meter reader");
+                Click(dialog, "btnOK_Click");
+                GenericObject added = station.ChildList.FindLast(c => c.ElementType == ElementType.Association);
+                string[] result = { dialog.DialogResult.ToString(), ((Parameter)added.Parameters["DESC"]).XmlInnerText,
+                    ((DataGridView)tab.Controls.Find("dgvAssociation", true)[0]).Rows.Count.ToString() };
+                dialog.Close();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                form.Dispose();
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// An IEC 61850 client whose SCL file holds one IED with a data set, a report and a GOOSE
+        /// control block and a disturbance recorder, opened as the main window opens it.
+        /// </summary>
+        private static Form OpenClientWithScl(out IEC61850ClientStation station, out ProtocolConfigCtrlr ctrl, out GenericObject device)
+        {
+            station = (IEC61850ClientStation)AddStation(ConverterList.SYNC3000S16R2, "IEC61850_Client", ElementType.MasterStation, out device);
+            Directory.CreateDirectory(station.SCLFileDir);
+            File.WriteAllText(Path.Combine(station.SCLFileDir, "bay.scd"),
+                "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><IED name=\"IED1\"><AccessPoint name=\"AP1\"><Server><LDevice inst=\"LD0\"><LN0 lnClass=\"LLN0\" inst=\"\" lnType=\"T\">" +
+                "<DataSet name=\"DS1\"><FCDA ldInst=\"LD0\" lnClass=\"XCBR\" lnInst=\"1\" fc=\"ST\" doName=\"Pos\" daName=\"stVal\"/></DataSet>" +
+                "<ReportControl name=\"brcbA\" datSet=\"DS1\" rptID=\"R1\" buffered=\"true\"><RptEnabled max=\"1\"/></ReportControl>" +
+                "<GSEControl name=\"gcbA\" datSet=\"DS1\" appID=\"G1\" confRev=\"1\"/>" +
+                "</LN0><LN lnClass=\"RDRE\" inst=\"1\" lnType=\"R\"/></LDevice></Server></AccessPoint></IED></SCL>");
+            ((Parameter)station.Parameters["SCLNAME"]).XmlInnerText = "bay.scd";
+            ((Parameter)station.Parameters["IEDNAME"]).XmlInnerText = "IED1";
+            ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+            return ctrl.GetStationForm(station);
+        }
+
+        /// <summary>
+        /// Adds a report control block of an IEC 61850 client from the IED's SCL file: logical
+        /// device, node, block and its static data set are chosen in the dialog as the user does.
+        /// </summary>
+        public string[] AddReportControlBlock()
+        {
+            return Run(() =>
+            {
+                IEC61850ClientStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenClientWithScl(out station, out ctrl, out device);
+                fclsRCBTab tab = Tab<fclsRCBTab>(form);
+                fclsReportControl dialog = new fclsReportControl(tab, ctrl, station);
+                dialog.cmbLogicalDevice.SelectedIndex = 0;
+                dialog.cmbLNode.SelectedIndex = 0;
+                dialog.cmbRCBName.SelectedIndex = 0;
+                dialog.cmbDSType.SelectedItem = "Static";
+                Click(dialog, "btnSave_Click");
+                GenericObject rcb = station.GetChild(ElementType.RCB);
+                string[] result = { dialog.DialogResult.ToString(), rcb == null ? "none" : ((Parameter)rcb.Parameters["RptTag"]).XmlInnerText,
+                    string.Join(",", tab.rptIDList.ToArray()), ((DataGridView)tab.Controls.Find("dgvRCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// A PDC master opened as the main window opens it, with a configuration file of two PMUs
+        /// retrieved and set as the station's file, as the retrieve menu does.
+        /// </summary>
+        private static Form OpenPdcMaster(string configFile, out C37118MasterStation station, out ProtocolConfigCtrlr ctrl, out GenericObject device)
+        {
+            station = (C37118MasterStation)AddStation(ConverterList.SYNC3000S12R6PDC, "C_37118_Master", ElementType.MasterStation, out device);
+            ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+            Form form = ctrl.GetStationForm(station);
+            EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsRetrieveC37118Profile retrieve =
+                new EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsRetrieveC37118Profile(ctrl, station);
+            retrieve.SourceFile = configFile;
+            retrieve.Retrieve();
+            List<Parameter> changed;
+            ctrl.ModifyParameter(station.Elementkey, (Parameter)station.Parameters["FILENAME"], Path.GetFileName(configFile), out changed, UpdateType.MODIFY);
+            return form;
+        }
+
+        public string[] AddPmuDataset(string configFile)
+        {
+            return Run(() =>
+            {
+                C37118MasterStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenPdcMaster(configFile, out station, out ctrl, out device);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsDatasetTab tab = Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsDatasetTab>(form);
+                EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsPMUConfigDialog dialog =
+                    new EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsPMUConfigDialog(ctrl, station, tab, false);
+                dialog.SetChosen("PMU2", true);
+                Click(dialog, "btnOK_Click");
+                List<string> pmus = station.DataSetCollection.DatasetCollection.ConvertAll(d => string.Join("+", d.pmuList.ConvertAll(p => p.pmuName).ToArray()));
+                string[] result = { dialog.DialogResult.ToString(), string.Join(",", pmus.ToArray()), ((DataGridView)tab.Controls.Find("dgvDataset", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        public string[] AddPdcEvent(string configFile)
+        {
+            return Run(() =>
+            {
+                C37118MasterStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenPdcMaster(configFile, out station, out ctrl, out device);
+                EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsEventConfigPanel panel =
+                    Tab<EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsEventConfigPanel>(form);
+                Click(panel, "btnAdd_Click");
+                DataGridView grid = (DataGridView)panel.Controls.Find("dgvEvents", true)[0];
+                grid.Rows[0].Cells["STN"].Value = "PMU1";
+                grid.Rows[0].Cells["DESC"].Value = "Over frequency";
+                panel.SaveEvents();
+                PDCEvents saved = station.EventCollection[0];
+                string[] result = { station.EventCollection.Count.ToString(), saved.PMU, saved.Desc };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Answers the first dialog of type T that the job opens modally; a dialog left unanswered
+        /// is closed after 20 seconds, so the job fails instead of hanging.
+        /// </summary>
+        private static Timer Answer<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                {
+                    if (form.Visible && form.TopLevel && form != fclsConfigurator.Instance() && (form is T || DateTime.Now > deadline))
+                    {
+                        timer.Stop();
+                        if (form is T)
+                            answer((T)form);
+                        else
+                            form.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Adds a shift to the logic expression of a logic interface master's new row through the
+        /// shift-bits pop-up, answered as the user does.
+        /// </summary>
+        public string ShiftBitsIntoLogicExpression()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "LogicInterface_Master", ElementType.MasterStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                fclsLogicInterfaceMasterRow dialog = new fclsLogicInterfaceMasterRow(ctrl, station, ctrl.getDeviceController());
+                Button shiftRight = null;
+                foreach (Control c in dialog.Controls.Find("pnlBtm", true)[0].Controls)
+                    if (c.Text == ">>")
+                        shiftRight = (Button)c;
+                Timer answer = Answer<EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.LogicInterface.fclsLogicShiftBitsPopup>(popup =>
+                {
+                    ((TextBox)Field(popup, "txtboxBits")).Text = "4";
+                    ((Button)Field(popup, "btnOk")).PerformClick();
+                });
+                Click(dialog, "btnExpression_Click", shiftRight);
+                answer.Stop();
+                string result = ((Parameter)dialog.CurrentRow.Parameters[LogicInterfaceMasterRow.P_LOGXEXP]).XmlInnerText;
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Adds a DNP3 secure-authentication user in the secure-authentication tab of a DNP3 TCP
+        /// slave opened as the main window opens it.
+        /// </summary>
+        public string[] AddSecureAuthUser()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DNP_TCP_Slave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                tabDNPSlaveSA tab = Tab<tabDNPSlaveSA>(form);
+                GenericObject dnpSA = (GenericObject)Field(tab, "dnpSA");
+                fclsAddUser dialog = new fclsAddUser(ctrl, dnpSA, tab, ctrl.getDeviceController());
+                SetCell(dialog, "AUTHUSRNUM", "5");
+                Click(dialog, "btnOK_Click");
+                GenericObject user = dnpSA.ChildList.Find(c => c is SecureAuthUser);
+                string[] result = { dialog.DialogResult.ToString(), user == null ? "none" : ((Parameter)user.Parameters["AUTHUSRNUM"]).XmlInnerText,
+                    ((DataGridView)tab.Controls.Find("dgvUserConf", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Adds a file-transfer tag of an IEC 61850 client, picking the disturbance recorder node of
+        /// its SCL file.
+        /// </summary>
+        public string[] AddFileTransferTag()
+        {
+            return Run(() =>
+            {
+                IEC61850ClientStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenClientWithScl(out station, out ctrl, out device);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsFileTransferTab tab = Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsFileTransferTab>(form);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsFileTransfer dialog = new EasyConnect.Configuration.ProtocolConfiguration.fclsFileTransfer(tab, ctrl, station);
+                SetCell(dialog, "FhTag", "RDRE1");
+                Click(dialog, "btnOK_Click");
+                GenericObject tag = station.ChildList.Find(c => c is IEC61850ClientFileTransfer);
+                string[] result = { dialog.DialogResult.ToString(), tag == null ? "none" : ((Parameter)tag.Parameters["FhTag"]).XmlInnerText };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Attaches a special function to the point of a profile row in the device's special
+        /// functions panel, opened as the main window opens it.
+        /// </summary>
+        public string[] AddSpecialFunction()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "100");
+                Row row = (Row)master.GetChild(ElementType.ProfileRow);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsSpecialFunctionPanel panel =
+                    EasyConnect.Configuration.ProtocolConfiguration.fclsSpecialFunctionPanel.Instance(ctrl.getDeviceController());
+                EasyConnect.Configuration.ProtocolConfiguration.fclsSpecialFunctionRow dialog =
+                    new EasyConnect.Configuration.ProtocolConfiguration.fclsSpecialFunctionRow(panel, ctrl, (Row)null);
+                string point = "C" + ((Channel)master.Parent).ChannelNo + "N" + master.StationNo + "R" + row.RowNumber + "O0";
+                SetCell(dialog, SpecialFunction.P_FUNCTION, SpecialFunction.BATTERYCHARGESTATUS);
+                SetCell(dialog, SpecialFunction.P_OFFSETNUM, point);
+                Click(dialog, "btnOK_Click");
+                string[] result = { dialog.DialogResult.ToString(), string.Join(",", new List<string>(ctrl.getDeviceController().addedSpFunctions.Keys).ToArray()),
+                    ((DataGridView)panel.Controls.Find("dgvSpecialFunctions", true)[0]).Rows.Count.ToString() };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return new[] { result[0], result[1] == point ? "attached to its point" : result[1], result[2] };
+            });
+        }
+
+        /// <summary>
+        /// Adds a GOOSE control block of an IEC 61850 client from the blocks of its SCL file.
+        /// </summary>
+        public string[] AddGooseControlBlock()
+        {
+            return Run(() =>
+            {
+                IEC61850ClientStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenClientWithScl(out station, out ctrl, out device);
+                fclsGCBTab tab = Tab<fclsGCBTab>(form);
+                fclsGCB dialog = new fclsGCB(tab, ctrl, station, station.GetAllGCBInFile());
+                dialog.cmbLogicalDevice.SelectedIndex = 0;
+                dialog.cmbGCBName.SelectedIndex = 0;
+                Click(dialog, "btnSave_Click");
+                GenericObject gcb = station.ChildList.Find(c => c is GCB);
+                string[] result = { dialog.DialogResult.ToString(), gcb == null ? "none" : ((Parameter)gcb.Parameters["Domain"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DataSet"]).XmlInnerText,
+                    ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Types the access point name into the data concentrator's server configuration, opened
+        /// as the data concentrator opens it.
+        /// </summary>
+        public string TypeServerAccessPoint()
+        {
+            return Run(() =>
+            {
+                using (EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator dc =
+                    new EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator())
+                using (EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850ServerConfiguration server =
+                    new EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850ServerConfiguration(dc.ServerDetails))
+                {
+                    Type(server, "ACCESSPT", "AP_Main", "dgvparametrs", true);
+                    return ((Parameter)dc.ServerDetails.Parameters["ACCESSPT"]).CellValue;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Auto-maps the two profile rows of an IEC 104 master to an IEC 104 slave of the same
+        /// device.
+        /// </summary>
+        public string[] AutoMapProfile()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station slave = AddStation(device, "IEC_104_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "100", "200");
+                fclsAutoMap dialog = new fclsAutoMap(ctrl, master, slave);
+                Click(dialog, "btnOK_Click");
+                List<string> mappedFrom = new List<string>();
+                foreach (GenericObject child in slave.ChildList)
+                    if (child.ElementType == ElementType.MappedRow)
+                        mappedFrom.Add(((Parameter)((Row)child).MapFrom.Parameters["ADDRESS"]).XmlInnerText);
+                mappedFrom.Sort();
+                string[] result = { dialog.exceptionFlag.ToString(), dialog.DialogResult.ToString(), string.Join(",", mappedFrom.ToArray()) };
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
             });
@@ -294,6 +778,103 @@ namespace EasyConnect.Tests
         public void AddressAddedInItsDialogIsSavedUnderTheStreamStation()
         {
             Assert.Equal(new[] { "OK", "4800", "1" }, forms.AddAddress());
+        }
+
+        [Fact]
+        public void ProfileRowIsMappedToASlaveAfterTheMappingDialogStepsToTheNextRow()
+        {
+            Assert.Equal(new[] { "first row", "previous enabled", "OK", "mapped from the second row" }, forms.MapProfileRow());
+        }
+
+        [Fact]
+        public void AssociationTypedInItsDialogIsAddedBesideTheDefaultOne()
+        {
+            Assert.Equal(new[] { "OK", "Meter reader", "2" }, forms.AddAssociation());
+        }
+
+        [Fact]
+        public void ReportControlBlockChosenFromTheSclFileIsSavedWithItsReportId()
+        {
+            Assert.Equal(new[] { "OK", "LLN0$BR$brcbA01", "R1", "1" }, forms.AddReportControlBlock());
+        }
+
+        private static string PdcConfig()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "protforms-pdc-" + Guid.NewGuid() + ".xml");
+            File.WriteAllText(config, "<PDC_CONFIGURATION><PMU STN=\"PMU1\" IDCODE=\"1\" DATAFORMAT=\"0\"/><PMU STN=\"PMU2\" IDCODE=\"2\" DATAFORMAT=\"0\"/>" +
+                "<GENERAL><DATARATE VALUE=\"25\"/></GENERAL></PDC_CONFIGURATION>");
+            return config;
+        }
+
+        [Fact]
+        public void PmuDatasetChosenFromTheRetrievedConfigurationIsListedAfterTheSuperDataset()
+        {
+            string config = PdcConfig();
+            try
+            {
+                Assert.Equal(new[] { "OK", "PMU2", "2" }, forms.AddPmuDataset(config));
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
+        public void PdcEventAddedInTheEventsTabIsSavedWithItsPmu()
+        {
+            string config = PdcConfig();
+            try
+            {
+                Assert.Equal(new[] { "1", "PMU1", "Over frequency" }, forms.AddPdcEvent(config));
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
+        public void ShiftBitsPopUpAppendsTheShiftToTheRowsLogicExpression()
+        {
+            Assert.Equal(">>4", forms.ShiftBitsIntoLogicExpression());
+        }
+
+        [Fact]
+        public void SecureAuthenticationUserAddedInItsDialogIsListedInTheTab()
+        {
+            Assert.Equal(new[] { "OK", "5", "1" }, forms.AddSecureAuthUser());
+        }
+
+        [Fact]
+        public void FileTransferTagPicksTheDisturbanceRecorderOfTheSclFile()
+        {
+            Assert.Equal(new[] { "OK", "RDRE1" }, forms.AddFileTransferTag());
+        }
+
+        [Fact]
+        public void SpecialFunctionIsAttachedToTheChosenPointOfAProfileRow()
+        {
+            Assert.Equal(new[] { "OK", "attached to its point", "1" }, forms.AddSpecialFunction());
+        }
+
+        [Fact]
+        public void GooseControlBlockChosenFromTheSclFileIsSavedWithItsDataset()
+        {
+            Assert.Equal(new[] { "OK", "IED1LD0 LLN0$DS1", "1" }, forms.AddGooseControlBlock());
+        }
+
+        [Fact]
+        public void AccessPointNameTypedInTheServerConfigurationIsKept()
+        {
+            Assert.Equal("AP_Main", forms.TypeServerAccessPoint());
+        }
+
+        [Fact]
+        public void AutoMapMapsEveryProfileRowOfTheMasterToTheSlave()
+        {
+            // The master's own status row (address 65535) is mapped with the two rows added.
+            Assert.Equal(new[] { "False", "OK", "100,200,65535" }, forms.AutoMapProfile());
         }
 
         [Fact]

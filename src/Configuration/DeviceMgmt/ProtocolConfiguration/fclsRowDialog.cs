@@ -282,11 +282,18 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
         private void btnPreviousOrNext_Click(object sender, EventArgs e)
         {
-            bool isFirstProfileRow, isLastProfileRow;
-            mapFrom = protocolConfigCtrlr.GetProfileRowForMapping(sender == btnNext, out isFirstProfileRow, out isLastProfileRow);
-            btnPrevious.Enabled = !isFirstProfileRow;
-            btnNext.Enabled = !isLastProfileRow;
-            CreateNewRow();
+            try
+            {
+                bool isFirstProfileRow, isLastProfileRow;
+                mapFrom = protocolConfigCtrlr.GetProfileRowForMapping(sender == btnNext, out isFirstProfileRow, out isLastProfileRow);
+                btnPrevious.Enabled = !isFirstProfileRow;
+                btnNext.Enabled = !isLastProfileRow;
+                CreateNewRow();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void dgvParameters_CellValueChanged(object sender, DataGridViewCellEventArgs e)
