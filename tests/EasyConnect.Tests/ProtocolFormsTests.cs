@@ -178,7 +178,16 @@ namespace EasyConnect.Tests
                 fclsTabSizeLimit tab = new fclsTabSizeLimit(ctrl, station);
                 fclsScheduleORFolder dialog = new fclsScheduleORFolder(tab, ctrl, station, ElementType.Schedule);
                 SetCell(dialog, "SMODE", "Daily");
-                return AddElement(device, station, tab, dialog, ElementType.Schedule, "dgvSchedule", "SMODE");
+                Click(dialog, "btnOK_Click");
+                GenericObject schedule = station.GetChild(ElementType.Schedule);
+                fclsScheduleORFolder folderDialog = new fclsScheduleORFolder(tab, ctrl, schedule, ElementType.Folder);
+                SetCell(folderDialog, "FLDNAME", "logs");
+                Click(folderDialog, "btnOK_Click");
+                GenericObject folder = schedule.GetChild(ElementType.Folder);
+                string[] result = { dialog.DialogResult.ToString(), ((Parameter)schedule.Parameters["SMODE"]).XmlInnerText, folderDialog.DialogResult.ToString(),
+                    folder == null ? "none" : ((Parameter)folder.Parameters["FLDNAME"]).XmlInnerText, ((DataGridView)tab.Controls.Find("dgvTask", true)[0]).Rows.Count.ToString() };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
             });
         }
 
@@ -751,9 +760,9 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void ScheduleAddedInItsDialogIsSavedUnderTheFileTransferServer()
+        public void ScheduleAndItsFolderAddedInTheirDialogsAreSavedUnderTheFileTransferServer()
         {
-            Assert.Equal(new[] { "OK", "Daily", "1" }, forms.AddSchedule());
+            Assert.Equal(new[] { "OK", "Daily", "OK", "logs", "1" }, forms.AddSchedule());
         }
 
         [Fact]
