@@ -12,10 +12,15 @@ namespace EasyConnect.Configuration
     {
         private bool textEdited;
 
-        /// <summary>Called as the grid shows its editing control for a cell.</summary>
+        /// <summary>
+        /// Called as the grid shows its editing control for a cell. Mono shows some custom cells
+        /// (the IP address cell) without one: there is no text to watch then.
+        /// </summary>
         public void Watch(Control editingControl)
         {
             textEdited = false;
+            if (editingControl == null)
+                return;
             editingControl.TextChanged -= OnTextChanged;
             editingControl.TextChanged += OnTextChanged;
         }

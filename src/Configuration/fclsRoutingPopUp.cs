@@ -265,7 +265,7 @@ namespace EasyConnect.Configuration
         {
             try
             {
-                if (cellEdit.IsDirty(dgvParameters))
+                if (dgvParameters.IsCurrentCellDirty)
                 {
                     EasyConnectObjects.Parameter temp = (EasyConnectObjects.Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                     string tempCellValue = temp.CellValue;

@@ -20,7 +20,7 @@ namespace EasyConnect.Tests
     /// its own: the window and its controllers are single instances that fill shared lists at
     /// start, which the other tests of this process use too. Each job runs on the window's thread.
     /// </summary>
-    public class MainWindowHost : MarshalByRefObject
+    public partial class MainWindowHost : MarshalByRefObject
     {
         private Exception startError;
         private string micomCopy;
