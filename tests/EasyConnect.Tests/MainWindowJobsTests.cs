@@ -178,18 +178,7 @@ namespace EasyConnect.Tests
         /// </summary>
         private static void Press(Button button)
         {
-            pendingPresses++;
-            button.BeginInvoke((Action)(() =>
-            {
-                try
-                {
-                    button.PerformClick();
-                }
-                finally
-                {
-                    pendingPresses--;
-                }
-            }));
+            Later(button, button.PerformClick);
         }
 
         private static int pendingPresses;

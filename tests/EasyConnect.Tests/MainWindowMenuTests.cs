@@ -18,19 +18,24 @@ namespace EasyConnect.Tests
     public partial class MainWindowHost
     {
         /// <summary>
-        /// Types text into the value cell of a parameter grid's row and moves on to another row, as
-        /// the user does.
+        /// Runs a step of the window with its dialogs answered; the texts of the message boxes
+        /// closed on the way end its result.
         /// </summary>
-        private static void TypeInto(DataGridView grid, int row, string text)
+        private static string[] Answered(Func<Form, bool> answer, Func<string[]> step)
         {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[row].Cells[1];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = text;
-            grid.CurrentCell = grid.Rows[row == 0 ? 1 : 0].Cells[1];
+            List<string> seen = new List<string>();
+            System.Windows.Forms.Timer guard = Answer(seen, answer);
+            try
+            {
+                return step().Concat(new[] { string.Join("|", seen) }).ToArray();
+            }
+            finally
+            {
+                guard.Stop();
+            }
         }
 
-        /// <summary>Runs a step of an answer after the answering tick returns, as Press does.</summary>
+        /// <summary>Runs a step of an answer after the answering tick returns.</summary>
         private static void Later(Control control, Action step)
         {
             pendingPresses++;
@@ -47,17 +52,27 @@ namespace EasyConnect.Tests
             }));
         }
 
-        private static int RowOf(DataGridView grid, string key)
+        private static TreeView Tree
         {
-            for (int i = 0; i < grid.Rows.Count; i++)
-                if (grid.Rows[i].Tag is Parameter && ((Parameter)grid.Rows[i].Tag).Key == key)
-                    return i;
-            return -1;
+            get { return (TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]; }
+        }
+
+        /// <summary>Runs a menu handler on a node with a menu item tagged as the window tags it.</summary>
+        private static void ClickTagged(string handler, TreeNode selected, string tag)
+        {
+            Tree.SelectedNode = selected;
+            Call(handler, new ToolStripMenuItem { Tag = tag }, EventArgs.Empty);
+        }
+
+        private static string NewFile(string part, string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), "mainwin-" + part + "-" + Guid.NewGuid().ToString("N").Substring(0, 8) + extension);
         }
 
         /// <summary>
         /// Adds a DI card to a new FRTU device, double-clicks its first point, types a debounce
-        /// time of 100 ms in the pop-up, saves with OK and closes.
+        /// time of 100 ms in the pop-up's grid (moving on to another row), saves with OK and
+        /// closes.
         /// </summary>
         public string[] FrtuPopUp()
         {
@@ -68,40 +83,35 @@ namespace EasyConnect.Tests
                 Form view = cc.GetSelectedForm(ElementType.FRTUConfiguration, device.Elementkey);
                 ((ComboBox)typeof(fclsFRTU).GetField("cmbModuleType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view)).SelectedItem = "DI Module";
                 typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
-                List<string> seen = new List<string>();
                 string title = "none";
                 Row point = null;
-                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                return Answered(f =>
                 {
                     if (!(f is fclsFRTUPopUp) || title != "none")
                         return f is fclsFRTUPopUp;
                     title = f.Text;
                     point = (Row)typeof(fclsFRTUPopUp).GetField("currentRow", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                     DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
-                    Later(f, () => TypeInto(grid, RowOf(grid, "DBTIME"), "100"));
+                    int row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Tag is Parameter && ((Parameter)r.Tag).Key == "DBTIME").Index;
+                    Later(f, () =>
+                    {
+                        grid.Focus();
+                        grid.CurrentCell = grid.Rows[row].Cells[1];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = "100";
+                        grid.CurrentCell = grid.Rows[row == 0 ? 1 : 0].Cells[1];
+                    });
                     Press((Button)f.Controls.Find("btnOK", true)[0]);
                     Press((Button)f.Controls.Find("btnClose", true)[0]);
                     return true;
-                });
-                try
+                }, () =>
                 {
                     typeof(fclsFRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
                     string debounce = point == null ? "none" : ((Parameter)point.Parameters["DBTIME"]).CellValue;
                     cc.DeleteElement(device.Elementkey);
-                    return new[] { title, debounce, string.Join("|", seen) };
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                    return new[] { title, debounce };
+                });
             });
-        }
-
-        /// <summary>Runs a menu handler on a node with a menu item tagged as the window tags it.</summary>
-        private static void ClickTagged(string handler, TreeNode selected, string tag)
-        {
-            ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = selected;
-            Call(handler, new ToolStripMenuItem { Tag = tag }, EventArgs.Empty);
         }
 
         /// <summary>Modifies a SYNC211 into a SYNC221 from the Modify menu of its node.</summary>
@@ -111,21 +121,14 @@ namespace EasyConnect.Tests
             {
                 ConfigurationController cc = ConfigurationController.Instance();
                 GenericObject device = AddDevice(ConverterList.SYNC211);
-                List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
-                try
+                return Answered(f => false, () =>
                 {
                     ClickTagged("ModifyConverter", Node(device.Elementkey), "SYNC221-M1");
-                    TreeNode node = ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode;
-                    string type = cc.GetConverterObj(KeyGenerator.GetDeviceID(node.Name)).converterType.ToString();
+                    string type = cc.GetConverterObj(KeyGenerator.GetDeviceID(Tree.SelectedNode.Name)).converterType.ToString();
                     foreach (GenericObject d in new List<GenericObject>(cc.GetAllDevices()))
                         cc.DeleteElement(d.Elementkey);
-                    return new[] { type, string.Join("|", seen) };
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                    return new[] { type };
+                });
             });
         }
 
@@ -141,28 +144,20 @@ namespace EasyConnect.Tests
                 ConfigurationController cc = ConfigurationController.Instance();
                 GenericObject device = AddDevice(ConverterList.KPG16);
                 TreeNode protocols = Node(device.GetChild(ElementType.ProtocolConfiguration).Elementkey);
-                TreeView tree = (TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0];
-                List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
-                try
+                return Answered(f => false, () =>
                 {
                     ClickTagged("AddChannel", protocols, ProtocolList.getProtocol("Modbus_RTU_Master"));
-                    TreeNode modbus = tree.SelectedNode;
+                    TreeNode modbus = Tree.SelectedNode;
                     Click("AddT_Channel", modbus);
                     Click("AddR_Channel", modbus);
                     ClickTagged("AddChannel", protocols, ProtocolList.getProtocol("Transparent_Peer"));
-                    TreeNode peer = tree.SelectedNode;
+                    TreeNode peer = Tree.SelectedNode;
                     Click("conMnuStrAddInput_Click", peer);
                     Click("conMnuStrAddOutput_Click", peer);
-                    string[] result = { string.Join(",", modbus.Nodes.Cast<TreeNode>().Select(n => KeyGenerator.GetElementType(n.Name))),
-                        string.Join(",", peer.Nodes.Cast<TreeNode>().Select(n => KeyGenerator.GetElementType(n.Name))), string.Join("|", seen) };
+                    string[] added = new[] { modbus, peer }.Select(c => string.Join(",", c.Nodes.Cast<TreeNode>().Select(n => KeyGenerator.GetElementType(n.Name)))).ToArray();
                     cc.DeleteElement(device.Elementkey);
-                    return result;
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                    return added;
+                });
             });
         }
 
@@ -172,22 +167,16 @@ namespace EasyConnect.Tests
             return Run(() =>
             {
                 AddDevice(ConverterList.SYNC211);
-                string file = Path.Combine(Path.GetTempPath(), "mainwin-saveas-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
-                List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
-                try
+                string file = NewFile("saveas", ".ecc");
+                return Answered(f => ChooseFile(f, file), () =>
                 {
                     Call("FileSaveAs_Click", null, EventArgs.Empty);
-                    string[] result = { File.Exists(file).ToString(), (MRUManager.Instance().GetMRUList()[0] == file).ToString(), ApplicationData.IsConfigSaved.ToString(), string.Join("|", seen) };
+                    string[] result = { File.Exists(file).ToString(), (MRUManager.Instance().GetMRUList()[0] == file).ToString(), ApplicationData.IsConfigSaved.ToString() };
                     Call("newConfiguration");
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
                     return result;
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                });
             });
         }
 
@@ -196,24 +185,18 @@ namespace EasyConnect.Tests
         {
             return Run(() =>
             {
-                List<string> seen = new List<string>();
                 string[] shown = { "none" };
-                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                return Answered(f =>
                 {
                     if (f.GetType().Name != "fclsAboutBox")
                         return false;
                     shown = new[] { f.Text, f.Controls.OfType<Label>().ElementAt(1).Text };
                     return PressButton(f, "OK");
-                });
-                try
+                }, () =>
                 {
                     Call("AboutBox_Click", null, EventArgs.Empty);
-                    return shown.Concat(seen).ToArray();
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                    return shown;
+                });
             });
         }
 
@@ -229,9 +212,8 @@ namespace EasyConnect.Tests
                 string oldPort = settings.RALBETOPortAvailablePorts, oldBaud = settings.RALBETOPortBaudRate;
                 ConfigurationController cc = ConfigurationController.Instance();
                 GenericObject device = AddDevice(ConverterList.SYNC211);
-                List<string> seen = new List<string>();
                 string baud = null, port = null;
-                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                return Answered(f =>
                 {
                     if (f.GetType().Name != "fclsRALBETOPortSettings" || baud != null)
                         return f.GetType().Name == "fclsRALBETOPortSettings";
@@ -241,21 +223,16 @@ namespace EasyConnect.Tests
                     port = f.Controls.Find("cmbPorts", true)[0].Text;
                     Press((Button)f.Controls.Find("btnSave", true)[0]);
                     return true;
-                });
-                try
+                }, () =>
                 {
                     Click("showRALBETOPortSettings", Node(device.Elementkey));
-                    string[] result = { (settings.RALBETOPortAvailablePorts == port).ToString(), (settings.RALBETOPortBaudRate == baud).ToString(), string.Join("|", seen) };
+                    string[] result = { (settings.RALBETOPortAvailablePorts == port).ToString(), (settings.RALBETOPortBaudRate == baud).ToString() };
                     settings.RALBETOPortAvailablePorts = oldPort;
                     settings.RALBETOPortBaudRate = oldBaud;
                     settings.Save();
                     cc.DeleteElement(device.Elementkey);
                     return result;
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                });
             });
         }
 
@@ -267,33 +244,26 @@ namespace EasyConnect.Tests
         {
             return Run(() =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
-                GenericObject device = AddDevice(ConverterList.SYNC211);
-                string file = Path.Combine(Path.GetTempPath(), "mainwin-lang-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                AddDevice(ConverterList.SYNC211);
+                string file = NewFile("lang", ".ecc");
                 typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
                 ApplicationData.IsConfigSaved = false;
-                List<string> seen = new List<string>();
                 bool savedFirst = false;
-                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                return Answered(f =>
                 {
                     if (f.GetType().Name != "fclsStartupProperties")
                         return false;
                     savedFirst = File.Exists(file);
                     Press((Button)f.Controls.Find("btnCancel", true)[0]);
                     return true;
-                });
-                try
+                }, () =>
                 {
                     Call("toolsetLanguage_Click", null, EventArgs.Empty);
                     Call("newConfiguration");
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
-                    return new[] { savedFirst.ToString(), string.Join("|", seen) };
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                    return new[] { savedFirst.ToString() };
+                });
             });
         }
 
@@ -305,25 +275,19 @@ namespace EasyConnect.Tests
         {
             return Run(() =>
             {
-                string folder = Path.Combine(Path.GetTempPath(), "mainwin3-gnu-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-                List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                string folder = NewFile("gnu", "");
+                return Answered(f =>
                 {
                     if (f.GetType().Name != "DialogForm" || f.Text != "Browse For Folder")
                         return false;
                     FieldInfo owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
                     ((FolderBrowserDialog)owner.GetValue(f)).SelectedPath = folder;
                     return PressButton(f, "OK");
-                });
-                try
+                }, () =>
                 {
                     Call("toolGNUPath_Click", null, EventArgs.Empty);
-                    return seen.ToArray();
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                    return new string[0];
+                });
             });
         }
 
@@ -331,29 +295,29 @@ namespace EasyConnect.Tests
         /// Help/Product user guide with Mono's help viewer pointed at a script that writes down
         /// the file it is asked to show.
         /// </summary>
-        public string Help()
+        public string[] Help()
         {
             return Run(() =>
             {
-                string script = Path.Combine(Path.GetTempPath(), "mainwin3-help-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                string script = NewFile("help", "");
                 string shown = script + ".out";
                 File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > " + shown + "\n");
                 Process.Start("chmod", "+x " + script).WaitForExit();
                 string viewer = Environment.GetEnvironmentVariable("MONO_HELP_VIEWER");
                 Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", script);
-                List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
                 try
                 {
-                    Call("Help_Click", null, EventArgs.Empty);
-                    for (int i = 0; i < 100 && !File.Exists(shown); i++)
-                        Thread.Sleep(100);
-                    Thread.Sleep(200);
-                    return (File.Exists(shown) ? File.ReadAllText(shown).Trim() : "none") + string.Join("|", seen);
+                    return Answered(f => false, () =>
+                    {
+                        Call("Help_Click", null, EventArgs.Empty);
+                        for (int i = 0; i < 100 && !File.Exists(shown); i++)
+                            Thread.Sleep(100);
+                        Thread.Sleep(200);
+                        return new[] { File.Exists(shown) ? File.ReadAllText(shown).Trim() : "none" };
+                    });
                 }
                 finally
                 {
-                    guard.Stop();
                     Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
                     File.Delete(script);
                     File.Delete(shown);
@@ -399,9 +363,10 @@ namespace EasyConnect.Tests
         public void AboutShowsTheProgramAndItsVersion()
         {
             string[] shown = window.About();
-            Assert.Equal(2, shown.Length);
+            Assert.Equal(3, shown.Length);
             Assert.StartsWith("About ", shown[0]);
             Assert.Equal("Version " + typeof(ConfigurationController).Assembly.GetName().Version, shown[1]);
+            Assert.Equal("", shown[2]);
         }
 
         [Fact]
@@ -425,7 +390,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void HelpOpensTheHelpFileBesideTheProgram()
         {
-            Assert.Equal(Path.Combine(Application.StartupPath, "EasyConnect.chm"), window.Help());
+            Assert.Equal(new[] { Path.Combine(Application.StartupPath, "EasyConnect.chm"), "" }, window.Help());
         }
     }
 }
