@@ -13,8 +13,8 @@ namespace EasyConnect.Configuration
         private bool textEdited;
 
         /// <summary>
-        /// Called as the grid shows its editing control for a cell. Mono shows some custom cells
-        /// (the IP address cell) without one: there is no text to watch then.
+        /// Called as the grid shows its editing control for a cell. Mono at times raises the event
+        /// with no control (seen in the routing pop-up's grid): there is no text to watch then.
         /// </summary>
         public void Watch(Control editingControl)
         {
