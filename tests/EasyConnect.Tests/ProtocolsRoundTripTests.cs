@@ -9,6 +9,7 @@ using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Peer;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -94,6 +95,8 @@ namespace EasyConnect.Tests
             string line = obj.ElementType + " " + (obj.ElementType == ElementType.LanIterface ? "" : obj.Name) + ":";
             foreach (string key in obj.Parameters.Keys.Cast<string>().OrderBy(k => k, StringComparer.Ordinal))
                 line += " " + key + "=" + ((Parameter)obj.Parameters[key]).XmlInnerText;
+            if (obj is GCB)
+                line += " tags=" + string.Join(";", ((GCB)obj).DatasetTags);
             return new[] { line }.Concat(obj.ChildList.Where(c => c.ElementType != ElementType.EVENTCONFIGRTN)
                 .SelectMany(c => Describe(c)).OrderBy(l => l, StringComparer.Ordinal));
         }
@@ -123,7 +126,7 @@ namespace EasyConnect.Tests
         [InlineData("Transparent_Peer", "Input,Output", false)]
         [InlineData("C_37118_Master", "MasterStation", true)]
         [InlineData("C_37118_Slave", "SlaveStation", false)]
-        [InlineData("HSB_Master", "MasterStation", false)]
+        [InlineData("HSB_Master", "MasterStation", true)]
         [InlineData("IOBoard_Master", "MasterStation", true)]
         [InlineData("LogicInterface_Master", "MasterStation", true)]
         [InlineData("DNP_Serial_Master", "MasterStation", true)]
@@ -259,10 +262,8 @@ namespace EasyConnect.Tests
             string[] result = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
-                NewConfiguration();
-                cc.AddConverter(ConverterList.SYNC3000S16R2);
-                GenericObject device = cc.GetAllDevices()[0];
-                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
                 string protocol = ProtocolList.getProtocol(protocolType);
                 // A new device holds both channels, with their node and profile, under Globals.
                 GenericObject channel = device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
@@ -290,13 +291,12 @@ namespace EasyConnect.Tests
             object[] result = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
-                NewConfiguration();
-                cc.AddConverter(ConverterList.SYNC3000S16R2);
-                GenericObject device = cc.GetAllDevices()[0];
-                ProtocolConfigCtrlr pc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).getProtocolConfigCtrlr();
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                ProtocolConfigCtrlr pc = dc.getProtocolConfigCtrlr();
                 string protocol = ProtocolList.getProtocol("DNP_TCP_Slave");
-                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
-                Station station = (Station)cc.GetObject(cc.AddConverterChilds(channel.Elementkey, ElementType.SlaveStation, protocol).key);
+                GenericObject channel = Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station station = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
                 // The station's page adds its secure-authentication element; the users tab adds
                 // users as its add dialog does, once DNP-SA is enabled.
                 cc.GetSelectedForm(ElementType.SlaveStation, station.Elementkey).Dispose();
@@ -318,9 +318,7 @@ namespace EasyConnect.Tests
                 }
                 string saved = string.Join("\n", Describe(channel));
 
-                SaveAndOpen();
-                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
-                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                GenericObject opened = SaveAndOpen(protocol);
                 return new object[] { clash, saved, string.Join("\n", Describe(opened)) };
             });
             Assert.True((bool)result[0]);
@@ -334,13 +332,12 @@ namespace EasyConnect.Tests
             object[] result = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
-                NewConfiguration();
-                cc.AddConverter(ConverterList.SYNC3000S16R2);
-                GenericObject device = cc.GetAllDevices()[0];
-                ProtocolConfigCtrlr pc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).getProtocolConfigCtrlr();
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                ProtocolConfigCtrlr pc = dc.getProtocolConfigCtrlr();
                 string protocol = ProtocolList.getProtocol("FileTransfer_Slave");
-                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
-                Station station = (Station)cc.GetObject(cc.AddConverterChilds(channel.Elementkey, ElementType.SlaveStation, protocol).key);
+                GenericObject channel = Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station station = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
                 // As the size-limit and user-list tabs' add dialogs do.
                 Schedule schedule = (Schedule)ObjectController.Instance().CreateSchedule(protocol, station.GetNextScheduleNo());
                 pc.SaveElement(station, schedule, false);
@@ -362,15 +359,129 @@ namespace EasyConnect.Tests
                 }
                 string saved = string.Join("\n", Describe(channel));
 
-                SaveAndOpen();
-                GenericObject opened = cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
-                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+                GenericObject opened = SaveAndOpen(protocol);
                 return new object[] { refused, saved, string.Join("\n", Describe(opened)) };
             });
             Assert.True((bool)result[0]);
             Assert.Contains("FDNO=2 FLDNAME=logs/day_1 ROLIM=500", (string)result[1]);
             Assert.Contains("PWORD=Secret1 ULNO=2 UNAME=op.11", (string)result[1]);
             Assert.Equal(result[1], result[2]);
+        }
+
+        private const string Scl = @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<SCL xmlns=""http://www.iec.ch/61850/2003/SCL"">
+  <Communication><SubNetwork name=""S1""><ConnectedAP iedName=""Feeder7"" apName=""AP1"">
+    <Address><P type=""IP"">192.0.2.10</P><P type=""OSI-PSEL"">00000009</P><P type=""OSI-SSEL"">0009</P><P type=""OSI-TSEL"">0009</P></Address>
+    <GSE ldInst=""LD0"" cbName=""gcb01""><Address><P type=""MAC-Address"">01-0C-CD-01-00-07</P></Address></GSE>
+  </ConnectedAP></SubNetwork></Communication>
+  <IED name=""Feeder7""><AccessPoint name=""AP1""><Server><LDevice inst=""LD0""><LN0 lnClass=""LLN0"" inst="""" lnType=""LLN0_T"">
+    <DataSet name=""Trips""><FCDA ldInst=""LD0"" prefix="""" lnClass=""PTRC"" lnInst=""1"" doName=""Tr"" daName=""general"" fc=""ST""/></DataSet>
+    <GSEControl name=""gcb01"" datSet=""Trips"" appID=""Feeder7_gcb01"" confRev=""3"" type=""GOOSE""/>
+  </LN0></LDevice></Server></AccessPoint></IED>
+</SCL>";
+
+        [Fact]
+        public void Iec61850ClientTakesIedAndGooseDatasetFromImportedScl()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                ProtocolConfigCtrlr pc = dc.getProtocolConfigCtrlr();
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                IEC61850ClientStation station = (IEC61850ClientStation)Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                // As the SCL import does: the file is copied into the node's folder and chosen.
+                Directory.CreateDirectory(station.SCLFileDir);
+                File.WriteAllText(station.SCLFileDir + "\\feeder.icd", Scl);
+                List<Parameter> changed;
+                cc.ModifyParameter(station.Elementkey, P(station, "SCLNAME"), "feeder.icd", out changed, UpdateType.MODIFY);
+                string ieds = string.Join(",", P(station, "IEDNAME").DisplayList.Cast<ComboBoxRange>().Select(r => r.xmlText));
+                cc.ModifyParameter(station.Elementkey, P(station, "IEDNAME"), "Feeder7", out changed, UpdateType.MODIFY);
+                // The GCB tab's add dialog offers the file's GOOSE blocks with their datasets.
+                List<GCBDetails> gcbs = station.GetAllGCBInFile();
+                using (fclsGCBTab tab = new fclsGCBTab(pc, station))
+                using (fclsGCB dialog = new fclsGCB(tab, pc, station, gcbs))
+                {
+                    dialog.cmbLogicalDevice.SelectedItem = "Feeder7LD0";
+                    dialog.cmbGCBName.SelectedItem = "gcb01";
+                    typeof(fclsGCB).GetMethod("btnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                }
+                string saved = string.Join("\n", Describe(channel));
+
+                SaveAndOpen();
+                IEC61850ClientStation opened = (IEC61850ClientStation)cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol).ChildList[0];
+                return new[] { ieds, string.Join(",", gcbs[0].datasetTags), saved, string.Join("\n", Describe(opened.Parent)),
+                    opened.GetAllGCBInFile().Single().gcbXmlName };
+            });
+            Assert.Equal("Feeder7", result[0]);
+            Assert.Equal("Feeder7LD0/PTRC1$ST$Tr$general", result[1]);
+            Assert.Contains("IPADDRESS=192.0.2.10", result[2]);
+            Assert.Contains("GCBName=Feeder7LD0/LLN0$GO$gcb01", result[2]);
+            Assert.Contains("DataSet=LLN0$Trips", result[2]);
+            Assert.Equal(result[2], result[3]);
+            Assert.Equal("Feeder7LD0/LLN0$GO$gcb01", result[4]);
+        }
+
+        [Fact]
+        public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                string protocol = ProtocolList.getProtocol("ICCP_Peer");
+                ICCPPeerChannel channel = (ICCPPeerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                string refused = string.Empty;
+                try { cc.GenerateICCPPeerNodes(channel.Elementkey); } catch (Exception ex) { refused = ex.Message; }
+                // As the channel's import menu does: the file is copied into the channel's folder
+                // and chosen, then Generate Nodes makes the server and one client a remote centre.
+                Directory.CreateDirectory(channel.ICCPDir);
+                File.WriteAllText(channel.ICCPDir + "\\centres.xml", "<ICCP><LocalControlCenter><Name>Grid_North</Name><RemoteControlCenters>" +
+                    "<RemoteControlCenter><Name>Grid_South</Name></RemoteControlCenter><RemoteControlCenter><Name>Grid_East</Name></RemoteControlCenter>" +
+                    "</RemoteControlCenters></LocalControlCenter></ICCP>");
+                List<Parameter> changed;
+                cc.ModifyParameter(channel.Elementkey, P(channel, "ICCPCON"), "centres.xml", out changed, UpdateType.MODIFY);
+                cc.GenerateICCPPeerNodes(channel.Elementkey);
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol);
+                return new[] { refused, saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.NotEqual(string.Empty, result[0]);
+            Assert.Contains("LOCNAME=Grid_North", result[1]);
+            Assert.Contains("REMNAME=Grid_South", result[1]);
+            Assert.Contains("REMNAME=Grid_East", result[1]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        /// <summary>A new project with one device, as File - New and Add Device do.</summary>
+        private static GenericObject NewDevice(out DeviceController dc)
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            NewConfiguration();
+            cc.AddConverter(ConverterList.SYNC3000S16R2);
+            GenericObject device = cc.GetAllDevices()[0];
+            dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+            return device;
+        }
+
+        /// <summary>Adds a child under the tree node of parentKey, as the tree's add menu does.</summary>
+        private static GenericObject Add(string parentKey, ElementType type, string protocol)
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            return cc.GetObject(cc.AddConverterChilds(parentKey, type, protocol).key);
+        }
+
+        /// <summary>Saves, opens the file again and returns the opened device's channel of the protocol.</summary>
+        private GenericObject SaveAndOpen(string protocol)
+        {
+            SaveAndOpen();
+            return ConfigurationController.Instance().GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
+                .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
         }
 
         private static Parameter P(GenericObject obj, string key)
