@@ -458,6 +458,42 @@ namespace EasyConnect.Tests
             Assert.Equal(result[1], result[2]);
         }
 
+        [Fact]
+        public void GooseSubscriberRowsAndDatasetOpenAsSaved()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                string protocol = ProtocolList.getProtocol("IEC61850_Server");
+                GenericObject channel = Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station subscriber = (Station)Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                cc.AddConverterChilds(subscriber.Elementkey, ElementType.Profile, protocol);
+                List<Parameter> changed;
+                Row row = dc.CreateNewProfileRow(subscriber.Elementkey, false);
+                PickFirst(row, "TYPE");
+                row.ModifyParameter(P(row, "TAG1"), "LD0/MMXU1$MX$TotW", out changed, UpdateType.MODIFY);
+                row.ModifyParameter(P(row, "QUALITY"), "1", out changed, UpdateType.MODIFY);
+                row.ModifyParameter(P(row, "TIME"), "0", out changed, UpdateType.MODIFY);
+                row.generateDefLogicName(subscriber);
+                dc.SaveProfileRow(subscriber.Elementkey, row, false);
+                // As the subscriber's GCB dialog does: the block lists the row's tags as its dataset.
+                GCB gcb = (GCB)dc.CreateElement(subscriber, ElementType.GCB);
+                foreach (string key in new[] { "GCB_DOM", "DISPLAY_GCB_NAME", "MAC", "DISPLAY_DAT_SET" })
+                    gcb.ModifyParameter(P(gcb, key), key == "MAC" ? "01-0C-CD-01-00-07" : "Feeder7", out changed, UpdateType.MODIFY);
+                gcb.DatasetTags.Add(P(row, "TAG1").XmlInnerText);
+                gcb.DatasetTags.Add(P(row, "TAG2").XmlInnerText);
+                dc.SaveElement(subscriber, gcb, false);
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol);
+                return new[] { saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.Contains("tags=LD0/MMXU1$MX$TotW;LD0/MMXU1$MX$TotW$q", result[0]);
+            Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
+        }
+
         /// <summary>A new project with one device, as File - New and Add Device do.</summary>
         private static GenericObject NewDevice(out DeviceController dc)
         {
@@ -482,6 +518,28 @@ namespace EasyConnect.Tests
             SaveAndOpen();
             return ConfigurationController.Instance().GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).ChildList
                 .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == protocol);
+        }
+
+        /// <summary>
+        /// Picks the first choice the grid offers for each key, in order, as a user does in the
+        /// add-row dialog.
+        /// </summary>
+        private static void PickFirst(GenericObject obj, params string[] keys)
+        {
+            foreach (string key in keys.Where(k => P(obj, k).DisplayList.Count > 0))
+            {
+                List<Parameter> changed;
+                obj.ModifyParameter(P(obj, key), ((ComboBoxRange)P(obj, key).DisplayList[0]).xmlText, out changed, UpdateType.MODIFY);
+            }
+        }
+
+        /// <summary>
+        /// GOOSE blocks of publishers and subscribers are named by number only in memory (the file
+        /// holds their block names, and opening numbers them all 0).
+        /// </summary>
+        private static string WithoutGcbNames(string described)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(described, @"GCB Gcb_\d+:", "GCB:");
         }
 
         private static Parameter P(GenericObject obj, string key)
