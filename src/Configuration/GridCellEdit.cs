@@ -12,10 +12,15 @@ namespace EasyConnect.Configuration
     {
         private bool textEdited;
 
-        /// <summary>Called as the grid shows its editing control for a cell.</summary>
+        /// <summary>
+        /// Called as the grid shows its editing control for a cell. Mono at times raises the event
+        /// with no control (seen in the routing pop-up's grid): there is no text to watch then.
+        /// </summary>
         public void Watch(Control editingControl)
         {
             textEdited = false;
+            if (editingControl == null)
+                return;
             editingControl.TextChanged -= OnTextChanged;
             editingControl.TextChanged += OnTextChanged;
         }
