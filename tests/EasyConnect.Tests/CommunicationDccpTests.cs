@@ -2,10 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using EasyConnect.AppWrapper.Communication.DCCP;
+using EasyConnect.AppWrapper.Communication.REST;
+using EasyConnect.LicenseMangmnt;
+using EasyConnect.UserManagement.Controller;
 using EasyConnect.Communication;
 using EasyConnect.Communication.DCCP;
+using EasyConnect.Communication.DCCP.InternalLog;
 using EasyConnect.GlobalData;
 using Stubs.Device;
 using Xunit;
@@ -16,6 +24,7 @@ namespace EasyConnect.Tests
     /// The device jobs over DCCP against the gateway stand-in on 127.0.0.1 (the configurator's own
     /// ports, so these tests share one class and run one after another).
     /// </summary>
+    [Collection("Communication")]
     public class CommunicationDccpTests : IDisposable
     {
         private readonly GatewayDevice device;
@@ -217,6 +226,132 @@ namespace EasyConnect.Tests
             finally
             {
                 ctrl.DisConnect(consett);
+            }
+        }
+
+        [Fact]
+        public void InternalAndCipLogsAreSavedFromTheDevice()
+        {
+            device.Files[GatewayDevice.INTERNAL_LOG_PATH + "/SYNCLog.txt"] = Encoding.ASCII.GetBytes("sync log");
+            using (var internalLog = new fclsInternalLog(null))
+            {
+                CommunicationForms.Field<Control>(internalLog, "ipConnect").Text = "127.0.0.1";
+                CommunicationForms.Field<TextBox>(internalLog, "txtBxFile").Text = temp;
+                var shown = CommunicationForms.Click(internalLog, "btnGetLog_Click");
+                Assert.Contains("FirmwareLog.txt , SYNCLog.txt", Assert.Single(shown));
+            }
+            Assert.Equal("sync log", File.ReadAllText(Path.Combine(temp, "SYNCLog.txt")));
+
+            using (var cipLog = new fclsCIPLog("", ButtonID.VELDARIO_GET_CIPLOG))
+            {
+                CommunicationForms.Field<TextBox>(cipLog, "txtFolder").Text = temp;
+                CommunicationForms.Field<TextBox>(cipLog, "txtIPAddress").Text = "127.0.0.1";
+                CommunicationForms.Field<DateTimePicker>(cipLog, "dtpStart").Value = new DateTime(2025, 1, 2);
+                CommunicationForms.Click(cipLog, "btnOK_Click");
+            }
+            Assert.StartsWith("CIP log 2025-1-2 to", File.ReadAllText(Path.Combine(temp, "CIPLog.txt")));
+        }
+
+        /// <summary>
+        /// The KSGL models take their image by FTP on the standard port: a small FTP server of
+        /// the test (sign-in, passive mode, STOR) keeps what the controller stores.
+        /// </summary>
+        [Fact]
+        public void KsglImageGoesUpByFtpWithTheLinksUser()
+        {
+            string image = Path.Combine(temp, "ksgl.img");
+            File.WriteAllBytes(image, new byte[] { 1, 2, 3, 4, 5 });
+            string user = null;
+            byte[] stored = null;
+            var listener = new TcpListener(IPAddress.Loopback, 21);
+            listener.Start();
+            new Thread(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+                    var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                    TcpListener data = null;
+                    writer.WriteLine("220 ready");
+                    for (string line; (line = reader.ReadLine()) != null;)
+                    {
+                        string word = line.Split(' ')[0].ToUpperInvariant(), arg = line.Substring(Math.Min(line.Length, word.Length + 1));
+                        if (word == "USER") { user = arg; writer.WriteLine("331 password"); }
+                        else if (word == "PASS") writer.WriteLine(arg == "secret" ? "230 signed in" : "530 refused");
+                        else if (word == "PWD") writer.WriteLine("257 \"/\"");
+                        else if (word == "PASV")
+                        {
+                            data = new TcpListener(IPAddress.Loopback, 0);
+                            data.Start();
+                            int port = ((IPEndPoint)data.LocalEndpoint).Port;
+                            writer.WriteLine("227 Entering Passive Mode (127,0,0,1," + port / 256 + "," + port % 256 + ")");
+                        }
+                        else if (word == "STOR")
+                        {
+                            writer.WriteLine("150 open");
+                            var got = new MemoryStream();
+                            using (var d = data.AcceptTcpClient())
+                                d.GetStream().CopyTo(got);
+                            stored = got.ToArray();
+                            writer.WriteLine("226 stored " + arg);
+                        }
+                        else if (word == "QUIT") { writer.WriteLine("221 bye"); return; }
+                        else writer.WriteLine("200 ok");
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var consett = new ConnectionSettings("127.0.0.1", true, true, true, ConverterList.KSGL_S) { username = "admin", password = "secret" };
+                new DCCPCommnController().UpdateByFTP(consett, image, false);
+                Assert.Equal("admin", user);
+                Assert.Equal(File.ReadAllBytes(image), stored);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        /// <summary>The cloud (REST) exchange needs a verified cloud licence; without one nothing is fetched.</summary>
+        [Fact]
+        public void CloudFileIsRefusedWithoutAVerifiedCloudLicence()
+        {
+            ApplicationData.usrMgmtController = new UserManagementContoller();
+            Assert.False(ApplicationData.usrMgmtController.isLicensedUser("Admin", "Admin"));
+            ApplicationData.currentUserLicense = new UserLicense("Admin", "Admin", null, 1);
+            Assert.Null(ApplicationData.currentUserLicense.defaultCloudLicns.cert);
+            Assert.ThrowsAny<Exception>(() => new RESTCommnWrapper().getFilefromCloud(1));
+        }
+
+        [Fact]
+        public void ApplyConfigurationAndDatabaseDeleteReachTheDevice()
+        {
+            foreach (ButtonID job in new[] { ButtonID.VELDARIO_APPLY_CONFIG, ButtonID.VELDARIO_DB_DELETE })
+            {
+                using (var form = new fclsRestartConfigurator("", job))
+                {
+                    form.txtIPAddress.Text = "127.0.0.1";
+                    Assert.Empty(CommunicationForms.Click(form, "btnOK_Click"));
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                Assert.Contains(((byte)job).ToString(), device.Commands);
+            }
+        }
+
+        [Fact]
+        public void SyncDbMonitorListsTheDevicesPointsAfterSignIn()
+        {
+            using (var monitor = new fclsDBMonitor(null, null))
+            {
+                monitor.Show();
+                monitor.txtIPAddress.Text = "127.0.0.1";
+                CommunicationForms.Answer(monitor, monitor.btnStart.PerformClick);
+                Assert.True(monitor.dgvDB.Rows.Count == 2, monitor.lblStatus.Text);
+                Assert.Equal(new[] { "DI_1", "AI_1" }, monitor.dgvDB.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal("42.5", monitor.dgvDB.Rows[1].Cells[1].Value);
+                monitor.btnStop.PerformClick();
+                Assert.Equal("Stopped.", monitor.lblStatus.Text);
             }
         }
     }

@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EasyConnect.AppWrapper.Communication.DCCP;
+using EasyConnect.Communication.DCCP;
+using EasyConnect.Configuration;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.GeneralForms;
+using EasyConnect.GlobalData;
+using EasyConnect.UserInterface.Communication.DCCP.PacketCapture;
+using Stubs.Device;
+using Xunit;
+using static EasyConnect.Tests.CommunicationForms;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>The device tests share the configurator's fixed DCCP ports: one collection, run alone.</summary>
+    [CollectionDefinition("Communication", DisableParallelization = true)]
+    public class CommunicationCollection
+    {
+    }
+
+    /// <summary>Drives the communication forms as the user does.</summary>
+    internal static class CommunicationForms
+    {
+        internal static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Runs a handler of the form: the device sign-in it opens is answered with the stand-in's
+        /// (or any) user, a question is answered Yes, each other message box is closed, and a
+        /// dialog left open after 20 s is closed. Returns the message boxes' texts.
+        /// </summary>
+        internal static List<string> Click(object form, string handler)
+        {
+            return Answer(form, () => form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
+        }
+
+        /// <summary>Runs the action on the form as Click does.</summary>
+        internal static List<string> Answer(object form, Action action)
+        {
+            List<string> texts = new List<string>();
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            HashSet<Form> answered = new HashSet<Form>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != form).ToList())
+                    {
+                        if (box is fclsAuthenticateRoute && DateTime.Now < deadline && answered.Add(box))
+                        {
+                            // The sign-in may run on a worker's thread: it is answered on its own.
+                            box.BeginInvoke((Action)(() =>
+                            {
+                                FieldInfo[] fields = typeof(fclsAuthenticateRoute).GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
+                                ((TextBox)fields.Single(f => f.Name == "txtBxUserName").GetValue(box)).Text = "admin";
+                                ((TextBox)fields.Single(f => f.Name == "txtBxPassword").GetValue(box)).Text = "secret";
+                                typeof(fclsAuthenticateRoute).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, EventArgs.Empty });
+                            }));
+                            continue;
+                        }
+                        Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        if (yes != null && DateTime.Now < deadline && answered.Add(box))
+                        {
+                            texts.Add(text(box));
+                            box.BeginInvoke((Action)yes.PerformClick);
+                            continue;
+                        }
+                        if (answered.Contains(box) && DateTime.Now < deadline)
+                            continue;
+                        texts.Add(text(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        /// <summary>Mono's message box draws its text and keeps it in a field of its own.</summary>
+        private static string text(Form box)
+        {
+            return string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+        }
+
+        internal static void PumpUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The device jobs that need the project (its devices, channels and settings), run on the
+    /// main window's thread against the gateway stand-in on 127.0.0.1.
+    /// </summary>
+    [Collection("Communication")]
+    public class CommunicationWindowTests : IClassFixture<MainWindowFixture>, IDisposable
+    {
+        private readonly MainWindowHost window;
+        private readonly GatewayDevice device;
+
+        public CommunicationWindowTests(MainWindowFixture fixture)
+        {
+            window = fixture.Host;
+            device = new GatewayDevice("127.0.0.1", 2500, 2501, 15683, 14712);
+            device.Start();
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+        }
+
+        [Fact]
+        public void SettingsPackagesGoToTheDevicesSystemFolders()
+        {
+            string done = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP);
+                try
+                {
+                    var items = new Dictionary<string, bool> { { "SNMP Settings", true } };
+                    var settings = new Dictionary<string, string>
+                    {
+                        { "ipAddress", "127.0.0.1" }, { "selDev", ConverterList.SYNC211.ToString() },
+                        { "devID", KeyGenerator.GetDeviceID(conv.Elementkey) }, { "elementKey", conv.Elementkey }
+                    };
+                    var down = new CommParams { funcType = FUNCType.Download, paramlist = new object[] { new DownloadParams(items, settings, null, default(UpdatePacakgeInfo), null) } };
+                    return new DCCPCommnWrapper().downloadFunc(down, false).ToString();
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.True(device.Files.ContainsKey("/etc/snmp/snmpd.conf"), done + " / " + string.Join(",", device.Files.Keys));
+            Assert.Contains("syslocation", System.Text.Encoding.ASCII.GetString(device.Files["/etc/snmp/snmpd.conf"]));
+        }
+
+        [Fact]
+        public void TrafficMonitorListsThePacketsOfTheChosenChannel()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                fclsDiagnostics monitor = new fclsDiagnostics(conv);
+                try
+                {
+                    monitor.Show();
+                    Field<Control>(monitor, "ipConnect").Text = "127.0.0.1";
+                    Field<CheckBox>(monitor, "chkBxChannel1").Checked = true;
+                    Field<ComboBox>(monitor, "cmbChannel1").SelectedIndex = 0;
+                    List<string> boxes = Click(monitor, "btnStartStopLog_Click");
+                    ListBox packets = Field<ListBox>(monitor, "lstBxChannel1");
+                    PumpUntil(() => packets.Items.Count > 0);
+                    string first = packets.Items.Count > 0 ? Convert.ToString(packets.Items[0]) : "none";
+                    Click(monitor, "btnStartStopLog_Click");
+                    return new[] { first, string.Join("|", boxes) };
+                }
+                finally
+                {
+                    monitor.Close();
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.True(shown[0].Contains("01 03 00 00 00 0A"), string.Join(" / ", shown));
+        }
+
+        [Fact]
+        public void PacketCaptureStartsAndStopsOnTheChosenPort()
+        {
+            device.Model = "SYNC211";
+            string[] shown = window.RunJob(() =>
+            {
+                using (fclsEthPacketCapture capture = new fclsEthPacketCapture(null))
+                {
+                    Field<Control>(capture, "ipConnect").Text = "127.0.0.1";
+                    Field<ComboBox>(capture, "cmbBxDevModels").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
+                    Field<Control>(capture, "textCaptureSize").Text = "100";
+                    Field<Control>(capture, "textCapturePeriod").Text = "60";
+                    return Click(capture, "buttonStart_Click").Concat(Click(capture, "btnStop_Click")).ToArray();
+                }
+            });
+
+            Assert.Equal(2, shown.Length);
+            Assert.Contains("Started Successfully", shown[0]);
+            Assert.Contains("Stopped Successfully", shown[1]);
+            Assert.False(device.PacketCaptureRunning);
+            Assert.Equal(2, device.Commands.Count(c => c == ((byte)ButtonID.VELDARIO_ETH_PACKET_CAPTURE).ToString()));
+        }
+
+        [Fact]
+        public void ResetSettingsAsksTheDeviceToDropTheTickedPackages()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                using (var reset = new EasyConnect.UserInterface.Communication.DCCP.ResetSettings.fclsResetSettings(string.Empty))
+                {
+                    IntPtr shown = reset.Handle;
+                    Field<Control>(reset, "ipAddrConnect").Text = "127.0.0.1";
+                    Field<ComboBox>(reset, "cmbDeviceModel").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
+                    Field<CheckBox>(reset, "chkSNMPSettings").Checked = true;
+                    return Click(reset, "btnReset_Click").ToArray();
+                }
+            });
+
+            Assert.Contains(Resource.deviceisabouttorestart, Assert.Single(shown));
+            Assert.Contains(((byte)ButtonID.VELDARIO_RESET_SETTINGS).ToString(), device.Commands);
+        }
+
+        [Fact]
+        public void FirmwareUpdateSendsTheGpcImageAfterSignIn()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                string gpc = Path.Combine(Path.GetTempPath(), "CommunicationFirmware", "gpc");
+                Directory.CreateDirectory(Path.GetDirectoryName(gpc));
+                File.WriteAllText(gpc, "firmware image");
+                using (var update = new fclsUpdateConfigurator(string.Empty, ButtonID.VELDARIO_UPDATE))
+                {
+                    Field<Control>(update, "ipConnect").Text = "127.0.0.1";
+                    Field<ComboBox>(update, "cmbBxDevModels").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
+                    Field<CheckBox>(update, "checkBoxGPC").Checked = true;
+                    Field<Control>(update, "textBoxGPC").Text = gpc;
+                    return Click(update, "buttonUpdateOK_Click").ToArray();
+                }
+            });
+
+            Assert.Equal(2, shown.Length);
+            Assert.Equal("firmware image", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/update/gpc/gpc"]));
+        }
+
+        [Fact]
+        public void IPConfigurationSetsTheAddressOfTheChosenInterface()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                using (var config = new fclsIPConfigurator(EasyConnect.Communication.CommnSettingsController.Instance()))
+                {
+                    Field<Control>(config, "ipAddrConnect").Text = "127.0.0.1";
+                    Field<Control>(config, "ipAddressIP").Text = "127.0.0.3";
+                    Field<Control>(config, "ipAddressSubnetMask").Text = "255.0.0.0";
+                    Field<Control>(config, "ipAddressGateway").Text = "127.0.0.1";
+                    return Click(config, "btnSave_Click").Concat(new[] { config.DialogResult.ToString() }).ToArray();
+                }
+            });
+
+            Assert.Equal(DialogResult.OK.ToString(), shown.Last());
+            Assert.Equal(new[] { "eth0", "127.0.0.3", "255.0.0.0" }, new[] { device.Interfaces[0].Name, device.Interfaces[0].IP, device.Interfaces[0].Mask });
+        }
+    }
+}
