@@ -182,7 +182,7 @@ namespace EasyConnect.Communication.DCCP
 
                 // The display name is mapped back to an enum name. If no enum member matches,
                 // Enum.Parse throws, and the caller's catch shows the message.
-                ConverterList selectedConv = (ConverterList)Enum.Parse(typeof(ConverterList), GenericFunctions.GetModelfromDisplayName(cmbBxDevModels.Text));
+                ConverterList selectedConv = (ConverterList)Enum.Parse(typeof(ConverterList), ApplicationData.updatedConvList[cmbBxDevModels.Text].ToString());
 
                 // The log type must be supported by the chosen model. The same check is made for
                 // VPN below.
@@ -264,7 +264,7 @@ namespace EasyConnect.Communication.DCCP
                     if (!validateForm())
                         return;
 
-                    ConverterList model = (ConverterList)Enum.Parse(typeof(ConverterList), GenericFunctions.GetModelfromDisplayName(cmbBxDevModels.Text));
+                    ConverterList model = (ConverterList)Enum.Parse(typeof(ConverterList), ApplicationData.updatedConvList[cmbBxDevModels.Text].ToString());
 
                     string Path = String.Empty;
                     LogTypes logtype = LogTypes.NOT_DEFINED;
@@ -416,7 +416,7 @@ namespace EasyConnect.Communication.DCCP
                     if (!validateForm())
                         return;
 
-                    ConverterList model = (ConverterList)Enum.Parse(typeof(ConverterList), GenericFunctions.GetModelfromDisplayName(cmbBxDevModels.Text));
+                    ConverterList model = (ConverterList)Enum.Parse(typeof(ConverterList), ApplicationData.updatedConvList[cmbBxDevModels.Text].ToString());
 
                     LogTypes logtype = LogTypes.NOT_DEFINED;
                     // cmbLog is a drop-down list holding only the two constants, and validation
