@@ -268,5 +268,27 @@ namespace EasyConnect.Tests
             Assert.Equal(DialogResult.OK.ToString(), shown.Last());
             Assert.Equal(new[] { "eth0", "127.0.0.3", "255.0.0.0" }, new[] { device.Interfaces[0].Name, device.Interfaces[0].IP, device.Interfaces[0].Mask });
         }
+
+        [Fact]
+        public void GeneralLogIsStartedOnTheDeviceAndSavedHere()
+        {
+            string saved = window.RunJob(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "CommunicationGenLog", "dialup.txt");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                List<string> shown = new List<string>();
+                using (var genLog = new fclsGenLog(string.Empty))
+                {
+                    Field<Control>(genLog, "ipConnect").Text = "127.0.0.1";
+                    Field<ComboBox>(genLog, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("SYNC211");
+                    Field<Control>(genLog, "txtBxFile").Text = file;
+                    shown.AddRange(Click(genLog, "btnStart_Click"));
+                    shown.AddRange(Click(genLog, "btnGetLog_Click"));
+                }
+                return File.Exists(file) ? File.ReadAllText(file) : "not saved: " + string.Join(" / ", shown);
+            });
+
+            Assert.StartsWith("log started", saved);
+        }
     }
 }
