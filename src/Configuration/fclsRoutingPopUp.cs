@@ -246,7 +246,8 @@ namespace EasyConnect.Configuration
                 EasyConnectObjects.Parameter temp = (EasyConnectObjects.Parameter)dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag;
                 cellEdit.Watch(e.Control);
 
-                if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
+                // Mono may raise this event without an editing control.
+                if (e.Control != null && e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                 }
             }
