@@ -941,8 +941,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
         private void fclsSYNC1811Params_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A close by the user, such as the title bar close button, removes the device element
-            // in the same way Cancel does.
-            if (e.CloseReason == CloseReason.UserClosing && currentDevice != null)
+            // in the same way Cancel does. Mono reports the close that OK (and Back's Retry) asks
+            // for as a user close too: that one keeps the device.
+            if (e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.OK && DialogResult != DialogResult.Retry && currentDevice != null)
                 configCtrl.DeleteElement(currentDevice.Elementkey);
         }
     }

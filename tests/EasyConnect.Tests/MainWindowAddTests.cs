@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.GlobalData;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>A SYNC1811 added through its selector and parameter dialogs.</summary>
+    public partial class MainWindowHost
+    {
+        /// <summary>
+        /// Adds a SYNC1811: Next in the selector, then in the parameter dialog types the device
+        /// name "Pump7" (moving on to another row), Next and OK. The result: the tree nodes under
+        /// the new device and the message boxes closed on the way.
+        /// </summary>
+        public string[] AddSync1811()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                bool typed = false, next = false;
+                return Answered(f =>
+                {
+                    if (f is fclsSYNC1811Selector)
+                    {
+                        // Not counted as a pending press: its click holds the parameter dialog.
+                        if (!next)
+                            f.BeginInvoke((Action)f.Controls.OfType<Button>().First(b => b.Text == "Next").PerformClick);
+                        return next = true;
+                    }
+                    if (!(f is fclsSYNC1811Params))
+                        return false;
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgvCommonParams", true)[0];
+                    if (!typed)
+                    {
+                        typed = true;
+                        int row = grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == Converter.CONVERTER_NAME).Index;
+                        Later(f, () =>
+                        {
+                            grid.Focus();
+                            grid.CurrentCell = grid.Rows[row].Cells[1];
+                            grid.BeginEdit(true);
+                            grid.EditingControl.Text = "Pump7";
+                            grid.CurrentCell = grid.Rows[row == 0 ? 1 : 0].Cells[1];
+                        });
+                    }
+                    Press((Button)f.Controls.Find("btnOK", true)[0]);
+                    return true;
+                }, () =>
+                {
+                    string key = cc.AddConverter(ConverterList.SYNC1811);
+                    GenericObject conv = cc.GetConverterObj(key);
+                    if (conv == null)
+                        return new[] { "device " + key + " removed", "" };
+                    TreeNode device = Node(conv.Elementkey);
+                    List<string> nodes = new List<string>();
+                    if (device != null)
+                        foreach (TreeNode n in device.Nodes)
+                            nodes.Add(n.Text + "(" + n.Nodes.Count + ")");
+                    string name = device == null ? "no node" : device.Text;
+                    cc.DeleteElement(conv.Elementkey);
+                    return new[] { name, string.Join(",", nodes) };
+                });
+            });
+        }
+    }
+
+    public class MainWindowAddTests : IClassFixture<MainWindowFixture>
+    {
+        private readonly MainWindowHost window;
+
+        public MainWindowAddTests(MainWindowFixture fixture)
+        {
+            window = fixture.Host;
+        }
+
+        [Fact]
+        public void Sync1811IsAddedThroughItsSelectorWithItsTreeNodes()
+        {
+            Assert.Equal(new[] { "Pump7 : SYNC1811-M3", "Device Settings(1)", "" }, window.AddSync1811());
+        }
+    }
+}
