@@ -363,13 +363,15 @@ namespace EasyConnect.Configuration
                     else
                         fclsRoutingTable.addRoute(routeObj);
                 }
-                // Both paths end by disposing the form, so OK always closes the dialog, whether
-                // the route was stored, rejected as a duplicate, or an exception was thrown.
-                this.Dispose();//to close the popup
+                // Both paths end by closing the form (its FormClosing disposes it), so OK always
+                // closes the dialog, whether the route was stored, rejected as a duplicate, or an
+                // exception was thrown. Under Mono a modal dialog disposed outright leaves the
+                // routing table disabled, so its Save could not be pressed.
+                this.Close();//to close the popup
             }
             catch (Exception)
             {
-                this.Dispose();//to close the popup
+                this.Close();//to close the popup
             }
         }
 

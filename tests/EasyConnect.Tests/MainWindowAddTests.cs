@@ -7,11 +7,13 @@ using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.GlobalData;
+using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
+using Stubs.Device;
 using Xunit;
 
 namespace EasyConnect.Tests
 {
-    /// <summary>A SYNC1811 added through its selector and parameter dialogs.</summary>
+    /// <summary>A SYNC1811 added through its selector and parameter dialogs; a route added through the routing pop-up.</summary>
     public partial class MainWindowHost
     {
         /// <summary>
@@ -71,6 +73,60 @@ namespace EasyConnect.Tests
         }
     }
 
+    public partial class MainWindowHost
+    {
+        /// <summary>
+        /// Opens the routing table of the gateway stand-in on 127.0.0.2 as the connect form does,
+        /// adds a route through the routing pop-up (typing metric 4 and IP 198.51.100.9 in its
+        /// grid, then OK) and saves the table. The result: the device's routes, then the message
+        /// boxes closed on the way.
+        /// </summary>
+        public string[] RoutingPopUp()
+        {
+            return Run(() =>
+            {
+                GatewayDevice device = new GatewayDevice("127.0.0.2", 2500, 2501, 25683, 24712) { UserName = "admin", Password = "secret" };
+                device.Start();
+                bool typed = false;
+                try
+                {
+                    return Answered(f =>
+                    {
+                        if (!(f is fclsRoutingPopUp) || typed)
+                            return f is fclsRoutingPopUp;
+                        typed = true;
+                        DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                        Func<string, int> row = key => grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == key).Index;
+                        Later(f, () =>
+                        {
+                            grid.Focus();
+                            foreach (string[] typing in new[] { new[] { "Metric", "4" }, new[] { "IP", "198.51.100.9" } })
+                            {
+                                grid.CurrentCell = grid.Rows[row(typing[0])].Cells[1];
+                                grid.BeginEdit(true);
+                                grid.EditingControl.Text = typing[1];
+                            }
+                            grid.CurrentCell = grid.Rows[row("Gateway")].Cells[1];
+                        });
+                        Press((Button)f.Controls.Find("btnOK", true)[0]);
+                        return true;
+                    }, () =>
+                    {
+                        fclsRoutingTable table = new fclsRoutingTable(null, ConverterList.SYNC211, "127.0.0.2", true, "admin", "secret");
+                        table.Show();
+                        ((Button)table.Controls.Find("btnAdd", true)[0]).PerformClick();
+                        ((Button)table.Controls.Find("btnSave", true)[0]).PerformClick();
+                        return device.Routes.Select(r => (r.Host ? "-host " : "-net ") + r.IP + " dev " + r.Device + " metric " + r.Metric).ToArray();
+                    });
+                }
+                finally
+                {
+                    device.Dispose();
+                }
+            });
+        }
+    }
+
     public class MainWindowAddTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowHost window;
@@ -84,6 +140,12 @@ namespace EasyConnect.Tests
         public void Sync1811IsAddedThroughItsSelectorWithItsTreeNodes()
         {
             Assert.Equal(new[] { "Pump7 : SYNC1811-M3", "Device Settings(1)", "" }, window.AddSync1811());
+        }
+
+        [Fact]
+        public void RouteTypedInTheRoutingPopUpIsSentToTheDeviceOnSave()
+        {
+            Assert.Equal(new[] { "-host 198.51.100.9 dev eth0 metric 4", "Routing table is empty ." }, window.RoutingPopUp());
         }
     }
 }
