@@ -17,6 +17,22 @@ namespace EasyConnect.Tests
     public partial class MainWindowHost
     {
         /// <summary>
+        /// Types values in the value cells of a parameter grid (row, text, row, text, ...) as a
+        /// user does, then moves on to the row given first so the last edit is left too.
+        /// </summary>
+        private static void Type(DataGridView grid, int leaveTo, params object[] rowsAndTexts)
+        {
+            grid.Focus();
+            for (int i = 0; i < rowsAndTexts.Length; i += 2)
+            {
+                grid.CurrentCell = grid.Rows[(int)rowsAndTexts[i]].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = (string)rowsAndTexts[i + 1];
+            }
+            grid.CurrentCell = grid.Rows[leaveTo].Cells[1];
+        }
+
+        /// <summary>
         /// Adds a SYNC1811: Next in the selector, then in the parameter dialog types the device
         /// name "Pump7" (moving on to another row), Next and OK. The result: the tree nodes under
         /// the new device and the message boxes closed on the way.
@@ -43,14 +59,7 @@ namespace EasyConnect.Tests
                     {
                         typed = true;
                         int row = grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == Converter.CONVERTER_NAME).Index;
-                        Later(f, () =>
-                        {
-                            grid.Focus();
-                            grid.CurrentCell = grid.Rows[row].Cells[1];
-                            grid.BeginEdit(true);
-                            grid.EditingControl.Text = "Pump7";
-                            grid.CurrentCell = grid.Rows[row == 0 ? 1 : 0].Cells[1];
-                        });
+                        Later(f, () => Type(grid, row == 0 ? 1 : 0, row, "Pump7"));
                     }
                     Press((Button)f.Controls.Find("btnOK", true)[0]);
                     return true;
@@ -71,10 +80,7 @@ namespace EasyConnect.Tests
                 });
             });
         }
-    }
 
-    public partial class MainWindowHost
-    {
         /// <summary>
         /// Opens the routing table of the gateway stand-in on 127.0.0.2 as the connect form does,
         /// adds a route through the routing pop-up (typing metric 4 and IP 198.51.100.9 in its
@@ -97,17 +103,7 @@ namespace EasyConnect.Tests
                         typed = true;
                         DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
                         Func<string, int> row = key => grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == key).Index;
-                        Later(f, () =>
-                        {
-                            grid.Focus();
-                            foreach (string[] typing in new[] { new[] { "Metric", "4" }, new[] { "IP", "198.51.100.9" } })
-                            {
-                                grid.CurrentCell = grid.Rows[row(typing[0])].Cells[1];
-                                grid.BeginEdit(true);
-                                grid.EditingControl.Text = typing[1];
-                            }
-                            grid.CurrentCell = grid.Rows[row("Gateway")].Cells[1];
-                        });
+                        Later(f, () => Type(grid, row("Gateway"), row("Metric"), "4", row("IP"), "198.51.100.9"));
                         Press((Button)f.Controls.Find("btnOK", true)[0]);
                         return true;
                     }, () =>
@@ -127,15 +123,8 @@ namespace EasyConnect.Tests
         }
     }
 
-    public class MainWindowAddTests : IClassFixture<MainWindowFixture>
+    public partial class MainWindowMenuTests
     {
-        private readonly MainWindowHost window;
-
-        public MainWindowAddTests(MainWindowFixture fixture)
-        {
-            window = fixture.Host;
-        }
-
         [Fact]
         public void Sync1811IsAddedThroughItsSelectorWithItsTreeNodes()
         {

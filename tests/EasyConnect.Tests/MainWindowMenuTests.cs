@@ -93,14 +93,7 @@ namespace EasyConnect.Tests
                     point = (Row)typeof(fclsFRTUPopUp).GetField("currentRow", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                     DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
                     int row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Tag is Parameter && ((Parameter)r.Tag).Key == "DBTIME").Index;
-                    Later(f, () =>
-                    {
-                        grid.Focus();
-                        grid.CurrentCell = grid.Rows[row].Cells[1];
-                        grid.BeginEdit(true);
-                        grid.EditingControl.Text = "100";
-                        grid.CurrentCell = grid.Rows[row == 0 ? 1 : 0].Cells[1];
-                    });
+                    Later(f, () => Type(grid, row == 0 ? 1 : 0, row, "100"));
                     Press((Button)f.Controls.Find("btnOK", true)[0]);
                     Press((Button)f.Controls.Find("btnClose", true)[0]);
                     return true;
@@ -326,7 +319,7 @@ namespace EasyConnect.Tests
         }
     }
 
-    public class MainWindowMenuTests : IClassFixture<MainWindowFixture>
+    public partial class MainWindowMenuTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowHost window;
 
