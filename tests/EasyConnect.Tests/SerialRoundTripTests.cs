@@ -7,6 +7,7 @@ using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -95,6 +96,83 @@ namespace EasyConnect.Tests
             return Value(station, "NOOFDIGI") + "/" + Value(station, "NOOFANLG") + ": " + string.Join(",", station.ChildList
                 .Where(c => c.ElementType == ElementType.DIGITALPOINT || c.ElementType == ElementType.ANALOGPOINT)
                 .Select(c => ((Parameter)c.Parameters.Values.Cast<Parameter>().First(p => p.RowColIndex == 0)).CellValue));
+        }
+
+        /// <summary>
+        /// A new child of the type under parent, made as the station's add dialogs make it.
+        /// </summary>
+        private static GenericObject NewChild(GenericObject parent, string type)
+        {
+            ObjectController oc = ObjectController.Instance();
+            Station station = parent as Station;
+            int associations = parent.ChildList.Count(c => c.ElementType == ElementType.Association);
+            switch (type)
+            {
+                case "Association": return oc.CreateAssociation(parent.ProtocolType, station.GetNextAssociationNo(), associations + 1);
+                case "Object": return oc.CreateObject(station, parent.ProtocolType, station.GetNextObjectNo(), associations);
+                case "CaptureObject": return oc.CreateCaptureObject(parent.ProtocolType, ((DLMSSlaveObjects)parent).GetNextCaptureObjectNo());
+                case "Sap": return oc.CreateSAPObject(parent.ProtocolType, ((DLMSSlaveObjects)parent).GetNextSAPNo());
+                case "Schedule": return oc.CreateSchedule(parent.ProtocolType, station.GetNextScheduleNo());
+                case "Transfer": return oc.CreateTask((Schedule)parent, parent.ProtocolType, ((Schedule)parent).GetNextTaskNo());
+                case "Trigger": return oc.CreateTrigger(parent.ProtocolType, station.GetNextTriggerNo());
+                default: return oc.CreateTriggerAction(parent.ProtocolType, ((Trigger)parent).GetNextTriggerActionNo());
+            }
+        }
+
+        private static readonly MethodInfo EditAll = typeof(ProtocolsRoundTripTests).GetMethod("EditAll", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly MethodInfo Describe = typeof(ProtocolsRoundTripTests).GetMethod("Describe", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private static string Described(GenericObject obj)
+        {
+            return string.Join("\n", (IEnumerable<string>)Describe.Invoke(null, new object[] { obj }));
+        }
+
+        /// <summary>
+        /// Each child (a path of types, the first under the station) is made, edited and saved
+        /// under its parent as the station's tabs and their dialogs do; the project is saved and
+        /// opened again.
+        /// </summary>
+        [Theory]
+        [InlineData("DLMSSlave", "SlaveStation", "Association,Object,Object/CaptureObject,Object/Sap")]
+        [InlineData("FileTransfer_Master", "MasterStation", "Schedule,Schedule/Transfer")]
+        [InlineData("FileTransfer_Slave", "SlaveStation", "Schedule")]
+        [InlineData("SPA_Master", "MasterStation", "Trigger,Trigger/TriggerAction")]
+        [InlineData("Modbus_RTU_Master", "MasterStation", "Trigger/TriggerAction")]
+        public void StationChildrenOpenAsSaved(string protocolType, string stationType, string children)
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation(protocolType, (ElementType)Enum.Parse(typeof(ElementType), stationType));
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(station.Elementkey));
+                Dictionary<string, GenericObject> made = new Dictionary<string, GenericObject>();
+                List<string> edited = new List<string>();
+                foreach (string path in children.Split(','))
+                {
+                    string[] types = path.Split('/');
+                    GenericObject parent = station;
+                    if (types.Length == 2)
+                    {
+                        if (!made.ContainsKey(types[0]))
+                        {
+                            made[types[0]] = NewChild(station, types[0]);
+                            dc.SaveElement(station, made[types[0]], false);
+                        }
+                        parent = made[types[0]];
+                    }
+                    GenericObject child = NewChild(parent, types[types.Length - 1]);
+                    Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return child.ModifyParameter(p, v, out changed, UpdateType.MODIFY); };
+                    edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { child, edit, false })).Select(k => child.ElementType + "." + k));
+                    dc.SaveElement(parent, child, false);
+                    if (types.Length == 1)
+                        made[types[0]] = child;
+                }
+                string before = Described(station);
+                SaveAndOpen();
+                return new[] { string.Join(",", edited), before, Described(OpenedStation()) };
+            });
+            Assert.NotEqual("", r[0]);
+            Assert.Equal(r[1], r[2]);
         }
 
         [Fact]

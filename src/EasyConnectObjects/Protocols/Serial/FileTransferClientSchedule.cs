@@ -239,14 +239,16 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 else if (newXmlValue == "Weekly")
                 {
                     sday.IsCellEnabled = true;
-                    // Weekly defaults to "Monday" and Monthly defaults to "1", so the enabled day
-                    // row is never left empty.
-                    sday.XmlInnerText = sday.CellValue = "Monday";
+                    // A changed mode defaults Weekly to "Monday" and Monthly to "1"; a day read
+                    // from file stays.
+                    if (mode != UpdateType.LOAD)
+                        sday.XmlInnerText = sday.CellValue = "Monday";
                 }
                 else if (newXmlValue == "Monthly")
                 {
                     sMDay.IsCellEnabled = true;
-                    sMDay.CellValue = sMDay.XmlInnerText = "1";
+                    if (mode != UpdateType.LOAD)
+                        sMDay.CellValue = sMDay.XmlInnerText = "1";
                 }
                 // Both day rows are always reported, because either one may have changed.
                 changedParamList.Add(sday);

@@ -231,12 +231,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 if (newXmlValue == "Weekly")
                 {
                     par1.IsCellEnabled = true;
-                    par1.XmlInnerText = par1.CellValue = "Monday";
+                    if (mode != UpdateType.LOAD)
+                        par1.XmlInnerText = par1.CellValue = "Monday";
                 }
                 else if (newXmlValue == "Monthly")
                 {
                     par2.IsCellEnabled = true;
-                    par2.XmlInnerText = par2.CellValue = "1";
+                    if (mode != UpdateType.LOAD)
+                        par2.XmlInnerText = par2.CellValue = "1";
                 }
                 changedParamList.Add(par1);
                 changedParamList.Add(par2);
