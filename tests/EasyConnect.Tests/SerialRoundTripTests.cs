@@ -175,6 +175,37 @@ namespace EasyConnect.Tests
             Assert.Equal(r[1], r[2]);
         }
 
+        /// <summary>
+        /// The advanced (event) configuration and the secure authentication that a DNP serial
+        /// slave station's form makes on its first opening, edited in their parameter grids.
+        /// </summary>
+        [Fact]
+        public void DnpSerialSlaveAdvancedConfigurationAndAuthenticationOpenAsSaved()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+                cc.GetSelectedForm(ElementType.SlaveStation, station.Elementkey);
+                List<string> edited = new List<string>();
+                string before = "";
+                foreach (GenericObject child in station.ChildList.Where(c => c.ElementType == ElementType.EVENTCONFIGRTN || c.ElementType == ElementType.SecureAuthentication).ToList())
+                {
+                    Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(child.Elementkey, p, v, out changed, UpdateType.MODIFY); };
+                    edited.AddRange((List<string>)EditAll.Invoke(null, new object[] { child, edit, false }));
+                    before += Described(child) + "\n";
+                }
+                SaveAndOpen();
+                string after = "";
+                foreach (GenericObject child in OpenedStation().ChildList.Where(c => c.ElementType == ElementType.EVENTCONFIGRTN || c.ElementType == ElementType.SecureAuthentication))
+                    after += Described(child) + "\n";
+                return new[] { string.Join(",", edited), before, after };
+            });
+            Assert.NotEqual("", r[0]);
+            Assert.Contains("SecureAuthentication", r[1]);
+            Assert.Equal(r[1], r[2]);
+        }
+
         [Fact]
         public void Iec103MasterDisturbanceCountsMakeTheirPointsAndOpenAsSaved()
         {
