@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
@@ -120,6 +121,7 @@ namespace EasyConnect.Tests
         }
 
         private static readonly MethodInfo EditAll = typeof(ProtocolsRoundTripTests).GetMethod("EditAll", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly MethodInfo Modules = typeof(ProtocolsRoundTripTests).GetMethod("Modules", BindingFlags.NonPublic | BindingFlags.Static);
         private static readonly MethodInfo Describe = typeof(ProtocolsRoundTripTests).GetMethod("Describe", BindingFlags.NonPublic | BindingFlags.Static);
 
         private static string Described(GenericObject obj)
@@ -203,6 +205,39 @@ namespace EasyConnect.Tests
             });
             Assert.NotEqual("", r[0]);
             Assert.Contains("SecureAuthentication", r[1]);
+            Assert.Equal(r[1], r[2]);
+        }
+
+        /// <summary>
+        /// The first point row of each module of an MRTU device, edited in its pop-up's grid
+        /// (through the controller), then saved and opened again with the module view.
+        /// </summary>
+        [Fact]
+        public void MrtuModuleRowsOpenAsEdited()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2101M1);
+                Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                List<string> edited = new List<string>();
+                foreach (GenericObject module in ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Values)
+                {
+                    GenericObject row = module.ChildList.First(c => c is Row);
+                    Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(row.Elementkey, p, v, out changed, UpdateType.MODIFY); };
+                    edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { row, edit, false })).Select(k => module.Name + "." + k));
+                    // A row's counter does not open yet: its loaded row is not put under the
+                    // station (DeviceController.SaveRTUProfileRow), which the counter needs.
+                    if (row.Parameters.ContainsKey("ENCNTR"))
+                        edit((Parameter)row.Parameters["ENCNTR"], "0");
+                }
+                string saved = (string)Modules.Invoke(null, new object[] { form });
+                SaveAndOpen();
+                Form opened = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                return new[] { string.Join(",", edited), saved, (string)Modules.Invoke(null, new object[] { opened }) };
+            });
+            Assert.NotEqual("", r[0]);
             Assert.Equal(r[1], r[2]);
         }
 

@@ -600,6 +600,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                     int row_no = Convert.ToInt32(((Parameter)row.Parameters["PNO"]).XmlInnerText);
                                     ((Parameter)row.Parameters["POLINT"]).XmlInnerText = newXmlValue;
                                     ((Parameter)row.Parameters["POLINT"]).CellValue = param.GetDisplayValue(newXmlValue);
+                                    devctlr.getDeviceXMLCtrlr().ModifyParameter(row, (Parameter)row.Parameters["POLINT"]);
                                     // The sibling's grid row is its own PNO minus 1. Because the
                                     // edited param is passed in, that row shows the new value.
                                     dgvCardFns.changeCellValue(dataGridView, row_no - 1, param);
