@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.EasyConnectObjects;
@@ -63,6 +64,45 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void VpnClientCertificatesAreImportedAndExportedAgain()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter server = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Converter client = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                Dictionary<string, Hashtable> clients = new Dictionary<string, Hashtable> { { KeyGenerator.GetDeviceID(client.Elementkey), new Hashtable() } };
+                string designKey = cc.CreateVPNDesign(1, KeyGenerator.GetDeviceID(server.Elementkey), new Hashtable(), clients, false).Elementkey;
+                string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vpn-certs-" + System.Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(dir);
+                var form = new EasyConnect.Configuration.VPNConfiguration.fclsVPNImportCerts(client);
+                form.Show();
+                string[] names = { "ca.pem", "client.crt", "client.key", "dh.pem" };
+                TextBox[] boxes = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                for (int i = 0; i < names.Length; i++)
+                {
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(dir, names[i]), names[i]);
+                    boxes[i].Text = System.IO.Path.Combine(dir, names[i]);
+                }
+                form.Controls.OfType<Button>().Single().PerformClick();
+                cc.ExportVPNCertificates(System.IO.Path.Combine(dir, "out"), client.Elementkey);
+                string[] result = new[] { form.DialogResult.ToString() }.Concat(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "out"))
+                    .OrderBy(f => f).Select(f => System.IO.Path.GetFileName(f) + "=" + System.IO.File.ReadAllText(f))).ToArray();
+                form.Close();
+                System.IO.Directory.Delete(dir, true);
+                cc.DeleteElement(designKey);
+                cc.DeleteElement(client.Elementkey);
+                cc.DeleteElement(server.Elementkey);
+                return result;
+            });
+
+            Assert.Equal("OK", shown[0]);
+            Assert.Contains("ca.crt=ca.pem", shown);
+            Assert.Contains(shown, f => f.EndsWith(".crt=client.crt"));
+            Assert.Contains(shown, f => f.EndsWith(".key=client.key"));
+        }
+
+        [Fact]
         public void PortForwardingPageListsTheRulesOfTheTable()
         {
             string[] shown = window.RunJob(() =>
@@ -80,6 +120,34 @@ namespace EasyConnect.Tests
 
             Assert.Single(shown);
             Assert.StartsWith("tabPortForwarding:", shown[0]);
+        }
+
+        [Fact]
+        public void PortForwardingRuleDialogKeepsTheTypedListenPortNormalisedOnOk()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                GenericObject table = Descendant(device, ElementType.PORTFORWARDTABLE);
+                GenericObject rule = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).AddElement(table.Elementkey, ElementType.PORTFORWARD);
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForwarding.fclsAddPFRule((EasyConnect.EasyConnectObjects.SettingsObjects.PortForward)rule, "Add");
+                form.Show();
+                DataGridView grid = (DataGridView)form.Controls.Find("dgvParameters", true)[0];
+                DataGridViewRow port = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Parameter)r.Tag).Key == "LISTENPORT");
+                grid.Focus();
+                grid.CurrentCell = port.Cells["colValue"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "0080";
+                grid.EndEdit();
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                form.Close();
+                string[] result = { form.DialogResult.ToString(), ((Parameter)rule.Parameters["LISTENPORT"]).XmlInnerText };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "OK", "80" }, shown);
         }
 
         [Fact]
@@ -124,6 +192,100 @@ namespace EasyConnect.Tests
             });
 
             Assert.Equal(new[] { "OK", "PANEL1", "PopUp", "True" }, shown);
+        }
+
+        [Fact]
+        public void TeamingBondsTwoSelectedPortsAndKeepsTheAddressTypedIntoItsRow()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings.fclsTeaming(
+                    device.GetLanSettingsObj(), cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)));
+                form.Show();
+                DataGridView ports = (DataGridView)form.Controls.Find("dgvInterfaces", true)[0];
+                ports.ClearSelection();
+                ports.Rows[0].Selected = ports.Rows[1].Selected = true;
+                ((ToolStripMenuItem)form.GetType().GetField("menuAddTeaming", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                DataGridView bonds = (DataGridView)form.Controls.Find("dgvRedundantInterfaces", true)[0];
+                bonds.Focus();
+                foreach (int column in new[] { 1, 3 })
+                {
+                    bonds.CurrentCell = bonds.Rows[0].Cells[column];
+                    bonds.BeginEdit(true);
+                    bonds.EditingControl.Text = column == 1 ? "10.1.1.5" : "10.1.1.1";
+                    bonds.EndEdit();
+                }
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                GenericObject bond = (GenericObject)bonds.Rows[0].Tag;
+                string[] rows = { bond.Name, ((Parameter)bond.Parameters["SlaveInterfaces"]).CellValue, ((Parameter)bond.Parameters["Ip"]).CellValue, ((Parameter)bond.Parameters["Gateway"]).CellValue, form.DialogResult.ToString() };
+                form.Close();
+                cc.DeleteElement(device.Elementkey);
+                return rows;
+            });
+
+            Assert.Equal(new[] { "bond0", "eth0,eth1", "10.1.1.5", "10.1.1.1", "OK" }, shown);
+        }
+
+        [Fact]
+        public void EditPageRenamesAMainPageInTheWebConfigurationAndItsFiles()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                string hmi = DBManagement.ProjectFileController.Instance().GetHMIFolder(KeyGenerator.GetDeviceID(device.Elementkey));
+                System.IO.Directory.CreateDirectory(hmi);
+                // As the HMI builder's preferences leave them.
+                System.IO.File.WriteAllText(hmi + "/webconfig.xml", "<webconfig><pageconfig><PAGE1>Overview:2</PAGE1></pageconfig></webconfig>");
+                System.IO.File.WriteAllText(hmi + "/PAGE1.mimic", "<mimic/>");
+                TreeItem server = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.HMI);
+                TreeItem page = cc.AddConverterChilds(server.key, ElementType.HMIPage, "PAGE1");
+                var form = new EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfiguration.fclsEditPage(page.key);
+                form.Show();
+                form.Controls.Find("txtPagename", true)[0].Text = "page2";
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                string[] result = { form.DialogResult.ToString(), cc.GetObject(page.key).Name, System.IO.File.ReadAllText(hmi + "/webconfig.xml"),
+                    System.IO.File.Exists(hmi + "/PAGE2.mimic").ToString() };
+                form.Close();
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "OK", "PAGE2", "<webconfig><pageconfig><PAGE2>Overview:2</PAGE2></pageconfig></webconfig>", "True" }, shown);
+        }
+
+        [Fact]
+        public void EventsPageOpensTheCloudConfigurationOfTheDevicesPoints()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+                Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+                page.Show();
+                List<string> seen = new List<string>();
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Name == "fclsCloudConfig").ToList())
+                    {
+                        seen.Add(((TreeView)open.Controls.Find("treeViewMain", true)[0]).Nodes[0].Text);
+                        ((IButtonControl)open.Controls.Find("buttonSave", true)[0]).PerformClick();
+                    }
+                };
+                answer.Start();
+                ((Button)page.Controls.Find("btnCloud", true)[0]).PerformClick();
+                answer.Stop();
+                cc.DeleteElement(device.Elementkey);
+                seen.Add(device.Name);
+                return seen.ToArray();
+            });
+
+            Assert.Equal(2, shown.Length);
+            Assert.Equal(shown[1], shown[0]);
         }
 
         private static GenericObject Descendant(GenericObject parent, ElementType type)
