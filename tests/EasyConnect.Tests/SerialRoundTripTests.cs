@@ -241,6 +241,42 @@ namespace EasyConnect.Tests
             Assert.Equal(r[1], r[2]);
         }
 
+        /// <summary>
+        /// A profile row of the protocols whose rows take values the generic round trip cannot
+        /// choose, given the values in order as the add-row dialog takes them, then saved under
+        /// its station; the project is saved and opened again.
+        /// </summary>
+        [Theory]
+        [InlineData("SPORT_Master", "MasterStation", "OT=Measured Values(S);ADDRESS=3;NPOINTS=2;DEADBAND=5")]
+        [InlineData("IEC_103_Slave", "SlaveStation", "ASDU=Write general commands;FT=7;Start=9;NPOINTS=2")]
+        public void RowGivenItsValuesOpensAsSaved(string protocolType, string stationType, string values)
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation(protocolType, (ElementType)Enum.Parse(typeof(ElementType), stationType));
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(station.Elementkey));
+                cc.AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                List<string> refused = new List<string>();
+                foreach (string kv in values.Split(';'))
+                {
+                    string[] pair = kv.Split('=');
+                    List<Parameter> changed;
+                    if (!row.ModifyParameter((Parameter)row.Parameters[pair[0]], pair[1], out changed, UpdateType.MODIFY) || Value(row, pair[0]) != pair[1])
+                        refused.Add(kv);
+                }
+                row.generateDefLogicName(station);
+                dc.SaveProfileRow(station.Elementkey, row, false);
+                string before = Described(station);
+                SaveAndOpen();
+                return new[] { string.Join(",", refused), before, Described(OpenedStation()) };
+            });
+            Assert.Equal("", r[0]);
+            Assert.Contains("ProfileRow", r[1]);
+            Assert.Equal(r[1], r[2]);
+        }
+
         [Fact]
         public void Iec103MasterDisturbanceCountsMakeTheirPointsAndOpenAsSaved()
         {
