@@ -34,7 +34,7 @@ namespace EasyConnect.Tests
         {
             string[] shown = window.RunJob(() =>
             {
-                string copy = CopyOpensslFolder();
+                List<string> copy = CopyOpensslFolder();
                 List<string> seen = new List<string>();
                 Timer guard = Answer(seen, f => false);
                 try
@@ -71,7 +71,7 @@ namespace EasyConnect.Tests
         {
             string[] shown = window.RunJob(() =>
             {
-                string copy = CopyOpensslFolder();
+                List<string> copy = CopyOpensslFolder();
                 ConfigurationController cc = ConfigurationController.Instance();
                 Converter server = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
                 Converter client = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
@@ -143,26 +143,30 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// Copies the program's openssl folder (tool stand-in, sample config and start files) to the
-        /// test host's program folder, where the code looks for it. Returns the copy to remove, or
-        /// null when the folder was there already.
+        /// Copies the files of the program's openssl folder (tool stand-in, sample config, start
+        /// files) that the test host's program folder lacks, where the code looks for them, and
+        /// returns them for removal. The folder itself stays: other tests' fixtures use it too.
         /// </summary>
-        private static string CopyOpensslFolder()
+        private static List<string> CopyOpensslFolder()
         {
             string target = Path.Combine(Application.StartupPath, "openssl");
-            if (File.Exists(Path.Combine(target, "sampleOpenssl.config")))
-                return null;
-            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "openssl");
             Directory.CreateDirectory(target);
-            foreach (string file in Directory.GetFiles(shipped))
-                File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
-            return target;
+            List<string> copied = new List<string>();
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "openssl")))
+            {
+                string copy = Path.Combine(target, Path.GetFileName(file));
+                if (File.Exists(copy))
+                    continue;
+                File.Copy(file, copy);
+                copied.Add(copy);
+            }
+            return copied;
         }
 
-        private static void RemoveCopy(string copy)
+        private static void RemoveCopy(List<string> copied)
         {
-            if (copy != null)
-                Directory.Delete(copy, true);
+            foreach (string file in copied)
+                File.Delete(file);
         }
 
         /// <summary>
