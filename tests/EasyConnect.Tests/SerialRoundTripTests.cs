@@ -227,10 +227,6 @@ namespace EasyConnect.Tests
                     GenericObject row = module.ChildList.First(c => c is Row);
                     Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(row.Elementkey, p, v, out changed, UpdateType.MODIFY); };
                     edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { row, edit, false })).Select(k => module.Name + "." + k));
-                    // A row's counter does not open yet: its loaded row is not put under the
-                    // station (DeviceController.SaveRTUProfileRow), which the counter needs.
-                    if (row.Parameters.ContainsKey("ENCNTR"))
-                        edit((Parameter)row.Parameters["ENCNTR"], "0");
                 }
                 string saved = (string)Modules.Invoke(null, new object[] { form });
                 SaveAndOpen();

@@ -49,7 +49,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
         public void SaveRTUProfileRow(String stationKey, Row profileRow, bool isModify)
         {
             Station station = (Station)htObjects[stationKey];
-            profileRow.Save(station, profileRow.RowNumber, isModify);
+            // A row not recorded yet (a loaded one) is saved as new, so that it is put under the station.
+            profileRow.Save(station, profileRow.RowNumber, isModify && htObjects.ContainsKey(profileRow.Elementkey));
             if (!htObjects.ContainsKey(profileRow.Elementkey))
             {
                 htObjects.Add(profileRow.Elementkey, profileRow);
