@@ -159,7 +159,7 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void StartupPropertiesShowTheSavedAdvancedModeCloudConnectionAndLanguage()
+        public void StartupPropertiesShowTheSavedChoicesAndApplyAsksBeforeClosing()
         {
             // The dialog reads appInit.bin as its Apply writes it and as Program.Main reads it.
             string file = Path.Combine(ApplicationData.DB_PATH(), "appInit.bin");
@@ -173,6 +173,11 @@ namespace EasyConnect.Tests
                     Assert.True(Field<GroupBox>(properties, "grpBoxConnect").Enabled);
                     Assert.True(Field<RadioButton>(properties, "rBtnCloudDev").Checked);
                     Assert.True(Field<RadioButton>(properties, "rBtnSpanish").Checked);
+
+                    // Apply ends the program once confirmed; closing its question keeps the file.
+                    Field<RadioButton>(properties, "rBtnEng").Checked = true;
+                    Assert.Single(CloseMessageBoxes(() => Click(properties, "btnApply_Click")));
+                    Assert.Equal(new[] { "Language-Spanish", "Mode-Advanced", "ConnectDevice-Cloud" }, File.ReadAllLines(file));
                 }
             }
             finally

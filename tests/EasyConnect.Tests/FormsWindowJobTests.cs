@@ -13,6 +13,9 @@ using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 using EasyConnect.UserInterface.LicenseModule;
 using EasyConnect.UserInterface.Configuration;
+using EasyConnect.UserInterface.APIConfiguration;
+using EasyConnect.DBManagement.ProtocolDBManagement;
+using System.Data.SQLite;
 using Xunit;
 
 namespace EasyConnect.Tests
@@ -183,6 +186,129 @@ namespace EasyConnect.Tests
             finally
             {
                 Directory.Delete(source, true);
+            }
+        }
+
+        [Fact]
+        public void CertificatesOfTheChannelAreExportedToTheChosenFolder()
+        {
+            // Generating needs the Windows openssl.exe that the program ships; the certificate and
+            // its password-protected key are made here with the openssl command instead.
+            string made = Path.Combine(Path.GetTempPath(), "FormsExport" + Guid.NewGuid().ToString("N"));
+            string target = Path.Combine(made, "to");
+            Directory.CreateDirectory(target);
+            using (System.Diagnostics.Process openssl = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl",
+                "req -x509 -newkey rsa:2048 -days 1 -subj /CN=gateway -passout pass:K3ypass -keyout " + made + "/key.pem -out " + made + "/cert.pem")
+                { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                openssl.StandardError.ReadToEnd();
+                Assert.True(openssl.WaitForExit(30000) && openssl.ExitCode == 0);
+            }
+            try
+            {
+                string[] exported = app.Run(() =>
+                {
+                    GenericObject channel = NewTcpChannel();
+                    string devID = KeyGenerator.GetDeviceID(channel.Elementkey);
+                    DeviceController dc = app.Controller.GetDeviceController(devID);
+                    using (fclsCertificates certificates = new fclsCertificates(channel.Parameters, channel.ProtocolName, "0", "1", channel, dc))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        string dispName = dc.ConverterObj.GetDisplayName();
+                        string external = Certificate.DIR_TLS_Cert(devID) + dispName.Substring(0, dispName.IndexOf(" :")) + "\\External\\";
+                        Directory.CreateDirectory(external);
+                        File.Copy(Path.Combine(made, "cert.pem"), external + "Ext_certificate_1.0.crt", true);
+                        File.Copy(Path.Combine(made, "key.pem"), external + "Ext_pvtkey_1.0.key", true);
+                        File.Copy(Path.Combine(made, "cert.pem"), external + "Ext_certificate_2.0.crt", true);
+                        // The export dialog opens modally: choose the folder and export.
+                        answer.Tick += delegate
+                        {
+                            foreach (fclsExportCert export in Application.OpenForms.OfType<fclsExportCert>().Where(f => f.Visible).ToList())
+                            {
+                                Field<TextBox>(export, "txtFolder").Text = target;
+                                Click(export, "btnExport_Click");
+                            }
+                        };
+                        answer.Start();
+                        Click(certificates, "btnExport_Click");
+                        return Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+                    }
+                });
+
+                Assert.Equal(new[] { "Ext_certificate_1.0.crt", "Ext_pvtkey_1.0.key" }, exported);
+                Assert.Contains("ENCRYPTED", File.ReadAllText(Path.Combine(target, "Ext_pvtkey_1.0.key")));
+            }
+            finally
+            {
+                Directory.Delete(made, true);
+            }
+        }
+
+        [Fact]
+        public void DeviceLicenceInstallOpensNothingWithoutAStoredLicence()
+        {
+            string[] opened = app.Run(() =>
+            {
+                Converter conv = (Converter)NewDevice();
+                ((Parameter)conv.Parameters["SERIALNUM"]).CellValue = "SYNC211-0001";
+                List<string> shown = new List<string>();
+                using (fclsDeviceLicense licence = new fclsDeviceLicense(conv))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            shown.Add(box.GetType().Name);
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    Click(licence, "btnInstallDevLic_Click");
+                    Click(licence, "btnInstallCloudLic_Click");
+                }
+                return shown.ToArray();
+            });
+
+            Assert.Empty(opened);
+        }
+
+        [Fact]
+        public void RalbetoPortSettingsAreSavedThoughNoSerialPortAnswers()
+        {
+            EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+            string[] before = { settings.RALBETOPortBaudRate, settings.RALBETOPortParity, settings.RALBETOPortDB, settings.RALBETOPortSB };
+            try
+            {
+                object[] result = app.Run(() =>
+                {
+                    // As the window opens the dialog for the selected device node.
+                    string key = NewDevice().Elementkey;
+                    object engine = app.Controller.RALBETOEngine;
+                    using (EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings ports = new EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings(key))
+                    {
+                        Field<ComboBox>(ports, "cmbBaud").Text = "19200";
+                        Field<ComboBox>(ports, "cmbParity").Text = "Even";
+                        Field<ComboBox>(ports, "cmbDB").Text = "7";
+                        Field<ComboBox>(ports, "cmbSB").Text = "2";
+                        Click(ports, "btnSave_Click");
+                        return new object[] { ports.DialogResult, app.Controller.RALBETOEngine != engine, app.Controller.RALBETOEngine.IsOpen };
+                    }
+                });
+
+                Assert.Equal(DialogResult.OK, result[0]);
+                Assert.True((bool)result[1]);
+                Assert.False((bool)result[2]);
+                settings.Reload();
+                Assert.Equal(new[] { "19200", "Even", "7", "2" }, new[] { settings.RALBETOPortBaudRate, settings.RALBETOPortParity, settings.RALBETOPortDB, settings.RALBETOPortSB });
+            }
+            finally
+            {
+                settings.RALBETOPortBaudRate = before[0];
+                settings.RALBETOPortParity = before[1];
+                settings.RALBETOPortDB = before[2];
+                settings.RALBETOPortSB = before[3];
+                settings.Save();
             }
         }
 
