@@ -189,6 +189,76 @@ namespace EasyConnect.Tests
             }
         }
 
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in AllControls(child))
+                    yield return inner;
+            }
+        }
+
+        private static void Press(Form form, string text)
+        {
+            AllControls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        [Fact]
+        public void ApiProtocolSavedIsExportedToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "FormsApi" + Guid.NewGuid().ToString("N") + ".api");
+            try
+            {
+                string[] answered = app.Run(() =>
+                {
+                    List<string> seen = new List<string>();
+                    List<Form> handled = new List<Form>();
+                    using (fclsAPIConfig api = new fclsAPIConfig())
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        // Saving asks whether to go on without firmware; the export dialog and its
+                        // save-file dialog open modally.
+                        answer.Tick += delegate
+                        {
+                            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                            {
+                                handled.Add(dialog);
+                                seen.Add(dialog.GetType().Name);
+                                if (dialog is fclsExportAPI)
+                                {
+                                    ComboBox protocols = Field<ComboBox>(dialog, "cmbBoxProtocol");
+                                    protocols.SelectedItem = protocols.Items.Cast<object>().First(i => (string)i == "Line meters");
+                                    dialog.BeginInvoke((Action)(() => Click(dialog, "btnExport_Click")));
+                                }
+                                else if (AllControls(dialog).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Save"))
+                                {
+                                    AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                                    Press(dialog, "Save");
+                                }
+                                else
+                                    Press(dialog, "Yes");
+                            }
+                        };
+                        answer.Start();
+                        Field<TextBox>(api, "txtBoxName").Text = "Line meters";
+                        Click(api, "btnSave_Click");
+                        Click(api, "exportAPITSMI_Click");
+                    }
+                    return seen.ToArray();
+                });
+
+                Assert.Equal(3, answered.Length);
+                Assert.Equal("fclsExportAPI", answered[1]);
+                Assert.Contains(ProtocolDBController.Instance().getCustomProtocolDetails(file).Values, p => p.protocolName == "Line meters");
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
+            }
+        }
+
         [Fact]
         public void CertificatesOfTheChannelAreExportedToTheChosenFolder()
         {
@@ -367,16 +437,66 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void ApiConfigurationOpensWithANewProtocolToDefine()
+        public void ApiParameterAddedTakesTheTypedNameItsValueRangeAndItsTypeAttribute()
         {
-            string[] shown = app.Run(() =>
+            object[] result = app.Run(() =>
             {
-                using (var form = new EasyConnect.UserInterface.APIConfiguration.fclsAPIConfig())
+                List<Form> answered = new List<Form>();
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (Timer answer = new Timer { Interval = 100 })
                 {
-                    return new[] { form.Controls.Find("listProtocols", true).Length.ToString(), form.Text };
+                    // The value-range and XML attribute dialogs open modally from the row's cells.
+                    answer.Tick += delegate
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToList())
+                        {
+                            answered.Add(dialog);
+                            if (dialog is fclsValueRange)
+                            {
+                                // A new parameter is a string: its range is a length.
+                                Field<TextBox>(dialog, "txtLength").Text = "8";
+                                Field<TextBox>(dialog, "txtDefault").Text = "fast";
+                            }
+                            else if (dialog is fclsXmlAttribs)
+                                Field<DataGridView>(dialog, "dgvCmbBox").Rows[0].Cells[1].Value = "SPEED";
+                            else
+                            {
+                                // A message box: keep its text in the result and close it.
+                                answered[answered.Count - 1] = new Form { Text = string.Join(" ", dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog))) };
+                                dialog.Close();
+                                continue;
+                            }
+                            Click(dialog, "btnSave_Click");
+                        }
+                    };
+                    answer.Start();
+                    api.Show();
+                    Click(api, "btnAdd_Click");
+                    DataGridView grid = Field<DataGridView>(api, "dgvParams");
+                    int row = grid.Rows.Count - 1;
+                    grid.CurrentCell = grid.Rows[row].Cells[0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Line speed";
+                    grid.EndEdit();
+                    foreach (int column in new[] { 4, 2 })
+                    {
+                        grid.CurrentCell = grid.Rows[row].Cells[column];
+                        api.GetType().GetMethod("dgvParams_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(api, new object[] { grid, new DataGridViewCellEventArgs(column, row) });
+                    }
+                    Parameter param = api.getdefaultParamVals()[ObjectType.Channel].Last();
+                    return new object[] { answered.Select(f => f.GetType() == typeof(Form) ? f.Text : f.GetType().Name).ToArray(), param.HeaderText,
+                        param.DisplayList.Cast<StringRange>().Single().maxRange, param.XmlInnerText, param.Key, grid.Rows[row].Tag == param };
                 }
             });
-            Assert.Equal("1", shown[0]);
+
+            Assert.Equal(new[] { "fclsValueRange", "fclsXmlAttribs" }, (string[])result[0]);
+            Assert.Equal("Line speed", result[1]);
+            Assert.Equal(8.0, result[2]);
+            Assert.Equal("fast", result[3]);
+            Assert.Equal("SPEED", result[4]);
+            Assert.True((bool)result[5]);
         }
     }
 }
