@@ -110,6 +110,26 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void SignInLicenceButtonsLeaveSignInClosedWhileNoLicenceVerifies()
+        {
+            ApplicationData.usrMgmtController = new UserManagementContoller();
+            using (fclsLicenseMgmt signIn = new fclsLicenseMgmt(ApplicationData.usrMgmtController))
+            {
+                // Each import dialog is closed unanswered, as a user without a licence must.
+                List<string> shown = CloseMessageBoxes(() =>
+                {
+                    Click(signIn, "btnProductLic_Click");
+                    Click(signIn, "btnUserLic_Click");
+                });
+
+                Assert.Contains("License Not Installed", shown);
+                Assert.False(Field<Button>(signIn, "btnLogin").Enabled);
+                Assert.False(Field<TextBox>(signIn, "txtBxUserName").Enabled);
+                Assert.False(Field<Button>(signIn, "btnUserLic").Enabled);
+            }
+        }
+
+        [Fact]
         public void AddedUserIsStoredListedAndSignsIn()
         {
             ApplicationData.usrMgmtController = new UserManagementContoller();
