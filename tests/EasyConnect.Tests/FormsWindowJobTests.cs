@@ -13,6 +13,9 @@ using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration.ParamAndTabForm;
 using EasyConnect.UserInterface.LicenseModule;
 using EasyConnect.UserInterface.Configuration;
+using EasyConnect.UserInterface.APIConfiguration;
+using EasyConnect.DBManagement.ProtocolDBManagement;
+using System.Data.SQLite;
 using Xunit;
 
 namespace EasyConnect.Tests
@@ -186,6 +189,199 @@ namespace EasyConnect.Tests
             }
         }
 
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in AllControls(child))
+                    yield return inner;
+            }
+        }
+
+        private static void Press(Form form, string text)
+        {
+            AllControls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        [Fact]
+        public void ApiProtocolSavedIsExportedToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "FormsApi" + Guid.NewGuid().ToString("N") + ".api");
+            try
+            {
+                string[] answered = app.Run(() =>
+                {
+                    List<string> seen = new List<string>();
+                    List<Form> handled = new List<Form>();
+                    using (fclsAPIConfig api = new fclsAPIConfig())
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        // Saving asks whether to go on without firmware; the export dialog and its
+                        // save-file dialog open modally.
+                        answer.Tick += delegate
+                        {
+                            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                            {
+                                handled.Add(dialog);
+                                seen.Add(dialog.GetType().Name);
+                                if (dialog is fclsExportAPI)
+                                {
+                                    ComboBox protocols = Field<ComboBox>(dialog, "cmbBoxProtocol");
+                                    protocols.SelectedItem = protocols.Items.Cast<object>().First(i => (string)i == "Line meters");
+                                    dialog.BeginInvoke((Action)(() => Click(dialog, "btnExport_Click")));
+                                }
+                                else if (AllControls(dialog).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Save"))
+                                {
+                                    AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                                    Press(dialog, "Save");
+                                }
+                                else
+                                    Press(dialog, "Yes");
+                            }
+                        };
+                        answer.Start();
+                        Field<TextBox>(api, "txtBoxName").Text = "Line meters";
+                        Click(api, "btnSave_Click");
+                        Click(api, "exportAPITSMI_Click");
+                    }
+                    return seen.ToArray();
+                });
+
+                Assert.Equal(3, answered.Length);
+                Assert.Equal("fclsExportAPI", answered[1]);
+                Assert.Contains(ProtocolDBController.Instance().getCustomProtocolDetails(file).Values, p => p.protocolName == "Line meters");
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CertificatesOfTheChannelAreExportedToTheChosenFolder()
+        {
+            // Generating needs the Windows openssl.exe that the program ships; the certificate and
+            // its password-protected key are made here with the openssl command instead.
+            string made = Path.Combine(Path.GetTempPath(), "FormsExport" + Guid.NewGuid().ToString("N"));
+            string target = Path.Combine(made, "to");
+            Directory.CreateDirectory(target);
+            using (System.Diagnostics.Process openssl = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl",
+                "req -x509 -newkey rsa:2048 -days 1 -subj /CN=gateway -passout pass:K3ypass -keyout " + made + "/key.pem -out " + made + "/cert.pem")
+                { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                openssl.StandardError.ReadToEnd();
+                Assert.True(openssl.WaitForExit(30000) && openssl.ExitCode == 0);
+            }
+            try
+            {
+                string[] exported = app.Run(() =>
+                {
+                    GenericObject channel = NewTcpChannel();
+                    string devID = KeyGenerator.GetDeviceID(channel.Elementkey);
+                    DeviceController dc = app.Controller.GetDeviceController(devID);
+                    using (fclsCertificates certificates = new fclsCertificates(channel.Parameters, channel.ProtocolName, "0", "1", channel, dc))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        string dispName = dc.ConverterObj.GetDisplayName();
+                        string external = Certificate.DIR_TLS_Cert(devID) + dispName.Substring(0, dispName.IndexOf(" :")) + "\\External\\";
+                        Directory.CreateDirectory(external);
+                        File.Copy(Path.Combine(made, "cert.pem"), external + "Ext_certificate_1.0.crt", true);
+                        File.Copy(Path.Combine(made, "key.pem"), external + "Ext_pvtkey_1.0.key", true);
+                        File.Copy(Path.Combine(made, "cert.pem"), external + "Ext_certificate_2.0.crt", true);
+                        // The export dialog opens modally: choose the folder and export.
+                        answer.Tick += delegate
+                        {
+                            foreach (fclsExportCert export in Application.OpenForms.OfType<fclsExportCert>().Where(f => f.Visible).ToList())
+                            {
+                                Field<TextBox>(export, "txtFolder").Text = target;
+                                Click(export, "btnExport_Click");
+                            }
+                        };
+                        answer.Start();
+                        Click(certificates, "btnExport_Click");
+                        return Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+                    }
+                });
+
+                Assert.Equal(new[] { "Ext_certificate_1.0.crt", "Ext_pvtkey_1.0.key" }, exported);
+                Assert.Contains("ENCRYPTED", File.ReadAllText(Path.Combine(target, "Ext_pvtkey_1.0.key")));
+            }
+            finally
+            {
+                Directory.Delete(made, true);
+            }
+        }
+
+        [Fact]
+        public void DeviceLicenceInstallOpensNothingWithoutAStoredLicence()
+        {
+            string[] opened = app.Run(() =>
+            {
+                Converter conv = (Converter)NewDevice();
+                ((Parameter)conv.Parameters["SERIALNUM"]).CellValue = "SYNC211-0001";
+                List<string> shown = new List<string>();
+                using (fclsDeviceLicense licence = new fclsDeviceLicense(conv))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            shown.Add(box.GetType().Name);
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    Click(licence, "btnInstallDevLic_Click");
+                    Click(licence, "btnInstallCloudLic_Click");
+                }
+                return shown.ToArray();
+            });
+
+            Assert.Empty(opened);
+        }
+
+        [Fact]
+        public void RalbetoPortSettingsAreSavedThoughNoSerialPortAnswers()
+        {
+            EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+            string[] before = { settings.RALBETOPortBaudRate, settings.RALBETOPortParity, settings.RALBETOPortDB, settings.RALBETOPortSB };
+            try
+            {
+                object[] result = app.Run(() =>
+                {
+                    // As the window opens the dialog for the selected device node.
+                    string key = NewDevice().Elementkey;
+                    object engine = app.Controller.RALBETOEngine;
+                    using (EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings ports = new EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings(key))
+                    {
+                        Field<ComboBox>(ports, "cmbBaud").Text = "19200";
+                        Field<ComboBox>(ports, "cmbParity").Text = "Even";
+                        Field<ComboBox>(ports, "cmbDB").Text = "7";
+                        Field<ComboBox>(ports, "cmbSB").Text = "2";
+                        Click(ports, "btnSave_Click");
+                        return new object[] { ports.DialogResult, app.Controller.RALBETOEngine != engine, app.Controller.RALBETOEngine.IsOpen };
+                    }
+                });
+
+                Assert.Equal(DialogResult.OK, result[0]);
+                Assert.True((bool)result[1]);
+                Assert.False((bool)result[2]);
+                settings.Reload();
+                Assert.Equal(new[] { "19200", "Even", "7", "2" }, new[] { settings.RALBETOPortBaudRate, settings.RALBETOPortParity, settings.RALBETOPortDB, settings.RALBETOPortSB });
+            }
+            finally
+            {
+                settings.RALBETOPortBaudRate = before[0];
+                settings.RALBETOPortParity = before[1];
+                settings.RALBETOPortDB = before[2];
+                settings.RALBETOPortSB = before[3];
+                settings.Save();
+            }
+        }
+
         [Fact]
         public void StationCopiedAndPastedTwiceGivesTheChannelThreeStations()
         {
@@ -241,16 +437,66 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void ApiConfigurationOpensWithANewProtocolToDefine()
+        public void ApiParameterAddedTakesTheTypedNameItsValueRangeAndItsTypeAttribute()
         {
-            string[] shown = app.Run(() =>
+            object[] result = app.Run(() =>
             {
-                using (var form = new EasyConnect.UserInterface.APIConfiguration.fclsAPIConfig())
+                List<Form> answered = new List<Form>();
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (Timer answer = new Timer { Interval = 100 })
                 {
-                    return new[] { form.Controls.Find("listProtocols", true).Length.ToString(), form.Text };
+                    // The value-range and XML attribute dialogs open modally from the row's cells.
+                    answer.Tick += delegate
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToList())
+                        {
+                            answered.Add(dialog);
+                            if (dialog is fclsValueRange)
+                            {
+                                // A new parameter is a string: its range is a length.
+                                Field<TextBox>(dialog, "txtLength").Text = "8";
+                                Field<TextBox>(dialog, "txtDefault").Text = "fast";
+                            }
+                            else if (dialog is fclsXmlAttribs)
+                                Field<DataGridView>(dialog, "dgvCmbBox").Rows[0].Cells[1].Value = "SPEED";
+                            else
+                            {
+                                // A message box: keep its text in the result and close it.
+                                answered[answered.Count - 1] = new Form { Text = string.Join(" ", dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog))) };
+                                dialog.Close();
+                                continue;
+                            }
+                            Click(dialog, "btnSave_Click");
+                        }
+                    };
+                    answer.Start();
+                    api.Show();
+                    Click(api, "btnAdd_Click");
+                    DataGridView grid = Field<DataGridView>(api, "dgvParams");
+                    int row = grid.Rows.Count - 1;
+                    grid.CurrentCell = grid.Rows[row].Cells[0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Line speed";
+                    grid.EndEdit();
+                    foreach (int column in new[] { 4, 2 })
+                    {
+                        grid.CurrentCell = grid.Rows[row].Cells[column];
+                        api.GetType().GetMethod("dgvParams_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(api, new object[] { grid, new DataGridViewCellEventArgs(column, row) });
+                    }
+                    Parameter param = api.getdefaultParamVals()[ObjectType.Channel].Last();
+                    return new object[] { answered.Select(f => f.GetType() == typeof(Form) ? f.Text : f.GetType().Name).ToArray(), param.HeaderText,
+                        param.DisplayList.Cast<StringRange>().Single().maxRange, param.XmlInnerText, param.Key, grid.Rows[row].Tag == param };
                 }
             });
-            Assert.Equal("1", shown[0]);
+
+            Assert.Equal(new[] { "fclsValueRange", "fclsXmlAttribs" }, (string[])result[0]);
+            Assert.Equal("Line speed", result[1]);
+            Assert.Equal(8.0, result[2]);
+            Assert.Equal("fast", result[3]);
+            Assert.Equal("SPEED", result[4]);
+            Assert.True((bool)result[5]);
         }
     }
 }
