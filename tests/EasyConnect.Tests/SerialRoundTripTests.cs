@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -95,6 +97,180 @@ namespace EasyConnect.Tests
             return Value(station, "NOOFDIGI") + "/" + Value(station, "NOOFANLG") + ": " + string.Join(",", station.ChildList
                 .Where(c => c.ElementType == ElementType.DIGITALPOINT || c.ElementType == ElementType.ANALOGPOINT)
                 .Select(c => ((Parameter)c.Parameters.Values.Cast<Parameter>().First(p => p.RowColIndex == 0)).CellValue));
+        }
+
+        /// <summary>
+        /// A new child of the type under parent, made as the station's add dialogs make it.
+        /// </summary>
+        private static GenericObject NewChild(GenericObject parent, string type)
+        {
+            ObjectController oc = ObjectController.Instance();
+            Station station = parent as Station;
+            int associations = parent.ChildList.Count(c => c.ElementType == ElementType.Association);
+            switch (type)
+            {
+                case "Association": return oc.CreateAssociation(parent.ProtocolType, station.GetNextAssociationNo(), associations + 1);
+                case "Object": return oc.CreateObject(station, parent.ProtocolType, station.GetNextObjectNo(), associations);
+                case "CaptureObject": return oc.CreateCaptureObject(parent.ProtocolType, ((DLMSSlaveObjects)parent).GetNextCaptureObjectNo());
+                case "Sap": return oc.CreateSAPObject(parent.ProtocolType, ((DLMSSlaveObjects)parent).GetNextSAPNo());
+                case "Schedule": return oc.CreateSchedule(parent.ProtocolType, station.GetNextScheduleNo());
+                case "Transfer": return oc.CreateTask((Schedule)parent, parent.ProtocolType, ((Schedule)parent).GetNextTaskNo());
+                case "Trigger": return oc.CreateTrigger(parent.ProtocolType, station.GetNextTriggerNo());
+                default: return oc.CreateTriggerAction(parent.ProtocolType, ((Trigger)parent).GetNextTriggerActionNo());
+            }
+        }
+
+        private static readonly MethodInfo EditAll = typeof(ProtocolsRoundTripTests).GetMethod("EditAll", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly MethodInfo Modules = typeof(ProtocolsRoundTripTests).GetMethod("Modules", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly MethodInfo Describe = typeof(ProtocolsRoundTripTests).GetMethod("Describe", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private static string Described(GenericObject obj)
+        {
+            return string.Join("\n", (IEnumerable<string>)Describe.Invoke(null, new object[] { obj }));
+        }
+
+        /// <summary>
+        /// Each child (a path of types, the first under the station) is made, edited and saved
+        /// under its parent as the station's tabs and their dialogs do; the project is saved and
+        /// opened again.
+        /// </summary>
+        [Theory]
+        [InlineData("DLMSSlave", "SlaveStation", "Association,Object,Object/CaptureObject,Object/Sap")]
+        [InlineData("FileTransfer_Master", "MasterStation", "Schedule,Schedule/Transfer")]
+        [InlineData("FileTransfer_Slave", "SlaveStation", "Schedule")]
+        [InlineData("SPA_Master", "MasterStation", "Trigger,Trigger/TriggerAction")]
+        [InlineData("Modbus_RTU_Master", "MasterStation", "Trigger/TriggerAction")]
+        public void StationChildrenOpenAsSaved(string protocolType, string stationType, string children)
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation(protocolType, (ElementType)Enum.Parse(typeof(ElementType), stationType));
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(station.Elementkey));
+                Dictionary<string, GenericObject> made = new Dictionary<string, GenericObject>();
+                List<string> edited = new List<string>();
+                foreach (string path in children.Split(','))
+                {
+                    string[] types = path.Split('/');
+                    GenericObject parent = station;
+                    if (types.Length == 2)
+                    {
+                        if (!made.ContainsKey(types[0]))
+                        {
+                            made[types[0]] = NewChild(station, types[0]);
+                            dc.SaveElement(station, made[types[0]], false);
+                        }
+                        parent = made[types[0]];
+                    }
+                    GenericObject child = NewChild(parent, types[types.Length - 1]);
+                    Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return child.ModifyParameter(p, v, out changed, UpdateType.MODIFY); };
+                    edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { child, edit, false })).Select(k => child.ElementType + "." + k));
+                    dc.SaveElement(parent, child, false);
+                    if (types.Length == 1)
+                        made[types[0]] = child;
+                }
+                string before = Described(station);
+                SaveAndOpen();
+                return new[] { string.Join(",", edited), before, Described(OpenedStation()) };
+            });
+            Assert.NotEqual("", r[0]);
+            Assert.Equal(r[1], r[2]);
+        }
+
+        /// <summary>
+        /// The advanced (event) configuration and the secure authentication that a DNP serial
+        /// slave station's form makes on its first opening, edited in their parameter grids.
+        /// </summary>
+        [Fact]
+        public void DnpSerialSlaveAdvancedConfigurationAndAuthenticationOpenAsSaved()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+                cc.GetSelectedForm(ElementType.SlaveStation, station.Elementkey);
+                List<string> edited = new List<string>();
+                string before = "";
+                foreach (GenericObject child in station.ChildList.Where(c => c.ElementType == ElementType.EVENTCONFIGRTN || c.ElementType == ElementType.SecureAuthentication).ToList())
+                {
+                    Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(child.Elementkey, p, v, out changed, UpdateType.MODIFY); };
+                    edited.AddRange((List<string>)EditAll.Invoke(null, new object[] { child, edit, false }));
+                    before += Described(child) + "\n";
+                }
+                SaveAndOpen();
+                string after = "";
+                foreach (GenericObject child in OpenedStation().ChildList.Where(c => c.ElementType == ElementType.EVENTCONFIGRTN || c.ElementType == ElementType.SecureAuthentication))
+                    after += Described(child) + "\n";
+                return new[] { string.Join(",", edited), before, after };
+            });
+            Assert.NotEqual("", r[0]);
+            Assert.Contains("SecureAuthentication", r[1]);
+            Assert.Equal(r[1], r[2]);
+        }
+
+        /// <summary>
+        /// The first point row of each module of an MRTU device, edited in its pop-up's grid
+        /// (through the controller), then saved and opened again with the module view.
+        /// </summary>
+        [Fact]
+        public void MrtuModuleRowsOpenAsEdited()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2101M1);
+                Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                List<string> edited = new List<string>();
+                foreach (GenericObject module in ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Values)
+                {
+                    GenericObject row = module.ChildList.First(c => c is Row);
+                    Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(row.Elementkey, p, v, out changed, UpdateType.MODIFY); };
+                    edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { row, edit, false })).Select(k => module.Name + "." + k));
+                }
+                string saved = (string)Modules.Invoke(null, new object[] { form });
+                SaveAndOpen();
+                Form opened = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                return new[] { string.Join(",", edited), saved, (string)Modules.Invoke(null, new object[] { opened }) };
+            });
+            Assert.NotEqual("", r[0]);
+            Assert.Equal(r[1], r[2]);
+        }
+
+        /// <summary>
+        /// A profile row of the protocols whose rows take values the generic round trip cannot
+        /// choose, given the values in order as the add-row dialog takes them, then saved under
+        /// its station; the project is saved and opened again.
+        /// </summary>
+        [Theory]
+        [InlineData("SPORT_Master", "MasterStation", "OT=Measured Values(S);ADDRESS=3;NPOINTS=2;DEADBAND=5")]
+        [InlineData("IEC_103_Slave", "SlaveStation", "ASDU=Write general commands;FT=7;Start=9;NPOINTS=2")]
+        public void RowGivenItsValuesOpensAsSaved(string protocolType, string stationType, string values)
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation(protocolType, (ElementType)Enum.Parse(typeof(ElementType), stationType));
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(station.Elementkey));
+                cc.AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                List<string> refused = new List<string>();
+                foreach (string kv in values.Split(';'))
+                {
+                    string[] pair = kv.Split('=');
+                    List<Parameter> changed;
+                    if (!row.ModifyParameter((Parameter)row.Parameters[pair[0]], pair[1], out changed, UpdateType.MODIFY) || Value(row, pair[0]) != pair[1])
+                        refused.Add(kv);
+                }
+                row.generateDefLogicName(station);
+                dc.SaveProfileRow(station.Elementkey, row, false);
+                string before = Described(station);
+                SaveAndOpen();
+                return new[] { string.Join(",", refused), before, Described(OpenedStation()) };
+            });
+            Assert.Equal("", r[0]);
+            Assert.Contains("ProfileRow", r[1]);
+            Assert.Equal(r[1], r[2]);
         }
 
         [Fact]
