@@ -38,6 +38,12 @@ namespace EasyConnect.Tests
                 File.Copy(shipped, micom);
                 micomCopy = micom;
             }
+            // Opening a project copies the openssl start files from the program's folder.
+            string openssl = Path.Combine(Application.StartupPath, "openssl");
+            Directory.CreateDirectory(openssl);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "openssl")))
+                if (!File.Exists(Path.Combine(openssl, Path.GetFileName(file))))
+                    File.Copy(file, Path.Combine(openssl, Path.GetFileName(file)));
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread uiThread = new Thread(() =>
             {
