@@ -494,6 +494,59 @@ namespace EasyConnect.Tests
             Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
         }
 
+        [Fact]
+        public void GoosePublisherAndSnmpSlaveMappedRowsOpenAsSaved()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                // A Modbus master point is published by the IEC 61850 client's GOOSE publisher.
+                string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
+                GenericObject master = Add(Add(config, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
+                Add(master.Elementkey, ElementType.Profile, modbus);
+                Row point = dc.CreateNewProfileRow(master.Elementkey, false);
+                PickFirst(point, "OT", "FT", "Format");
+                List<Parameter> changed;
+                point.ModifyParameter(P(point, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
+                point.generateDefLogicName((Station)master);
+                dc.SaveProfileRow(master.Elementkey, point, false);
+
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(config, ElementType.Channel, protocol);
+                Station publisher = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                Row row = dc.CreateNewMappedRow(point.Elementkey, publisher.Elementkey);
+                row.ModifyParameter(P(row, "TAG1"), "LD0/GGIO1$ST$Ind1$stVal", out changed, UpdateType.MODIFY);
+                dc.SaveMappedRow(publisher.Elementkey, row, point.Elementkey, false);
+                // As the publisher's GCB dialog does: the dataset lists the mapped row's tag.
+                GCB gcb = (GCB)dc.CreateElement(publisher, ElementType.GCB);
+                foreach (string key in new[] { "PGCBName", "MAC", "DataSet" })
+                    gcb.ModifyParameter(P(gcb, key), key == "MAC" ? "01-0C-CD-01-00-08" : "Feeder8", out changed, UpdateType.MODIFY);
+                gcb.DatasetTags.Add(P(row, "TAG1").XmlInnerText);
+                dc.SaveElement(publisher, gcb, false);
+                // The SNMP slave maps the same point; its map dialog refuses an empty address or count.
+                string snmp = ProtocolList.getProtocol("SNMPSlave");
+                GenericObject snmpChannel = Add(config, ElementType.Channel, snmp);
+                GenericObject snmpSlave = Add(snmpChannel.Elementkey, ElementType.SlaveStation, snmp);
+                Row snmpRow = dc.CreateNewMappedRow(point.Elementkey, snmpSlave.Elementkey);
+                PickFirst(snmpRow, "DTYPE");
+                snmpRow.ModifyParameter(P(snmpRow, "ADDRESS"), "5", out changed, UpdateType.MODIFY);
+                snmpRow.ModifyParameter(P(snmpRow, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                dc.SaveMappedRow(snmpSlave.Elementkey, snmpRow, point.Elementkey, false);
+                string[] saved = { string.Join("\n", Describe(channel)), string.Join("\n", Describe(snmpChannel)) };
+
+                GenericObject opened = SaveAndOpen(protocol);
+                GenericObject openedSnmp = opened.Parent.ChildList.Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == snmp);
+                // Opening adds an empty Mapping node to each station with mapped rows; mapping in memory adds none.
+                return new[] { saved[0], string.Join("\n", Describe(opened)), saved[1], string.Join("\n", Describe(openedSnmp)) }
+                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
+            });
+            Assert.Contains("tags=LD0/GGIO1$ST$Ind1$stVal", result[0]);
+            Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
+            Assert.Contains("OID=.1.3.6.1.4.1.4295.1.3.3.1.1.2.5", result[2]);
+            Assert.Equal(result[2], result[3]);
+        }
+
         /// <summary>A new project with one device, as File - New and Add Device do.</summary>
         private static GenericObject NewDevice(out DeviceController dc)
         {
