@@ -661,6 +661,45 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a data object and a profile generic object to a DLMS slave in its objects tab, and
+        /// captures the data object's first attribute in the profile.
+        /// </summary>
+        public string[] AddCaptureObject()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                fclsObjectsTab tab = Tab<fclsObjectsTab>(form);
+                fclsObjects data = new fclsObjects(tab, ctrl, station, ElementType.Object);
+                SetCell(data, "OBIS", "1.0.1.8.0.255");
+                Click(data, "btnOK_Click");
+                fclsObjects profile = new fclsObjects(tab, ctrl, station, ElementType.Object);
+                SetCell(profile, "ICLASS", "7");
+                SetCell(profile, "OBIS", "1.0.99.1.0.255");
+                Click(profile, "btnOK_Click");
+                GenericObject profileObject = station.ChildList.FindLast(c => c.ElementType == ElementType.Object);
+                fclsCaptureObjects capture = new fclsCaptureObjects(tab, station, ctrl, (EasyConnect.EasyConnectObjects.Protocols.Serial.DLMSSlaveObjects)profileObject);
+                // Shown as the tab's ShowDialog shows it: Mono's list view selects no item before it has a window.
+                capture.Show();
+                ((ComboBox)Field(capture, "cmbOBISCode")).SelectedIndex = 0;
+                ((ListView)Field(capture, "lstVwAttributes")).Items[0].Selected = true;
+                Click(capture, "btnAdd_Click");
+                Click(capture, "btnOK_Click");
+                GenericObject captured = profileObject.GetChild(ElementType.CaptureObject);
+                string[] result = { data.DialogResult.ToString(), profile.DialogResult.ToString(), capture.DialogResult.ToString(),
+                    captured == null ? "none" : ((Parameter)captured.Parameters["COBIS"]).XmlInnerText,
+                    ((DataGridView)tab.Controls.Find("dgvCapture_SAP", true)[0]).Rows.Count.ToString() };
+                capture.Close();
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -884,6 +923,12 @@ namespace EasyConnect.Tests
         {
             // The master's own status row (address 65535) is mapped with the two rows added.
             Assert.Equal(new[] { "False", "OK", "100,200,65535" }, forms.AutoMapProfile());
+        }
+
+        [Fact]
+        public void CaptureObjectOfAProfileGenericTakesTheChosenObjectsAttribute()
+        {
+            Assert.Equal(new[] { "OK", "OK", "OK", "1.0.1.8.0.255", "1" }, forms.AddCaptureObject());
         }
 
         [Fact]
