@@ -9,6 +9,7 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -104,6 +105,30 @@ namespace EasyConnect.Tests
             dgv.EditingControl.Text = text;
             if (leave)
                 dgv.CurrentCell = dgv.Rows[typedRow == 0 ? 1 : 0].Cells[1];
+        }
+
+        /// <summary>
+        /// Picks a value in a parameter's combo cell and commits it as the combo's
+        /// SelectionChangeCommitted does (Mono's grid shows no editing control for combo cells).
+        /// </summary>
+        private static void Choose(Form dialog, string key, string text)
+        {
+            DataGridView dgv = (DataGridView)dialog.Controls.Find("dgvParameters", true)[0];
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                if (row.Tag is Parameter && ((Parameter)row.Tag).Key == key)
+                {
+                    // Mono's grid stays on the row's first cell on the first move into a freshly
+                    // shown grid, and its edit of a combo cell has no control: end it.
+                    dgv.CurrentCell = row.Cells[dgvParamFns.colParamValue];
+                    dgv.CurrentCell = row.Cells[dgvParamFns.colParamValue];
+                    dgv.EndEdit();
+                    row.Cells[dgvParamFns.colParamValue].Value = text;
+                }
+            }
+            DataGridViewComboBoxEditingControl combo = new DataGridViewComboBoxEditingControl();
+            combo.EditingControlDataGridView = dgv;
+            Click(dialog, "dgvComboBox_SelectionChangeCommitted", combo);
         }
 
         /// <summary>The tab of type T among the tabs of a station's form.</summary>
@@ -700,6 +725,40 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a digital point of a SEL master's data file in the SEL row dialog, as the main
+        /// window opens it, and reads the saved row back from the station.
+        /// </summary>
+        public string[] AddSELMasterRow()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                SELMasterStation station = (SELMasterStation)AddStation(ConverterList.SYNC211, "SEL_Master", ElementType.MasterStation, out device);
+                ConfigurationController.Instance().AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ((Parameter)station.Parameters["DATAFILE"]).XmlInnerText = "relay.txt";
+                Directory.CreateDirectory(station.FileDir);
+                File.WriteAllText(station.File, "Digital A5D1:\nBRK1        0\nEnd\n");
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form profile = ctrl.GetProfileAndMappingForm(station, true);
+                fclsSELMasterRow dialog = new fclsSELMasterRow(ctrl, station);
+                dialog.Show();
+                Choose(dialog, "MSGTYPE", "Regular");
+                Choose(dialog, "OT", "Digital");
+                Choose(dialog, "ADDRESS", "BRK1");
+                Choose(dialog, "MAG_EVENT", "Enable");
+                Click(dialog, "btnSave_Click");
+                List<string> rows = new List<string>();
+                foreach (GenericObject child in station.ChildList)
+                    if (child is SELMasterRow)
+                        rows.Add(((Parameter)child.Parameters["MSGTYPE"]).CellValue + " " + ((Parameter)child.Parameters["OT"]).XmlInnerText + " " + ((Parameter)child.Parameters["ADDRESS"]).XmlInnerText);
+                dialog.Close();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                // The station's own status rows come first; the row added is the last one.
+                return new[] { rows[rows.Count - 1] };
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -929,6 +988,12 @@ namespace EasyConnect.Tests
         public void CaptureObjectOfAProfileGenericTakesTheChosenObjectsAttribute()
         {
             Assert.Equal(new[] { "OK", "OK", "OK", "1.0.1.8.0.255", "1" }, forms.AddCaptureObject());
+        }
+
+        [Fact]
+        public void SelMasterRowAddedInItsDialogIsSavedWithTheDataFilesTag()
+        {
+            Assert.Equal(new[] { "Regular Digital BRK1" }, forms.AddSELMasterRow());
         }
 
         [Fact]

@@ -2383,7 +2383,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                 cellEdit.Watch(e.Control);
                 // The combo editing control is reused across cells. Removing the handler before
                 // adding it keeps one subscription, so each selection runs ModifyParameter once.
-                if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
+                if (e.Control != null && e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvComboBox_SelectionChangeCommitted);
                     ((ComboBox)e.Control).SelectionChangeCommitted += new EventHandler(dgvComboBox_SelectionChangeCommitted);
@@ -2487,7 +2487,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             try
             {
                 cellEdit.Watch(e.Control);
-                if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
+                if (e.Control != null && e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvComboBox_SelectionChangeCommitted);
                     ((ComboBox)e.Control).SelectionChangeCommitted += new EventHandler(dgvComboBox_SelectionChangeCommitted);
