@@ -9,6 +9,7 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects;
 using EasyConnect.EasyConnectObjects.Protocols.Peer;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 using Xunit;
 
@@ -104,6 +105,30 @@ namespace EasyConnect.Tests
             dgv.EditingControl.Text = text;
             if (leave)
                 dgv.CurrentCell = dgv.Rows[typedRow == 0 ? 1 : 0].Cells[1];
+        }
+
+        /// <summary>
+        /// Picks a value in a parameter's combo cell and commits it as the combo's
+        /// SelectionChangeCommitted does (Mono's grid shows no editing control for combo cells).
+        /// </summary>
+        private static void Choose(Form dialog, string key, string text)
+        {
+            DataGridView dgv = (DataGridView)dialog.Controls.Find("dgvParameters", true)[0];
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                if (row.Tag is Parameter && ((Parameter)row.Tag).Key == key)
+                {
+                    // Mono's grid stays on the row's first cell on the first move into a freshly
+                    // shown grid, and its edit of a combo cell has no control: end it.
+                    dgv.CurrentCell = row.Cells[dgvParamFns.colParamValue];
+                    dgv.CurrentCell = row.Cells[dgvParamFns.colParamValue];
+                    dgv.EndEdit();
+                    row.Cells[dgvParamFns.colParamValue].Value = text;
+                }
+            }
+            DataGridViewComboBoxEditingControl combo = new DataGridViewComboBoxEditingControl();
+            combo.EditingControlDataGridView = dgv;
+            Click(dialog, "dgvComboBox_SelectionChangeCommitted", combo);
         }
 
         /// <summary>The tab of type T among the tabs of a station's form.</summary>
@@ -661,6 +686,79 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a data object and a profile generic object to a DLMS slave in its objects tab, and
+        /// captures the data object's first attribute in the profile.
+        /// </summary>
+        public string[] AddCaptureObject()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                fclsObjectsTab tab = Tab<fclsObjectsTab>(form);
+                fclsObjects data = new fclsObjects(tab, ctrl, station, ElementType.Object);
+                SetCell(data, "OBIS", "1.0.1.8.0.255");
+                Click(data, "btnOK_Click");
+                fclsObjects profile = new fclsObjects(tab, ctrl, station, ElementType.Object);
+                SetCell(profile, "ICLASS", "7");
+                SetCell(profile, "OBIS", "1.0.99.1.0.255");
+                Click(profile, "btnOK_Click");
+                GenericObject profileObject = station.ChildList.FindLast(c => c.ElementType == ElementType.Object);
+                fclsCaptureObjects capture = new fclsCaptureObjects(tab, station, ctrl, (EasyConnect.EasyConnectObjects.Protocols.Serial.DLMSSlaveObjects)profileObject);
+                // Shown as the tab's ShowDialog shows it: Mono's list view selects no item before it has a window.
+                capture.Show();
+                ((ComboBox)Field(capture, "cmbOBISCode")).SelectedIndex = 0;
+                ((ListView)Field(capture, "lstVwAttributes")).Items[0].Selected = true;
+                Click(capture, "btnAdd_Click");
+                Click(capture, "btnOK_Click");
+                GenericObject captured = profileObject.GetChild(ElementType.CaptureObject);
+                string[] result = { data.DialogResult.ToString(), profile.DialogResult.ToString(), capture.DialogResult.ToString(),
+                    captured == null ? "none" : ((Parameter)captured.Parameters["COBIS"]).XmlInnerText,
+                    ((DataGridView)tab.Controls.Find("dgvCapture_SAP", true)[0]).Rows.Count.ToString() };
+                capture.Close();
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Adds a digital point of a SEL master's data file in the SEL row dialog, as the main
+        /// window opens it, and reads the saved row back from the station.
+        /// </summary>
+        public string[] AddSELMasterRow()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                SELMasterStation station = (SELMasterStation)AddStation(ConverterList.SYNC211, "SEL_Master", ElementType.MasterStation, out device);
+                ConfigurationController.Instance().AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ((Parameter)station.Parameters["DATAFILE"]).XmlInnerText = "relay.txt";
+                Directory.CreateDirectory(station.FileDir);
+                File.WriteAllText(station.File, "Digital A5D1:\nBRK1        0\nEnd\n");
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form profile = ctrl.GetProfileAndMappingForm(station, true);
+                fclsSELMasterRow dialog = new fclsSELMasterRow(ctrl, station);
+                dialog.Show();
+                Choose(dialog, "MSGTYPE", "Regular");
+                Choose(dialog, "OT", "Digital");
+                Choose(dialog, "ADDRESS", "BRK1");
+                Choose(dialog, "MAG_EVENT", "Enable");
+                Click(dialog, "btnSave_Click");
+                List<string> rows = new List<string>();
+                foreach (GenericObject child in station.ChildList)
+                    if (child is SELMasterRow)
+                        rows.Add(((Parameter)child.Parameters["MSGTYPE"]).CellValue + " " + ((Parameter)child.Parameters["OT"]).XmlInnerText + " " + ((Parameter)child.Parameters["ADDRESS"]).XmlInnerText);
+                dialog.Close();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                // The station's own status rows come first; the row added is the last one.
+                return new[] { rows[rows.Count - 1] };
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -884,6 +982,18 @@ namespace EasyConnect.Tests
         {
             // The master's own status row (address 65535) is mapped with the two rows added.
             Assert.Equal(new[] { "False", "OK", "100,200,65535" }, forms.AutoMapProfile());
+        }
+
+        [Fact]
+        public void CaptureObjectOfAProfileGenericTakesTheChosenObjectsAttribute()
+        {
+            Assert.Equal(new[] { "OK", "OK", "OK", "1.0.1.8.0.255", "1" }, forms.AddCaptureObject());
+        }
+
+        [Fact]
+        public void SelMasterRowAddedInItsDialogIsSavedWithTheDataFilesTag()
+        {
+            Assert.Equal(new[] { "Regular Digital BRK1" }, forms.AddSELMasterRow());
         }
 
         [Fact]
