@@ -93,6 +93,34 @@ namespace EasyConnect.Tests
                 .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
         }
 
+        /// <summary>
+        /// Runs open (a main-window command that shows a T modally), runs job on that form
+        /// once it is up, then closes it. Returns job's result (null when no T opened within 20 s).
+        /// </summary>
+        internal static string Opened<T>(Action open, Func<T, string> job) where T : Form
+        {
+            string result = null;
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (shown == null && DateTime.Now < deadline)
+                        return;
+                    timer.Stop();
+                    if (shown != null)
+                    {
+                        result = job(shown);
+                        shown.Close();
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            return result;
+        }
+
         internal static void PumpUntil(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++)
@@ -289,6 +317,56 @@ namespace EasyConnect.Tests
             });
 
             Assert.StartsWith("log started", saved);
+        }
+
+        [Fact]
+        public void VersionInformationOfTheSelectedDeviceIsReadFromIt()
+        {
+            string shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                try
+                {
+                    return Opened<fclsVersionConfigurator>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_VERSIONINFO), form =>
+                    {
+                        form.txtIPAddress.Text = "127.0.0.1";
+                        return string.Join(" / ", Click(form, "btnGet_Click")) + form.txtVersion.Text;
+                    });
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.True(shown != null && shown.Contains("Firmware: 3.1.0") && shown.Contains("Product: SYNC211"), shown);
+        }
+
+        [Fact]
+        public void NetworkRestartSendsTheRestartToEachTickedDevice()
+        {
+            string status = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                try
+                {
+                    return Opened<EasyConnect.Communication.DCCP.Reboot.fclsRestart>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_RESTART), form =>
+                    {
+                        DataGridViewRow row = form.dgvDevices.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == conv);
+                        row.Cells[2].Value = "127.0.0.1";
+                        return string.Join(" / ", Click(form, "btnOK_Click")) + row.Cells[3].Value;
+                    });
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Equal("Done", status);
+            Assert.Contains(((byte)ButtonID.VELDARIO_RESTART).ToString(), device.Commands);
         }
     }
 }
