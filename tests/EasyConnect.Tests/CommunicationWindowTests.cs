@@ -368,5 +368,18 @@ namespace EasyConnect.Tests
             Assert.Equal("Done", status);
             Assert.Contains(((byte)ButtonID.VELDARIO_RESTART).ToString(), device.Commands);
         }
+
+        [Fact]
+        public void ScanListsTheDeviceFoundOnTheNetwork()
+        {
+            string found = window.RunJob(() =>
+            {
+                Properties.Settings.Default["ScanBroadcastAddress"] = "127.0.0.1";
+                return Opened<fclsScanConfigurator>(() => ConfigurationController.Instance().Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_SCAN),
+                    form => string.Join(";", form.lstVwScan.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[5].Text)));
+            });
+
+            Assert.Equal("SYNC211 00:1A:2B:3C:4D:5E", found);
+        }
     }
 }
