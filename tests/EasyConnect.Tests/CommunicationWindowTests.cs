@@ -381,5 +381,34 @@ namespace EasyConnect.Tests
 
             Assert.Equal("SYNC211 00:1A:2B:3C:4D:5E", found);
         }
+
+        [Fact]
+        public void DownloadAllSendsTheTickedSettingsToEachTickedDevice()
+        {
+            string status = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP);
+                try
+                {
+                    return Opened<EasyConnect.Communication.DCCP.DownloadAllFiles.fclsDownloadAllFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_DOWNLOADALL), form =>
+                    {
+                        DataGridViewRow row = Field<DataGridView>(form, "dgvDownload").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
+                        row.Cells[0].Value = true;
+                        row.Cells[2].Value = "127.0.0.1";
+                        Field<CheckBox>(form, "chkSNMPSettings").Checked = true;
+                        return string.Join(" / ", Click(form, "btnDownload_Click")) + row.Cells[3].Value;
+                    });
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.True(device.Files.ContainsKey("/home/lite/out/settings.xml"), status);
+            Assert.Contains("SNMP", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/settings.xml"]), StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -307,7 +307,7 @@ namespace EasyConnect.Communication.DCCP
             catch (Exception ex)
             {
                 if (ex.Message.StartsWith("Cannot find the file"))
-                    throw new Exception("Cannot find the file " + remotePath);
+                    throw new Exception("Cannot find the file");
                 throw;
             }
             DCCPCommnDefinitions.FileINF got = new DCCPCommnDefinitions.FileINF(reply);
