@@ -95,7 +95,7 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Runs open (a main-window command that shows a T modally), runs job on that form
-        /// once it is up, then closes it. Returns job's result (null when no T opened within 20 s).
+        /// once it is up, then closes it; message boxes before it are closed. Returns job's result (null when no T opened within 20 s).
         /// </summary>
         internal static string Opened<T>(Action open, Func<T, string> job) where T : Form
         {
@@ -107,7 +107,12 @@ namespace EasyConnect.Tests
                 {
                     T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                     if (shown == null && DateTime.Now < deadline)
+                    {
+                        // A message box on the way to the form is closed.
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                            box.Close();
                         return;
+                    }
                     timer.Stop();
                     if (shown != null)
                     {
@@ -409,6 +414,34 @@ namespace EasyConnect.Tests
 
             Assert.True(device.Files.ContainsKey("/home/lite/out/settings.xml"), status);
             Assert.Contains("SNMP", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/settings.xml"]), StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void PdcDiagnosticsListsTheChannelsAndThePmusOfTheChosenOne()
+        {
+            string shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                try
+                {
+                    return Opened<EasyConnect.Communication.PDCDiagnostics.frmPDCDiagnostics>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_PDC_DIAGNOSTICS), form =>
+                    {
+                        form.txtIPAddress.Text = "127.0.0.1";
+                        form.numPort.Value = 14712;
+                        string boxes = string.Join(" / ", Click(form, "btnConnect_Click"));
+                        form.lstChannels.SelectedIndex = 0;
+                        return boxes + form.lstChannels.Items.Count + ":" + string.Join(",", form.dgvPMU.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+                    });
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Equal("2:11,12", shown);
         }
     }
 }
