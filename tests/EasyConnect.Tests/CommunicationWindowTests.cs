@@ -126,6 +126,26 @@ namespace EasyConnect.Tests
             return result;
         }
 
+        /// <summary>
+        /// Adds a SYNC211 to the project (prepare may add to it), runs the main window's command
+        /// button on it (or on the whole network) and job on the form T it opens, then deletes it.
+        /// </summary>
+        internal static string OpenedOnNewDevice<T>(ButtonID button, bool wholeNetwork, Action<ConfigurationController, Converter> prepare, Func<T, Converter, string> job) where T : Form
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+            try
+            {
+                if (prepare != null)
+                    prepare(cc, conv);
+                return Opened<T>(() => cc.Communicate(wholeNetwork ? ElementType.Devices.ToString() : conv.Elementkey, button), form => job(form, conv));
+            }
+            finally
+            {
+                cc.DeleteElement(conv.Elementkey);
+            }
+        }
+
         internal static void PumpUntil(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++)
@@ -327,23 +347,11 @@ namespace EasyConnect.Tests
         [Fact]
         public void VersionInformationOfTheSelectedDeviceIsReadFromIt()
         {
-            string shown = window.RunJob(() =>
+            string shown = window.RunJob(() => OpenedOnNewDevice<fclsVersionConfigurator>(ButtonID.VELDARIO_VERSIONINFO, false, null, (form, conv) =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
-                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
-                try
-                {
-                    return Opened<fclsVersionConfigurator>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_VERSIONINFO), form =>
-                    {
-                        form.txtIPAddress.Text = "127.0.0.1";
-                        return string.Join(" / ", Click(form, "btnGet_Click")) + form.txtVersion.Text;
-                    });
-                }
-                finally
-                {
-                    cc.DeleteElement(conv.Elementkey);
-                }
-            });
+                form.txtIPAddress.Text = "127.0.0.1";
+                return string.Join(" / ", Click(form, "btnGet_Click")) + form.txtVersion.Text;
+            }));
 
             Assert.True(shown != null && shown.Contains("Firmware: 3.1.0") && shown.Contains("Product: SYNC211"), shown);
         }
@@ -351,24 +359,12 @@ namespace EasyConnect.Tests
         [Fact]
         public void NetworkRestartSendsTheRestartToEachTickedDevice()
         {
-            string status = window.RunJob(() =>
+            string status = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.Reboot.fclsRestart>(ButtonID.VELDARIO_RESTART, true, null, (form, conv) =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
-                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
-                try
-                {
-                    return Opened<EasyConnect.Communication.DCCP.Reboot.fclsRestart>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_RESTART), form =>
-                    {
-                        DataGridViewRow row = form.dgvDevices.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == conv);
-                        row.Cells[2].Value = "127.0.0.1";
-                        return string.Join(" / ", Click(form, "btnOK_Click")) + row.Cells[3].Value;
-                    });
-                }
-                finally
-                {
-                    cc.DeleteElement(conv.Elementkey);
-                }
-            });
+                DataGridViewRow row = form.dgvDevices.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == conv);
+                row.Cells[2].Value = "127.0.0.1";
+                return string.Join(" / ", Click(form, "btnOK_Click")) + row.Cells[3].Value;
+            }));
 
             Assert.Equal("Done", status);
             Assert.Contains(((byte)ButtonID.VELDARIO_RESTART).ToString(), device.Commands);
@@ -390,27 +386,15 @@ namespace EasyConnect.Tests
         [Fact]
         public void DownloadAllSendsTheTickedSettingsToEachTickedDevice()
         {
-            string status = window.RunJob(() =>
+            string status = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.DownloadAllFiles.fclsDownloadAllFiles>(ButtonID.VELDARIO_DOWNLOADALL, true,
+                (cc, conv) => cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP), (form, conv) =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
-                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
-                cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP);
-                try
-                {
-                    return Opened<EasyConnect.Communication.DCCP.DownloadAllFiles.fclsDownloadAllFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_DOWNLOADALL), form =>
-                    {
-                        DataGridViewRow row = Field<DataGridView>(form, "dgvDownload").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
-                        row.Cells[0].Value = true;
-                        row.Cells[2].Value = "127.0.0.1";
-                        Field<CheckBox>(form, "chkSNMPSettings").Checked = true;
-                        return string.Join(" / ", Click(form, "btnDownload_Click")) + row.Cells[3].Value;
-                    });
-                }
-                finally
-                {
-                    cc.DeleteElement(conv.Elementkey);
-                }
-            });
+                DataGridViewRow row = Field<DataGridView>(form, "dgvDownload").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
+                row.Cells[0].Value = true;
+                row.Cells[2].Value = "127.0.0.1";
+                Field<CheckBox>(form, "chkSNMPSettings").Checked = true;
+                return string.Join(" / ", Click(form, "btnDownload_Click")) + row.Cells[3].Value;
+            }));
 
             Assert.True(device.Files.ContainsKey("/home/lite/out/settings.xml"), status);
             Assert.Contains("SNMP", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/settings.xml"]), StringComparison.OrdinalIgnoreCase);
@@ -419,27 +403,15 @@ namespace EasyConnect.Tests
         [Fact]
         public void PdcDiagnosticsListsTheChannelsAndThePmusOfTheChosenOne()
         {
-            string shown = window.RunJob(() =>
+            string shown = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.PDCDiagnostics.frmPDCDiagnostics>(ButtonID.VELDARIO_PDC_DIAGNOSTICS, false,
+                (cc, conv) => cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master")), (form, conv) =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
-                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
-                cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
-                try
-                {
-                    return Opened<EasyConnect.Communication.PDCDiagnostics.frmPDCDiagnostics>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_PDC_DIAGNOSTICS), form =>
-                    {
-                        form.txtIPAddress.Text = "127.0.0.1";
-                        form.numPort.Value = 14712;
-                        string boxes = string.Join(" / ", Click(form, "btnConnect_Click"));
-                        form.lstChannels.SelectedIndex = 0;
-                        return boxes + form.lstChannels.Items.Count + ":" + string.Join(",", form.dgvPMU.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
-                    });
-                }
-                finally
-                {
-                    cc.DeleteElement(conv.Elementkey);
-                }
-            });
+                form.txtIPAddress.Text = "127.0.0.1";
+                form.numPort.Value = 14712;
+                string boxes = string.Join(" / ", Click(form, "btnConnect_Click"));
+                form.lstChannels.SelectedIndex = 0;
+                return boxes + form.lstChannels.Items.Count + ":" + string.Join(",", form.dgvPMU.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+            }));
 
             Assert.Equal("2:11,12", shown);
         }
