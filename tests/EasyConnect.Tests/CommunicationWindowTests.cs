@@ -93,6 +93,59 @@ namespace EasyConnect.Tests
                 .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
         }
 
+        /// <summary>
+        /// Runs open (a main-window command that shows a T modally), runs job on that form
+        /// once it is up, then closes it; message boxes before it are closed. Returns job's result (null when no T opened within 20 s).
+        /// </summary>
+        internal static string Opened<T>(Action open, Func<T, string> job) where T : Form
+        {
+            string result = null;
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (shown == null && DateTime.Now < deadline)
+                    {
+                        // A message box on the way to the form is closed.
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                            box.Close();
+                        return;
+                    }
+                    timer.Stop();
+                    if (shown != null)
+                    {
+                        result = job(shown);
+                        shown.Close();
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Adds a SYNC211 to the project (prepare may add to it), runs the main window's command
+        /// button on it (or on the whole network) and job on the form T it opens, then deletes it.
+        /// </summary>
+        internal static string OpenedOnNewDevice<T>(ButtonID button, bool wholeNetwork, Action<ConfigurationController, Converter> prepare, Func<T, Converter, string> job) where T : Form
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+            try
+            {
+                if (prepare != null)
+                    prepare(cc, conv);
+                return Opened<T>(() => cc.Communicate(wholeNetwork ? ElementType.Devices.ToString() : conv.Elementkey, button), form => job(form, conv));
+            }
+            finally
+            {
+                cc.DeleteElement(conv.Elementkey);
+            }
+        }
+
         internal static void PumpUntil(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++)
@@ -289,6 +342,126 @@ namespace EasyConnect.Tests
             });
 
             Assert.StartsWith("log started", saved);
+        }
+
+        [Fact]
+        public void VersionInformationOfTheSelectedDeviceIsReadFromIt()
+        {
+            string shown = window.RunJob(() => OpenedOnNewDevice<fclsVersionConfigurator>(ButtonID.VELDARIO_VERSIONINFO, false, null, (form, conv) =>
+            {
+                form.txtIPAddress.Text = "127.0.0.1";
+                return string.Join(" / ", Click(form, "btnGet_Click")) + form.txtVersion.Text;
+            }));
+
+            Assert.True(shown != null && shown.Contains("Firmware: 3.1.0") && shown.Contains("Product: SYNC211"), shown);
+        }
+
+        [Fact]
+        public void NetworkRestartSendsTheRestartToEachTickedDevice()
+        {
+            string status = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.Reboot.fclsRestart>(ButtonID.VELDARIO_RESTART, true, null, (form, conv) =>
+            {
+                DataGridViewRow row = form.dgvDevices.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == conv);
+                row.Cells[2].Value = "127.0.0.1";
+                return string.Join(" / ", Click(form, "btnOK_Click")) + row.Cells[3].Value;
+            }));
+
+            Assert.Equal("Done", status);
+            Assert.Contains(((byte)ButtonID.VELDARIO_RESTART).ToString(), device.Commands);
+        }
+
+        [Fact]
+        public void ScanListsTheDeviceFoundOnTheNetwork()
+        {
+            string found = window.RunJob(() =>
+            {
+                Properties.Settings.Default["ScanBroadcastAddress"] = "127.0.0.1";
+                return Opened<fclsScanConfigurator>(() => ConfigurationController.Instance().Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_SCAN),
+                    form => string.Join(";", form.lstVwScan.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[5].Text)));
+            });
+
+            Assert.Equal("SYNC211 00:1A:2B:3C:4D:5E", found);
+        }
+
+        [Fact]
+        public void DownloadAllSendsTheTickedSettingsToEachTickedDevice()
+        {
+            string status = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.DownloadAllFiles.fclsDownloadAllFiles>(ButtonID.VELDARIO_DOWNLOADALL, true,
+                (cc, conv) => cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP), (form, conv) =>
+            {
+                DataGridViewRow row = Field<DataGridView>(form, "dgvDownload").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
+                row.Cells[0].Value = true;
+                row.Cells[2].Value = "127.0.0.1";
+                Field<CheckBox>(form, "chkSNMPSettings").Checked = true;
+                return string.Join(" / ", Click(form, "btnDownload_Click")) + row.Cells[3].Value;
+            }));
+
+            Assert.True(device.Files.ContainsKey("/home/lite/out/settings.xml"), status);
+            Assert.Contains("SNMP", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/settings.xml"]), StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void PdcDiagnosticsListsTheChannelsAndThePmusOfTheChosenOne()
+        {
+            string shown = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.PDCDiagnostics.frmPDCDiagnostics>(ButtonID.VELDARIO_PDC_DIAGNOSTICS, false,
+                (cc, conv) => cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master")), (form, conv) =>
+            {
+                form.txtIPAddress.Text = "127.0.0.1";
+                form.numPort.Value = 14712;
+                string boxes = string.Join(" / ", Click(form, "btnConnect_Click"));
+                form.lstChannels.SelectedIndex = 0;
+                return boxes + form.lstChannels.Items.Count + ":" + string.Join(",", form.dgvPMU.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+            }));
+
+            Assert.Equal("2:11,12", shown);
+        }
+
+        [Fact]
+        public void MeterApiChannelTakesTheMeterObjectsOfTheCatalog()
+        {
+            string objects = window.RunJob(() =>
+            {
+                string baseDB = EasyConnect.Communication.MeterAPI.MC_DB_Controller.BaseDBPath;
+                bool existed = File.Exists(baseDB);
+                string csv = Path.GetTempFileName();
+                if (existed)
+                    File.Copy(baseDB, csv + ".db", true);
+                // The macro table ships beside the program, which under the test host is the host's folder.
+                string macro = Path.Combine(Application.StartupPath, "meterMacro.csv");
+                bool hadMacro = File.Exists(macro);
+                if (!hadMacro)
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meterMacro.csv"), macro);
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = null;
+                try
+                {
+                    File.WriteAllLines(csv, new[]
+                    {
+                        "MeterType,DispName,CodeName,Category,OBIS,ScalarOBIS,PType,EvtBitMap,ScaleEnabled,IsProfile",
+                        "0,Voltage L1,VOLT_L1,Data,1.0.32.7.0.255,1.0.32.7.0.255,0,0,1,0",
+                    });
+                    new EasyConnect.Communication.MeterAPI.MC_DB_Controller().fillDataBase(csv);
+                    conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+                    string key = cc.AddConverterChilds(conv.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
+                    var api = (EasyConnect.EasyConnectObjects.MeterAPIObjects.DLMSApi)cc.GetObject(key);
+                    return string.Join("|", api.htObjects.Keys);
+                }
+                finally
+                {
+                    File.Delete(csv);
+                    if (existed)
+                        File.Copy(csv + ".db", baseDB, true);
+                    else
+                        File.Delete(baseDB);
+                    File.Delete(csv + ".db");
+                    if (!hadMacro)
+                        File.Delete(macro);
+                    if (conv != null)
+                        cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Contains("Voltage L1", objects.Split('|'));
         }
     }
 }
