@@ -83,7 +83,7 @@ namespace EasyConnect.EasyConnectObjects.TLSObjects
                
                 string keyFileName = @"\ca_" + channelNo + "." + nodeNo + ".crt";
                 string dhFileName = @"\dh1024_" + channelNo + "." + nodeNo + ".pem";
-                string externalKeyFileName = @"\KalkitechCA.crt";
+                string externalKeyFileName = @"\" + Certificate.FILENAME_COMMON_ca_crt;
                 string externalDhFileName = @"\Ext_dh1024_" + channelNo + "." + nodeNo + ".pem";
                 List<Parameter> lstParam = new List<Parameter>();
 
@@ -116,7 +116,7 @@ namespace EasyConnect.EasyConnectObjects.TLSObjects
                 fclsPrgBar.UpdateProgress(Resource.Creatingthecertificationfiles, 10);
                 #region--Certificate files-
 
-                if (File.Exists(eeprom + @"\KalkitechCA.crt") && File.Exists(eeprom + @"\dh1024.pem")) //Check and Copy the EEPROM Files
+                if (File.Exists(eeprom + @"\" + Certificate.FILENAME_COMMON_ca_crt) && File.Exists(eeprom + @"\dh1024.pem")) //Check and Copy the EEPROM Files
                 {
 
                     ParamCertificateGeneration paramCert = new ParamCertificateGeneration(txtComonName.Text, cmbCountry.Text, txtState.Text, txtCity.Text, txtOrg.Text, txtEmail.Text);
@@ -130,7 +130,7 @@ namespace EasyConnect.EasyConnectObjects.TLSObjects
                     }
                     if (File.Exists(localSyncPath + @"\ca_" + channelNo + "." + nodeNo + ".crt")) File.Delete(localSyncPath + @"\ca_" + channelNo + "." + nodeNo + ".crt");
                 
-                    File.Copy(eeprom + @"\KalkitechCA.crt", localSyncPath + keyFileName,true);
+                    File.Copy(eeprom + @"\" + Certificate.FILENAME_COMMON_ca_crt, localSyncPath + keyFileName,true);
                     if (File.Exists(localSyncPath + @"\dh1024_" + channelNo + "." + nodeNo + ".pem")) File.Delete(localSyncPath + @"\dh1024_" + channelNo + "." + nodeNo + ".pem");
                     File.Copy(eeprom + @"\dh1024.pem", localSyncPath + dhFileName,true);
                     certificate.CreateCertFiles(deviceName, fileName, out lstParam, localSyncPath, keyFileName, txtNewPasswd,devid,paramCert);
@@ -144,8 +144,8 @@ namespace EasyConnect.EasyConnectObjects.TLSObjects
                         System.IO.Directory.CreateDirectory(localExtPath);
                     }
                     //Copy the files
-                    if (File.Exists(localExtPath + @"\KalkitechCA.crt")) File.Delete(localExtPath + @"\KalkitechCA.crt");
-                    File.Copy(eeprom + @"\KalkitechCA.crt", localExtPath + externalKeyFileName, true);
+                    if (File.Exists(localExtPath + @"\" + Certificate.FILENAME_COMMON_ca_crt)) File.Delete(localExtPath + @"\" + Certificate.FILENAME_COMMON_ca_crt);
+                    File.Copy(eeprom + @"\" + Certificate.FILENAME_COMMON_ca_crt, localExtPath + externalKeyFileName, true);
                     if (File.Exists(localExtPath + @"\Ext_dh1024_" + channelNo + "." + nodeNo + ".pem")) File.Delete(localExtPath + @"\Ext_dh1024_" + channelNo + "." + nodeNo + ".pem");                   
                     File.Copy(eeprom + @"\dh1024.pem", localExtPath + externalDhFileName, true);
                     certificate.CreateCertFiles(deviceName, fileName, out lstParam, localExtPath, externalKeyFileName, txtNewPasswd,devid,paramCert);
