@@ -49,6 +49,10 @@ namespace EasyConnect.Tests
             Directory.CreateDirectory(openssl);
             foreach (string file in Directory.GetFiles(Path.Combine(SourceDir(), "src", "DBManagement", "SettingsDBMgmt", "openssl")))
                 File.Copy(file, Path.Combine(openssl, Path.GetFileName(file)), true);
+            // DeviceController reads MiCOM.csv from the program's folder.
+            string micom = Path.Combine(Application.StartupPath, "MiCOM.csv");
+            if (!File.Exists(micom))
+                File.Copy(Path.Combine(SourceDir(), "src", "Configuration", "DeviceMgmt", "MiCOM.csv"), micom);
 
             // The main window fills the protocol list itself, once a process; other tests may
             // have filled it first.
