@@ -21,7 +21,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         private EasyConnect.EasyConnectObjects.Protocols.Station station;
         private bool isModify;
         private ResourceManager resource;
-        private GridCellEdit cellEdit = new GridCellEdit();
+        private GridCellEdit cellEdit = new GridCellEdit(), accessRightsEdit = new GridCellEdit();
 
         #region Constructor
 
@@ -685,9 +685,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (cellEdit.IsDirty(dgvAccessRights))
+                if (accessRightsEdit.IsDirty(dgvAccessRights))
                 {
-                    cellEdit.Applied();
+                    accessRightsEdit.Applied();
                     Parameter param = (Parameter)dgvAccessRights.Rows[dgvAccessRights.CurrentCell.RowIndex].Tag;
                     if (!(param.DisplayControl == GridViewControlType.COMBOBOX))
                         this.ModifyParameterForAccessRights();
@@ -719,7 +719,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                cellEdit.Watch(e.Control);
+                accessRightsEdit.Watch(e.Control);
                 if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new System.EventHandler(this.dgvComboBox_AccessRight_SelectionChangeCommitted);
@@ -736,7 +736,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (cellEdit.IsDirty(dgvAccessRights))
+                if (accessRightsEdit.IsDirty(dgvAccessRights))
                 {
                     Parameter param = (Parameter)dgvAccessRights.Rows[dgvAccessRights.CurrentCell.RowIndex].Tag;
                     if ((param.DisplayControl == GridViewControlType.COMBOBOX) && param.IsCellEnabled)

@@ -17,7 +17,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
     {
         private const string COLON = ":";
         private const string END_STRING = "End";
-        private GridCellEdit cellEdit = new GridCellEdit();
+        private GridCellEdit cellEdit = new GridCellEdit(), logicEdit = new GridCellEdit();
         private const string Delimiter = "        ";
         private const string HeadingMagnitude = "Parameters For Magnitude";
         private const string HeadingAngle = "Parameters For Angle";
@@ -2465,9 +2465,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (cellEdit.IsDirty(dgvLogicParams))
+                if (logicEdit.IsDirty(dgvLogicParams))
                 {
-                    cellEdit.Applied();
+                    logicEdit.Applied();
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl != GridViewControlType.COMBOBOX)
                     {
@@ -2486,7 +2486,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                cellEdit.Watch(e.Control);
+                logicEdit.Watch(e.Control);
                 if (e.Control != null && e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= new EventHandler(dgvComboBox_SelectionChangeCommitted);
@@ -2503,7 +2503,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             try
             {
-                if (cellEdit.IsDirty(dgvLogicParams))
+                if (logicEdit.IsDirty(dgvLogicParams))
                 {
                     Parameter param = (Parameter)dgvLogicParams.Rows[dgvLogicParams.CurrentCell.RowIndex].Tag;
                     if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled)
