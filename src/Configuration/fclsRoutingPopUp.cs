@@ -383,17 +383,18 @@ namespace EasyConnect.Configuration
         //================================================================
         private void btnClose_Click(object sender, EventArgs e)
         {
-            // CheckforEdit and saveData both return true, so Close always disposes the form.
+            // CheckforEdit and saveData both return true, so Close always closes the form (its
+            // FormClosing disposes it); disposed outright, under Mono it left the routing table disabled.
             if (CheckforEdit())
             {
                 if (saveData())
                 {
-                    this.Dispose();
+                    this.Close();
                 }
             }
             else
             {
-                this.Dispose();
+                this.Close();
             }
         }
         //================================================================

@@ -83,8 +83,8 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Opens the routing table of the gateway stand-in on 127.0.0.2 as the connect form does,
-        /// adds a route through the routing pop-up (typing metric 4 and IP 198.51.100.9 in its
-        /// grid, then OK) and saves the table. The result: the device's routes, then the message
+        /// opens the routing pop-up and leaves it with Close, then adds a route through it (typing
+        /// metric 4 and IP 198.51.100.9 in its grid, then OK) and saves the table. The result: the device's routes, then the message
         /// boxes closed on the way.
         /// </summary>
         public string[] RoutingPopUp()
@@ -93,14 +93,18 @@ namespace EasyConnect.Tests
             {
                 GatewayDevice device = new GatewayDevice("127.0.0.2", 2500, 2501, 25683, 24712) { UserName = "admin", Password = "secret" };
                 device.Start();
-                bool typed = false;
+                int opened = 0;
                 try
                 {
                     return Answered(f =>
                     {
-                        if (!(f is fclsRoutingPopUp) || typed)
+                        if (!(f is fclsRoutingPopUp) || opened == 2)
                             return f is fclsRoutingPopUp;
-                        typed = true;
+                        if (++opened == 1)
+                        {
+                            Press((Button)f.Controls.Find("btnClose", true)[0]);
+                            return true;
+                        }
                         DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
                         Func<string, int> row = key => grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == key).Index;
                         Later(f, () => Type(grid, row("Gateway"), row("Metric"), "4", row("IP"), "198.51.100.9"));
@@ -110,6 +114,7 @@ namespace EasyConnect.Tests
                     {
                         fclsRoutingTable table = new fclsRoutingTable(null, ConverterList.SYNC211, "127.0.0.2", true, "admin", "secret");
                         table.Show();
+                        ((Button)table.Controls.Find("btnAdd", true)[0]).PerformClick();
                         ((Button)table.Controls.Find("btnAdd", true)[0]).PerformClick();
                         ((Button)table.Controls.Find("btnSave", true)[0]).PerformClick();
                         return device.Routes.Select(r => (r.Host ? "-host " : "-net ") + r.IP + " dev " + r.Device + " metric " + r.Metric).ToArray();
