@@ -334,7 +334,8 @@ namespace EasyConnect.Tests
                 Click(map, "btnSave_Click");
                 Row mapped = (Row)slave.GetChild(ElementType.MappedRow);
                 string[] result = { first, previous.Enabled ? "previous enabled" : "first row", map.DialogResult.ToString(),
-                    mapped == null ? "none" : mapped.MapFrom == rows.Rows[1].Tag ? "mapped from the second row" : "mapped from another row" };
+                    mapped == null ? "none" : mapped.MapFrom == rows.Rows[1].Tag ? "mapped from the second row" : "mapped from another row",
+                    slave.GetChild(ElementType.Mapping) != null ? "Mapping node" : "no Mapping node" };
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
             });
@@ -890,7 +891,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void ProfileRowIsMappedToASlaveAfterTheMappingDialogStepsToTheNextRow()
         {
-            Assert.Equal(new[] { "first row", "previous enabled", "OK", "mapped from the second row" }, forms.MapProfileRow());
+            Assert.Equal(new[] { "first row", "previous enabled", "OK", "mapped from the second row", "Mapping node" }, forms.MapProfileRow());
         }
 
         [Fact]

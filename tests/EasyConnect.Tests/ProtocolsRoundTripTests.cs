@@ -537,7 +537,7 @@ namespace EasyConnect.Tests
 
                 GenericObject opened = SaveAndOpen(protocol);
                 GenericObject openedSnmp = opened.Parent.ChildList.Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == snmp);
-                // Opening adds an empty Mapping node to each station with mapped rows; mapping in memory adds none.
+                // Each station with mapped rows has an empty Mapping node; it is left out of the comparison.
                 return new[] { saved[0], string.Join("\n", Describe(opened)), saved[1], string.Join("\n", Describe(openedSnmp)) }
                     .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
             });

@@ -64,7 +64,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
 
         /// <summary>
         /// A new mapped row takes the station's next free row number and maps from the row under
-        /// rowKey; an edited one keeps its number.
+        /// rowKey; an edited one keeps its number. The station's first mapped row gives it its
+        /// Mapping node, as opening a project does.
         /// </summary>
         public void SaveMappedRow(String stationKey, Row newMappedRow, String rowKey, bool isModify)
         {
@@ -72,6 +73,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
             Row mapFrom = (Row)htObjects[rowKey];
             if (!isModify)
             {
+                if (!station.IsChildExists(ElementType.Mapping))
+                    LoadElement(station, ElementType.Mapping, null, null, 0);
                 newMappedRow.Save(station, mapFrom, station.GetNextRowNo(false), false);
                 htObjects.Add(newMappedRow.Elementkey, newMappedRow);
                 devXmlCtrlr.InsertToXML(station, newMappedRow);
