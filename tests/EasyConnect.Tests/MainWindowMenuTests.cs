@@ -173,6 +173,33 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// File/Exit with an unsaved device, its save prompt answered with Cancel. The result: the
+        /// prompt's title, whether the window is still shown and whether the project counts as saved.
+        /// </summary>
+        public string[] ExitCancelled()
+        {
+            return Run(() =>
+            {
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                ApplicationData.IsConfigSaved = false;
+                string prompt = "none";
+                return Answered(f =>
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || prompt != "none")
+                        return false;
+                    prompt = f.Text;
+                    return PressButton(f, "Cancel");
+                }, () =>
+                {
+                    Call("File_Exit_Click", null, EventArgs.Empty);
+                    string[] result = { prompt, fclsConfigurator.Instance().Visible.ToString(), ApplicationData.IsConfigSaved.ToString() };
+                    ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
+
         /// <summary>Help/About: the dialog's title and version line.</summary>
         public string[] About()
         {
@@ -350,6 +377,12 @@ namespace EasyConnect.Tests
         public void SaveAsWritesTheProjectUnderTheChosenName()
         {
             Assert.Equal(new[] { "True", "True", "True", "" }, window.SaveAs());
+        }
+
+        [Fact]
+        public void ExitAnsweredCancelAtTheSavePromptKeepsTheWindowOpen()
+        {
+            Assert.Equal(new[] { "Save", "True", "False", "" }, window.ExitCancelled());
         }
 
         [Fact]
