@@ -697,16 +697,37 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds the second model of the first series in the models view of the Devices node, then
+        /// deletes the device from its menu, answering Yes. The result: the model picked, the
+        /// type of the device added, its nodes in the tree, whether it is gone, the messages.
+        /// </summary>
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
             {
                 ConfigurationController cc = ConfigurationController.Instance();
-                GenericObject device = AddDevice(ConverterList.SYNC211);
+                TreeView tree = (TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0];
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => Convert.ToString(n.Tag) == ElementType.Devices.ToString());
+                Control models = fclsConfigurator.Instance().Controls.Find("grpModels", true)[0];
+                RadioButton model = (RadioButton)models.Controls[1];
+                model.Checked = true;
+                ((Button)fclsConfigurator.Instance().Controls.Find("btnOk", true)[0]).PerformClick();
+                GenericObject device = cc.GetAllDevices().Last();
                 bool inTree = Node(device.Elementkey) != null;
                 bool protocolsInTree = Node(device.GetChild(ElementType.ProtocolConfiguration).Elementkey) != null;
-                cc.DeleteElement(device.Elementkey);
-                return new[] { inTree.ToString(), protocolsInTree.ToString(), cc.GetAllDevices().Contains(device) ? "kept" : "gone" };
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => f.GetType().Name.Contains("MessageBox") && PressButton(f, "Yes"));
+                try
+                {
+                    Click("conMnuStrDelete_Click", Node(device.Elementkey));
+                    return new[] { model.Text, ((EasyConnect.EasyConnectObjects.Converters.Converter)device).converterType.ToString(), inTree.ToString(), protocolsInTree.ToString(),
+                        cc.GetAllDevices().Contains(device) || Node(device.Elementkey) != null ? "kept" : "gone", string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
             });
         }
 
@@ -803,9 +824,11 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void DeviceOfAModelIsAddedToTheTreeAndDeleted()
+        public void DeviceOfAModelPickedInTheModelsViewIsAddedAndDeletedFromItsMenu()
         {
-            Assert.Equal(new[] { "True", "True", "gone" }, window.AddAndDeleteDevice());
+            string[] shown = window.AddAndDeleteDevice();
+            Assert.StartsWith(shown[1] + "-", shown[0]);
+            Assert.Equal(new[] { "True", "True", "gone", "" }, shown.Skip(2));
         }
 
         [Fact]
