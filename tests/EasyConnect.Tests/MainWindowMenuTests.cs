@@ -107,6 +107,48 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Add Points on the profile of an IEC 104 master station: the add-row dialog it opens takes
+        /// a point (two single indications at address 100) and is closed. The result: the
+        /// dialog's type and the addresses of the station's rows.
+        /// </summary>
+        public string[] AddPointsFromTheMenu()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                TreeNode protocols = Node(device.GetChild(ElementType.ProtocolConfiguration).Elementkey);
+                string dialog = "none";
+                return Answered(f =>
+                {
+                    if (!f.GetType().Name.StartsWith("fcls") || dialog != "none")
+                        return f.GetType().Name.StartsWith("fcls");
+                    dialog = f.GetType().Name;
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                    Later(f, () =>
+                    {
+                        foreach (string[] cell in new[] { new[] { "ASDU", "Single Indications" }, new[] { "ADDRESS", "100" }, new[] { "NPOINTS", "2" } })
+                            grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == cell[0]).Cells[dgvParamFns.colParamValue].Value = cell[1];
+                        f.GetType().BaseType.GetMethod("btnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                        f.Close();
+                    });
+                    return true;
+                }, () =>
+                {
+                    ClickTagged("AddChannel", protocols, ProtocolList.getProtocol("IEC_104_Master"));
+                    Click("conMnuStrAddStation_Click", Tree.SelectedNode);
+                    GenericObject station = cc.GetObject(Tree.SelectedNode.Name);
+                    Click("conMnuStrAddProfile_Click", Tree.SelectedNode);
+                    Click("conMnuStrAddPoints_Click", Node(station.GetChild(ElementType.Profile).Elementkey));
+                    // The station's own row (address 65535) comes first.
+                    string rows = string.Join(",", station.ChildList.OfType<Row>().Select(r => ((Parameter)r.Parameters["ADDRESS"]).XmlInnerText));
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { dialog, rows };
+                });
+            });
+        }
+
         /// <summary>Modifies a SYNC211 into a SYNC221 from the Modify menu of its node.</summary>
         public string[] ModifyDevice()
         {
@@ -359,6 +401,12 @@ namespace EasyConnect.Tests
         public void PointOfAnFrtuCardOpensItsPopUpWhichKeepsATypedValue()
         {
             Assert.Equal(new[] { "DI Module-IO Channel-1", "100", "" }, window.FrtuPopUp());
+        }
+
+        [Fact]
+        public void PointAddedThroughTheAddPointsMenuOfAProfileIsSaved()
+        {
+            Assert.Equal(new[] { "fclsAddRow", "65535,100", "" }, window.AddPointsFromTheMenu());
         }
 
         [Fact]
