@@ -189,6 +189,12 @@ namespace EasyConnect.Tests
 
         private static int pendingPresses;
 
+        /// <summary>
+        /// File/Save of a project with a renamed channel, File/New, File/Open choosing the file in
+        /// the dialog, then File/New and the file picked from the recent files menu. The result:
+        /// whether the file was written, the devices after New, the renamed channels found after
+        /// each open, whether the file heads the recent files, the messages.
+        /// </summary>
         public string[] SaveAndOpenAgain()
         {
             return Run(() =>
@@ -200,20 +206,26 @@ namespace EasyConnect.Tests
                 new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder B");
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-save-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
                 List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
                 try
                 {
                     typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
-                    bool saved = (bool)Call("SaveConfiguration", false);
-                    Call("newConfiguration");
+                    Call("File_Save_Click", null, EventArgs.Empty);
+                    bool saved = File.Exists(file);
+                    Call("File_New_Click", null, EventArgs.Empty);
                     int afterNew = cc.GetAllDevices().Count;
-                    fclsConfigurator.Instance().OpenFile(file);
-                    TreeNode[] found = Find("Feeder B");
+                    Call("File_Open_Click", null, EventArgs.Empty);
+                    int found = Find("Feeder B").Length;
                     string first = MRUManager.Instance().GetMRUList()[0];
+                    Call("File_New_Click", null, EventArgs.Empty);
+                    Call("mnuFileMenu_DropDownOpening", null, EventArgs.Empty);
+                    ToolStripMenuItem recent = (ToolStripMenuItem)typeof(fclsConfigurator).GetField("mnuRecentFiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fclsConfigurator.Instance());
+                    recent.DropDownItems.Cast<ToolStripItem>().First(i => i.ToolTipText == file).PerformClick();
+                    int foundAgain = Find("Feeder B").Length;
                     Call("newConfiguration");
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
-                    return new[] { saved.ToString(), afterNew.ToString(), found.Length.ToString(), (first == file).ToString(), string.Join("|", seen) };
+                    return new[] { saved.ToString(), afterNew.ToString(), found + "," + foundAgain, (first == file).ToString(), string.Join("|", seen) };
                 }
                 finally
                 {
@@ -859,9 +871,9 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void SavedProjectOpensAgainWithItsChannelAndHeadsTheRecentFiles()
+        public void SavedProjectOpensAgainFromTheOpenDialogAndTheRecentFilesMenu()
         {
-            Assert.Equal(new[] { "True", "0", "1", "True", "" }, window.SaveAndOpenAgain());
+            Assert.Equal(new[] { "True", "0", "1,1", "True", "" }, window.SaveAndOpenAgain());
         }
 
         [Fact]
