@@ -763,6 +763,10 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Renames a channel from its Rename menu, typing the name in the dialog, and exports the
+        /// device's configuration file.
+        /// </summary>
         public string[] RenameChannelAndExport()
         {
             return Run(() =>
@@ -772,13 +776,22 @@ namespace EasyConnect.Tests
                 string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
                 TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
                 TreeNode node = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
-                new fclsRename(cc, node, "Feeder A");
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is fclsRename))
+                        return false;
+                    f.Controls.OfType<TextBox>().First().Text = "Feeder A";
+                    return PressButton(f, "OK");
+                });
+                Click("rename_Click", node);
+                guard.Stop();
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-rename-" + Guid.NewGuid() + ".xml");
                 cc.ExportDeviceConfigFile(device.Elementkey, file);
                 string xml = File.ReadAllText(file);
                 File.Delete(file);
                 cc.DeleteElement(device.Elementkey);
-                return new[] { node.Text, xml.Contains("DisplayName=\"Feeder A\"").ToString() };
+                return new[] { node.Text, xml.Contains("DisplayName=\"Feeder A\"").ToString(), string.Join("|", seen) };
             });
         }
 
@@ -855,7 +868,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void RenamedChannelKeepsItsNameInTheTreeAndTheExportedDeviceFile()
         {
-            Assert.Equal(new[] { "Feeder A", "True" }, window.RenameChannelAndExport());
+            Assert.Equal(new[] { "Feeder A", "True", "" }, window.RenameChannelAndExport());
         }
 
         [Fact]
