@@ -1149,19 +1149,10 @@ namespace EasyConnect.Configuration
         /// <param name="e"></param>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            // Disposes only when there are no edits or the prompt ends in Yes or No. Cancel or a
-            // failed check leaves the dialog open.
-            if (CheckforEdit())
-            {
-                if (saveData())
-                {
-                    Dispose();
-                }
-            }
-            else
-            {
-                Dispose();
-            }
+            // FormClosing makes the checks: it disposes only when there are no edits or the prompt
+            // ends in Yes or No; Cancel or a failed check leaves the dialog open. Under Mono a
+            // modal dialog disposed outright leaves the main window disabled.
+            Close();
         }
 
         /// <summary>

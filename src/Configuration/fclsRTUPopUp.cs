@@ -1853,20 +1853,10 @@ namespace EasyConnect.Configuration
         /// <param name="e"></param>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            // Without changes the dialog closes directly. With changes it closes only when
-            // saveData returns true.
-            if (CheckforEdit())
-            {
-                if (saveData())
-                {
-                    this.Dispose();
-                }
-            }
-            else
-            {
-                this.Dispose();
-            }
-
+            // FormClosing makes the checks: without changes the dialog closes directly, with
+            // changes only when saveData returns true. Under Mono a modal dialog disposed outright
+            // leaves the main window disabled.
+            this.Close();
         }
 
 

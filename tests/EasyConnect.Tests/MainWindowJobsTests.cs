@@ -676,7 +676,8 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Double-clicks the first point row of the MRTU view of a new device and reads the
-        /// pop-up that opens for it: its title and the number of its parameter rows.
+        /// pop-up that opens for it: its title and the number of its parameter rows; the pop-up is
+        /// left with its Close button, after which the main window must be enabled again.
         /// </summary>
         public string[] RtuPopUp()
         {
@@ -692,15 +693,16 @@ namespace EasyConnect.Tests
                     if (!(f is fclsRTUPopUp))
                         return false;
                     popUp = new[] { f.Text, ((DataGridView)f.Controls.Find("dgvParameters", true)[0]).Rows.Count.ToString() };
-                    f.Close();
+                    Press((Button)f.Controls.Find("btnClose", true)[0]);
                     return true;
                 });
                 try
                 {
                     MethodInfo doubleClick = typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
                     doubleClick.Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    bool enabled = fclsConfigurator.Instance().Enabled;
                     cc.DeleteElement(device.Elementkey);
-                    return popUp.Concat(seen).ToArray();
+                    return popUp.Concat(new[] { enabled ? "window enabled" : "window disabled" }).Concat(seen).ToArray();
                 }
                 finally
                 {
@@ -956,7 +958,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void PointRowOfTheMrtuViewOpensItsPopUp()
         {
-            Assert.Equal(new[] { "DI-IO Channel-1", "18" }, window.RtuPopUp());
+            Assert.Equal(new[] { "DI-IO Channel-1", "18", "window enabled" }, window.RtuPopUp());
         }
     }
 }

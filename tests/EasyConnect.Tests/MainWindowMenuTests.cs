@@ -72,7 +72,7 @@ namespace EasyConnect.Tests
         /// <summary>
         /// Adds a DI card to a new FRTU device, double-clicks its first point, types a debounce
         /// time of 100 ms in the pop-up's grid (moving on to another row), saves with OK and
-        /// closes.
+        /// closes with its Close button (after which the main window must be enabled again).
         /// </summary>
         public string[] FrtuPopUp()
         {
@@ -102,7 +102,7 @@ namespace EasyConnect.Tests
                     typeof(fclsFRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
                     string debounce = point == null ? "none" : ((Parameter)point.Parameters["DBTIME"]).CellValue;
                     cc.DeleteElement(device.Elementkey);
-                    return new[] { title, debounce };
+                    return new[] { title, debounce, fclsConfigurator.Instance().Enabled ? "window enabled" : "window disabled" };
                 });
             });
         }
@@ -400,7 +400,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void PointOfAnFrtuCardOpensItsPopUpWhichKeepsATypedValue()
         {
-            Assert.Equal(new[] { "DI Module-IO Channel-1", "100", "" }, window.FrtuPopUp());
+            Assert.Equal(new[] { "DI Module-IO Channel-1", "100", "window enabled", "" }, window.FrtuPopUp());
         }
 
         [Fact]
