@@ -413,10 +413,6 @@ namespace EasyConnect.Tests
         }
 
 
-        /// <summary>
-        /// Exports the two rows of a Modbus master station to Excel from the menu of its profile
-        /// (the workbook lands in the temp folder) and imports the workbook into a second station.
-        /// </summary>
         /// <summary>A new Modbus profile row reading single indications from coil status.</summary>
         private static Row NewRow(DeviceController devCtrlr, string stationKey)
         {
@@ -428,6 +424,11 @@ namespace EasyConnect.Tests
             return row;
         }
 
+        /// <summary>
+        /// Exports the two rows of a Modbus master station to Excel from the menu of its profile
+        /// (the workbook lands in the temp folder) and imports the workbook into a second station
+        /// from its profile's menu, choosing it in the file dialog.
+        /// </summary>
         public string[] ExportAndImportExcel()
         {
             return Run(() =>
@@ -440,9 +441,9 @@ namespace EasyConnect.Tests
                 TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
                 DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
                 List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
                 DateTime start = DateTime.Now.AddSeconds(-1);
                 string workbook = null;
+                System.Windows.Forms.Timer guard = Answer(seen, f => workbook != null && ChooseFile(f, workbook));
                 try
                 {
                     GenericObject[] stations = new GenericObject[2];
@@ -466,7 +467,7 @@ namespace EasyConnect.Tests
                     foreach (GenericObject row in second.ChildList)
                         if (row.ElementType == ElementType.ProfileRow) before++;
                     if (workbook != null)
-                        cc.ImportExcel(second.GetChild(ElementType.Profile).Elementkey, workbook);
+                        Click("conMnuStrImportExcel_Click", Node(second.GetChild(ElementType.Profile).Elementkey));
                     foreach (GenericObject row in first.ChildList)
                         if (row.ElementType == ElementType.ProfileRow) rows[0]++;
                     foreach (GenericObject row in second.ChildList)
