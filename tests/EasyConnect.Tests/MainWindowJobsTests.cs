@@ -367,7 +367,8 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Exports the profile of an IEC 1107 master station (added from the menu, which gives it
-        /// its profile) with two rows added, and imports the file into a second station.
+        /// its profile) with two rows added, and imports the file into a second station, both
+        /// from their menus with the file chosen in the file dialog.
         /// </summary>
         public string[] ExportAndImportProfile()
         {
@@ -380,8 +381,8 @@ namespace EasyConnect.Tests
                 TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
                 TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
                 List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-profile-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
                 try
                 {
                     Click("conMnuStrAddStation_Click", channelNode);
@@ -392,9 +393,9 @@ namespace EasyConnect.Tests
                     ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(profile.Elementkey);
                     for (int i = 0; i < 2; i++)
                         devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, devCtrlr.CreateNewProfileRow(first.Elementkey, false), false);
-                    cc.ExportProfile(profile.Elementkey, file);
+                    Click("ExportProfile_Click", Node(profile.Elementkey));
                     TreeItem second = cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol);
-                    cc.ImportProfile(second.key, file);
+                    Click("ImportProfile_Click", fclsConfigurator.Instance().InsertTreeItem(channel.key, second));
                     int[] rows = new int[2];
                     foreach (GenericObject row in first.ChildList)
                         if (row.ElementType == ElementType.ProfileRow) rows[0]++;
