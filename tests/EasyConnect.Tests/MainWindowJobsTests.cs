@@ -518,7 +518,7 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Exports a device with a renamed channel to its configuration file and imports the
-        /// file under the devices node from the menu, choosing it in the file dialog.
+        /// file under the devices node, both from their menus, choosing the file in the dialogs.
         /// </summary>
         public string[] ImportDeviceConfigFile()
         {
@@ -530,12 +530,12 @@ namespace EasyConnect.Tests
                 TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
                 new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder C");
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-device-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
-                cc.ExportDeviceConfigFile(device.Elementkey, file);
-                int before = cc.GetAllDevices().Count;
                 List<string> seen = new List<string>();
                 System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
                 try
                 {
+                    Click("conMnuStrExportDevConfigFile_Click", Node(device.Elementkey));
+                    int before = cc.GetAllDevices().Count;
                     Click("conMnuStrImportDeviceConfigFile_Click", Node(device.Elementkey).Parent);
                     int added = cc.GetAllDevices().Count - before;
                     int named = Find("Feeder C").Length;
