@@ -53,6 +53,10 @@ namespace EasyConnect.Tests
             string micom = Path.Combine(Application.StartupPath, "MiCOM.csv");
             if (!File.Exists(micom))
                 File.Copy(Path.Combine(SourceDir(), "src", "Configuration", "DeviceMgmt", "MiCOM.csv"), micom);
+            // The IEC 61850 SCL import reads the logical-node classes from the program's folder.
+            foreach (string edition in new[] { "61850Details Edition 1.xml", "61850Details Edition 2.xml" })
+                if (!File.Exists(Path.Combine(Application.StartupPath, edition)))
+                    File.Copy(Path.Combine(SourceDir(), "src", "EasyConnectObjects", "Protocols", "Peer", edition), Path.Combine(Application.StartupPath, edition));
 
             // The main window fills the protocol list itself, once a process; other tests may
             // have filled it first.

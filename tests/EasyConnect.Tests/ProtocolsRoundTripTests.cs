@@ -426,6 +426,44 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec61850ServerSclImportDropsPrivateLogicalNodesAndWhatUsesThem()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                IEC61850ServerChannel channel = (IEC61850ServerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey,
+                    ElementType.Channel, ProtocolList.getProtocol("IEC61850_Server"));
+                // As the channel's SCL import does: the file is copied into the channel's folder and
+                // chosen. XCBR is an Edition 1 class, LTRK an Edition 2 one, ZPRV no standard class.
+                Directory.CreateDirectory(channel.SCLFileDir);
+                File.WriteAllText(channel.SCLFileDir + "\\bay.icd", @"<SCL xmlns=""http://www.iec.ch/61850/2003/SCL"">
+  <IED name=""Bay1""><AccessPoint name=""AP1""><Server><LDevice inst=""CTRL"">
+    <LN0 lnClass=""LLN0"" inst="""" prefix="""" lnType=""LLN0_T"">
+      <DataSet name=""Own""><FCDA ldInst=""CTRL"" prefix="""" lnClass=""ZPRV"" lnInst=""1"" doName=""Pos"" fc=""ST""/></DataSet>
+      <ReportControl name=""rcb01"" datSet=""Own"" rptID=""Bay1/rcb01""/>
+    </LN0>
+    <LN lnClass=""XCBR"" inst=""1"" prefix="""" lnType=""XCBR_T""/><LN lnClass=""LTRK"" inst=""1"" prefix="""" lnType=""LTRK_T""/>
+    <LN lnClass=""ZPRV"" inst=""1"" prefix="""" lnType=""ZPRV_T""/>
+  </LDevice></Server></AccessPoint></IED>
+  <DataTypeTemplates><LNodeType id=""LLN0_T"" lnClass=""LLN0""/><LNodeType id=""XCBR_T"" lnClass=""XCBR""/><LNodeType id=""LTRK_T"" lnClass=""LTRK""/><LNodeType id=""ZPRV_T"" lnClass=""ZPRV""/></DataTypeTemplates>
+</SCL>");
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(channel.Elementkey, P(channel, "SCLFILE"), "bay.icd", out changed, UpdateType.MODIFY), out shown, "OK");
+                System.Xml.XmlDocument scl = new System.Xml.XmlDocument();
+                scl.Load(channel.SclFile);
+                return new[] { shown, string.Join(",", scl.SelectNodes("//*[@lnClass]").Cast<System.Xml.XmlNode>().Select(n => n.Name + ":" + n.Attributes["lnClass"].Value)),
+                    P(channel, "IEDNAME").DisplayList.Cast<ComboBoxRange>().Single().xmlText };
+            });
+            Assert.Contains("Private LN Nodes", result[0]);
+            // The private LN goes with the dataset and report block that read it and its type.
+            Assert.Equal("LN0:LLN0,LN:XCBR,LN:LTRK,LNodeType:LLN0,LNodeType:XCBR,LNodeType:LTRK", result[1]);
+            Assert.Equal("Bay1", result[2]);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>

@@ -1181,8 +1181,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                     {
                         if (cNode.Attributes["id"] != null || cNode.Attributes["id"].InnerText != string.Empty)
                         {
-                            // Edition 2 entries are collected from the element name.
-                            edition2LNodes.Add(cNode.Name);
+                            edition2LNodes.Add(cNode.Attributes["id"].InnerText);
                         }
                     }
                 }
