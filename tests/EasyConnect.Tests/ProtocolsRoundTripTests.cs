@@ -529,7 +529,8 @@ namespace EasyConnect.Tests
                 return new[] { saved, string.Join("\n", Describe(opened)) };
             });
             Assert.Contains("tags=LD0/MMXU1$MX$TotW;LD0/MMXU1$MX$TotW$q", result[0]);
-            Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
+            Assert.Contains("GCB Gcb_1:", result[1]);
+            Assert.Equal(result[0], result[1]);
         }
 
         [Fact]
@@ -580,7 +581,7 @@ namespace EasyConnect.Tests
                     .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
             });
             Assert.Contains("tags=LD0/GGIO1$ST$Ind1$stVal", result[0]);
-            Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
+            Assert.Equal(result[0], result[1]);
             Assert.Contains("OID=.1.3.6.1.4.1.4295.1.3.3.1.1.2.5", result[2]);
             Assert.Equal(result[2], result[3]);
         }
@@ -622,15 +623,6 @@ namespace EasyConnect.Tests
                 List<Parameter> changed;
                 obj.ModifyParameter(P(obj, key), ((ComboBoxRange)P(obj, key).DisplayList[0]).xmlText, out changed, UpdateType.MODIFY);
             }
-        }
-
-        /// <summary>
-        /// GOOSE blocks of publishers and subscribers are named by number only in memory (the file
-        /// holds their block names, and opening numbers them all 0).
-        /// </summary>
-        private static string WithoutGcbNames(string described)
-        {
-            return System.Text.RegularExpressions.Regex.Replace(described, @"GCB Gcb_\d+:", "GCB:");
         }
 
         private static Parameter P(GenericObject obj, string key)

@@ -974,6 +974,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols
         public GCB CreateGCB(Station station, int gcbNumber)
         {
             GCB goosectrlBlock = null;
+            // Opening a project loads publisher and subscriber blocks, whose number the file
+            // does not hold, with number 0: they take the station's next one.
+            if (gcbNumber == 0)
+                gcbNumber = station.GetNextGCBNumber();
 
             switch (station.ProtocolType)
             {
