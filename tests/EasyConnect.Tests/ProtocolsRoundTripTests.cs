@@ -463,6 +463,59 @@ namespace EasyConnect.Tests
             Assert.Equal("Bay1", result[2]);
         }
 
+        [Theory]
+        [InlineData("IEC_104_Slave", "NSPE")]
+        [InlineData("DNP_TCP_Slave", "NBIE")]
+        public void SlaveEventCountsAreCheckedAgainstTheDevicesLimits(string protocolType, string key)
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol(protocolType);
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                string before = P(station, key).XmlInnerText;
+                List<string> seen = new List<string>();
+                // Refused: no number, below 1; taken with a warning: above the device's safe
+                // limit (1048575 on this device); taken silently: within it.
+                foreach (string value in new[] { "many", "0", "2000000", "500" })
+                {
+                    string shown;
+                    List<Parameter> changed;
+                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(station.Elementkey, P(station, key), value, out changed, UpdateType.MODIFY), out shown);
+                    seen.Add(value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message") + " -> " + P(station, key).XmlInnerText);
+                }
+                return new[] { before, string.Join(", ", seen) };
+            });
+            Assert.Equal("many refused with message -> " + result[0] + ", 0 refused with message -> " + result[0] +
+                ", 2000000 taken with message -> 2000000, 500 taken -> 500", result[1]);
+        }
+
+        [Fact]
+        public void HsbMasterChannelRefusesOneAddressForMainAndStandbyAndFollowsItsLink()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                List<Parameter> changed;
+                string shown;
+                cc.ModifyParameter(channel.Elementkey, P(channel, "STANDBYIP"), "192.0.2.5", out changed, UpdateType.MODIFY);
+                bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(channel.Elementkey, P(channel, "MAINIP"), "192.0.2.5", out changed, UpdateType.MODIFY), out shown);
+                string main = P(channel, "MAINIP").XmlInnerText;
+                // A serial link opens the serial settings and closes the integrated addresses.
+                cc.ModifyParameter(channel.Elementkey, P(channel, "PHY"), "Serial", out changed, UpdateType.MODIFY);
+                return new[] { taken.ToString(), main, shown, P(channel, "PORT").IsCellEnabled + " " + P(channel, "MAINIP").IsCellEnabled };
+            });
+            Assert.Equal("False", result[0]);
+            Assert.NotEqual("192.0.2.5", result[1]);
+            Assert.Contains("Standby", result[2]);
+            Assert.Equal("True False", result[3]);
+        }
+
         [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
