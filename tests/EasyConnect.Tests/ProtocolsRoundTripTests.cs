@@ -517,6 +517,33 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void ModbusTcpMasterNamesTakeLettersDigitsAndUnderscoresAndDeviceNamesAreUnique()
+        {
+            string result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject first = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                GenericObject second = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                List<string> seen = new List<string>();
+                foreach (Tuple<GenericObject, string, string> edit in new[] {
+                    Tuple.Create(channel, "STANAME", "Pump house"), Tuple.Create(channel, "STANAME", "Pump_house"),
+                    Tuple.Create(second, "DIVID", P(first, "DIVID").XmlInnerText.ToUpper()),
+                    Tuple.Create(second, "DIVID", "Pump-2"), Tuple.Create(second, "DIVID", "Pump_2") })
+                {
+                    string shown;
+                    List<Parameter> changed;
+                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(edit.Item1.Elementkey, P(edit.Item1, edit.Item2), edit.Item3, out changed, UpdateType.MODIFY), out shown);
+                    seen.Add(edit.Item3 + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
+                }
+                return string.Join(", ", seen) + " -> " + P(channel, "STANAME").XmlInnerText + " " + P(second, "DIVID").XmlInnerText;
+            });
+            Assert.Equal("Pump house refused with message, Pump_house taken, NODE1 refused with message, Pump-2 refused with message, Pump_2 taken -> Pump_house Pump_2", result);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
