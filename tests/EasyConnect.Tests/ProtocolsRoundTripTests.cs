@@ -544,6 +544,31 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void TransparentChannelOnTheLastFourPortsIsRs485HalfDuplexOnly()
+        {
+            string result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("Transparent_Peer");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject input = Add(channel.Elementkey, ElementType.Input, protocol);
+                List<string> seen = new List<string>();
+                foreach (string[] edit in new[] { new[] { "CHTYPE", "RS232" }, new[] { "PORT", "Com9" }, new[] { "CHTYPE", "RS232" }, new[] { "CHMOD", "Full Duplex" } })
+                {
+                    string shown;
+                    List<Parameter> changed;
+                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(input.Elementkey, P(input, edit[0]), edit[1], out changed, UpdateType.MODIFY), out shown);
+                    seen.Add(edit[0] + "=" + edit[1] + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
+                }
+                return string.Join(", ", seen) + " -> " + P(input, "PORT").XmlInnerText + " " + P(input, "CHTYPE").XmlInnerText + " " + P(input, "CHMOD").XmlInnerText;
+            });
+            // Choosing Com9 switches the channel to RS485 half duplex.
+            Assert.Equal("CHTYPE=RS232 taken, PORT=Com9 taken, CHTYPE=RS232 refused with message, CHMOD=Full Duplex refused with message -> Com9 RS485 Half Duplex", result);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>

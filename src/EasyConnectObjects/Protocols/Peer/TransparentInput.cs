@@ -387,7 +387,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 }
 
                 ConverterList converterType = ((Converter)this.GetParent(ElementType.Converter)).converterType;
-                if (!(converterType == ConverterList.SYNC3000S12R6
+                if ((converterType == ConverterList.SYNC3000S12R6
                     ||
                                         converterType == ConverterList.SYNC3000S12R4F1
 
@@ -406,9 +406,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                                         converterType == ConverterList.SYNC3000S12R6M2MGateway
                     ))
                 {
-                    // Only models outside the seven SYNC3000S12R* types checked above reach these
-                    // port rules, and they fire only while the port cell is still enabled, which
-                    // at this point means any serial channel type. On those models Com9 to Com12
+                    // On these seven models the port rules fire only while the port cell is still
+                    // enabled, which at this point means any serial channel type. Com9 to Com12
                     // accept only RS485.
                     if (param_PORT.CellValue == "Com9" || param_PORT.CellValue == "Com10" || param_PORT.CellValue == "Com11" || param_PORT.CellValue == "Com12")
                     {
@@ -468,10 +467,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                     param_CHMOD.IsCellEnabled = false;
 
 
-                // This model list matches the one at line 364, so a model gets either the fixed
-                // Com5 to Com12 rules above or modifyChannelType, never both. A model added to one
-                // list must be added to the other. The cast assumes the converter sits three
-                // levels up.
+                // The same seven models as the port rules above. The cast assumes the converter
+                // sits three levels up.
                 if (((EasyConnect.EasyConnectObjects.Converters.Converter)(Parent.Parent.Parent)).converterType == ConverterList.SYNC3000S12R6
                     || ((EasyConnect.EasyConnectObjects.Converters.Converter)(Parent.Parent.Parent)).converterType == ConverterList.SYNC3000S12R4F1
                     || ((EasyConnect.EasyConnectObjects.Converters.Converter)(Parent.Parent.Parent)).converterType == ConverterList.SYNC3000S12R2F2
