@@ -569,6 +569,39 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec104SlavePointTakesSpontaneousAndCyclicAsItsOnlyTwoCauses()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("IEC_104_Slave");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station station = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                PickFirst(row, "ASDU");
+                List<Parameter> changed;
+                row.ModifyParameter(P(row, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                List<string> seen = new List<string>();
+                foreach (string value in new[] { "1, 3", "1, 2" })
+                {
+                    string shown;
+                    bool taken = DevicesTests.AnswerMessageBox(() => row.ModifyParameter(P(row, "CMASK"), value, out changed, UpdateType.MODIFY), out shown);
+                    seen.Add(value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
+                }
+                row.generateDefLogicName(station);
+                dc.SaveProfileRow(station.Elementkey, row, false);
+
+                Row opened = SaveAndOpen(protocol).ChildList.OfType<Station>().Single().ChildList.OfType<Row>().Single();
+                return new[] { string.Join(", ", seen), P(row, "CMASK").XmlInnerText, P(opened, "CMASK").XmlInnerText + " " + P(opened, "CMASK").CellValue };
+            });
+            Assert.Equal("1, 3 refused with message, 1, 2 taken", result[0]);
+            // The pair is stored as 3 and shown as the pair again when the file is opened.
+            Assert.Equal("3", result[1]);
+            Assert.Equal("3 1, 2", result[2]);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
