@@ -602,6 +602,30 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec61850ClientNodeChecksApTitleAndAeQualifier()
+        {
+            string result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                List<string> seen = new List<string>();
+                foreach (string[] edit in new[] { new[] { IEC61850ClientStation.P_APTITLE, "1,3,9999" }, new[] { IEC61850ClientStation.P_APTITLE, "1,3,9999,2a" },
+                    new[] { IEC61850ClientStation.P_APTITLE, "1,3,9999,23" }, new[] { IEC61850ClientStation.P_AEQUALIFIER, "123456" }, new[] { IEC61850ClientStation.P_AEQUALIFIER, "23" } })
+                {
+                    string shown;
+                    List<Parameter> changed;
+                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(station.Elementkey, P(station, edit[0]), edit[1], out changed, UpdateType.MODIFY), out shown);
+                    seen.Add(edit[1] + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
+                }
+                return string.Join(", ", seen) + " -> " + P(station, IEC61850ClientStation.P_APTITLE).XmlInnerText + " " + P(station, IEC61850ClientStation.P_AEQUALIFIER).XmlInnerText;
+            });
+            Assert.Equal("1,3,9999 refused with message, 1,3,9999,2a refused with message, 1,3,9999,23 taken, 123456 refused with message, 23 taken -> 1,3,9999,23 23", result);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
