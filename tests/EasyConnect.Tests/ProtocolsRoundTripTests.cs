@@ -626,6 +626,35 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void HsbMasterTeamingInterfacesTakeOneInterfaceEach()
+        {
+            string result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                // The station of a 12-port device teams its ports as bond0 and bond1.
+                List<GenericObject> bonds = station.ChildList.Where(c => c.ElementType == ElementType.Teaming).ToList();
+                string taken = P(bonds[0], "IFACE").XmlInnerText;
+                string free = P(bonds[1], "IFACE").DisplayList.Cast<ComboBoxRange>().Select(r => r.xmlText)
+                    .First(v => bonds.All(b => P(b, "IFACE").XmlInnerText != v));
+                List<string> seen = new List<string>();
+                foreach (string value in new[] { taken, free })
+                {
+                    string shown;
+                    List<Parameter> changed;
+                    bool ok = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(bonds[1].Elementkey, P(bonds[1], "IFACE"), value, out changed, UpdateType.MODIFY), out shown);
+                    seen.Add((value == taken ? "taken one" : "free one") + (ok ? " accepted" : " refused") + (shown == null ? "" : " with message"));
+                }
+                return bonds.Count + ": " + string.Join(", ", seen) + (P(bonds[1], "IFACE").XmlInnerText == free ? " -> free one" : "");
+            });
+            Assert.Equal("2: taken one refused with message, free one accepted -> free one", result);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
