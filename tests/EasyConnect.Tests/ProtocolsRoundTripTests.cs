@@ -655,6 +655,41 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void ModbusTcpMasterLoopImpedanceAddsItsPointsOpensAsSavedAndTakesThemAway()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2000S6R1);
+                string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                // The node's page on this device carries the Z-loop tab, which adds its settings.
+                cc.GetSelectedForm(ElementType.MasterStation, station.Elementkey).Dispose();
+                GenericObject zloop = station.GetChild(ElementType.ZLOOP);
+                List<Parameter> changed;
+                cc.ModifyParameter(zloop.Elementkey, P(zloop, "ZLOOP"), "1", out changed, UpdateType.MODIFY);
+                cc.ModifyParameter(zloop.Elementkey, P(zloop, "CHIA"), "7", out changed, UpdateType.MODIFY);
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol).ChildList.OfType<Station>().Single();
+                string reopened = string.Join("\n", Describe(opened.Parent));
+                zloop = opened.GetChild(ElementType.ZLOOP);
+                string shown;
+                DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(zloop.Elementkey, P(zloop, "ZLOOP"), "0", out changed, UpdateType.MODIFY), out shown, "Yes");
+                return new[] { saved, reopened, string.Join(",", opened.ChildList.OfType<Row>().Select(r => r.rowType)) + " " + P(zloop, "ZLOOP").XmlInnerText, shown };
+            });
+            Assert.Contains("CHIA=7", result[0]);
+            Assert.Equal(2, result[0].Split('\n').Count(l => l.StartsWith("ProfileRow") && l.Contains("Comments=ZLOOP")));
+            Assert.Equal(result[0], result[1]);
+            // Switching it off, once confirmed, takes the two points away.
+            Assert.Contains("ZLOOP", result[3]);
+            Assert.Equal("DIAGNOSTIC,DISTRBNCEPOINT 0", result[2]);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
