@@ -689,6 +689,44 @@ namespace EasyConnect.Tests
             Assert.Equal("DIAGNOSTIC,DISTRBNCEPOINT 0", result[2]);
         }
 
+        [Theory]
+        [InlineData("DNP_TCP_Master", "OT", "PNO")]
+        [InlineData("IEC_104_Master", "ASDU", "ADDRESS")]
+        public void MasterPointsOfOneTypeMayNotShareAddresses(string protocolType, string typeKey, string addressKey)
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol(protocolType);
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station station = (Station)Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                List<string> seen = new List<string>();
+                // As the add-row dialog does: 10-14 is saved, then 12-13 and 15-16 are checked.
+                foreach (string address in new[] { "10", "12", "15" })
+                {
+                    Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                    PickFirst(row, typeKey);
+                    List<Parameter> changed;
+                    row.ModifyParameter(P(row, addressKey), address, out changed, UpdateType.MODIFY);
+                    row.ModifyParameter(P(row, "NPOINTS"), address == "10" ? "5" : "2", out changed, UpdateType.MODIFY);
+                    Row with;
+                    try { seen.Add(address + (dc.IsRowOverlapped(station.Elementkey, row, out with) ? " overlaps" : " free")); }
+                    catch (Exception ex) { seen.Add(address + " refused: " + ex.Message); }
+                    if (address == "10")
+                    {
+                        row.generateDefLogicName(station);
+                        dc.SaveProfileRow(station.Elementkey, row, false);
+                    }
+                }
+                return seen.ToArray();
+            });
+            Assert.Equal("10 free", result[0]);
+            Assert.StartsWith("12 refused: ", result[1]);
+            Assert.Contains("10 - 14", result[1]);
+            Assert.Equal("15 free", result[2]);
+        }
+
         [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
