@@ -728,6 +728,40 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void GlobalMasterTakesEachGlobalOnce()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+                List<string> seen = new List<string>();
+                List<Parameter> changed;
+                Row first = dc.CreateNewProfileRow(station.Elementkey, false);
+                List<string> names = P(first, "GNAME").DisplayList.Cast<ComboBoxRange>().Select(r => r.xmlText).ToList();
+                // As the add-row dialog does: one global is saved, then the same one and another are checked.
+                foreach (string name in new[] { names[0], names[0], names[names.Count - 1] })
+                {
+                    Row row = seen.Count == 0 ? first : dc.CreateNewProfileRow(station.Elementkey, false);
+                    row.ModifyParameter(P(row, "GNAME"), name, out changed, UpdateType.MODIFY);
+                    Row with;
+                    try { seen.Add(dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"); }
+                    catch (Exception ex) { seen.Add("refused: " + ex.Message); }
+                    if (seen.Count == 1)
+                    {
+                        row.generateDefLogicName(station);
+                        dc.SaveProfileRow(station.Elementkey, row, false);
+                    }
+                }
+                return seen.ToArray();
+            });
+            Assert.Equal("free", result[0]);
+            Assert.StartsWith("refused: ", result[1]);
+            Assert.Equal("free", result[2]);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
