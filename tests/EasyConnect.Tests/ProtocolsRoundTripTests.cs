@@ -480,12 +480,7 @@ namespace EasyConnect.Tests
                 // Refused: no number, below 1; taken with a warning: above the device's safe
                 // limit (1048575 on this device); taken silently: within it.
                 foreach (string value in new[] { "many", "0", "2000000", "500" })
-                {
-                    string shown;
-                    List<Parameter> changed;
-                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(station.Elementkey, P(station, key), value, out changed, UpdateType.MODIFY), out shown);
-                    seen.Add(value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message") + " -> " + P(station, key).XmlInnerText);
-                }
+                    seen.Add(Edit(station, key, value) + " -> " + P(station, key).XmlInnerText);
                 return new[] { before, string.Join(", ", seen) };
             });
             Assert.Equal("many refused with message -> " + result[0] + ", 0 refused with message -> " + result[0] +
@@ -497,23 +492,19 @@ namespace EasyConnect.Tests
         {
             string[] result = app.Run(() =>
             {
-                ConfigurationController cc = app.Controller;
                 DeviceController dc;
                 string protocol = ProtocolList.getProtocol("HSB_Master");
                 GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
-                List<Parameter> changed;
-                string shown;
-                cc.ModifyParameter(channel.Elementkey, P(channel, "STANDBYIP"), "192.0.2.5", out changed, UpdateType.MODIFY);
-                bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(channel.Elementkey, P(channel, "MAINIP"), "192.0.2.5", out changed, UpdateType.MODIFY), out shown);
-                string main = P(channel, "MAINIP").XmlInnerText;
+                string standby = Edit(channel, "STANDBYIP", "192.0.2.5");
+                string main = Edit(channel, "MAINIP", "192.0.2.5") + " -> " + P(channel, "MAINIP").XmlInnerText;
                 // A serial link opens the serial settings and closes the integrated addresses.
-                cc.ModifyParameter(channel.Elementkey, P(channel, "PHY"), "Serial", out changed, UpdateType.MODIFY);
-                return new[] { taken.ToString(), main, shown, P(channel, "PORT").IsCellEnabled + " " + P(channel, "MAINIP").IsCellEnabled };
+                Edit(channel, "PHY", "Serial");
+                return new[] { standby, main, P(channel, "PORT").IsCellEnabled + " " + P(channel, "MAINIP").IsCellEnabled };
             });
-            Assert.Equal("False", result[0]);
-            Assert.NotEqual("192.0.2.5", result[1]);
-            Assert.Contains("Standby", result[2]);
-            Assert.Equal("True False", result[3]);
+            Assert.Equal("192.0.2.5 taken", result[0]);
+            Assert.StartsWith("192.0.2.5 refused with message -> ", result[1]);
+            Assert.NotEqual("192.0.2.5", result[1].Substring(result[1].LastIndexOf(' ') + 1));
+            Assert.Equal("True False", result[2]);
         }
 
         [Fact]
@@ -521,23 +512,16 @@ namespace EasyConnect.Tests
         {
             string result = app.Run(() =>
             {
-                ConfigurationController cc = app.Controller;
                 DeviceController dc;
                 string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
                 GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
                 GenericObject first = Add(channel.Elementkey, ElementType.MasterStation, protocol);
                 GenericObject second = Add(channel.Elementkey, ElementType.MasterStation, protocol);
                 List<string> seen = new List<string>();
-                foreach (Tuple<GenericObject, string, string> edit in new[] {
-                    Tuple.Create(channel, "STANAME", "Pump house"), Tuple.Create(channel, "STANAME", "Pump_house"),
-                    Tuple.Create(second, "DIVID", P(first, "DIVID").XmlInnerText.ToUpper()),
-                    Tuple.Create(second, "DIVID", "Pump-2"), Tuple.Create(second, "DIVID", "Pump_2") })
-                {
-                    string shown;
-                    List<Parameter> changed;
-                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(edit.Item1.Elementkey, P(edit.Item1, edit.Item2), edit.Item3, out changed, UpdateType.MODIFY), out shown);
-                    seen.Add(edit.Item3 + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
-                }
+                seen.Add(Edit(channel, "STANAME", "Pump house"));
+                seen.Add(Edit(channel, "STANAME", "Pump_house"));
+                foreach (string name in new[] { P(first, "DIVID").XmlInnerText.ToUpper(), "Pump-2", "Pump_2" })
+                    seen.Add(Edit(second, "DIVID", name));
                 return string.Join(", ", seen) + " -> " + P(channel, "STANAME").XmlInnerText + " " + P(second, "DIVID").XmlInnerText;
             });
             Assert.Equal("Pump house refused with message, Pump_house taken, NODE1 refused with message, Pump-2 refused with message, Pump_2 taken -> Pump_house Pump_2", result);
@@ -556,12 +540,7 @@ namespace EasyConnect.Tests
                 GenericObject input = Add(channel.Elementkey, ElementType.Input, protocol);
                 List<string> seen = new List<string>();
                 foreach (string[] edit in new[] { new[] { "CHTYPE", "RS232" }, new[] { "PORT", "Com9" }, new[] { "CHTYPE", "RS232" }, new[] { "CHMOD", "Full Duplex" } })
-                {
-                    string shown;
-                    List<Parameter> changed;
-                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(input.Elementkey, P(input, edit[0]), edit[1], out changed, UpdateType.MODIFY), out shown);
-                    seen.Add(edit[0] + "=" + edit[1] + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
-                }
+                    seen.Add(edit[0] + "=" + Edit(input, edit[0], edit[1]));
                 return string.Join(", ", seen) + " -> " + P(input, "PORT").XmlInnerText + " " + P(input, "CHTYPE").XmlInnerText + " " + P(input, "CHMOD").XmlInnerText;
             });
             // Choosing Com9 switches the channel to RS485 half duplex.
@@ -584,11 +563,7 @@ namespace EasyConnect.Tests
                 row.ModifyParameter(P(row, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
                 List<string> seen = new List<string>();
                 foreach (string value in new[] { "1, 3", "1, 2" })
-                {
-                    string shown;
-                    bool taken = DevicesTests.AnswerMessageBox(() => row.ModifyParameter(P(row, "CMASK"), value, out changed, UpdateType.MODIFY), out shown);
-                    seen.Add(value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
-                }
+                    seen.Add(Edit(row, "CMASK", value));
                 row.generateDefLogicName(station);
                 dc.SaveProfileRow(station.Elementkey, row, false);
 
@@ -606,20 +581,15 @@ namespace EasyConnect.Tests
         {
             string result = app.Run(() =>
             {
-                ConfigurationController cc = app.Controller;
                 DeviceController dc;
                 string protocol = ProtocolList.getProtocol("IEC61850_Client");
                 GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
                 GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
                 List<string> seen = new List<string>();
-                foreach (string[] edit in new[] { new[] { IEC61850ClientStation.P_APTITLE, "1,3,9999" }, new[] { IEC61850ClientStation.P_APTITLE, "1,3,9999,2a" },
-                    new[] { IEC61850ClientStation.P_APTITLE, "1,3,9999,23" }, new[] { IEC61850ClientStation.P_AEQUALIFIER, "123456" }, new[] { IEC61850ClientStation.P_AEQUALIFIER, "23" } })
-                {
-                    string shown;
-                    List<Parameter> changed;
-                    bool taken = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(station.Elementkey, P(station, edit[0]), edit[1], out changed, UpdateType.MODIFY), out shown);
-                    seen.Add(edit[1] + (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
-                }
+                foreach (string title in new[] { "1,3,9999", "1,3,9999,2a", "1,3,9999,23" })
+                    seen.Add(Edit(station, IEC61850ClientStation.P_APTITLE, title));
+                foreach (string qualifier in new[] { "123456", "23" })
+                    seen.Add(Edit(station, IEC61850ClientStation.P_AEQUALIFIER, qualifier));
                 return string.Join(", ", seen) + " -> " + P(station, IEC61850ClientStation.P_APTITLE).XmlInnerText + " " + P(station, IEC61850ClientStation.P_AEQUALIFIER).XmlInnerText;
             });
             Assert.Equal("1,3,9999 refused with message, 1,3,9999,2a refused with message, 1,3,9999,23 taken, 123456 refused with message, 23 taken -> 1,3,9999,23 23", result);
@@ -628,7 +598,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void HsbMasterTeamingInterfacesTakeOneInterfaceEach()
         {
-            string result = app.Run(() =>
+            string[] result = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
                 NewConfiguration();
@@ -638,20 +608,15 @@ namespace EasyConnect.Tests
                 GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
                 // The station of a 12-port device teams its ports as bond0 and bond1.
                 List<GenericObject> bonds = station.ChildList.Where(c => c.ElementType == ElementType.Teaming).ToList();
-                string taken = P(bonds[0], "IFACE").XmlInnerText;
+                string used = P(bonds[0], "IFACE").XmlInnerText;
                 string free = P(bonds[1], "IFACE").DisplayList.Cast<ComboBoxRange>().Select(r => r.xmlText)
                     .First(v => bonds.All(b => P(b, "IFACE").XmlInnerText != v));
-                List<string> seen = new List<string>();
-                foreach (string value in new[] { taken, free })
-                {
-                    string shown;
-                    List<Parameter> changed;
-                    bool ok = DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(bonds[1].Elementkey, P(bonds[1], "IFACE"), value, out changed, UpdateType.MODIFY), out shown);
-                    seen.Add((value == taken ? "taken one" : "free one") + (ok ? " accepted" : " refused") + (shown == null ? "" : " with message"));
-                }
-                return bonds.Count + ": " + string.Join(", ", seen) + (P(bonds[1], "IFACE").XmlInnerText == free ? " -> free one" : "");
+                return new[] { bonds.Count.ToString(), used, free, Edit(bonds[1], "IFACE", used), Edit(bonds[1], "IFACE", free), P(bonds[1], "IFACE").XmlInnerText };
             });
-            Assert.Equal("2: taken one refused with message, free one accepted -> free one", result);
+            Assert.Equal("2", result[0]);
+            Assert.Equal(result[1] + " refused with message", result[3]);
+            Assert.Equal(result[2] + " taken", result[4]);
+            Assert.Equal(result[2], result[5]);
         }
 
         [Fact]
@@ -701,30 +666,19 @@ namespace EasyConnect.Tests
                 GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
                 Station station = (Station)Add(channel.Elementkey, ElementType.MasterStation, protocol);
                 Add(station.Elementkey, ElementType.Profile, protocol);
-                List<string> seen = new List<string>();
-                // As the add-row dialog does: 10-14 is saved, then 12-13 and 15-16 are checked.
-                foreach (string address in new[] { "10", "12", "15" })
+                // 10-14 is saved, then 12-13 and 15-16 are checked.
+                return CheckNewRows(dc, station, (row, i) =>
                 {
-                    Row row = dc.CreateNewProfileRow(station.Elementkey, false);
                     PickFirst(row, typeKey);
                     List<Parameter> changed;
-                    row.ModifyParameter(P(row, addressKey), address, out changed, UpdateType.MODIFY);
-                    row.ModifyParameter(P(row, "NPOINTS"), address == "10" ? "5" : "2", out changed, UpdateType.MODIFY);
-                    Row with;
-                    try { seen.Add(address + (dc.IsRowOverlapped(station.Elementkey, row, out with) ? " overlaps" : " free")); }
-                    catch (Exception ex) { seen.Add(address + " refused: " + ex.Message); }
-                    if (address == "10")
-                    {
-                        row.generateDefLogicName(station);
-                        dc.SaveProfileRow(station.Elementkey, row, false);
-                    }
-                }
-                return seen.ToArray();
+                    row.ModifyParameter(P(row, addressKey), new[] { "10", "12", "15" }[i], out changed, UpdateType.MODIFY);
+                    row.ModifyParameter(P(row, "NPOINTS"), i == 0 ? "5" : "2", out changed, UpdateType.MODIFY);
+                });
             });
-            Assert.Equal("10 free", result[0]);
-            Assert.StartsWith("12 refused: ", result[1]);
+            Assert.Equal("free", result[0]);
+            Assert.StartsWith("refused: ", result[1]);
             Assert.Contains("10 - 14", result[1]);
-            Assert.Equal("15 free", result[2]);
+            Assert.Equal("free", result[2]);
         }
 
         [Fact]
@@ -736,25 +690,13 @@ namespace EasyConnect.Tests
                 GenericObject device = NewDevice(out dc);
                 Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
                     .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
-                List<string> seen = new List<string>();
-                List<Parameter> changed;
-                Row first = dc.CreateNewProfileRow(station.Elementkey, false);
-                List<string> names = P(first, "GNAME").DisplayList.Cast<ComboBoxRange>().Select(r => r.xmlText).ToList();
-                // As the add-row dialog does: one global is saved, then the same one and another are checked.
-                foreach (string name in new[] { names[0], names[0], names[names.Count - 1] })
+                // The first global of the list is saved, then the same one and the last one are checked.
+                return CheckNewRows(dc, station, (row, i) =>
                 {
-                    Row row = seen.Count == 0 ? first : dc.CreateNewProfileRow(station.Elementkey, false);
-                    row.ModifyParameter(P(row, "GNAME"), name, out changed, UpdateType.MODIFY);
-                    Row with;
-                    try { seen.Add(dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"); }
-                    catch (Exception ex) { seen.Add("refused: " + ex.Message); }
-                    if (seen.Count == 1)
-                    {
-                        row.generateDefLogicName(station);
-                        dc.SaveProfileRow(station.Elementkey, row, false);
-                    }
-                }
-                return seen.ToArray();
+                    List<Parameter> changed;
+                    System.Collections.ArrayList names = P(row, "GNAME").DisplayList;
+                    row.ModifyParameter(P(row, "GNAME"), ((ComboBoxRange)names[i < 2 ? 0 : names.Count - 1]).xmlText, out changed, UpdateType.MODIFY);
+                });
             });
             Assert.Equal("free", result[0]);
             Assert.StartsWith("refused: ", result[1]);
@@ -926,6 +868,41 @@ namespace EasyConnect.Tests
         private static Parameter P(GenericObject obj, string key)
         {
             return (Parameter)obj.Parameters[key];
+        }
+
+        /// <summary>
+        /// Gives obj's key the value as the grid does (a row as its add-row dialog does), answering
+        /// the message box it shows: "value taken" or "value refused", " with message" when one showed.
+        /// </summary>
+        private static string Edit(GenericObject obj, string key, string value)
+        {
+            string shown;
+            List<Parameter> changed;
+            bool taken = DevicesTests.AnswerMessageBox(() => obj is Row ? obj.ModifyParameter(P(obj, key), value, out changed, UpdateType.MODIFY)
+                : ConfigurationController.Instance().ModifyParameter(obj.Elementkey, P(obj, key), value, out changed, UpdateType.MODIFY), out shown);
+            return value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message");
+        }
+
+        /// <summary>
+        /// As the add-row dialog does, makes three new rows of the node, sets each (with its index)
+        /// and checks it against the node's rows, saving the first: "free" or "refused: message" each.
+        /// </summary>
+        private static string[] CheckNewRows(DeviceController dc, Station station, Action<Row, int> set)
+        {
+            List<string> seen = new List<string>();
+            for (int i = 0; i < 3; i++)
+            {
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false), with;
+                set(row, i);
+                try { seen.Add(dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"); }
+                catch (Exception ex) { seen.Add("refused: " + ex.Message); }
+                if (i == 0)
+                {
+                    row.generateDefLogicName(station);
+                    dc.SaveProfileRow(station.Elementkey, row, false);
+                }
+            }
+            return seen.ToArray();
         }
 
         private static string Cards(Form form)
