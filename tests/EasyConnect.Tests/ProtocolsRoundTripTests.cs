@@ -682,6 +682,37 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void SnmpSlaveMappedPointsMayNotShareAddresses()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
+                GenericObject master = Add(Add(config, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
+                Add(master.Elementkey, ElementType.Profile, modbus);
+                Row point = dc.CreateNewProfileRow(master.Elementkey, false);
+                PickFirst(point, "OT", "FT", "Format");
+                List<Parameter> changed;
+                point.ModifyParameter(P(point, "NPOINTS"), "8", out changed, UpdateType.MODIFY);
+                point.generateDefLogicName((Station)master);
+                dc.SaveProfileRow(master.Elementkey, point, false);
+                string snmp = ProtocolList.getProtocol("SNMPSlave");
+                Station slave = (Station)Add(Add(config, ElementType.Channel, snmp).Elementkey, ElementType.SlaveStation, snmp);
+                // 5-8 is mapped, then 7-10 and 9-12 are checked.
+                return CheckNewRows(dc, slave, (row, i) =>
+                {
+                    PickFirst(row, "DTYPE");
+                    row.ModifyParameter(P(row, "ADDRESS"), new[] { "5", "7", "9" }[i], out changed, UpdateType.MODIFY);
+                    row.ModifyParameter(P(row, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
+                }, point);
+            });
+            Assert.Equal("free", result[0]);
+            Assert.StartsWith("refused: ", result[1]);
+            Assert.Equal("free", result[2]);
+        }
+
+        [Fact]
         public void GlobalMasterTakesEachGlobalOnce()
         {
             string[] result = app.Run(() =>
@@ -884,23 +915,26 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// As the add-row dialog does, makes three new rows of the node, sets each (with its index)
-        /// and checks it against the node's rows, saving the first: "free" or "refused: message" each.
+        /// As the add-row (or map) dialog does, makes three new rows of the node (mapped from
+        /// mapFrom when given), sets each (with its index) and checks it against the node's rows,
+        /// saving the first: "free" or "refused: message" each.
         /// </summary>
-        private static string[] CheckNewRows(DeviceController dc, Station station, Action<Row, int> set)
+        private static string[] CheckNewRows(DeviceController dc, Station station, Action<Row, int> set, Row mapFrom = null)
         {
             List<string> seen = new List<string>();
             for (int i = 0; i < 3; i++)
             {
-                Row row = dc.CreateNewProfileRow(station.Elementkey, false), with;
+                Row row = mapFrom == null ? dc.CreateNewProfileRow(station.Elementkey, false) : dc.CreateNewMappedRow(mapFrom.Elementkey, station.Elementkey), with;
                 set(row, i);
                 try { seen.Add(dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"); }
                 catch (Exception ex) { seen.Add("refused: " + ex.Message); }
-                if (i == 0)
+                if (i == 0 && mapFrom == null)
                 {
                     row.generateDefLogicName(station);
                     dc.SaveProfileRow(station.Elementkey, row, false);
                 }
+                else if (i == 0)
+                    dc.SaveMappedRow(station.Elementkey, row, mapFrom.Elementkey, false);
             }
             return seen.ToArray();
         }
