@@ -682,37 +682,6 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void SnmpSlaveMappedPointsMayNotShareAddresses()
-        {
-            string[] result = app.Run(() =>
-            {
-                DeviceController dc;
-                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
-                string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
-                GenericObject master = Add(Add(config, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
-                Add(master.Elementkey, ElementType.Profile, modbus);
-                Row point = dc.CreateNewProfileRow(master.Elementkey, false);
-                PickFirst(point, "OT", "FT", "Format");
-                List<Parameter> changed;
-                point.ModifyParameter(P(point, "NPOINTS"), "8", out changed, UpdateType.MODIFY);
-                point.generateDefLogicName((Station)master);
-                dc.SaveProfileRow(master.Elementkey, point, false);
-                string snmp = ProtocolList.getProtocol("SNMPSlave");
-                Station slave = (Station)Add(Add(config, ElementType.Channel, snmp).Elementkey, ElementType.SlaveStation, snmp);
-                // 5-8 is mapped, then 7-10 and 9-12 are checked.
-                return CheckNewRows(dc, slave, (row, i) =>
-                {
-                    PickFirst(row, "DTYPE");
-                    row.ModifyParameter(P(row, "ADDRESS"), new[] { "5", "7", "9" }[i], out changed, UpdateType.MODIFY);
-                    row.ModifyParameter(P(row, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
-                }, point);
-            });
-            Assert.Equal("free", result[0]);
-            Assert.StartsWith("refused: ", result[1]);
-            Assert.Equal("free", result[2]);
-        }
-
-        [Fact]
         public void GlobalMasterTakesEachGlobalOnce()
         {
             string[] result = app.Run(() =>
@@ -843,18 +812,25 @@ namespace EasyConnect.Tests
                 snmpRow.ModifyParameter(P(snmpRow, "ADDRESS"), "5", out changed, UpdateType.MODIFY);
                 snmpRow.ModifyParameter(P(snmpRow, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
                 dc.SaveMappedRow(snmpSlave.Elementkey, snmpRow, point.Elementkey, false);
+                // A second map of the point onto 6-7 overlaps 5-6.
+                Row clash = dc.CreateNewMappedRow(point.Elementkey, snmpSlave.Elementkey);
+                PickFirst(clash, "DTYPE");
+                clash.ModifyParameter(P(clash, "ADDRESS"), "6", out changed, UpdateType.MODIFY);
+                clash.ModifyParameter(P(clash, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                string overlap = Overlap(dc, (Station)snmpSlave, clash);
                 string[] saved = { string.Join("\n", Describe(channel)), string.Join("\n", Describe(snmpChannel)) };
 
                 GenericObject opened = SaveAndOpen(protocol);
                 GenericObject openedSnmp = opened.Parent.ChildList.Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == snmp);
                 // Opening adds an empty Mapping node to each station with mapped rows; mapping in memory adds none.
                 return new[] { saved[0], string.Join("\n", Describe(opened)), saved[1], string.Join("\n", Describe(openedSnmp)) }
-                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
+                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).Concat(new[] { overlap }).ToArray();
             });
             Assert.Contains("tags=LD0/GGIO1$ST$Ind1$stVal", result[0]);
             Assert.Equal(result[0], result[1]);
             Assert.Contains("OID=.1.3.6.1.4.1.4295.1.3.3.1.1.2.5", result[2]);
             Assert.Equal(result[2], result[3]);
+            Assert.StartsWith("refused: ", result[4]);
         }
 
         /// <summary>A new project with one device, as File - New and Add Device do.</summary>
@@ -915,28 +891,32 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// As the add-row (or map) dialog does, makes three new rows of the node (mapped from
-        /// mapFrom when given), sets each (with its index) and checks it against the node's rows,
-        /// saving the first: "free" or "refused: message" each.
+        /// As the add-row dialog does, makes three new rows of the node, sets each (with its index)
+        /// and checks it against the node's rows, saving the first: "free" or "refused: message" each.
         /// </summary>
-        private static string[] CheckNewRows(DeviceController dc, Station station, Action<Row, int> set, Row mapFrom = null)
+        private static string[] CheckNewRows(DeviceController dc, Station station, Action<Row, int> set)
         {
             List<string> seen = new List<string>();
             for (int i = 0; i < 3; i++)
             {
-                Row row = mapFrom == null ? dc.CreateNewProfileRow(station.Elementkey, false) : dc.CreateNewMappedRow(mapFrom.Elementkey, station.Elementkey), with;
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
                 set(row, i);
-                try { seen.Add(dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"); }
-                catch (Exception ex) { seen.Add("refused: " + ex.Message); }
-                if (i == 0 && mapFrom == null)
+                seen.Add(Overlap(dc, station, row));
+                if (i == 0)
                 {
                     row.generateDefLogicName(station);
                     dc.SaveProfileRow(station.Elementkey, row, false);
                 }
-                else if (i == 0)
-                    dc.SaveMappedRow(station.Elementkey, row, mapFrom.Elementkey, false);
             }
             return seen.ToArray();
+        }
+
+        /// <summary>The add-row and map dialogs' check of a new row against the node's rows: "free" or "refused: message".</summary>
+        private static string Overlap(DeviceController dc, Station station, Row row)
+        {
+            Row with;
+            try { return dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"; }
+            catch (Exception ex) { return "refused: " + ex.Message; }
         }
 
         private static string Cards(Form form)
