@@ -35,7 +35,7 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Runs a handler of the form: the device sign-in it opens is answered with the stand-in's
-        /// (or any) user, a question is answered Yes, each other message box is closed, and a
+        /// (or any) user, a question (or a dialog's btnYes) is answered Yes, each other message box is closed, and a
         /// dialog left open after 20 s is closed. Returns the message boxes' texts.
         /// </summary>
         internal static List<string> Click(object form, string handler)
@@ -67,7 +67,7 @@ namespace EasyConnect.Tests
                             }));
                             continue;
                         }
-                        Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        Button yes = box.Controls.OfType<Button>().Concat(box.Controls.Find("btnYes", true).OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                         if (yes != null && DateTime.Now < deadline && answered.Add(box))
                         {
                             texts.Add(text(box));
@@ -301,6 +301,39 @@ namespace EasyConnect.Tests
 
             Assert.Equal(2, shown.Length);
             Assert.Equal("firmware image", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/update/gpc/gpc"]));
+        }
+
+        [Fact]
+        public void DownloadOffersTheDccpUpgradeAndSendsTheShippedDccp()
+        {
+            string shown = window.RunJob(() =>
+            {
+                string folder = Path.Combine(Application.StartupPath, "DCCP");
+                Directory.CreateDirectory(Path.Combine(folder, "SYNC211"));
+                File.WriteAllText(Path.Combine(folder, "SYNC211", "dccp.bin"), "dccp image");
+                Properties.Settings.Default.UpgradeDccp = true;
+                try
+                {
+                    return OpenedOnNewDevice<EasyConnect.Communication.DCCP.fclsDownloadFiles>(ButtonID.VELDARIO_DOWNLOAD, false,
+                        (cc, conv) => cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP), (form, conv) =>
+                    {
+                        Field<Control>(form, "ipAddrConnect").Text = "127.0.0.1";
+                        Field<CheckBox>(form, "chkSNMPSettings").Checked = true;
+                        return string.Join(" / ", Click(form, "buttonDownload_Click"));
+                    });
+                }
+                finally
+                {
+                    Properties.Settings.Default.UpgradeDccp = false;
+                    Directory.Delete(folder, true);
+                    // The download form's callbacks stay registered after it is gone.
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                }
+            });
+
+            Assert.True(device.Files.ContainsKey("/home/lite/update/dccp/dccp.bin"), shown + " / " + string.Join(",", device.Files.Keys) + " / " + string.Join(",", device.Commands));
+            Assert.True(device.Files.ContainsKey("/etc/snmp/snmpd.conf"), shown);
         }
 
         [Fact]

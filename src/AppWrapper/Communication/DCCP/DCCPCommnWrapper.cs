@@ -8,6 +8,7 @@ using EasyConnect.Communication;
 using EasyConnect.Communication.DCCP;
 using EasyConnect.Configuration;
 using EasyConnect.GlobalData;
+using EasyConnect.Properties;
 
 namespace EasyConnect.AppWrapper.Communication.DCCP
 {
@@ -99,6 +100,15 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
             }
             notify(NotifyMsgType.Status, 20, Resource.checkingdevicemodel);
             dccpCtrlr.GetDeviceData(consett);
+            // Where the options ask for it, a DCCP older than the 2.18.0 that the upgrade dialog
+            // offers is offered that upgrade (the download form opens it).
+            if (consett.ChkDccpVersion && Settings.Default.UpgradeDccp && !Constants.isDccpUpgradeDontAskEnabled)
+            {
+                string dccpVersion = dccpCtrlr.GetVersionInfo(consett).dccpVersion;
+                Version version;
+                if (Version.TryParse(dccpVersion, out version) && version < new Version(2, 18, 0))
+                    invokeUI(FormType.UpgradeDCCP, new object[] { consett.ActualDevModel, CommnSettingsController.Instance(), consett, dccpVersion });
+            }
             return consett;
         }
 
