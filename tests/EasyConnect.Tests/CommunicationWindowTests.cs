@@ -390,6 +390,23 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void TimeZoneChosenInTheFormIsSetOnTheDevice()
+        {
+            device.Model = "SYNC221";
+            string shown = window.RunJob(() => OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+            {
+                Field<Control>(form, "ipConnect").Text = "127.0.0.1";
+                // A SYNC211 sets no zone: the form is switched to a model that does.
+                Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("SYNC221");
+                Field<TabControl>(form, "tabCtrlOthers").SelectedIndex = 1;
+                Field<ComboBox>(form, "cmbBxTimeZone").SelectedItem = "(GMT+05:30)Chennai,Kolkata, Mumbai,New Delhi";
+                return string.Join(" / ", Click(form, "btnSetSettings_Click"));
+            }));
+
+            Assert.True(device.TimeZone[16] == 47, shown);
+        }
+
+        [Fact]
         public void NetworkRestartSendsTheRestartToEachTickedDevice()
         {
             string status = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.Reboot.fclsRestart>(ButtonID.VELDARIO_RESTART, true, null, (form, conv) =>
