@@ -378,6 +378,28 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void GatewayLogOpensTheChosenInternalLogAndSavesItHere()
+        {
+            device.Files[GatewayDevice.INTERNAL_LOG_PATH + "/SYNCLog.txt"] = System.Text.Encoding.ASCII.GetBytes("sync log");
+            string folder = Path.Combine(Path.GetTempPath(), "CommunicationGatewayLog");
+            Directory.CreateDirectory(folder);
+            File.Delete(Path.Combine(folder, "SYNCLog.txt"));
+            string shown = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.GatewayLog.fclsGatewayLog>(ButtonID.VELDARIO_GATEWAY_LOG, false, null, (chooser, conv) =>
+            {
+                chooser.rdBtnInternalLog.Checked = true;
+                return Opened<EasyConnect.Communication.DCCP.InternalLog.fclsInternalLog>(chooser.btnOK.PerformClick, log =>
+                {
+                    Field<Control>(log, "ipConnect").Text = "127.0.0.1";
+                    Field<TextBox>(log, "txtBxFile").Text = Path.Combine(Path.GetTempPath(), "CommunicationGatewayLog");
+                    return string.Join(" / ", Click(log, "btnGetLog_Click"));
+                });
+            }));
+
+            Assert.True(File.Exists(Path.Combine(folder, "SYNCLog.txt")), shown);
+            Assert.Equal("sync log", File.ReadAllText(Path.Combine(folder, "SYNCLog.txt")));
+        }
+
+        [Fact]
         public void VersionInformationOfTheSelectedDeviceIsReadFromIt()
         {
             string shown = window.RunJob(() => OpenedOnNewDevice<fclsVersionConfigurator>(ButtonID.VELDARIO_VERSIONINFO, false, null, (form, conv) =>
