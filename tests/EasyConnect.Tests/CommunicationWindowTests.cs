@@ -337,6 +337,50 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void UpdatePackageChosenInTheAdvancedDownloadGoesWithThePackage()
+        {
+            string shown = window.RunJob(() =>
+            {
+                string package = Path.Combine(Path.GetTempPath(), "CommunicationPackage", "update_pkg");
+                Directory.CreateDirectory(Path.GetDirectoryName(package));
+                File.WriteAllText(package, "#4b4c4b5550445631\npackage");
+                ApplicationData.isAdvancedMode = true;
+                try
+                {
+                    return OpenedOnNewDevice<EasyConnect.UserInterface.Communication.REST.fclsGenericDownload>(ButtonID.VELDARIO_DOWNLOAD, false, null, (generic, conv) =>
+                    {
+                        Opened<EasyConnect.Communication.DCCP.VersionInformation.fclsUpdatePackageChooser>(generic.btnPackage.PerformClick, chooser =>
+                        {
+                            Field<RadioButton>(chooser, "radioBtnSnmp").Checked = true;
+                            return string.Join(" / ", Click(chooser, "btnOK_Click"));
+                        });
+                        // Mono leaves the owner of a dialog that disposed itself while shown disabled
+                        // (the chooser and the download form close so).
+                        generic.Enabled = true;
+                        string sent = Opened<EasyConnect.Communication.DCCP.fclsDownloadFiles>(generic.btnDownload.PerformClick, download =>
+                        {
+                            Field<Control>(download, "ipAddrConnect").Text = "127.0.0.1";
+                            Field<CheckBox>(download, "chkUpdatePack").Checked = true;
+                            Field<Control>(download, "txtUpdatePack").Text = package;
+                            return string.Join(" / ", Click(download, "buttonDownload_Click"));
+                        });
+                        generic.Enabled = true;
+                        return sent;
+                    });
+                }
+                finally
+                {
+                    ApplicationData.isAdvancedMode = false;
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                }
+            });
+
+            Assert.True(device.Files.ContainsKey("/home/lite/out/UpdateVersion.txt"), shown + " / " + string.Join(",", device.Files.Keys));
+            Assert.EndsWith("SNMP 1.0.0", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/UpdateVersion.txt"]));
+        }
+
+        [Fact]
         public void IPConfigurationSetsTheAddressOfTheChosenInterface()
         {
             string[] shown = window.RunJob(() =>

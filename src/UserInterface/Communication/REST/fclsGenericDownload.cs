@@ -63,7 +63,8 @@ namespace EasyConnect.UserInterface.Communication.REST
                 if (Convert.ToString(cmbDeviceModel.SelectedItem) == ConverterList.SYNC1811.ToString())
                     new fclsSYNC1800Download(elementKey, this, 1).ShowDialog(this);
                 else
-                    new fclsDownloadFiles(elementKey).ShowDialog(this);
+                    // The update package chosen here goes with the download.
+                    new fclsDownloadFiles(elementKey) { updatePkgInfo = updatePkgInfo }.ShowDialog(this);
             }
             catch (Exception ex)
             {
