@@ -381,6 +381,23 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void PppFileIsSentToTheDevicesPppFolder()
+        {
+            string shown = window.RunJob(() => OpenedOnNewDevice<fclsDownloadFile>(ButtonID.VELDARIO_UPDATE_PPP_FILES, false, null, (form, conv) =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "CommunicationPpp", "options");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "noauth");
+                form.txtIPAddress.Text = "127.0.0.1";
+                form.txtFile.Text = file;
+                return string.Join(" / ", Answer(form, form.btnOK.PerformClick));
+            }));
+
+            Assert.True(device.Files.ContainsKey("/etc/ppp/options"), shown);
+            Assert.Equal("noauth", System.Text.Encoding.ASCII.GetString(device.Files["/etc/ppp/options"]));
+        }
+
+        [Fact]
         public void IPConfigurationSetsTheAddressOfTheChosenInterface()
         {
             string[] shown = window.RunJob(() =>
