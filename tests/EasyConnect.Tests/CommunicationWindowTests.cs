@@ -35,7 +35,7 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Runs a handler of the form: the device sign-in it opens is answered with the stand-in's
-        /// (or any) user, a question is answered Yes, each other message box is closed, and a
+        /// (or any) user, a question (or a dialog's btnYes) is answered Yes, each other message box is closed, and a
         /// dialog left open after 20 s is closed. Returns the message boxes' texts.
         /// </summary>
         internal static List<string> Click(object form, string handler)
@@ -67,7 +67,7 @@ namespace EasyConnect.Tests
                             }));
                             continue;
                         }
-                        Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        Button yes = box.Controls.OfType<Button>().Concat(box.Controls.Find("btnYes", true).OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                         if (yes != null && DateTime.Now < deadline && answered.Add(box))
                         {
                             texts.Add(text(box));
@@ -304,6 +304,100 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DownloadOffersTheDccpUpgradeAndSendsTheShippedDccp()
+        {
+            string shown = window.RunJob(() =>
+            {
+                string folder = Path.Combine(Application.StartupPath, "DCCP");
+                Directory.CreateDirectory(Path.Combine(folder, "SYNC211"));
+                File.WriteAllText(Path.Combine(folder, "SYNC211", "dccp.bin"), "dccp image");
+                Properties.Settings.Default.UpgradeDccp = true;
+                try
+                {
+                    return OpenedOnNewDevice<EasyConnect.Communication.DCCP.fclsDownloadFiles>(ButtonID.VELDARIO_DOWNLOAD, false,
+                        (cc, conv) => cc.AddConverterChilds(conv.GetChild(ElementType.Settings).Elementkey, ElementType.SNMP), (form, conv) =>
+                    {
+                        Field<Control>(form, "ipAddrConnect").Text = "127.0.0.1";
+                        Field<CheckBox>(form, "chkSNMPSettings").Checked = true;
+                        return string.Join(" / ", Click(form, "buttonDownload_Click"));
+                    });
+                }
+                finally
+                {
+                    Properties.Settings.Default.UpgradeDccp = false;
+                    Directory.Delete(folder, true);
+                    // The download form's callbacks stay registered after it is gone.
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                }
+            });
+
+            Assert.True(device.Files.ContainsKey("/home/lite/update/dccp/dccp.bin"), shown + " / " + string.Join(",", device.Files.Keys) + " / " + string.Join(",", device.Commands));
+            Assert.True(device.Files.ContainsKey("/etc/snmp/snmpd.conf"), shown);
+        }
+
+        [Fact]
+        public void UpdatePackageChosenInTheAdvancedDownloadGoesWithThePackage()
+        {
+            string shown = window.RunJob(() =>
+            {
+                string package = Path.Combine(Path.GetTempPath(), "CommunicationPackage", "update_pkg");
+                Directory.CreateDirectory(Path.GetDirectoryName(package));
+                File.WriteAllText(package, "#4b4c4b5550445631\npackage");
+                ApplicationData.isAdvancedMode = true;
+                try
+                {
+                    return OpenedOnNewDevice<EasyConnect.UserInterface.Communication.REST.fclsGenericDownload>(ButtonID.VELDARIO_DOWNLOAD, false, null, (generic, conv) =>
+                    {
+                        Opened<EasyConnect.Communication.DCCP.VersionInformation.fclsUpdatePackageChooser>(generic.btnPackage.PerformClick, chooser =>
+                        {
+                            Field<RadioButton>(chooser, "radioBtnSnmp").Checked = true;
+                            return string.Join(" / ", Click(chooser, "btnOK_Click"));
+                        });
+                        // Mono leaves the owner of a dialog that disposed itself while shown disabled
+                        // (the chooser and the download form close so).
+                        generic.Enabled = true;
+                        string sent = Opened<EasyConnect.Communication.DCCP.fclsDownloadFiles>(generic.btnDownload.PerformClick, download =>
+                        {
+                            Field<Control>(download, "ipAddrConnect").Text = "127.0.0.1";
+                            Field<CheckBox>(download, "chkUpdatePack").Checked = true;
+                            Field<Control>(download, "txtUpdatePack").Text = package;
+                            return string.Join(" / ", Click(download, "buttonDownload_Click"));
+                        });
+                        generic.Enabled = true;
+                        return sent;
+                    });
+                }
+                finally
+                {
+                    ApplicationData.isAdvancedMode = false;
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                }
+            });
+
+            Assert.True(device.Files.ContainsKey("/home/lite/out/UpdateVersion.txt"), shown + " / " + string.Join(",", device.Files.Keys));
+            Assert.EndsWith("SNMP 1.0.0", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/out/UpdateVersion.txt"]));
+        }
+
+        [Fact]
+        public void PppFileIsSentToTheDevicesPppFolder()
+        {
+            string shown = window.RunJob(() => OpenedOnNewDevice<fclsDownloadFile>(ButtonID.VELDARIO_UPDATE_PPP_FILES, false, null, (form, conv) =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "CommunicationPpp", "options");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "noauth");
+                form.txtIPAddress.Text = "127.0.0.1";
+                form.txtFile.Text = file;
+                return string.Join(" / ", Answer(form, form.btnOK.PerformClick));
+            }));
+
+            Assert.True(device.Files.ContainsKey("/etc/ppp/options"), shown);
+            Assert.Equal("noauth", System.Text.Encoding.ASCII.GetString(device.Files["/etc/ppp/options"]));
+        }
+
+        [Fact]
         public void IPConfigurationSetsTheAddressOfTheChosenInterface()
         {
             string[] shown = window.RunJob(() =>
@@ -345,6 +439,28 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void GatewayLogOpensTheChosenInternalLogAndSavesItHere()
+        {
+            device.Files[GatewayDevice.INTERNAL_LOG_PATH + "/SYNCLog.txt"] = System.Text.Encoding.ASCII.GetBytes("sync log");
+            string folder = Path.Combine(Path.GetTempPath(), "CommunicationGatewayLog");
+            Directory.CreateDirectory(folder);
+            File.Delete(Path.Combine(folder, "SYNCLog.txt"));
+            string shown = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.GatewayLog.fclsGatewayLog>(ButtonID.VELDARIO_GATEWAY_LOG, false, null, (chooser, conv) =>
+            {
+                chooser.rdBtnInternalLog.Checked = true;
+                return Opened<EasyConnect.Communication.DCCP.InternalLog.fclsInternalLog>(chooser.btnOK.PerformClick, log =>
+                {
+                    Field<Control>(log, "ipConnect").Text = "127.0.0.1";
+                    Field<TextBox>(log, "txtBxFile").Text = Path.Combine(Path.GetTempPath(), "CommunicationGatewayLog");
+                    return string.Join(" / ", Click(log, "btnGetLog_Click"));
+                });
+            }));
+
+            Assert.True(File.Exists(Path.Combine(folder, "SYNCLog.txt")), shown);
+            Assert.Equal("sync log", File.ReadAllText(Path.Combine(folder, "SYNCLog.txt")));
+        }
+
+        [Fact]
         public void VersionInformationOfTheSelectedDeviceIsReadFromIt()
         {
             string shown = window.RunJob(() => OpenedOnNewDevice<fclsVersionConfigurator>(ButtonID.VELDARIO_VERSIONINFO, false, null, (form, conv) =>
@@ -354,6 +470,23 @@ namespace EasyConnect.Tests
             }));
 
             Assert.True(shown != null && shown.Contains("Firmware: 3.1.0") && shown.Contains("Product: SYNC211"), shown);
+        }
+
+        [Fact]
+        public void TimeZoneChosenInTheFormIsSetOnTheDevice()
+        {
+            device.Model = "SYNC221";
+            string shown = window.RunJob(() => OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+            {
+                Field<Control>(form, "ipConnect").Text = "127.0.0.1";
+                // A SYNC211 sets no zone: the form is switched to a model that does.
+                Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("SYNC221");
+                Field<TabControl>(form, "tabCtrlOthers").SelectedIndex = 1;
+                Field<ComboBox>(form, "cmbBxTimeZone").SelectedItem = "(GMT+05:30)Chennai,Kolkata, Mumbai,New Delhi";
+                return string.Join(" / ", Click(form, "btnSetSettings_Click"));
+            }));
+
+            Assert.True(device.TimeZone[16] == 47, shown);
         }
 
         [Fact]
