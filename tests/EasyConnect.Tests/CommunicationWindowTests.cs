@@ -354,9 +354,7 @@ namespace EasyConnect.Tests
                             Field<RadioButton>(chooser, "radioBtnSnmp").Checked = true;
                             return string.Join(" / ", Click(chooser, "btnOK_Click"));
                         });
-                        // Mono leaves the owner of a dialog that disposed itself while shown disabled
-                        // (the chooser and the download form close so).
-                        generic.Enabled = true;
+                        Assert.True(generic.Enabled);
                         string sent = Opened<EasyConnect.Communication.DCCP.fclsDownloadFiles>(generic.btnDownload.PerformClick, download =>
                         {
                             Field<Control>(download, "ipAddrConnect").Text = "127.0.0.1";
@@ -364,7 +362,7 @@ namespace EasyConnect.Tests
                             Field<Control>(download, "txtUpdatePack").Text = package;
                             return string.Join(" / ", Click(download, "buttonDownload_Click"));
                         });
-                        generic.Enabled = true;
+                        Assert.True(generic.Enabled);
                         return sent;
                     });
                 }

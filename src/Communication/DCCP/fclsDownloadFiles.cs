@@ -779,10 +779,10 @@ namespace EasyConnect.Communication.DCCP
                 }
                 DCCPCommnWrapper dccpWrapper = (DCCPCommnWrapper)appWrapperObj.itype;
 
-                // The dialog disposes itself only when the wrapper reports success. On failure it
+                // The dialog closes itself only when the wrapper reports success. On failure it
                 // stays open so the user can adjust the settings and try again.
                 if (dccpWrapper.downloadFunc(inputParams, isHSBConfigDownload))
-                    this.Dispose();
+                    this.Close();
 
                 #endregion
             }

@@ -63,9 +63,9 @@ namespace EasyConnect.Communication.DCCP.VersionInformation
                         genericDownload.updatePkgInfo.updateVersionText = selButton.Tag.ToString() + " " + selButton.Text.ToString() + " 1.0.0";
                     }
                 }
-                // Dispose closes the dialog here, and any exception before it keeps the dialog
+                // Close ends the dialog here, and any exception before it keeps the dialog
                 // open behind the message box.
-                Dispose();
+                Close();
             }
             catch (Exception exception)
             {
