@@ -759,6 +759,53 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a profile row to an ICCP client and to an IEC 61850 client through the add-row
+        /// dialog that the profile's menu opens for each, saves the project and opens it again;
+        /// gives the rows added, as each dialog left them and as they were opened.
+        /// </summary>
+        public string[] AddClientRowsAndReopen()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                List<string> result = new List<string>();
+                foreach (string protocol in new[] { "ICCP_Peer", "IEC61850_Client" })
+                {
+                    Station station = AddStation(device, protocol, ElementType.MasterStation);
+                    cc.AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                    ProtocolConfigCtrlr ctrl = cc.getProtocolConfigurationCntrlr(station.Elementkey);
+                    ctrl.GetProfileAndMappingForm(station, true);
+                    Row added = null;
+                    Timer answer = Answer<fclsRowDialog>(dialog =>
+                    {
+                        added = dialog.CurrentRow;
+                        SetCell(dialog, "Comments", protocol + " point");
+                        Click(dialog, "btnSave_Click");
+                        dialog.Close();
+                    });
+                    ctrl.ShowAddRowForm(station);
+                    answer.Stop();
+                    result.Add(added != null && station.ChildList.Contains(added) ? protocol + " saved" : protocol + " not saved");
+                }
+                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                foreach (GenericObject opened in cc.GetAllDevices())
+                {
+                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                        foreach (GenericObject station in channel.ChildList)
+                            foreach (GenericObject row in station.ChildList)
+                                if (row is Row && ((Parameter)row.Parameters["Comments"]).XmlInnerText.EndsWith(" point"))
+                                    result.Add(((Parameter)row.Parameters["Comments"]).XmlInnerText + " opened");
+                    cc.DeleteElement(opened.Elementkey);
+                }
+                return result.ToArray();
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -994,6 +1041,12 @@ namespace EasyConnect.Tests
         public void SelMasterRowAddedInItsDialogIsSavedWithTheDataFilesTag()
         {
             Assert.Equal(new[] { "Regular Digital BRK1" }, forms.AddSELMasterRow());
+        }
+
+        [Fact]
+        public void ClientProfileRowsAddedInTheirDialogsOpenAsSaved()
+        {
+            Assert.Equal(new[] { "ICCP_Peer saved", "IEC61850_Client saved", "ICCP_Peer point opened", "IEC61850_Client point opened" }, forms.AddClientRowsAndReopen());
         }
 
         [Fact]

@@ -22,8 +22,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         private int stationNo;
         private Station parentStation;
         /// <summary>
-        /// Profile-row constructor. BasicType is only set here for diagnostic points, and it must
-        /// be set before InitRowColIndexTable, which uses it to decide the column layout.
+        /// Profile-row constructor. BasicType is DIGITAL_INPUT for diagnostic points and NULL for
+        /// the others (Save takes it from Gpc); it must be set before InitRowColIndexTable, which
+        /// uses it to decide the column layout.
         /// </summary>
         public ICCPPeerClientRow(Station pStation, bool isDiagPoint, bool isLoad)
         {
@@ -34,7 +35,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
             this.IsProfileRow = true;
             this.IsDiagPoint = isDiagPoint;
             this.ElementType = EasyConnect.GlobalData.ElementType.ProfileRow;
-            if (isDiagPoint) this.BasicType = BasicTypes.DIGITAL_INPUT;
+            this.BasicType = isDiagPoint ? BasicTypes.DIGITAL_INPUT : BasicTypes.NULL;
             InitRowColIndexTable();
             InitializeParameters();
         }
@@ -58,7 +59,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         }
 
         /// <summary>
-        /// Digital types have no OFFSET column, which shifts the later columns. For an analog row:
+        /// Digital types and profile rows (NULL) have no OFFSET column, which shifts the later columns. For an analog row:
         /// ICCPTYPE 0, TAG1 1, OFFSET 2, DBAND 3, Comments 4. For a digital row: DBAND 2, Comments
         /// 3.
         /// </summary>
@@ -68,7 +69,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
             Int32 i = 0;
             rowColIndexTable.Add("ICCPTYPE", i++);
             rowColIndexTable.Add("TAG1", i++);
-            if (BasicType != BasicTypes.DIGITAL_OUTPUT && this.BasicType != EasyConnect.GlobalData.BasicTypes.DIGITAL_INPUT)
+            if (BasicType != BasicTypes.NULL && BasicType != BasicTypes.DIGITAL_OUTPUT && this.BasicType != EasyConnect.GlobalData.BasicTypes.DIGITAL_INPUT)
             {
                 rowColIndexTable.Add("OFFSET", i++);
             }
@@ -111,7 +112,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
 
             // This condition must stay in step with the one in InitRowColIndexTable, or the
             // RowColIndex lookup for OFFSET would throw.
-            if (BasicType != BasicTypes.DIGITAL_OUTPUT && this.BasicType != EasyConnect.GlobalData.BasicTypes.DIGITAL_INPUT)
+            if (BasicType != BasicTypes.NULL && BasicType != BasicTypes.DIGITAL_OUTPUT && this.BasicType != EasyConnect.GlobalData.BasicTypes.DIGITAL_INPUT)
             {
                 param = new Parameter();
                 param.Key = "OFFSET";

@@ -50,8 +50,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
 
             ElementType = ElementType.ProfileRow;
 
-            if (isDiagPoint)
-                BasicType = BasicTypes.DIGITAL_INPUT;
+            BasicType = isDiagPoint ? BasicTypes.DIGITAL_INPUT : BasicTypes.NULL;
 
             //set the row column table.           
             InitRowColIndexTable();
