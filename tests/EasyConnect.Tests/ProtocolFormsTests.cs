@@ -806,6 +806,38 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Picks the PMU of a PDC master in the node data dialog that the stream station's node
+        /// data tab opens; gives the node data saved under the stream and the tab's tree leaf.
+        /// </summary>
+        public string[] AddNodeData()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC3000S12R6PDC, "C_37118_Master", ElementType.MasterStation, out device);
+                Station stream = AddStation(device, "C_37118_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(stream.Elementkey);
+                Form form = ctrl.GetStationForm(stream);
+                tabNodeData tab = Tab<tabNodeData>(form);
+                Timer answer = Answer<fclsNodeData>(dialog =>
+                {
+                    // The node's channel, its PDC master and the master's PMU entry.
+                    ((TreeView)dialog.Controls.Find("treeVwNodeData", true)[0]).Nodes[0].Nodes[0].Nodes[0].Nodes[0].Checked = true;
+                    Click(dialog, "btnSave_Click");
+                });
+                Click(tab, "btnEditData_Click");
+                answer.Stop();
+                GenericObject nodeData = stream.GetChild(ElementType.NodeData);
+                TreeNode leaf = tab.treeVwNodeData.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                string[] result = { nodeData == null ? "none" : ((Parameter)nodeData.Parameters["SNODENO"]).XmlInnerText == ((Parameter)master.Parameters["NODENO"]).XmlInnerText ? "the master's node" : "another node",
+                    leaf.Text == "PMU-" + ((Parameter)master.Parameters["STATIONIDCODE"]).XmlInnerText ? "PMU of the master" : leaf.Text };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -1047,6 +1079,12 @@ namespace EasyConnect.Tests
         public void ClientProfileRowsAddedInTheirDialogsOpenAsSaved()
         {
             Assert.Equal(new[] { "ICCP_Peer saved", "IEC61850_Client saved", "ICCP_Peer point opened", "IEC61850_Client point opened" }, forms.AddClientRowsAndReopen());
+        }
+
+        [Fact]
+        public void PmuPickedInTheNodeDataDialogIsSavedUnderTheStreamAndShownInTheTab()
+        {
+            Assert.Equal(new[] { "the master's node", "PMU of the master" }, forms.AddNodeData());
         }
 
         [Fact]
