@@ -1696,7 +1696,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                     {
                         if (lnode.Attributes["id"] != null || lnode.Attributes["id"].InnerText != string.Empty)
                         {
-                            edition2LNodes.Add(lnode.Name);
+                            edition2LNodes.Add(lnode.Attributes["id"].InnerText);
                         }
                     }
                 }

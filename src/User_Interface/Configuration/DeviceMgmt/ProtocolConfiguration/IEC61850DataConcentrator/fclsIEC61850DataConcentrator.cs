@@ -42,8 +42,10 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
             {
                 string devId = KeyGenerator.GetDeviceID(fclsConfigurator.Instance().getSelectedNodeName());
                 EasyConnectObjects.Converters.Converter converter = ConfigurationController.Instance().GetConverterObj(devId);
-                if (converter != null && !string.IsNullOrEmpty(converter.Name))
-                    serverName = converter.Name;
+                // An IED name holds letters, digits and '_' only (the server channel refuses others).
+                string name = converter == null ? null : System.Text.RegularExpressions.Regex.Replace(converter.Name ?? string.Empty, "[^A-Za-z0-9_]", string.Empty);
+                if (!string.IsNullOrEmpty(name))
+                    serverName = name;
             }
             catch (Exception)
             {
