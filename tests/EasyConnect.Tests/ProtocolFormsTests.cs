@@ -77,6 +77,16 @@ namespace EasyConnect.Tests
             return (Station)cc.GetObject(station.key);
         }
 
+        /// <summary>
+        /// Signs the administrator in as the program's start does: an IEC 61850 server channel's
+        /// SCL cell follows the signed-in user's rights.
+        /// </summary>
+        private static void SignIn()
+        {
+            if (ApplicationData.currentUser == null)
+                ApplicationData.usrMgmtController.userLogIn("Admin", "Admin");
+        }
+
         private static void SetCell(Form dialog, string key, string displayText)
         {
             DataGridView dgv = (DataGridView)dialog.Controls.Find("dgvParameters", true)[0];
@@ -838,6 +848,58 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a GOOSE control block to an IEC 61850 subscriber from its GOOSE tab: the block's
+        /// dataset takes the tag of the station's binary input row, chosen in the dataset dialog.
+        /// </summary>
+        public string[] AddSubscriberGcb()
+        {
+            return Run(() =>
+            {
+                SignIn();
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC3000S16R2, "IEC61850_Server", ElementType.MasterStation, out device);
+                ConfigurationController.Instance().AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsAddRow add = new fclsAddRow(ctrl, station.Elementkey);
+                SetCell(add, "TYPE", "Binary Input");
+                SetCell(add, "TAG1", "BrkPos");
+                SetCell(add, "QUALITY", "Disable");
+                SetCell(add, "TIME", "Disable");
+                Click(add, "btnSave_Click");
+                Form form = ctrl.GetStationForm(station);
+                tabPublisherOrSubscriberGCB tab = Tab<tabPublisherOrSubscriberGCB>(form);
+                Timer answer = Answer<fclsIEC61850SubscriberGCB>(dialog =>
+                {
+                    Timer dataset = Answer<fclsDataSet>(ds =>
+                    {
+                        ((ComboBox)Field(ds, "cmbDataType")).SelectedItem = "Binary Input";
+                        ((ListView)Field(ds, "lstVwLNodeTags")).Items[0].Selected = true;
+                        Click(ds, "btnAdd_Click");
+                        Click(ds, "btnOK_Click");
+                    });
+                    Click(dialog, "btnEditDataset_Click");
+                    dataset.Stop();
+                    ((ComboBox)Field(dialog, "cmbLDevice")).Text = "IED1LD0";
+                    ((ComboBox)Field(dialog, "cmbGCBName")).Text = "gcb01";
+                    ((Control)Field(dialog, "txtBxMac")).Text = "01:0C:CD:01:00:01";
+                    dialog.txtBxAppID.Text = "0001";
+                    dialog.txtBxConfigRev.Text = "1";
+                    dialog.txtBxDataSet.Text = "Trips";
+                    Click(dialog, "btnSave_Click");
+                });
+                Click(tab, "btnAddGCB_Click");
+                answer.Stop();
+                GCB gcb = (GCB)station.ChildList.Find(c => c is GCB);
+                string[] result = { gcb == null ? "none" : ((Parameter)gcb.Parameters["GCB_NAME"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DAT_SET"]).XmlInnerText,
+                    gcb == null ? "" : string.Join(",", gcb.DatasetTags.ToArray()), ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -1085,6 +1147,12 @@ namespace EasyConnect.Tests
         public void PmuPickedInTheNodeDataDialogIsSavedUnderTheStreamAndShownInTheTab()
         {
             Assert.Equal(new[] { "the master's node", "PMU of the master" }, forms.AddNodeData());
+        }
+
+        [Fact]
+        public void SubscriberGooseControlBlockTakesTheRowTagChosenInItsDatasetDialog()
+        {
+            Assert.Equal(new[] { "IED1LD0/LLN0$GO$gcb01 LLN0$Trips", "BrkPos", "1" }, forms.AddSubscriberGcb());
         }
 
         [Fact]
