@@ -900,6 +900,63 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a GOOSE control block to an IEC 61850 publisher from its GOOSE tab: a profile row
+        /// of an IEC 104 master is mapped to the publisher, and the block's dataset takes the
+        /// mapped row's tag, chosen in the dataset dialog.
+        /// </summary>
+        public string[] AddPublisherGcb()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC3000S16R2, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station publisher = AddStation(device, "IEC61850_Client", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "100");
+                fclsMapRow map = new fclsMapRow(ctrl, (Row)master.GetChild(ElementType.ProfileRow), publisher, true, true);
+                foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
+                {
+                    Parameter param = (Parameter)gridRow.Tag;
+                    if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
+                        SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[param.DisplayList.Count - 1]).displayText);
+                }
+                SetCell(map, "TAGNUM", "7");
+                Click(map, "btnSave_Click");
+                Row mapped = (Row)publisher.GetChild(ElementType.MappedRow);
+                Form form = ctrl.GetStationForm(publisher);
+                tabPublisherOrSubscriberGCB tab = Tab<tabPublisherOrSubscriberGCB>(form);
+                Timer answer = Answer<fclsIEC61850PublisherGCB>(dialog =>
+                {
+                    Timer dataset = Answer<fclsDataSet>(ds =>
+                    {
+                        ((ComboBox)Field(ds, "cmbDataType")).SelectedItem = ((Parameter)mapped.Parameters["DATATYPE"]).CellValue;
+                        ((ListView)Field(ds, "lstVwLNodeTags")).Items[0].Selected = true;
+                        Click(ds, "btnAdd_Click");
+                        Click(ds, "btnOK_Click");
+                    });
+                    Click(dialog, "btnEditDataset_Click");
+                    dataset.Stop();
+                    dialog.txtBxGCBName.Text = "gcb01";
+                    ((Control)Field(dialog, "txtBxMac")).Text = "01:0C:CD:01:00:02";
+                    dialog.txtBxAppID.Text = "0002";
+                    ((ComboBox)Field(dialog, "cmbVLANPriority")).SelectedIndex = 0;
+                    dialog.txtBxVID.Text = "000";
+                    dialog.txtBxConfigRev.Text = "1";
+                    dialog.txtBxDataSet.Text = "Events";
+                    Click(dialog, "btnSave_Click");
+                });
+                Click(tab, "btnAddGCB_Click");
+                answer.Stop();
+                GCB gcb = (GCB)publisher.ChildList.Find(c => c is GCB);
+                string[] result = { gcb == null ? "none" : ((Parameter)gcb.Parameters["PGCBName"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DataSet"]).XmlInnerText,
+                    gcb == null ? "" : string.Join(",", gcb.DatasetTags.ToArray()) == ((Parameter)mapped.Parameters["TAG1"]).XmlInnerText ? "the mapped row's tag" : string.Join(",", gcb.DatasetTags.ToArray()),
+                    ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -1153,6 +1210,12 @@ namespace EasyConnect.Tests
         public void SubscriberGooseControlBlockTakesTheRowTagChosenInItsDatasetDialog()
         {
             Assert.Equal(new[] { "IED1LD0/LLN0$GO$gcb01 LLN0$Trips", "BrkPos", "1" }, forms.AddSubscriberGcb());
+        }
+
+        [Fact]
+        public void PublisherGooseControlBlockTakesTheMappedRowTagChosenInItsDatasetDialog()
+        {
+            Assert.Equal(new[] { "gcb01 Events", "the mapped row's tag", "1" }, forms.AddPublisherGcb());
         }
 
         [Fact]
