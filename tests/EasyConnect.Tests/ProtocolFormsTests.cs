@@ -187,7 +187,21 @@ namespace EasyConnect.Tests
                 Click(dialog, "btnOK_Click");
                 Trigger trigger = (Trigger)station.GetChild(ElementType.Trigger);
                 DataGridView grid = (DataGridView)tab.Controls.Find("dgvTrigger", true)[0];
-                string[] result = { dialog.DialogResult.ToString(), trigger == null ? "none" : ((Parameter)trigger.Parameters["TGRON"]).XmlInnerText, grid.Rows.Count.ToString() };
+                // The trigger's action, added from the tab with the trigger chosen.
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                Timer answer = Answer<TriggerOrTriggerAction>(action =>
+                {
+                    SetCell(action, "TPOBJTYP", "Single Commands");
+                    SetCell(action, "TPFUNTYP", "Force Single Coil");
+                    SetCell(action, "TPADDR", "10");
+                    Click(action, "btnOK_Click");
+                });
+                Click(tab, "btnAddTriggerAct_Click");
+                answer.Stop();
+                GenericObject triggerAction = trigger == null ? null : trigger.GetChild(ElementType.TriggerAction);
+                string[] result = { dialog.DialogResult.ToString(), trigger == null ? "none" : ((Parameter)trigger.Parameters["TGRON"]).XmlInnerText, grid.Rows.Count.ToString(),
+                    triggerAction == null ? "no action" : ((Parameter)triggerAction.Parameters["TPADDR"]).XmlInnerText, ((DataGridView)tab.Controls.Find("dgvTriggerAct", true)[0]).Rows.Count.ToString() };
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
             });
@@ -1219,9 +1233,9 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void TriggerAddedInItsDialogIsSavedUnderTheStationAndListedInTheTab()
+        public void TriggerAndItsActionAddedInTheirDialogsAreSavedAndListedInTheTab()
         {
-            Assert.Equal(new[] { "OK", "3", "1" }, forms.AddTrigger());
+            Assert.Equal(new[] { "OK", "3", "1", "10", "1" }, forms.AddTrigger());
         }
     }
 }
