@@ -405,7 +405,9 @@ namespace EasyConnect.Tests
                 "<DataSet name=\"DS1\"><FCDA ldInst=\"LD0\" lnClass=\"XCBR\" lnInst=\"1\" fc=\"ST\" doName=\"Pos\" daName=\"stVal\"/></DataSet>" +
                 "<ReportControl name=\"brcbA\" datSet=\"DS1\" rptID=\"R1\" buffered=\"true\"><RptEnabled max=\"1\"/></ReportControl>" +
                 "<GSEControl name=\"gcbA\" datSet=\"DS1\" appID=\"G1\" confRev=\"1\"/>" +
-                "</LN0><LN lnClass=\"RDRE\" inst=\"1\" lnType=\"R\"/></LDevice></Server></AccessPoint></IED></SCL>");
+                "</LN0><LN lnClass=\"RDRE\" inst=\"1\" lnType=\"R\"/></LDevice></Server></AccessPoint></IED>" +
+                "<DataTypeTemplates><LNodeType id=\"T\" lnClass=\"LLN0\"/><LNodeType id=\"R\" lnClass=\"RDRE\"><DO name=\"RcdMade\" type=\"SPS\"/></LNodeType>" +
+                "<DOType id=\"SPS\" cdc=\"SPS\"><DA name=\"stVal\" fc=\"ST\" bType=\"BOOLEAN\"/></DOType></DataTypeTemplates></SCL>");
             ((Parameter)station.Parameters["SCLNAME"]).XmlInnerText = "bay.scd";
             ((Parameter)station.Parameters["IEDNAME"]).XmlInnerText = "IED1";
             ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
@@ -434,6 +436,47 @@ namespace EasyConnect.Tests
                 GenericObject rcb = station.GetChild(ElementType.RCB);
                 string[] result = { dialog.DialogResult.ToString(), rcb == null ? "none" : ((Parameter)rcb.Parameters["RptTag"]).XmlInnerText,
                     string.Join(",", tab.rptIDList.ToArray()), ((DataGridView)tab.Controls.Find("dgvRCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Adds a report control block of an IEC 61850 client with a dynamic data set: in the data
+        /// set dialog the recorder node of the SCL file is chosen and one of its data objects
+        /// added to the set.
+        /// </summary>
+        public string[] AddDynamicDataset()
+        {
+            return Run(() =>
+            {
+                IEC61850ClientStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenClientWithScl(out station, out ctrl, out device);
+                fclsRCBTab tab = Tab<fclsRCBTab>(form);
+                fclsReportControl dialog = new fclsReportControl(tab, ctrl, station);
+                dialog.cmbLogicalDevice.SelectedIndex = 0;
+                dialog.cmbLNode.SelectedIndex = 0;
+                dialog.cmbRCBName.SelectedIndex = 0;
+                dialog.cmbDSType.SelectedItem = "Dynamic";
+                Timer answer = Answer<fclsDataSet>(ds =>
+                {
+                    ((ComboBox)Field(ds, "cmbLDevice")).SelectedItem = "IED1LD0";
+                    Click(ds, "cmbLDevice_SelectionChangeCommitted");
+                    ((ComboBox)Field(ds, "cmbLNode")).SelectedItem = "RDRE1";
+                    Click(ds, "cmbLNode_SelectionChangeCommitted");
+                    ((ListView)Field(ds, "lstVwLNodeTags")).Items["IED1LD0/RDRE1$ST$RcdMade"].Selected = true;
+                    Click(ds, "btnAdd_Click");
+                    ds.txtDSName.Text = "Recorder";
+                    Click(ds, "btnOK_Click");
+                });
+                Click(dialog, "btnDataSet_Click");
+                answer.Stop();
+                Click(dialog, "btnSave_Click");
+                ReportControlBlock rcb = (ReportControlBlock)station.GetChild(ElementType.RCB);
+                string[] result = { dialog.DialogResult.ToString(), rcb == null ? "none" : rcb.DatasetNeme + " " + string.Join(",", rcb.FcdaTags.ToArray()) };
                 form.Dispose();
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
@@ -1115,6 +1158,12 @@ namespace EasyConnect.Tests
         public void ReportControlBlockChosenFromTheSclFileIsSavedWithItsReportId()
         {
             Assert.Equal(new[] { "OK", "LLN0$BR$brcbA01", "R1", "1" }, forms.AddReportControlBlock());
+        }
+
+        [Fact]
+        public void DynamicDatasetOfAReportControlBlockTakesTheDataObjectChosenInItsDialog()
+        {
+            Assert.Equal(new[] { "OK", "Recorder IED1LD0/RDRE1$ST$RcdMade" }, forms.AddDynamicDataset());
         }
 
         private static string PdcConfig()
