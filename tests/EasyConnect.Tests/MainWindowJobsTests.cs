@@ -189,6 +189,12 @@ namespace EasyConnect.Tests
 
         private static int pendingPresses;
 
+        /// <summary>
+        /// File/Save of a project with a renamed channel, File/New, File/Open choosing the file in
+        /// the dialog, then File/New and the file picked from the recent files menu. The result:
+        /// whether the file was written, the devices after New, the renamed channels found after
+        /// each open, whether the file heads the recent files, the messages.
+        /// </summary>
         public string[] SaveAndOpenAgain()
         {
             return Run(() =>
@@ -200,20 +206,26 @@ namespace EasyConnect.Tests
                 new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder B");
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-save-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
                 List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
+                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
                 try
                 {
                     typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
-                    bool saved = (bool)Call("SaveConfiguration", false);
-                    Call("newConfiguration");
+                    Call("File_Save_Click", null, EventArgs.Empty);
+                    bool saved = File.Exists(file);
+                    Call("File_New_Click", null, EventArgs.Empty);
                     int afterNew = cc.GetAllDevices().Count;
-                    fclsConfigurator.Instance().OpenFile(file);
-                    TreeNode[] found = Find("Feeder B");
+                    Call("File_Open_Click", null, EventArgs.Empty);
+                    int found = Find("Feeder B").Length;
                     string first = MRUManager.Instance().GetMRUList()[0];
+                    Call("File_New_Click", null, EventArgs.Empty);
+                    Call("mnuFileMenu_DropDownOpening", null, EventArgs.Empty);
+                    ToolStripMenuItem recent = (ToolStripMenuItem)typeof(fclsConfigurator).GetField("mnuRecentFiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fclsConfigurator.Instance());
+                    recent.DropDownItems.Cast<ToolStripItem>().First(i => i.ToolTipText == file).PerformClick();
+                    int foundAgain = Find("Feeder B").Length;
                     Call("newConfiguration");
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
-                    return new[] { saved.ToString(), afterNew.ToString(), found.Length.ToString(), (first == file).ToString(), string.Join("|", seen) };
+                    return new[] { saved.ToString(), afterNew.ToString(), found + "," + foundAgain, (first == file).ToString(), string.Join("|", seen) };
                 }
                 finally
                 {
@@ -355,7 +367,8 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Exports the profile of an IEC 1107 master station (added from the menu, which gives it
-        /// its profile) with two rows added, and imports the file into a second station.
+        /// its profile) with two rows added, and imports the file into a second station, both
+        /// from their menus with the file chosen in the file dialog.
         /// </summary>
         public string[] ExportAndImportProfile()
         {
@@ -368,8 +381,8 @@ namespace EasyConnect.Tests
                 TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
                 TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
                 List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-profile-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+                System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
                 try
                 {
                     Click("conMnuStrAddStation_Click", channelNode);
@@ -380,9 +393,9 @@ namespace EasyConnect.Tests
                     ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(profile.Elementkey);
                     for (int i = 0; i < 2; i++)
                         devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, devCtrlr.CreateNewProfileRow(first.Elementkey, false), false);
-                    cc.ExportProfile(profile.Elementkey, file);
+                    Click("ExportProfile_Click", Node(profile.Elementkey));
                     TreeItem second = cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol);
-                    cc.ImportProfile(second.key, file);
+                    Click("ImportProfile_Click", fclsConfigurator.Instance().InsertTreeItem(channel.key, second));
                     int[] rows = new int[2];
                     foreach (GenericObject row in first.ChildList)
                         if (row.ElementType == ElementType.ProfileRow) rows[0]++;
@@ -401,10 +414,6 @@ namespace EasyConnect.Tests
         }
 
 
-        /// <summary>
-        /// Exports the two rows of a Modbus master station to Excel from the menu of its profile
-        /// (the workbook lands in the temp folder) and imports the workbook into a second station.
-        /// </summary>
         /// <summary>A new Modbus profile row reading single indications from coil status.</summary>
         private static Row NewRow(DeviceController devCtrlr, string stationKey)
         {
@@ -416,6 +425,11 @@ namespace EasyConnect.Tests
             return row;
         }
 
+        /// <summary>
+        /// Exports the two rows of a Modbus master station to Excel from the menu of its profile
+        /// (the workbook lands in the temp folder) and imports the workbook into a second station
+        /// from its profile's menu, choosing it in the file dialog.
+        /// </summary>
         public string[] ExportAndImportExcel()
         {
             return Run(() =>
@@ -428,9 +442,9 @@ namespace EasyConnect.Tests
                 TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
                 DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
                 List<string> seen = new List<string>();
-                System.Windows.Forms.Timer guard = Answer(seen, f => false);
                 DateTime start = DateTime.Now.AddSeconds(-1);
                 string workbook = null;
+                System.Windows.Forms.Timer guard = Answer(seen, f => workbook != null && ChooseFile(f, workbook));
                 try
                 {
                     GenericObject[] stations = new GenericObject[2];
@@ -454,7 +468,7 @@ namespace EasyConnect.Tests
                     foreach (GenericObject row in second.ChildList)
                         if (row.ElementType == ElementType.ProfileRow) before++;
                     if (workbook != null)
-                        cc.ImportExcel(second.GetChild(ElementType.Profile).Elementkey, workbook);
+                        Click("conMnuStrImportExcel_Click", Node(second.GetChild(ElementType.Profile).Elementkey));
                     foreach (GenericObject row in first.ChildList)
                         if (row.ElementType == ElementType.ProfileRow) rows[0]++;
                     foreach (GenericObject row in second.ChildList)
@@ -504,7 +518,7 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Exports a device with a renamed channel to its configuration file and imports the
-        /// file under the devices node from the menu, choosing it in the file dialog.
+        /// file under the devices node, both from their menus, choosing the file in the dialogs.
         /// </summary>
         public string[] ImportDeviceConfigFile()
         {
@@ -516,12 +530,12 @@ namespace EasyConnect.Tests
                 TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
                 new fclsRename(cc, fclsConfigurator.Instance().InsertTreeItem(protocols, channel), "Feeder C");
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-device-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
-                cc.ExportDeviceConfigFile(device.Elementkey, file);
-                int before = cc.GetAllDevices().Count;
                 List<string> seen = new List<string>();
                 System.Windows.Forms.Timer guard = Answer(seen, f => ChooseFile(f, file));
                 try
                 {
+                    Click("conMnuStrExportDevConfigFile_Click", Node(device.Elementkey));
+                    int before = cc.GetAllDevices().Count;
                     Click("conMnuStrImportDeviceConfigFile_Click", Node(device.Elementkey).Parent);
                     int added = cc.GetAllDevices().Count - before;
                     int named = Find("Feeder C").Length;
@@ -664,7 +678,8 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Double-clicks the first point row of the MRTU view of a new device and reads the
-        /// pop-up that opens for it: its title and the number of its parameter rows.
+        /// pop-up that opens for it: its title and the number of its parameter rows; the pop-up is
+        /// left with its Close button, after which the main window must be enabled again.
         /// </summary>
         public string[] RtuPopUp()
         {
@@ -680,15 +695,16 @@ namespace EasyConnect.Tests
                     if (!(f is fclsRTUPopUp))
                         return false;
                     popUp = new[] { f.Text, ((DataGridView)f.Controls.Find("dgvParameters", true)[0]).Rows.Count.ToString() };
-                    f.Close();
+                    Press((Button)f.Controls.Find("btnClose", true)[0]);
                     return true;
                 });
                 try
                 {
                     MethodInfo doubleClick = typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
                     doubleClick.Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    bool enabled = fclsConfigurator.Instance().Enabled;
                     cc.DeleteElement(device.Elementkey);
-                    return popUp.Concat(seen).ToArray();
+                    return popUp.Concat(new[] { enabled ? "window enabled" : "window disabled" }).Concat(seen).ToArray();
                 }
                 finally
                 {
@@ -697,16 +713,37 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds the second model of the first series in the models view of the Devices node, then
+        /// deletes the device from its menu, answering Yes. The result: the model picked, the
+        /// type of the device added, its nodes in the tree, whether it is gone, the messages.
+        /// </summary>
         public string[] AddAndDeleteDevice()
         {
             return Run(() =>
             {
                 ConfigurationController cc = ConfigurationController.Instance();
-                GenericObject device = AddDevice(ConverterList.SYNC211);
+                TreeView tree = (TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0];
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => Convert.ToString(n.Tag) == ElementType.Devices.ToString());
+                Control models = fclsConfigurator.Instance().Controls.Find("grpModels", true)[0];
+                RadioButton model = (RadioButton)models.Controls[1];
+                model.Checked = true;
+                ((Button)fclsConfigurator.Instance().Controls.Find("btnOk", true)[0]).PerformClick();
+                GenericObject device = cc.GetAllDevices().Last();
                 bool inTree = Node(device.Elementkey) != null;
                 bool protocolsInTree = Node(device.GetChild(ElementType.ProtocolConfiguration).Elementkey) != null;
-                cc.DeleteElement(device.Elementkey);
-                return new[] { inTree.ToString(), protocolsInTree.ToString(), cc.GetAllDevices().Contains(device) ? "kept" : "gone" };
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f => f.GetType().Name.Contains("MessageBox") && PressButton(f, "Yes"));
+                try
+                {
+                    Click("conMnuStrDelete_Click", Node(device.Elementkey));
+                    return new[] { model.Text, ((EasyConnect.EasyConnectObjects.Converters.Converter)device).converterType.ToString(), inTree.ToString(), protocolsInTree.ToString(),
+                        cc.GetAllDevices().Contains(device) || Node(device.Elementkey) != null ? "kept" : "gone", string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
             });
         }
 
@@ -730,6 +767,10 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Renames a channel from its Rename menu, typing the name in the dialog, and exports the
+        /// device's configuration file.
+        /// </summary>
         public string[] RenameChannelAndExport()
         {
             return Run(() =>
@@ -739,13 +780,22 @@ namespace EasyConnect.Tests
                 string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
                 TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
                 TreeNode node = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
-                new fclsRename(cc, node, "Feeder A");
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is fclsRename))
+                        return false;
+                    f.Controls.OfType<TextBox>().First().Text = "Feeder A";
+                    return PressButton(f, "OK");
+                });
+                Click("rename_Click", node);
+                guard.Stop();
                 string file = Path.Combine(Path.GetTempPath(), "mainwin-rename-" + Guid.NewGuid() + ".xml");
                 cc.ExportDeviceConfigFile(device.Elementkey, file);
                 string xml = File.ReadAllText(file);
                 File.Delete(file);
                 cc.DeleteElement(device.Elementkey);
-                return new[] { node.Text, xml.Contains("DisplayName=\"Feeder A\"").ToString() };
+                return new[] { node.Text, xml.Contains("DisplayName=\"Feeder A\"").ToString(), string.Join("|", seen) };
             });
         }
 
@@ -803,9 +853,11 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void DeviceOfAModelIsAddedToTheTreeAndDeleted()
+        public void DeviceOfAModelPickedInTheModelsViewIsAddedAndDeletedFromItsMenu()
         {
-            Assert.Equal(new[] { "True", "True", "gone" }, window.AddAndDeleteDevice());
+            string[] shown = window.AddAndDeleteDevice();
+            Assert.StartsWith(shown[1] + "-", shown[0]);
+            Assert.Equal(new[] { "True", "True", "gone", "" }, shown.Skip(2));
         }
 
         [Fact]
@@ -820,7 +872,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void RenamedChannelKeepsItsNameInTheTreeAndTheExportedDeviceFile()
         {
-            Assert.Equal(new[] { "Feeder A", "True" }, window.RenameChannelAndExport());
+            Assert.Equal(new[] { "Feeder A", "True", "" }, window.RenameChannelAndExport());
         }
 
         [Fact]
@@ -836,9 +888,9 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void SavedProjectOpensAgainWithItsChannelAndHeadsTheRecentFiles()
+        public void SavedProjectOpensAgainFromTheOpenDialogAndTheRecentFilesMenu()
         {
-            Assert.Equal(new[] { "True", "0", "1", "True", "" }, window.SaveAndOpenAgain());
+            Assert.Equal(new[] { "True", "0", "1,1", "True", "" }, window.SaveAndOpenAgain());
         }
 
         [Fact]
@@ -908,7 +960,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void PointRowOfTheMrtuViewOpensItsPopUp()
         {
-            Assert.Equal(new[] { "DI-IO Channel-1", "18" }, window.RtuPopUp());
+            Assert.Equal(new[] { "DI-IO Channel-1", "18", "window enabled" }, window.RtuPopUp());
         }
     }
 }

@@ -72,7 +72,7 @@ namespace EasyConnect.Tests
         /// <summary>
         /// Adds a DI card to a new FRTU device, double-clicks its first point, types a debounce
         /// time of 100 ms in the pop-up's grid (moving on to another row), saves with OK and
-        /// closes.
+        /// closes with its Close button (after which the main window must be enabled again).
         /// </summary>
         public string[] FrtuPopUp()
         {
@@ -102,7 +102,49 @@ namespace EasyConnect.Tests
                     typeof(fclsFRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
                     string debounce = point == null ? "none" : ((Parameter)point.Parameters["DBTIME"]).CellValue;
                     cc.DeleteElement(device.Elementkey);
-                    return new[] { title, debounce };
+                    return new[] { title, debounce, fclsConfigurator.Instance().Enabled ? "window enabled" : "window disabled" };
+                });
+            });
+        }
+
+        /// <summary>
+        /// Add Points on the profile of an IEC 104 master station: the add-row dialog it opens takes
+        /// a point (two single indications at address 100) and is closed. The result: the
+        /// dialog's type and the addresses of the station's rows.
+        /// </summary>
+        public string[] AddPointsFromTheMenu()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                TreeNode protocols = Node(device.GetChild(ElementType.ProtocolConfiguration).Elementkey);
+                string dialog = "none";
+                return Answered(f =>
+                {
+                    if (!f.GetType().Name.StartsWith("fcls") || dialog != "none")
+                        return f.GetType().Name.StartsWith("fcls");
+                    dialog = f.GetType().Name;
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                    Later(f, () =>
+                    {
+                        foreach (string[] cell in new[] { new[] { "ASDU", "Single Indications" }, new[] { "ADDRESS", "100" }, new[] { "NPOINTS", "2" } })
+                            grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == cell[0]).Cells[dgvParamFns.colParamValue].Value = cell[1];
+                        f.GetType().BaseType.GetMethod("btnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                        f.Close();
+                    });
+                    return true;
+                }, () =>
+                {
+                    ClickTagged("AddChannel", protocols, ProtocolList.getProtocol("IEC_104_Master"));
+                    Click("conMnuStrAddStation_Click", Tree.SelectedNode);
+                    GenericObject station = cc.GetObject(Tree.SelectedNode.Name);
+                    Click("conMnuStrAddProfile_Click", Tree.SelectedNode);
+                    Click("conMnuStrAddPoints_Click", Node(station.GetChild(ElementType.Profile).Elementkey));
+                    // The station's own row (address 65535) comes first.
+                    string rows = string.Join(",", station.ChildList.OfType<Row>().Select(r => ((Parameter)r.Parameters["ADDRESS"]).XmlInnerText));
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { dialog, rows };
                 });
             });
         }
@@ -168,6 +210,33 @@ namespace EasyConnect.Tests
                     Call("newConfiguration");
                     MRUManager.Instance().RemoveFile(file);
                     File.Delete(file);
+                    return result;
+                });
+            });
+        }
+
+        /// <summary>
+        /// File/Exit with an unsaved device, its save prompt answered with Cancel. The result: the
+        /// prompt's title, whether the window is still shown and whether the project counts as saved.
+        /// </summary>
+        public string[] ExitCancelled()
+        {
+            return Run(() =>
+            {
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                ApplicationData.IsConfigSaved = false;
+                string prompt = "none";
+                return Answered(f =>
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || prompt != "none")
+                        return false;
+                    prompt = f.Text;
+                    return PressButton(f, "Cancel");
+                }, () =>
+                {
+                    Call("File_Exit_Click", null, EventArgs.Empty);
+                    string[] result = { prompt, fclsConfigurator.Instance().Visible.ToString(), ApplicationData.IsConfigSaved.ToString() };
+                    ConfigurationController.Instance().DeleteElement(device.Elementkey);
                     return result;
                 });
             });
@@ -331,7 +400,13 @@ namespace EasyConnect.Tests
         [Fact]
         public void PointOfAnFrtuCardOpensItsPopUpWhichKeepsATypedValue()
         {
-            Assert.Equal(new[] { "DI Module-IO Channel-1", "100", "" }, window.FrtuPopUp());
+            Assert.Equal(new[] { "DI Module-IO Channel-1", "100", "window enabled", "" }, window.FrtuPopUp());
+        }
+
+        [Fact]
+        public void PointAddedThroughTheAddPointsMenuOfAProfileIsSaved()
+        {
+            Assert.Equal(new[] { "fclsAddRow", "65535,100", "" }, window.AddPointsFromTheMenu());
         }
 
         [Fact]
@@ -350,6 +425,12 @@ namespace EasyConnect.Tests
         public void SaveAsWritesTheProjectUnderTheChosenName()
         {
             Assert.Equal(new[] { "True", "True", "True", "" }, window.SaveAs());
+        }
+
+        [Fact]
+        public void ExitAnsweredCancelAtTheSavePromptKeepsTheWindowOpen()
+        {
+            Assert.Equal(new[] { "Save", "True", "False", "" }, window.ExitCancelled());
         }
 
         [Fact]

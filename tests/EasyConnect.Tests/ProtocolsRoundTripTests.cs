@@ -426,6 +426,284 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec61850ServerSclImportDropsPrivateLogicalNodesAndWhatUsesThem()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                IEC61850ServerChannel channel = (IEC61850ServerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey,
+                    ElementType.Channel, ProtocolList.getProtocol("IEC61850_Server"));
+                // As the channel's SCL import does: the file is copied into the channel's folder and
+                // chosen. XCBR is an Edition 1 class, LTRK an Edition 2 one, ZPRV no standard class.
+                Directory.CreateDirectory(channel.SCLFileDir);
+                File.WriteAllText(channel.SCLFileDir + "\\bay.icd", @"<SCL xmlns=""http://www.iec.ch/61850/2003/SCL"">
+  <IED name=""Bay1""><AccessPoint name=""AP1""><Server><LDevice inst=""CTRL"">
+    <LN0 lnClass=""LLN0"" inst="""" prefix="""" lnType=""LLN0_T"">
+      <DataSet name=""Own""><FCDA ldInst=""CTRL"" prefix="""" lnClass=""ZPRV"" lnInst=""1"" doName=""Pos"" fc=""ST""/></DataSet>
+      <ReportControl name=""rcb01"" datSet=""Own"" rptID=""Bay1/rcb01""/>
+    </LN0>
+    <LN lnClass=""XCBR"" inst=""1"" prefix="""" lnType=""XCBR_T""/><LN lnClass=""LTRK"" inst=""1"" prefix="""" lnType=""LTRK_T""/>
+    <LN lnClass=""ZPRV"" inst=""1"" prefix="""" lnType=""ZPRV_T""/>
+  </LDevice></Server></AccessPoint></IED>
+  <DataTypeTemplates><LNodeType id=""LLN0_T"" lnClass=""LLN0""/><LNodeType id=""XCBR_T"" lnClass=""XCBR""/><LNodeType id=""LTRK_T"" lnClass=""LTRK""/><LNodeType id=""ZPRV_T"" lnClass=""ZPRV""/></DataTypeTemplates>
+</SCL>");
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(channel.Elementkey, P(channel, "SCLFILE"), "bay.icd", out changed, UpdateType.MODIFY), out shown, "OK");
+                System.Xml.XmlDocument scl = new System.Xml.XmlDocument();
+                scl.Load(channel.SclFile);
+                return new[] { shown, string.Join(",", scl.SelectNodes("//*[@lnClass]").Cast<System.Xml.XmlNode>().Select(n => n.Name + ":" + n.Attributes["lnClass"].Value)),
+                    P(channel, "IEDNAME").DisplayList.Cast<ComboBoxRange>().Single().xmlText };
+            });
+            Assert.Contains("Private LN Nodes", result[0]);
+            // The private LN goes with the dataset and report block that read it and its type.
+            Assert.Equal("LN0:LLN0,LN:XCBR,LN:LTRK,LNodeType:LLN0,LNodeType:XCBR,LNodeType:LTRK", result[1]);
+            Assert.Equal("Bay1", result[2]);
+        }
+
+        [Theory]
+        [InlineData("IEC_104_Slave", "NSPE")]
+        [InlineData("DNP_TCP_Slave", "NBIE")]
+        public void SlaveEventCountsAreCheckedAgainstTheDevicesLimits(string protocolType, string key)
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol(protocolType);
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                string before = P(station, key).XmlInnerText;
+                List<string> seen = new List<string>();
+                // Refused: no number, below 1; taken with a warning: above the device's safe
+                // limit (1048575 on this device); taken silently: within it.
+                foreach (string value in new[] { "many", "0", "2000000", "500" })
+                    seen.Add(Edit(station, key, value) + " -> " + P(station, key).XmlInnerText);
+                return new[] { before, string.Join(", ", seen) };
+            });
+            Assert.Equal("many refused with message -> " + result[0] + ", 0 refused with message -> " + result[0] +
+                ", 2000000 taken with message -> 2000000, 500 taken -> 500", result[1]);
+        }
+
+        [Fact]
+        public void HsbMasterChannelRefusesOneAddressForMainAndStandbyAndFollowsItsLink()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                string standby = Edit(channel, "STANDBYIP", "192.0.2.5");
+                string main = Edit(channel, "MAINIP", "192.0.2.5") + " -> " + P(channel, "MAINIP").XmlInnerText;
+                // A serial link opens the serial settings and closes the integrated addresses.
+                Edit(channel, "PHY", "Serial");
+                return new[] { standby, main, P(channel, "PORT").IsCellEnabled + " " + P(channel, "MAINIP").IsCellEnabled };
+            });
+            Assert.Equal("192.0.2.5 taken", result[0]);
+            Assert.StartsWith("192.0.2.5 refused with message -> ", result[1]);
+            Assert.NotEqual("192.0.2.5", result[1].Substring(result[1].LastIndexOf(' ') + 1));
+            Assert.Equal("True False", result[2]);
+        }
+
+        [Fact]
+        public void ModbusTcpMasterNamesTakeLettersDigitsAndUnderscoresAndDeviceNamesAreUnique()
+        {
+            string result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject first = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                GenericObject second = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                List<string> seen = new List<string>();
+                seen.Add(Edit(channel, "STANAME", "Pump house"));
+                seen.Add(Edit(channel, "STANAME", "Pump_house"));
+                foreach (string name in new[] { P(first, "DIVID").XmlInnerText.ToUpper(), "Pump-2", "Pump_2" })
+                    seen.Add(Edit(second, "DIVID", name));
+                return string.Join(", ", seen) + " -> " + P(channel, "STANAME").XmlInnerText + " " + P(second, "DIVID").XmlInnerText;
+            });
+            Assert.Equal("Pump house refused with message, Pump_house taken, NODE1 refused with message, Pump-2 refused with message, Pump_2 taken -> Pump_house Pump_2", result);
+        }
+
+        [Fact]
+        public void TransparentChannelOnTheLastFourPortsIsRs485HalfDuplexOnly()
+        {
+            string result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("Transparent_Peer");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject input = Add(channel.Elementkey, ElementType.Input, protocol);
+                List<string> seen = new List<string>();
+                foreach (string[] edit in new[] { new[] { "CHTYPE", "RS232" }, new[] { "PORT", "Com9" }, new[] { "CHTYPE", "RS232" }, new[] { "CHMOD", "Full Duplex" } })
+                    seen.Add(edit[0] + "=" + Edit(input, edit[0], edit[1]));
+                return string.Join(", ", seen) + " -> " + P(input, "PORT").XmlInnerText + " " + P(input, "CHTYPE").XmlInnerText + " " + P(input, "CHMOD").XmlInnerText;
+            });
+            // Choosing Com9 switches the channel to RS485 half duplex.
+            Assert.Equal("CHTYPE=RS232 taken, PORT=Com9 taken, CHTYPE=RS232 refused with message, CHMOD=Full Duplex refused with message -> Com9 RS485 Half Duplex", result);
+        }
+
+        [Fact]
+        public void Iec104SlavePointTakesSpontaneousAndCyclicAsItsOnlyTwoCauses()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("IEC_104_Slave");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station station = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                PickFirst(row, "ASDU");
+                List<Parameter> changed;
+                row.ModifyParameter(P(row, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                List<string> seen = new List<string>();
+                foreach (string value in new[] { "1, 3", "1, 2" })
+                    seen.Add(Edit(row, "CMASK", value));
+                row.generateDefLogicName(station);
+                dc.SaveProfileRow(station.Elementkey, row, false);
+
+                Row opened = SaveAndOpen(protocol).ChildList.OfType<Station>().Single().ChildList.OfType<Row>().Single();
+                return new[] { string.Join(", ", seen), P(row, "CMASK").XmlInnerText, P(opened, "CMASK").XmlInnerText + " " + P(opened, "CMASK").CellValue };
+            });
+            Assert.Equal("1, 3 refused with message, 1, 2 taken", result[0]);
+            // The pair is stored as 3 and shown as the pair again when the file is opened.
+            Assert.Equal("3", result[1]);
+            Assert.Equal("3 1, 2", result[2]);
+        }
+
+        [Fact]
+        public void Iec61850ClientNodeChecksApTitleAndAeQualifier()
+        {
+            string result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                List<string> seen = new List<string>();
+                foreach (string title in new[] { "1,3,9999", "1,3,9999,2a", "1,3,9999,23" })
+                    seen.Add(Edit(station, IEC61850ClientStation.P_APTITLE, title));
+                foreach (string qualifier in new[] { "123456", "23" })
+                    seen.Add(Edit(station, IEC61850ClientStation.P_AEQUALIFIER, qualifier));
+                return string.Join(", ", seen) + " -> " + P(station, IEC61850ClientStation.P_APTITLE).XmlInnerText + " " + P(station, IEC61850ClientStation.P_AEQUALIFIER).XmlInnerText;
+            });
+            Assert.Equal("1,3,9999 refused with message, 1,3,9999,2a refused with message, 1,3,9999,23 taken, 123456 refused with message, 23 taken -> 1,3,9999,23 23", result);
+        }
+
+        [Fact]
+        public void HsbMasterTeamingInterfacesTakeOneInterfaceEach()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                // The station of a 12-port device teams its ports as bond0 and bond1.
+                List<GenericObject> bonds = station.ChildList.Where(c => c.ElementType == ElementType.Teaming).ToList();
+                string used = P(bonds[0], "IFACE").XmlInnerText;
+                string free = P(bonds[1], "IFACE").DisplayList.Cast<ComboBoxRange>().Select(r => r.xmlText)
+                    .First(v => bonds.All(b => P(b, "IFACE").XmlInnerText != v));
+                return new[] { bonds.Count.ToString(), used, free, Edit(bonds[1], "IFACE", used), Edit(bonds[1], "IFACE", free), P(bonds[1], "IFACE").XmlInnerText };
+            });
+            Assert.Equal("2", result[0]);
+            Assert.Equal(result[1] + " refused with message", result[3]);
+            Assert.Equal(result[2] + " taken", result[4]);
+            Assert.Equal(result[2], result[5]);
+        }
+
+        [Fact]
+        public void ModbusTcpMasterLoopImpedanceAddsItsPointsOpensAsSavedAndTakesThemAway()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2000S6R1);
+                string protocol = ProtocolList.getProtocol("Modbus_TCP_Master");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                // The node's page on this device carries the Z-loop tab, which adds its settings.
+                cc.GetSelectedForm(ElementType.MasterStation, station.Elementkey).Dispose();
+                GenericObject zloop = station.GetChild(ElementType.ZLOOP);
+                List<Parameter> changed;
+                cc.ModifyParameter(zloop.Elementkey, P(zloop, "ZLOOP"), "1", out changed, UpdateType.MODIFY);
+                cc.ModifyParameter(zloop.Elementkey, P(zloop, "CHIA"), "7", out changed, UpdateType.MODIFY);
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol).ChildList.OfType<Station>().Single();
+                string reopened = string.Join("\n", Describe(opened.Parent));
+                zloop = opened.GetChild(ElementType.ZLOOP);
+                string shown;
+                DevicesTests.AnswerMessageBox(() => cc.ModifyParameter(zloop.Elementkey, P(zloop, "ZLOOP"), "0", out changed, UpdateType.MODIFY), out shown, "Yes");
+                return new[] { saved, reopened, string.Join(",", opened.ChildList.OfType<Row>().Select(r => r.rowType)) + " " + P(zloop, "ZLOOP").XmlInnerText, shown };
+            });
+            Assert.Contains("CHIA=7", result[0]);
+            Assert.Equal(2, result[0].Split('\n').Count(l => l.StartsWith("ProfileRow") && l.Contains("Comments=ZLOOP")));
+            Assert.Equal(result[0], result[1]);
+            // Switching it off, once confirmed, takes the two points away.
+            Assert.Contains("ZLOOP", result[3]);
+            Assert.Equal("DIAGNOSTIC,DISTRBNCEPOINT 0", result[2]);
+        }
+
+        [Theory]
+        [InlineData("DNP_TCP_Master", "OT", "PNO")]
+        [InlineData("IEC_104_Master", "ASDU", "ADDRESS")]
+        public void MasterPointsOfOneTypeMayNotShareAddresses(string protocolType, string typeKey, string addressKey)
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol(protocolType);
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                Station station = (Station)Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                // 10-14 is saved, then 12-13 and 15-16 are checked.
+                return CheckNewRows(dc, station, (row, i) =>
+                {
+                    PickFirst(row, typeKey);
+                    List<Parameter> changed;
+                    row.ModifyParameter(P(row, addressKey), new[] { "10", "12", "15" }[i], out changed, UpdateType.MODIFY);
+                    row.ModifyParameter(P(row, "NPOINTS"), i == 0 ? "5" : "2", out changed, UpdateType.MODIFY);
+                });
+            });
+            Assert.Equal("free", result[0]);
+            Assert.StartsWith("refused: ", result[1]);
+            Assert.Contains("10 - 14", result[1]);
+            Assert.Equal("free", result[2]);
+        }
+
+        [Fact]
+        public void GlobalMasterTakesEachGlobalOnce()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+                // The first global of the list is saved, then the same one and the last one are checked.
+                return CheckNewRows(dc, station, (row, i) =>
+                {
+                    List<Parameter> changed;
+                    System.Collections.ArrayList names = P(row, "GNAME").DisplayList;
+                    row.ModifyParameter(P(row, "GNAME"), ((ComboBoxRange)names[i < 2 ? 0 : names.Count - 1]).xmlText, out changed, UpdateType.MODIFY);
+                });
+            });
+            Assert.Equal("free", result[0]);
+            Assert.StartsWith("refused: ", result[1]);
+            Assert.Equal("free", result[2]);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
@@ -491,7 +769,8 @@ namespace EasyConnect.Tests
                 return new[] { saved, string.Join("\n", Describe(opened)) };
             });
             Assert.Contains("tags=LD0/MMXU1$MX$TotW;LD0/MMXU1$MX$TotW$q", result[0]);
-            Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
+            Assert.Contains("GCB Gcb_1:", result[1]);
+            Assert.Equal(result[0], result[1]);
         }
 
         [Fact]
@@ -533,18 +812,25 @@ namespace EasyConnect.Tests
                 snmpRow.ModifyParameter(P(snmpRow, "ADDRESS"), "5", out changed, UpdateType.MODIFY);
                 snmpRow.ModifyParameter(P(snmpRow, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
                 dc.SaveMappedRow(snmpSlave.Elementkey, snmpRow, point.Elementkey, false);
+                // A second map of the point onto 6-7 overlaps 5-6.
+                Row clash = dc.CreateNewMappedRow(point.Elementkey, snmpSlave.Elementkey);
+                PickFirst(clash, "DTYPE");
+                clash.ModifyParameter(P(clash, "ADDRESS"), "6", out changed, UpdateType.MODIFY);
+                clash.ModifyParameter(P(clash, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                string overlap = Overlap(dc, (Station)snmpSlave, clash);
                 string[] saved = { string.Join("\n", Describe(channel)), string.Join("\n", Describe(snmpChannel)) };
 
                 GenericObject opened = SaveAndOpen(protocol);
                 GenericObject openedSnmp = opened.Parent.ChildList.Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == snmp);
-                // Opening adds an empty Mapping node to each station with mapped rows; mapping in memory adds none.
+                // Each station with mapped rows has an empty Mapping node; it is left out of the comparison.
                 return new[] { saved[0], string.Join("\n", Describe(opened)), saved[1], string.Join("\n", Describe(openedSnmp)) }
-                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
+                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).Concat(new[] { overlap }).ToArray();
             });
             Assert.Contains("tags=LD0/GGIO1$ST$Ind1$stVal", result[0]);
-            Assert.Equal(WithoutGcbNames(result[0]), WithoutGcbNames(result[1]));
+            Assert.Equal(result[0], result[1]);
             Assert.Contains("OID=.1.3.6.1.4.1.4295.1.3.3.1.1.2.5", result[2]);
             Assert.Equal(result[2], result[3]);
+            Assert.StartsWith("refused: ", result[4]);
         }
 
         /// <summary>A new project with one device, as File - New and Add Device do.</summary>
@@ -586,18 +872,51 @@ namespace EasyConnect.Tests
             }
         }
 
-        /// <summary>
-        /// GOOSE blocks of publishers and subscribers are named by number only in memory (the file
-        /// holds their block names, and opening numbers them all 0).
-        /// </summary>
-        private static string WithoutGcbNames(string described)
-        {
-            return System.Text.RegularExpressions.Regex.Replace(described, @"GCB Gcb_\d+:", "GCB:");
-        }
-
         private static Parameter P(GenericObject obj, string key)
         {
             return (Parameter)obj.Parameters[key];
+        }
+
+        /// <summary>
+        /// Gives obj's key the value as the grid does (a row as its add-row dialog does), answering
+        /// the message box it shows: "value taken" or "value refused", " with message" when one showed.
+        /// </summary>
+        private static string Edit(GenericObject obj, string key, string value)
+        {
+            string shown;
+            List<Parameter> changed;
+            bool taken = DevicesTests.AnswerMessageBox(() => obj is Row ? obj.ModifyParameter(P(obj, key), value, out changed, UpdateType.MODIFY)
+                : ConfigurationController.Instance().ModifyParameter(obj.Elementkey, P(obj, key), value, out changed, UpdateType.MODIFY), out shown);
+            return value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message");
+        }
+
+        /// <summary>
+        /// As the add-row dialog does, makes three new rows of the node, sets each (with its index)
+        /// and checks it against the node's rows, saving the first: "free" or "refused: message" each.
+        /// </summary>
+        private static string[] CheckNewRows(DeviceController dc, Station station, Action<Row, int> set)
+        {
+            List<string> seen = new List<string>();
+            for (int i = 0; i < 3; i++)
+            {
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                set(row, i);
+                seen.Add(Overlap(dc, station, row));
+                if (i == 0)
+                {
+                    row.generateDefLogicName(station);
+                    dc.SaveProfileRow(station.Elementkey, row, false);
+                }
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>The add-row and map dialogs' check of a new row against the node's rows: "free" or "refused: message".</summary>
+        private static string Overlap(DeviceController dc, Station station, Row row)
+        {
+            Row with;
+            try { return dc.IsRowOverlapped(station.Elementkey, row, out with) ? "overlaps" : "free"; }
+            catch (Exception ex) { return "refused: " + ex.Message; }
         }
 
         private static string Cards(Form form)
