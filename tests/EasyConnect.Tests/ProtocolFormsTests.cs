@@ -907,6 +907,50 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Builds a data concentrator for one IED of an SCD file as the device's menu does (the
+        /// device's protocol node selected, the IED chosen, OK); gives the client station's rows
+        /// and the rows mapped into the server station.
+        /// </summary>
+        public string[] CreateDataConcentrator(string scdFile)
+        {
+            return Run(() =>
+            {
+                // The data concentrator reads the logical-node classes from the program's folder
+                // (the test host's), as shipped beside the program.
+                foreach (string edition in new[] { "61850Details Edition 1.xml", "61850Details Edition 2.xml" })
+                    if (!File.Exists(Path.Combine(Application.StartupPath, edition)))
+                        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, edition), Path.Combine(Application.StartupPath, edition));
+                SignIn();
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                GenericObject protocols = device.GetChild(ElementType.ProtocolConfiguration);
+                fclsConfigurator.Instance().SelectTreeItem(protocols.Elementkey, true);
+                List<string> result = new List<string>();
+                using (EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator dc =
+                    new EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator())
+                {
+                    dc.LoadSCD(scdFile);
+                    dc.SelectIED("IED1", true);
+                    Click(dc, "btnOK_Click");
+                    result.Add(dc.DialogResult.ToString());
+                }
+                foreach (GenericObject channel in protocols.ChildList)
+                {
+                    if (channel.Parameters.ContainsKey("IEDNAME"))
+                        result.Add("server " + ((Parameter)channel.Parameters["IEDNAME"]).XmlInnerText);
+                    foreach (GenericObject station in channel.ChildList)
+                        foreach (GenericObject row in station.ChildList)
+                            if (row.ElementType == ElementType.MappedRow)
+                                result.Add("mapped " + ((Parameter)row.Parameters["TAG1"]).XmlInnerText + " " + ((Parameter)row.Parameters["TAG4"]).XmlInnerText);
+                            else if (row is Row && ((Parameter)row.Parameters["DOMAIN"]).XmlInnerText != string.Empty)
+                                result.Add("client " + ((Parameter)row.Parameters["DOMAIN"]).XmlInnerText + " " + ((Parameter)row.Parameters["DATA"]).XmlInnerText + " GPC " + ((Parameter)row.Parameters["GPC"]).XmlInnerText);
+                }
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
+            });
+        }
+
+        /// <summary>
         /// Adds a GOOSE control block to an IEC 61850 subscriber from its GOOSE tab: the block's
         /// dataset takes the tag of the station's binary input row, chosen in the dataset dialog.
         /// </summary>
@@ -1268,6 +1312,32 @@ namespace EasyConnect.Tests
         public void PmuPickedInTheNodeDataDialogIsSavedUnderTheStreamAndShownInTheTab()
         {
             Assert.Equal(new[] { "the master's node", "PMU of the master" }, forms.AddNodeData());
+        }
+
+        [Fact]
+        public void DataConcentratorBuildsTheClientRowsOfTheChosenIedAndMapsThemToItsServer()
+        {
+            string scd = Path.Combine(Path.GetTempPath(), "protforms-dc-" + Guid.NewGuid() + ".scd");
+            File.WriteAllText(scd,
+                "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Communication><SubNetwork name=\"S1\">" +
+                "<ConnectedAP iedName=\"IED1\" apName=\"AP1\"><Address><P type=\"IP\">127.0.0.1</P></Address></ConnectedAP></SubNetwork></Communication>" +
+                "<IED name=\"IED1\"><AccessPoint name=\"AP1\"><Server><LDevice inst=\"CTRL\"><LN0 lnClass=\"LLN0\" inst=\"\" lnType=\"LLN0_T\"/>" +
+                "<LN prefix=\"\" lnClass=\"XCBR\" inst=\"1\" lnType=\"XCBR_T\"/><LN prefix=\"\" lnClass=\"LTRK\" inst=\"1\" lnType=\"LTRK_T\"/></LDevice></Server></AccessPoint></IED>" +
+                "<DataTypeTemplates><LNodeType id=\"LLN0_T\" lnClass=\"LLN0\"/><LNodeType id=\"XCBR_T\" lnClass=\"XCBR\"><DO name=\"Pos\" type=\"DPS_T\"/></LNodeType>" +
+                "<LNodeType id=\"LTRK_T\" lnClass=\"LTRK\"><DO name=\"Alm\" type=\"DPS_T\"/></LNodeType>" +
+                "<DOType id=\"DPS_T\" cdc=\"DPS\"><DA name=\"stVal\" fc=\"ST\" bType=\"Dbpos\"/><DA name=\"q\" fc=\"ST\" bType=\"Quality\"/><DA name=\"t\" fc=\"ST\" bType=\"Timestamp\"/></DOType>" +
+                "</DataTypeTemplates></SCL>");
+            try
+            {
+                // XCBR is a class of Edition 1, LTRK of Edition 2; the server's IED name is the
+                // device's name in the letters and digits an IED name may hold.
+                Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL LTRK1$ST$Alm$stVal GPC 1", "server SS1SYNC3000S16R2",
+                    "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped LTRK1$ST$Alm$stVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
         }
 
         [Fact]
