@@ -951,6 +951,32 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds a GOOSE control block from a station's GOOSE tab: in the block's dialog (T) the
+        /// data set takes the first tag of the data type chosen in the data set dialog, fill types
+        /// the block's own values, and the block is saved.
+        /// </summary>
+        private static GCB AddGcb<T>(tabPublisherOrSubscriberGCB tab, Station station, string dataType, Action<T> fill) where T : Form
+        {
+            Timer answer = Answer<T>(dialog =>
+            {
+                Timer dataset = Answer<fclsDataSet>(ds =>
+                {
+                    ((ComboBox)Field(ds, "cmbDataType")).SelectedItem = dataType;
+                    ((ListView)Field(ds, "lstVwLNodeTags")).Items[0].Selected = true;
+                    Click(ds, "btnAdd_Click");
+                    Click(ds, "btnOK_Click");
+                });
+                Click(dialog, "btnEditDataset_Click");
+                dataset.Stop();
+                fill(dialog);
+                Click(dialog, "btnSave_Click");
+            });
+            Click(tab, "btnAddGCB_Click");
+            answer.Stop();
+            return (GCB)station.ChildList.Find(c => c is GCB);
+        }
+
+        /// <summary>
         /// Adds a GOOSE control block to an IEC 61850 subscriber from its GOOSE tab: the block's
         /// dataset takes the tag of the station's binary input row, chosen in the dataset dialog.
         /// </summary>
@@ -972,28 +998,15 @@ namespace EasyConnect.Tests
                 Click(add, "btnSave_Click");
                 Form form = ctrl.GetStationForm(station);
                 tabPublisherOrSubscriberGCB tab = Tab<tabPublisherOrSubscriberGCB>(form);
-                Timer answer = Answer<fclsIEC61850SubscriberGCB>(dialog =>
+                GCB gcb = AddGcb<fclsIEC61850SubscriberGCB>(tab, station, "Binary Input", dialog =>
                 {
-                    Timer dataset = Answer<fclsDataSet>(ds =>
-                    {
-                        ((ComboBox)Field(ds, "cmbDataType")).SelectedItem = "Binary Input";
-                        ((ListView)Field(ds, "lstVwLNodeTags")).Items[0].Selected = true;
-                        Click(ds, "btnAdd_Click");
-                        Click(ds, "btnOK_Click");
-                    });
-                    Click(dialog, "btnEditDataset_Click");
-                    dataset.Stop();
                     ((ComboBox)Field(dialog, "cmbLDevice")).Text = "IED1LD0";
                     ((ComboBox)Field(dialog, "cmbGCBName")).Text = "gcb01";
                     ((Control)Field(dialog, "txtBxMac")).Text = "01:0C:CD:01:00:01";
                     dialog.txtBxAppID.Text = "0001";
                     dialog.txtBxConfigRev.Text = "1";
                     dialog.txtBxDataSet.Text = "Trips";
-                    Click(dialog, "btnSave_Click");
                 });
-                Click(tab, "btnAddGCB_Click");
-                answer.Stop();
-                GCB gcb = (GCB)station.ChildList.Find(c => c is GCB);
                 string[] result = { gcb == null ? "none" : ((Parameter)gcb.Parameters["GCB_NAME"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DAT_SET"]).XmlInnerText,
                     gcb == null ? "" : string.Join(",", gcb.DatasetTags.ToArray()), ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
                 form.Dispose();
@@ -1027,17 +1040,8 @@ namespace EasyConnect.Tests
                 Row mapped = (Row)publisher.GetChild(ElementType.MappedRow);
                 Form form = ctrl.GetStationForm(publisher);
                 tabPublisherOrSubscriberGCB tab = Tab<tabPublisherOrSubscriberGCB>(form);
-                Timer answer = Answer<fclsIEC61850PublisherGCB>(dialog =>
+                GCB gcb = AddGcb<fclsIEC61850PublisherGCB>(tab, publisher, ((Parameter)mapped.Parameters["DATATYPE"]).CellValue, dialog =>
                 {
-                    Timer dataset = Answer<fclsDataSet>(ds =>
-                    {
-                        ((ComboBox)Field(ds, "cmbDataType")).SelectedItem = ((Parameter)mapped.Parameters["DATATYPE"]).CellValue;
-                        ((ListView)Field(ds, "lstVwLNodeTags")).Items[0].Selected = true;
-                        Click(ds, "btnAdd_Click");
-                        Click(ds, "btnOK_Click");
-                    });
-                    Click(dialog, "btnEditDataset_Click");
-                    dataset.Stop();
                     dialog.txtBxGCBName.Text = "gcb01";
                     ((Control)Field(dialog, "txtBxMac")).Text = "01:0C:CD:01:00:02";
                     dialog.txtBxAppID.Text = "0002";
@@ -1045,11 +1049,7 @@ namespace EasyConnect.Tests
                     dialog.txtBxVID.Text = "000";
                     dialog.txtBxConfigRev.Text = "1";
                     dialog.txtBxDataSet.Text = "Events";
-                    Click(dialog, "btnSave_Click");
                 });
-                Click(tab, "btnAddGCB_Click");
-                answer.Stop();
-                GCB gcb = (GCB)publisher.ChildList.Find(c => c is GCB);
                 string[] result = { gcb == null ? "none" : ((Parameter)gcb.Parameters["PGCBName"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DataSet"]).XmlInnerText,
                     gcb == null ? "" : string.Join(",", gcb.DatasetTags.ToArray()) == ((Parameter)mapped.Parameters["TAG1"]).XmlInnerText ? "the mapped row's tag" : string.Join(",", gcb.DatasetTags.ToArray()),
                     ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
