@@ -77,6 +77,16 @@ namespace EasyConnect.Tests
             return (Station)cc.GetObject(station.key);
         }
 
+        /// <summary>
+        /// Signs the administrator in as the program's start does: an IEC 61850 server channel's
+        /// SCL cell follows the signed-in user's rights.
+        /// </summary>
+        private static void SignIn()
+        {
+            if (ApplicationData.currentUser == null)
+                ApplicationData.usrMgmtController.userLogIn("Admin", "Admin");
+        }
+
         private static void SetCell(Form dialog, string key, string displayText)
         {
             DataGridView dgv = (DataGridView)dialog.Controls.Find("dgvParameters", true)[0];
@@ -177,7 +187,21 @@ namespace EasyConnect.Tests
                 Click(dialog, "btnOK_Click");
                 Trigger trigger = (Trigger)station.GetChild(ElementType.Trigger);
                 DataGridView grid = (DataGridView)tab.Controls.Find("dgvTrigger", true)[0];
-                string[] result = { dialog.DialogResult.ToString(), trigger == null ? "none" : ((Parameter)trigger.Parameters["TGRON"]).XmlInnerText, grid.Rows.Count.ToString() };
+                // The trigger's action, added from the tab with the trigger chosen.
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                Timer answer = Answer<TriggerOrTriggerAction>(action =>
+                {
+                    SetCell(action, "TPOBJTYP", "Single Commands");
+                    SetCell(action, "TPFUNTYP", "Force Single Coil");
+                    SetCell(action, "TPADDR", "10");
+                    Click(action, "btnOK_Click");
+                });
+                Click(tab, "btnAddTriggerAct_Click");
+                answer.Stop();
+                GenericObject triggerAction = trigger == null ? null : trigger.GetChild(ElementType.TriggerAction);
+                string[] result = { dialog.DialogResult.ToString(), trigger == null ? "none" : ((Parameter)trigger.Parameters["TGRON"]).XmlInnerText, grid.Rows.Count.ToString(),
+                    triggerAction == null ? "no action" : ((Parameter)triggerAction.Parameters["TPADDR"]).XmlInnerText, ((DataGridView)tab.Controls.Find("dgvTriggerAct", true)[0]).Rows.Count.ToString() };
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
             });
@@ -382,7 +406,9 @@ namespace EasyConnect.Tests
                 "<DataSet name=\"DS1\"><FCDA ldInst=\"LD0\" lnClass=\"XCBR\" lnInst=\"1\" fc=\"ST\" doName=\"Pos\" daName=\"stVal\"/></DataSet>" +
                 "<ReportControl name=\"brcbA\" datSet=\"DS1\" rptID=\"R1\" buffered=\"true\"><RptEnabled max=\"1\"/></ReportControl>" +
                 "<GSEControl name=\"gcbA\" datSet=\"DS1\" appID=\"G1\" confRev=\"1\"/>" +
-                "</LN0><LN lnClass=\"RDRE\" inst=\"1\" lnType=\"R\"/></LDevice></Server></AccessPoint></IED></SCL>");
+                "</LN0><LN lnClass=\"RDRE\" inst=\"1\" lnType=\"R\"/></LDevice></Server></AccessPoint></IED>" +
+                "<DataTypeTemplates><LNodeType id=\"T\" lnClass=\"LLN0\"/><LNodeType id=\"R\" lnClass=\"RDRE\"><DO name=\"RcdMade\" type=\"SPS\"/></LNodeType>" +
+                "<DOType id=\"SPS\" cdc=\"SPS\"><DA name=\"stVal\" fc=\"ST\" bType=\"BOOLEAN\"/></DOType></DataTypeTemplates></SCL>");
             ((Parameter)station.Parameters["SCLNAME"]).XmlInnerText = "bay.scd";
             ((Parameter)station.Parameters["IEDNAME"]).XmlInnerText = "IED1";
             ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
@@ -411,6 +437,47 @@ namespace EasyConnect.Tests
                 GenericObject rcb = station.GetChild(ElementType.RCB);
                 string[] result = { dialog.DialogResult.ToString(), rcb == null ? "none" : ((Parameter)rcb.Parameters["RptTag"]).XmlInnerText,
                     string.Join(",", tab.rptIDList.ToArray()), ((DataGridView)tab.Controls.Find("dgvRCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Adds a report control block of an IEC 61850 client with a dynamic data set: in the data
+        /// set dialog the recorder node of the SCL file is chosen and one of its data objects
+        /// added to the set.
+        /// </summary>
+        public string[] AddDynamicDataset()
+        {
+            return Run(() =>
+            {
+                IEC61850ClientStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenClientWithScl(out station, out ctrl, out device);
+                fclsRCBTab tab = Tab<fclsRCBTab>(form);
+                fclsReportControl dialog = new fclsReportControl(tab, ctrl, station);
+                dialog.cmbLogicalDevice.SelectedIndex = 0;
+                dialog.cmbLNode.SelectedIndex = 0;
+                dialog.cmbRCBName.SelectedIndex = 0;
+                dialog.cmbDSType.SelectedItem = "Dynamic";
+                Timer answer = Answer<fclsDataSet>(ds =>
+                {
+                    ((ComboBox)Field(ds, "cmbLDevice")).SelectedItem = "IED1LD0";
+                    Click(ds, "cmbLDevice_SelectionChangeCommitted");
+                    ((ComboBox)Field(ds, "cmbLNode")).SelectedItem = "RDRE1";
+                    Click(ds, "cmbLNode_SelectionChangeCommitted");
+                    ((ListView)Field(ds, "lstVwLNodeTags")).Items["IED1LD0/RDRE1$ST$RcdMade"].Selected = true;
+                    Click(ds, "btnAdd_Click");
+                    ds.txtDSName.Text = "Recorder";
+                    Click(ds, "btnOK_Click");
+                });
+                Click(dialog, "btnDataSet_Click");
+                answer.Stop();
+                Click(dialog, "btnSave_Click");
+                ReportControlBlock rcb = (ReportControlBlock)station.GetChild(ElementType.RCB);
+                string[] result = { dialog.DialogResult.ToString(), rcb == null ? "none" : rcb.DatasetNeme + " " + string.Join(",", rcb.FcdaTags.ToArray()) };
                 form.Dispose();
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
@@ -760,6 +827,238 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a profile row to an ICCP client and to an IEC 61850 client through the add-row
+        /// dialog that the profile's menu opens for each, saves the project and opens it again;
+        /// gives the rows added, as each dialog left them and as they were opened.
+        /// </summary>
+        public string[] AddClientRowsAndReopen()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                List<string> result = new List<string>();
+                foreach (string protocol in new[] { "ICCP_Peer", "IEC61850_Client" })
+                {
+                    Station station = AddStation(device, protocol, ElementType.MasterStation);
+                    cc.AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                    ProtocolConfigCtrlr ctrl = cc.getProtocolConfigurationCntrlr(station.Elementkey);
+                    ctrl.GetProfileAndMappingForm(station, true);
+                    Row added = null;
+                    Timer answer = Answer<fclsRowDialog>(dialog =>
+                    {
+                        added = dialog.CurrentRow;
+                        SetCell(dialog, "Comments", protocol + " point");
+                        Click(dialog, "btnSave_Click");
+                        dialog.Close();
+                    });
+                    ctrl.ShowAddRowForm(station);
+                    answer.Stop();
+                    result.Add(added != null && station.ChildList.Contains(added) ? protocol + " saved" : protocol + " not saved");
+                }
+                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                foreach (GenericObject opened in cc.GetAllDevices())
+                {
+                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                        foreach (GenericObject station in channel.ChildList)
+                            foreach (GenericObject row in station.ChildList)
+                                if (row is Row && ((Parameter)row.Parameters["Comments"]).XmlInnerText.EndsWith(" point"))
+                                    result.Add(((Parameter)row.Parameters["Comments"]).XmlInnerText + " opened");
+                    cc.DeleteElement(opened.Elementkey);
+                }
+                return result.ToArray();
+            });
+        }
+
+        /// <summary>
+        /// Picks the PMU of a PDC master in the node data dialog that the stream station's node
+        /// data tab opens; gives the node data saved under the stream and the tab's tree leaf.
+        /// </summary>
+        public string[] AddNodeData()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC3000S12R6PDC, "C_37118_Master", ElementType.MasterStation, out device);
+                Station stream = AddStation(device, "C_37118_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(stream.Elementkey);
+                Form form = ctrl.GetStationForm(stream);
+                tabNodeData tab = Tab<tabNodeData>(form);
+                Timer answer = Answer<fclsNodeData>(dialog =>
+                {
+                    // The node's channel, its PDC master and the master's PMU entry.
+                    ((TreeView)dialog.Controls.Find("treeVwNodeData", true)[0]).Nodes[0].Nodes[0].Nodes[0].Nodes[0].Checked = true;
+                    Click(dialog, "btnSave_Click");
+                });
+                Click(tab, "btnEditData_Click");
+                answer.Stop();
+                GenericObject nodeData = stream.GetChild(ElementType.NodeData);
+                TreeNode leaf = tab.treeVwNodeData.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                string[] result = { nodeData == null ? "none" : ((Parameter)nodeData.Parameters["SNODENO"]).XmlInnerText == ((Parameter)master.Parameters["NODENO"]).XmlInnerText ? "the master's node" : "another node",
+                    leaf.Text == "PMU-" + ((Parameter)master.Parameters["STATIONIDCODE"]).XmlInnerText ? "PMU of the master" : leaf.Text };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Builds a data concentrator for one IED of an SCD file as the device's menu does (the
+        /// device's protocol node selected, the IED chosen, OK); gives the client station's rows
+        /// and the rows mapped into the server station.
+        /// </summary>
+        public string[] CreateDataConcentrator(string scdFile)
+        {
+            return Run(() =>
+            {
+                // The data concentrator reads the logical-node classes from the program's folder
+                // (the test host's), as shipped beside the program.
+                foreach (string edition in new[] { "61850Details Edition 1.xml", "61850Details Edition 2.xml" })
+                    if (!File.Exists(Path.Combine(Application.StartupPath, edition)))
+                        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, edition), Path.Combine(Application.StartupPath, edition));
+                SignIn();
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                GenericObject protocols = device.GetChild(ElementType.ProtocolConfiguration);
+                fclsConfigurator.Instance().SelectTreeItem(protocols.Elementkey, true);
+                List<string> result = new List<string>();
+                using (EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator dc =
+                    new EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator())
+                {
+                    dc.LoadSCD(scdFile);
+                    dc.SelectIED("IED1", true);
+                    Click(dc, "btnOK_Click");
+                    result.Add(dc.DialogResult.ToString());
+                }
+                foreach (GenericObject channel in protocols.ChildList)
+                {
+                    if (channel.Parameters.ContainsKey("IEDNAME"))
+                        result.Add("server " + ((Parameter)channel.Parameters["IEDNAME"]).XmlInnerText);
+                    foreach (GenericObject station in channel.ChildList)
+                        foreach (GenericObject row in station.ChildList)
+                            if (row.ElementType == ElementType.MappedRow)
+                                result.Add("mapped " + ((Parameter)row.Parameters["TAG1"]).XmlInnerText + " " + ((Parameter)row.Parameters["TAG4"]).XmlInnerText);
+                            else if (row is Row && ((Parameter)row.Parameters["DOMAIN"]).XmlInnerText != string.Empty)
+                                result.Add("client " + ((Parameter)row.Parameters["DOMAIN"]).XmlInnerText + " " + ((Parameter)row.Parameters["DATA"]).XmlInnerText + " GPC " + ((Parameter)row.Parameters["GPC"]).XmlInnerText);
+                }
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
+            });
+        }
+
+        /// <summary>
+        /// Adds a GOOSE control block from a station's GOOSE tab: in the block's dialog (T) the
+        /// data set takes the first tag of the data type chosen in the data set dialog, fill types
+        /// the block's own values, and the block is saved.
+        /// </summary>
+        private static GCB AddGcb<T>(tabPublisherOrSubscriberGCB tab, Station station, string dataType, Action<T> fill) where T : Form
+        {
+            Timer answer = Answer<T>(dialog =>
+            {
+                Timer dataset = Answer<fclsDataSet>(ds =>
+                {
+                    ((ComboBox)Field(ds, "cmbDataType")).SelectedItem = dataType;
+                    ((ListView)Field(ds, "lstVwLNodeTags")).Items[0].Selected = true;
+                    Click(ds, "btnAdd_Click");
+                    Click(ds, "btnOK_Click");
+                });
+                Click(dialog, "btnEditDataset_Click");
+                dataset.Stop();
+                fill(dialog);
+                Click(dialog, "btnSave_Click");
+            });
+            Click(tab, "btnAddGCB_Click");
+            answer.Stop();
+            return (GCB)station.ChildList.Find(c => c is GCB);
+        }
+
+        /// <summary>
+        /// Adds a GOOSE control block to an IEC 61850 subscriber from its GOOSE tab: the block's
+        /// dataset takes the tag of the station's binary input row, chosen in the dataset dialog.
+        /// </summary>
+        public string[] AddSubscriberGcb()
+        {
+            return Run(() =>
+            {
+                SignIn();
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC3000S16R2, "IEC61850_Server", ElementType.MasterStation, out device);
+                ConfigurationController.Instance().AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsAddRow add = new fclsAddRow(ctrl, station.Elementkey);
+                SetCell(add, "TYPE", "Binary Input");
+                SetCell(add, "TAG1", "BrkPos");
+                SetCell(add, "QUALITY", "Disable");
+                SetCell(add, "TIME", "Disable");
+                Click(add, "btnSave_Click");
+                Form form = ctrl.GetStationForm(station);
+                tabPublisherOrSubscriberGCB tab = Tab<tabPublisherOrSubscriberGCB>(form);
+                GCB gcb = AddGcb<fclsIEC61850SubscriberGCB>(tab, station, "Binary Input", dialog =>
+                {
+                    ((ComboBox)Field(dialog, "cmbLDevice")).Text = "IED1LD0";
+                    ((ComboBox)Field(dialog, "cmbGCBName")).Text = "gcb01";
+                    ((Control)Field(dialog, "txtBxMac")).Text = "01:0C:CD:01:00:01";
+                    dialog.txtBxAppID.Text = "0001";
+                    dialog.txtBxConfigRev.Text = "1";
+                    dialog.txtBxDataSet.Text = "Trips";
+                });
+                string[] result = { gcb == null ? "none" : ((Parameter)gcb.Parameters["GCB_NAME"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DAT_SET"]).XmlInnerText,
+                    gcb == null ? "" : string.Join(",", gcb.DatasetTags.ToArray()), ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// Adds a GOOSE control block to an IEC 61850 publisher from its GOOSE tab: a profile row
+        /// of an IEC 104 master is mapped to the publisher, and the block's dataset takes the
+        /// mapped row's tag, chosen in the dataset dialog.
+        /// </summary>
+        public string[] AddPublisherGcb()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC3000S16R2, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station publisher = AddStation(device, "IEC61850_Client", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "100");
+                fclsMapRow map = new fclsMapRow(ctrl, (Row)master.GetChild(ElementType.ProfileRow), publisher, true, true);
+                foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
+                {
+                    Parameter param = (Parameter)gridRow.Tag;
+                    if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
+                        SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[param.DisplayList.Count - 1]).displayText);
+                }
+                SetCell(map, "TAGNUM", "7");
+                Click(map, "btnSave_Click");
+                Row mapped = (Row)publisher.GetChild(ElementType.MappedRow);
+                Form form = ctrl.GetStationForm(publisher);
+                tabPublisherOrSubscriberGCB tab = Tab<tabPublisherOrSubscriberGCB>(form);
+                GCB gcb = AddGcb<fclsIEC61850PublisherGCB>(tab, publisher, ((Parameter)mapped.Parameters["DATATYPE"]).CellValue, dialog =>
+                {
+                    dialog.txtBxGCBName.Text = "gcb01";
+                    ((Control)Field(dialog, "txtBxMac")).Text = "01:0C:CD:01:00:02";
+                    dialog.txtBxAppID.Text = "0002";
+                    ((ComboBox)Field(dialog, "cmbVLANPriority")).SelectedIndex = 0;
+                    dialog.txtBxVID.Text = "000";
+                    dialog.txtBxConfigRev.Text = "1";
+                    dialog.txtBxDataSet.Text = "Events";
+                });
+                string[] result = { gcb == null ? "none" : ((Parameter)gcb.Parameters["PGCBName"]).XmlInnerText + " " + ((Parameter)gcb.Parameters["DataSet"]).XmlInnerText,
+                    gcb == null ? "" : string.Join(",", gcb.DatasetTags.ToArray()) == ((Parameter)mapped.Parameters["TAG1"]).XmlInnerText ? "the mapped row's tag" : string.Join(",", gcb.DatasetTags.ToArray()),
+                    ((DataGridView)tab.Controls.Find("dgvGCB", true)[0]).Rows.Count.ToString() };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] ReadSCD(string scdFile)
         {
             return Run(() =>
@@ -906,6 +1205,12 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "OK", "LLN0$BR$brcbA01", "R1", "1" }, forms.AddReportControlBlock());
         }
 
+        [Fact]
+        public void DynamicDatasetOfAReportControlBlockTakesTheDataObjectChosenInItsDialog()
+        {
+            Assert.Equal(new[] { "OK", "Recorder IED1LD0/RDRE1$ST$RcdMade" }, forms.AddDynamicDataset());
+        }
+
         private static string PdcConfig()
         {
             string config = Path.Combine(Path.GetTempPath(), "protforms-pdc-" + Guid.NewGuid() + ".xml");
@@ -998,9 +1303,59 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void TriggerAddedInItsDialogIsSavedUnderTheStationAndListedInTheTab()
+        public void ClientProfileRowsAddedInTheirDialogsOpenAsSaved()
         {
-            Assert.Equal(new[] { "OK", "3", "1" }, forms.AddTrigger());
+            Assert.Equal(new[] { "ICCP_Peer saved", "IEC61850_Client saved", "ICCP_Peer point opened", "IEC61850_Client point opened" }, forms.AddClientRowsAndReopen());
+        }
+
+        [Fact]
+        public void PmuPickedInTheNodeDataDialogIsSavedUnderTheStreamAndShownInTheTab()
+        {
+            Assert.Equal(new[] { "the master's node", "PMU of the master" }, forms.AddNodeData());
+        }
+
+        [Fact]
+        public void DataConcentratorBuildsTheClientRowsOfTheChosenIedAndMapsThemToItsServer()
+        {
+            string scd = Path.Combine(Path.GetTempPath(), "protforms-dc-" + Guid.NewGuid() + ".scd");
+            File.WriteAllText(scd,
+                "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Communication><SubNetwork name=\"S1\">" +
+                "<ConnectedAP iedName=\"IED1\" apName=\"AP1\"><Address><P type=\"IP\">127.0.0.1</P></Address></ConnectedAP></SubNetwork></Communication>" +
+                "<IED name=\"IED1\"><AccessPoint name=\"AP1\"><Server><LDevice inst=\"CTRL\"><LN0 lnClass=\"LLN0\" inst=\"\" lnType=\"LLN0_T\"/>" +
+                "<LN prefix=\"\" lnClass=\"XCBR\" inst=\"1\" lnType=\"XCBR_T\"/><LN prefix=\"\" lnClass=\"LTRK\" inst=\"1\" lnType=\"LTRK_T\"/></LDevice></Server></AccessPoint></IED>" +
+                "<DataTypeTemplates><LNodeType id=\"LLN0_T\" lnClass=\"LLN0\"/><LNodeType id=\"XCBR_T\" lnClass=\"XCBR\"><DO name=\"Pos\" type=\"DPS_T\"/></LNodeType>" +
+                "<LNodeType id=\"LTRK_T\" lnClass=\"LTRK\"><DO name=\"Alm\" type=\"DPS_T\"/></LNodeType>" +
+                "<DOType id=\"DPS_T\" cdc=\"DPS\"><DA name=\"stVal\" fc=\"ST\" bType=\"Dbpos\"/><DA name=\"q\" fc=\"ST\" bType=\"Quality\"/><DA name=\"t\" fc=\"ST\" bType=\"Timestamp\"/></DOType>" +
+                "</DataTypeTemplates></SCL>");
+            try
+            {
+                // XCBR is a class of Edition 1, LTRK of Edition 2; the server's IED name is the
+                // device's name in the letters and digits an IED name may hold.
+                Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL LTRK1$ST$Alm$stVal GPC 1", "server SS1SYNC3000S16R2",
+                    "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped LTRK1$ST$Alm$stVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Fact]
+        public void SubscriberGooseControlBlockTakesTheRowTagChosenInItsDatasetDialog()
+        {
+            Assert.Equal(new[] { "IED1LD0/LLN0$GO$gcb01 LLN0$Trips", "BrkPos", "1" }, forms.AddSubscriberGcb());
+        }
+
+        [Fact]
+        public void PublisherGooseControlBlockTakesTheMappedRowTagChosenInItsDatasetDialog()
+        {
+            Assert.Equal(new[] { "gcb01 Events", "the mapped row's tag", "1" }, forms.AddPublisherGcb());
+        }
+
+        [Fact]
+        public void TriggerAndItsActionAddedInTheirDialogsAreSavedAndListedInTheTab()
+        {
+            Assert.Equal(new[] { "OK", "3", "1", "10", "1" }, forms.AddTrigger());
         }
     }
 }
