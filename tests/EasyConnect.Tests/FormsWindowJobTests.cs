@@ -487,7 +487,7 @@ namespace EasyConnect.Tests
                     }
                     Parameter param = api.getdefaultParamVals()[ObjectType.Channel].Last();
                     return new object[] { answered.Select(f => f.GetType() == typeof(Form) ? f.Text : f.GetType().Name).ToArray(), param.HeaderText,
-                        param.DisplayList.Cast<StringRange>().Single().maxRange, param.XmlInnerText, param.Key, grid.Rows[row].Tag == param };
+                        param.DisplayList.Cast<StringRange>().Single().maxRange, param.XmlInnerText, param.Key, grid.Rows[row].Tag == param, api.Enabled };
                 }
             });
 
@@ -497,6 +497,7 @@ namespace EasyConnect.Tests
             Assert.Equal("fast", result[3]);
             Assert.Equal("SPEED", result[4]);
             Assert.True((bool)result[5]);
+            Assert.True((bool)result[6]);
         }
     }
 }

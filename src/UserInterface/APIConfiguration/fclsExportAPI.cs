@@ -72,7 +72,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         }
                     }
                     // Runs whether the save dialog was confirmed or cancelled.
-                    this.Dispose();
+                    this.Close();
                 }
                 else
                 {
@@ -88,7 +88,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
     }
 }

@@ -275,11 +275,12 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         break;
                     }
             }
-            // Must come before Dispose. The closing handler also writes actualParam to the parent,
-            // so after this line it hands back the edited copy, not the original.
+            // Must come before Close. The closing handler also writes actualParam to the parent,
+            // so after this line it hands back the edited copy, not the original. Under Mono a
+            // modal dialog disposed outright leaves the API configuration window disabled.
             actualParam = currentParam;
             fclsApi.currentParam = actualParam;
-            this.Dispose();
+            this.Close();
         }
         /// <summary>
         /// Event triggered on add button click
@@ -413,9 +414,8 @@ namespace EasyConnect.UserInterface.APIConfiguration
         {
             //IF CLICKED CANCEL, GIVE ORIGINAL PARAM BACK
             fclsApi.currentParam = actualParam;
-            // Dispose closes the form, which also raises the closing handler. That handler writes
-            // the same original parameter again.
-            this.Dispose();
+            // Close raises the closing handler, which writes the same original parameter again.
+            this.Close();
             return;
         }
 

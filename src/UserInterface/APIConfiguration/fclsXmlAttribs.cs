@@ -280,19 +280,19 @@ namespace EasyConnect.UserInterface.APIConfiguration
                 }
             }
             // Assigning currentParam to actualParam here means the FormClosing handler, which
-            // fires during Dispose, also passes the edited copy back.
+            // fires during Close, also passes the edited copy back.
             actualParam = currentParam;
             // The result goes back through apiConfig.currentParam rather than through a dialog
             // result. The caller reads it after the form closes.
             apiConfig.currentParam = currentParam;
-            Dispose();
+            Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Cancel and closing the window both hand back the unedited original.
             apiConfig.currentParam = actualParam;
-            Dispose();
+            Close();
         }
 
         private void fclsXmlAttribs_FormClosing(object sender, FormClosingEventArgs e)
