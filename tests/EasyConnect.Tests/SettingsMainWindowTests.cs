@@ -323,8 +323,10 @@ namespace EasyConnect.Tests
                 answer.Start();
                 ((Button)page.Controls.Find("btnCloud", true)[0]).PerformClick();
                 answer.Stop();
+                bool enabled = page.Enabled;
                 cc.DeleteElement(device.Elementkey);
                 seen.Add(device.Name);
+                Assert.True(enabled);
                 return seen.ToArray();
             });
 

@@ -158,8 +158,8 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
         }
 
         /// <summary>
-        /// The form is disposed whether or not the save succeeds, and an exception from the save is
-        /// not reported.
+        /// The form is closed whether or not the save succeeds, and an exception from the save is
+        /// not reported. Under Mono a modal dialog disposed outright leaves the events page disabled.
         /// </summary>
         private void buttonSave_Click(object sender, EventArgs e)
         {
@@ -171,7 +171,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
             {
                 
             }
-            Dispose();
+            Close();
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
     }
 }
