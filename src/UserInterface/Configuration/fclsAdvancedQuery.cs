@@ -84,8 +84,8 @@ namespace EasyConnect.UserInterface.Configuration
             datagrid.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             datagrid.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-            // The dialog disposes itself once the grid has been filled.
-            this.Dispose();
+            // The dialog closes itself once the grid has been filled.
+            this.Close();
         }
 
         private void txtBoxUserName_KeyPress(object sender, KeyPressEventArgs e)

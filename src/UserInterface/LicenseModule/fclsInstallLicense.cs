@@ -341,11 +341,11 @@ namespace EasyConnect.UserInterface.LicenseModule
         }
 
         /// <summary>
-        /// Cancel disposes the form directly and does not set a DialogResult.
+        /// Cancel closes the form and does not set a DialogResult.
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         /// <summary>

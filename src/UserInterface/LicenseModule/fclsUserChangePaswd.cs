@@ -102,7 +102,7 @@ namespace EasyConnect.UserInterface.LicenseModule
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Closing here saves nothing and leaves the session unchanged.
-            this.Dispose();
+            this.Close();
         }
 
 

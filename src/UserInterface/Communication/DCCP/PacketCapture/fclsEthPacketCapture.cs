@@ -765,9 +765,7 @@ namespace EasyConnect.UserInterface.Communication.DCCP.PacketCapture
         /// <param name="e"></param>
         void btnCancel_Click(object sender, EventArgs e)
         {
-            // Closing the dialog disposes it directly, so the form cannot be shown again
-            // afterwards.
-            this.Dispose();
+            this.Close();
         }
 
 

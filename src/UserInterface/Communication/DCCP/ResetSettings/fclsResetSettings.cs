@@ -280,7 +280,7 @@ namespace EasyConnect.UserInterface.Communication.DCCP.ResetSettings
                         System.Windows.Forms.MessageBox.Show(Resource.successfullyupdated + "." + Resource.deviceisabouttorestart + ".", Resource.information, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                         // Closes the dialog only on success, so a failed reset can be retried with
                         // the same choices.
-                        Dispose();
+                        Close();
                     }
                     else
                     {
