@@ -1508,19 +1508,18 @@ namespace EasyConnect.Configuration
         // To close the form on pressing the esc key
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Escape offers to save when there are changes and then disposes the form. If the
-            // prompt is cancelled, the form is still disposed.
+            // Escape offers to save when there are changes and then closes the form. If the
+            // prompt is cancelled, the form is still closed: FormClosing, which would ask again or
+            // keep it open, is unhooked first. Disposed outright, under Mono the modal left the
+            // main window disabled.
             if (keyData == Keys.Escape)
             {
                 if (CheckforEdit())
                 {
                     saveData();
-                    this.Dispose();
                 }
-                else
-                {
-                    this.Dispose();
-                }
+                this.FormClosing -= fclsMRTUPopUp_FormClosing;
+                this.Close();
                 // Returning true consumes Escape so the base form does not handle it again.
                 return true;    // indicates that you handled this keystroke
             }

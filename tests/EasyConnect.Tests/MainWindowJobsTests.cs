@@ -679,7 +679,8 @@ namespace EasyConnect.Tests
         /// <summary>
         /// Double-clicks the first point row of the MRTU view of a new device and reads the
         /// pop-up that opens for it: its title and the number of its parameter rows; the pop-up is
-        /// left with its Close button, after which the main window must be enabled again.
+        /// left with its Close button, opened again and left with Escape, after which the main
+        /// window must be enabled again.
         /// </summary>
         public string[] RtuPopUp()
         {
@@ -690,17 +691,22 @@ namespace EasyConnect.Tests
                 Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
                 List<string> seen = new List<string>();
                 string[] popUp = { "none" };
+                int opened = 0;
                 System.Windows.Forms.Timer guard = Answer(seen, f =>
                 {
                     if (!(f is fclsRTUPopUp))
                         return false;
                     popUp = new[] { f.Text, ((DataGridView)f.Controls.Find("dgvParameters", true)[0]).Rows.Count.ToString() };
-                    Press((Button)f.Controls.Find("btnClose", true)[0]);
+                    if (++opened == 1)
+                        Press((Button)f.Controls.Find("btnClose", true)[0]);
+                    else
+                        Later(f, () => typeof(fclsRTUPopUp).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { new Message(), Keys.Escape }));
                     return true;
                 });
                 try
                 {
                     MethodInfo doubleClick = typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    doubleClick.Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
                     doubleClick.Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
                     bool enabled = fclsConfigurator.Instance().Enabled;
                     cc.DeleteElement(device.Elementkey);
