@@ -502,6 +502,52 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void FirmwareIsStoppedAndStartedFromTheDevicesCommands()
+        {
+            string[] shown = window.RunJob(() => new[] { ButtonID.VELDARIO_STOPFIRMWARE, ButtonID.VELDARIO_STARTFIRMWARE }.Select(button =>
+                OpenedOnNewDevice<fclsRestartConfigurator>(button, false, null, (form, conv) =>
+                {
+                    form.txtIPAddress.Text = "127.0.0.1";
+                    return string.Join(" / ", Click(form, "btnOK_Click")) + form.lblStatus.Text;
+                })).ToArray());
+
+            Assert.Equal(new[] { "STOPFIRMWARE: done.", "STARTFIRMWARE: done." }, shown);
+            Assert.True(device.FirmwareRunning);
+            Assert.Equal(new[] { "13", "12" }, device.Commands.Where(c => c == "12" || c == "13"));
+        }
+
+        [Fact]
+        public void UploadImportsTheDevicesConfigurationIntoTheProject()
+        {
+            device.Files[DCCPCommnWrapper.REMOTE_CONFIG_FILE] = System.Text.Encoding.UTF8.GetBytes(window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                string file = Path.GetTempFileName();
+                cc.ExportDeviceConfigFile(conv.Elementkey, file);
+                cc.DeleteElement(conv.Elementkey);
+                return File.ReadAllText(file);
+            }));
+            string added = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                List<GenericObject> before = cc.GetAllDevices();
+                string shown = Opened<fclsUploadFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_UPLOAD), form =>
+                {
+                    Field<Control>(form, "ipAddrConnect").Text = "127.0.0.1";
+                    return string.Join(" / ", Click(form, "btnUpload_Click"));
+                });
+                Converter conv = cc.GetAllDevices().Except(before).OfType<Converter>().SingleOrDefault();
+                if (conv == null)
+                    return "none: " + shown;
+                cc.DeleteElement(conv.Elementkey);
+                return conv.converterType.ToString();
+            });
+
+            Assert.Equal("SYNC211", added);
+        }
+
+        [Fact]
         public void ScanListsTheDeviceFoundOnTheNetwork()
         {
             string found = window.RunJob(() =>

@@ -75,6 +75,7 @@ namespace EasyConnect.Communication.DCCP
 
             initControls(eleKey);
             updateStatusStripMeth = new updateStatusStrip(updateStatusValues);
+            statusFunc = new StatusFunc(updateStatusValues);
             ShowOnlyTheSelDev = showOnlyTheSelDev;
             
             // When only the selected device is shown, the target options are hidden and the form
