@@ -118,9 +118,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration {
                 {
                     return;
                 }
-                // Enum.Parse throws if the display name does not map to a ConverterList name. The
-                // outer catch shows that error as a message.
-                ConverterList cnvType = (ConverterList)Enum.Parse(typeof(ConverterList), GenericFunctions.GetModelfromDisplayName(cmbBxDevModels.Text));
+                // The list shows the display names of updatedConvList, mapped back through it; a
+                // name not in it throws, and the outer catch shows that error as a message.
+                ConverterList cnvType = (ConverterList)Enum.Parse(typeof(ConverterList), ApplicationData.updatedConvList[cmbBxDevModels.Text].ToString());
                 ConnectionSettings connSettings = new ConnectionSettings(ipAddr.Text, true, true, true,
                                                                 cnvType);
                 DCCPCommnController client = new DCCPCommnController();
