@@ -828,6 +828,37 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Retrieves a SEL master's data file from the device at ip through the main window's
+        /// retrieve command (its dialog's Retrieve pressed, the device's sign-in answered); gives
+        /// the station's data file name, the retrieved file's text and the dialog's result.
+        /// </summary>
+        public string[] RetrieveSELDatafile(string ip)
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                SELMasterStation station = (SELMasterStation)AddStation(ConverterList.SYNC211, "SEL_Master", ElementType.MasterStation, out device);
+                Parameter lanIp = (Parameter)((GenericObject)((EasyConnect.EasyConnectObjects.Converters.Converter)device).GetLanSettingsObj()).ChildList[0].Parameters["Ip"];
+                lanIp.XmlInnerText = lanIp.CellValue = ip;
+                string pressed = "not shown";
+                Timer press = Answer<fclsRetrieveSELDatafile>(dialog =>
+                {
+                    // A dialog that a failed retrieval leaves open is closed: the test fails instead of hanging.
+                    pressed = string.Join(" | ", CommunicationForms.Click(dialog, "btnRetrieve_Click")) + dialog.DialogResult;
+                    if (dialog.Visible)
+                        dialog.Close();
+                });
+                ConfigurationController.Instance().RetrieveProfile(station.Elementkey);
+                press.Stop();
+                string name = ((Parameter)station.Parameters["DATAFILE"]).XmlInnerText;
+                string file = Path.Combine(station.FileDir, name);
+                string[] result = { station.StationNo + ":" + name, File.Exists(file) ? File.ReadAllText(file) : "no file", pressed };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
         /// Adds a profile row to an ICCP client and to an IEC 61850 client through the add-row
         /// dialog that the profile's menu opens for each, saves the project and opens it again;
         /// gives the rows added, as each dialog left them and as they were opened.
@@ -1300,6 +1331,19 @@ namespace EasyConnect.Tests
         public void SelMasterRowAddedInItsDialogIsSavedWithTheDataFilesTag()
         {
             Assert.Equal(new[] { "Regular Digital BRK1" }, forms.AddSELMasterRow());
+        }
+
+        [Fact]
+        public void SelDataFileIsRetrievedFromTheDeviceIntoTheStation()
+        {
+            // The dialog connects on the fixed DCCP ports: the stand-in listens on 127.0.0.3, apart
+            // from the other device tests' 127.0.0.1 and 127.0.0.2.
+            using (Stubs.Device.GatewayDevice gateway = new Stubs.Device.GatewayDevice("127.0.0.3", 2500, 2501, 35683, 34712) { UserName = "admin", Password = "secret" })
+            {
+                gateway.Files["/home/lite/out/selDatFile_1.txt"] = System.Text.Encoding.ASCII.GetBytes("Digital A5D1:\nBRK1        0\nEnd\n");
+                gateway.Start();
+                Assert.Equal(new[] { "1:selDatFile_1.txt", "Digital A5D1:\nBRK1        0\nEnd\n", "OK" }, forms.RetrieveSELDatafile("127.0.0.3"));
+            }
         }
 
         [Fact]
