@@ -781,15 +781,8 @@ namespace EasyConnect.Tests
                 DeviceController dc;
                 string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
                 // A Modbus master point is published by the IEC 61850 client's GOOSE publisher.
-                string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
-                GenericObject master = Add(Add(config, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
-                Add(master.Elementkey, ElementType.Profile, modbus);
-                Row point = dc.CreateNewProfileRow(master.Elementkey, false);
-                PickFirst(point, "OT", "FT", "Format");
+                Row point = MasterPoint(dc, config);
                 List<Parameter> changed;
-                point.ModifyParameter(P(point, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
-                point.generateDefLogicName((Station)master);
-                dc.SaveProfileRow(master.Elementkey, point, false);
 
                 string protocol = ProtocolList.getProtocol("IEC61850_Client");
                 GenericObject channel = Add(config, ElementType.Channel, protocol);
@@ -844,6 +837,143 @@ namespace EasyConnect.Tests
             return device;
         }
 
+        [Theory]
+        [InlineData("Modbus_TCP_Slave", "SlaveStation", "OT=*,FT=*,FORMAT=*,Start=5,NPOINTS=2", "Start=6", "Start=7")]
+        [InlineData("IEC61850_Server", "SlaveStation", "TAG4=LD0,TAG1=GGIO1$ST$Ind1$stVal", "", "TAG4=LD1")]
+        [InlineData("IEC61850_Client", "MasterStation", "DOMAIN=LD0,DATA=GGIO1$ST$Ind1$stVal", "", "DATA=GGIO1$ST$Ind2$stVal")]
+        [InlineData("ICCP_Peer", "MasterStation", "ICCPTYPE=Data_State,TAG1=Breaker1", "", "TAG1=Breaker2")]
+        [InlineData("ICCP_Peer", "SlaveStation", "ICCPTYPE=Data_State,TAG1=Breaker1", "", "ICCPTYPE=Data_Discrete")]
+        [InlineData("C_37118_Master", "MasterStation", "DT=Digital,PNAME=Trip,STATION=1,IDCODE=7", "", "IDCODE=8")]
+        public void MappedRowsMayNotTakeAnAddressOfTheNodesRows(string protocolType, string stationType, string values, string clash, string free)
+        {
+            string result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                Row point = MasterPoint(dc, config);
+                string protocol = ProtocolList.getProtocol(protocolType);
+                Station station = (Station)Add(Add(config, ElementType.Channel, protocol).Elementkey, (ElementType)Enum.Parse(typeof(ElementType), stationType), protocol);
+                // As the map dialog does: the point is mapped with the values ("*" the first
+                // choice), saved, then mapped again with the values and clash or free on top.
+                List<string> seen = new List<string>();
+                foreach (string extra in new[] { "", clash, free })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, station.Elementkey);
+                    foreach (string[] kv in (values + "," + extra).Split(',').Where(v => v != "").Select(v => v.Split('=')))
+                    {
+                        List<Parameter> changed;
+                        if (kv[1] == "*")
+                            PickFirst(row, kv[0]);
+                        else
+                            row.ModifyParameter(P(row, kv[0]), kv[1], out changed, UpdateType.MODIFY);
+                    }
+                    seen.Add(Overlap(dc, station, row));
+                    if (seen.Count == 1)
+                        dc.SaveMappedRow(station.Elementkey, row, point.Elementkey, false);
+                }
+                return string.Join(" | ", seen);
+            });
+            Assert.Matches("^free \\| refused: .+ \\| free$", result);
+        }
+
+        [Fact]
+        public void ReplacingTheFileThatAChannelOrNodesChildrenCameFromAsksFirst()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                Row point = MasterPoint(dc, config);
+                string server = ProtocolList.getProtocol("IEC61850_Server"), client = ProtocolList.getProtocol("IEC61850_Client"), iccp = ProtocolList.getProtocol("ICCP_Peer");
+                IEC61850ServerChannel serverChannel = (IEC61850ServerChannel)Add(config, ElementType.Channel, server);
+                IEC61850ClientStation clientStation = (IEC61850ClientStation)Add(Add(config, ElementType.Channel, client).Elementkey, ElementType.MasterStation, client);
+                GenericObject iccpChannel = Add(config, ElementType.Channel, iccp);
+                // As the import menus do, two SCL files are copied into each folder; the first
+                // file is chosen while nothing hangs below.
+                foreach (string dir in new[] { serverChannel.SCLFileDir, clientStation.SCLFileDir })
+                {
+                    Directory.CreateDirectory(dir);
+                    File.WriteAllText(dir + "\\first.icd", Scl);
+                    File.WriteAllText(dir + "\\second.icd", Scl);
+                }
+                Tuple<GenericObject, string, string>[] owners = { Tuple.Create((GenericObject)serverChannel, "SCLFILE", ".icd"),
+                    Tuple.Create((GenericObject)clientStation, "SCLNAME", ".icd"), Tuple.Create(iccpChannel, "ICCPCON", ".xml") };
+                List<string> seen = owners.Select(o => Edit(o.Item1, o.Item2, "first" + o.Item3)).ToList();
+                // Then children: a mapped point under the server's node, a report block under the
+                // client's node, a node under the ICCP channel. Replacing the file asks; No keeps it.
+                GenericObject slave = Add(serverChannel.Elementkey, ElementType.SlaveStation, server);
+                dc.SaveMappedRow(slave.Elementkey, dc.CreateNewMappedRow(point.Elementkey, slave.Elementkey), point.Elementkey, false);
+                dc.SaveElement(clientStation, dc.CreateElement(clientStation, ElementType.RCB), false);
+                Add(iccpChannel.Elementkey, ElementType.MasterStation, iccp);
+                foreach (Tuple<GenericObject, string, string> o in owners)
+                    foreach (string press in new[] { "No", "Yes" })
+                        seen.Add(Edit(o.Item1, o.Item2, "second" + o.Item3, press) + " -> " + P(o.Item1, o.Item2).XmlInnerText);
+                return seen.ToArray();
+            });
+            Assert.Equal(new[] { "first.icd taken", "first.icd taken", "first.xml taken",
+                "second.icd refused with message -> first.icd", "second.icd taken with message -> second.icd",
+                "second.icd refused with message -> first.icd", "second.icd taken with message -> second.icd",
+                "second.xml refused with message -> first.xml", "second.xml taken with message -> second.xml" }, result);
+        }
+
+        [Fact]
+        public void SntpSettingsWarnThatARestartIsRequiredOnceNtpIsChosen()
+        {
+            string result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("SNTP_Peer");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject client = Add(channel.Elementkey, ElementType.Client, protocol);
+                GenericObject server = Add(channel.Elementkey, ElementType.Server, protocol);
+                // Silent under SNTP; under NTP each changed client or server setting warns, and
+                // choosing the protocol warns when it changes.
+                return string.Join(", ", Edit(client, "IP", "192.0.2.7"), Edit(channel, "PTYPE", "NTP"), Edit(channel, "PTYPE", "NTP"),
+                    Edit(client, "IP", "192.0.2.8"), Edit(client, "IP", "192.0.2.8"), Edit(server, "STRALVL", "3"));
+            });
+            Assert.Equal("192.0.2.7 taken, NTP taken with message, NTP taken, 192.0.2.8 taken with message, 192.0.2.8 taken, 3 taken with message", result);
+        }
+
+        [Fact]
+        public void HsbTeamingRefusesOneAddressForHotAndWarm()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject station = Add(Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).Elementkey, ElementType.MasterStation, protocol);
+                GenericObject bond = station.ChildList.First(c => c.ElementType == ElementType.Teaming);
+                // IP switching opens both addresses.
+                Edit(bond, "IPS", "1");
+                return new[] { Edit(bond, "HIA", "192.0.2.5"), Edit(bond, "WIA", "192.0.2.5"), Edit(bond, "WIA", "192.0.2.6"), Edit(bond, "HIA", "192.0.2.6"),
+                    P(bond, "HIA").XmlInnerText + " " + P(bond, "WIA").XmlInnerText };
+            });
+            Assert.Equal("192.0.2.5 taken", result[0]);
+            Assert.StartsWith("192.0.2.5 refused: ", result[1]);
+            Assert.EndsWith(Resource.cannotbethesame, result[1]);
+            Assert.Equal("192.0.2.6 taken", result[2]);
+            Assert.StartsWith("192.0.2.6 refused: ", result[3]);
+            Assert.EndsWith(Resource.cannotbethesame, result[3]);
+            Assert.Equal("192.0.2.5 192.0.2.6", result[4]);
+        }
+
+        /// <summary>A Modbus TCP master's saved point of four digital inputs, the source that the map dialogs map.</summary>
+        private static Row MasterPoint(DeviceController dc, string configKey)
+        {
+            string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
+            GenericObject master = Add(Add(configKey, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
+            Add(master.Elementkey, ElementType.Profile, modbus);
+            Row point = dc.CreateNewProfileRow(master.Elementkey, false);
+            PickFirst(point, "OT", "FT", "Format");
+            List<Parameter> changed;
+            point.ModifyParameter(P(point, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
+            point.generateDefLogicName((Station)master);
+            dc.SaveProfileRow(master.Elementkey, point, false);
+            return point;
+        }
+
         /// <summary>Adds a child under the tree node of parentKey, as the tree's add menu does.</summary>
         private static GenericObject Add(string parentKey, ElementType type, string protocol)
         {
@@ -879,15 +1009,25 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Gives obj's key the value as the grid does (a row as its add-row dialog does), answering
-        /// the message box it shows: "value taken" or "value refused", " with message" when one showed.
+        /// the message box it shows with press (else closing it): "value taken" or "value refused",
+        /// " with message" when one showed, "value refused: message" when the check threw.
         /// </summary>
-        private static string Edit(GenericObject obj, string key, string value)
+        private static string Edit(GenericObject obj, string key, string value, string press = null)
         {
             string shown;
             List<Parameter> changed;
-            bool taken = DevicesTests.AnswerMessageBox(() => obj is Row ? obj.ModifyParameter(P(obj, key), value, out changed, UpdateType.MODIFY)
-                : ConfigurationController.Instance().ModifyParameter(obj.Elementkey, P(obj, key), value, out changed, UpdateType.MODIFY), out shown);
-            return value + (taken ? " taken" : " refused") + (shown == null ? "" : " with message");
+            string thrown = null;
+            bool taken = DevicesTests.AnswerMessageBox(() =>
+            {
+                // The grid shows the message of a refusal thrown by the check.
+                try
+                {
+                    return obj is Row ? obj.ModifyParameter(P(obj, key), value, out changed, UpdateType.MODIFY)
+                        : ConfigurationController.Instance().ModifyParameter(obj.Elementkey, P(obj, key), value, out changed, UpdateType.MODIFY);
+                }
+                catch (Exception ex) { thrown = ex.Message; return false; }
+            }, out shown, press);
+            return value + (thrown != null ? " refused: " + thrown : (taken ? " taken" : " refused") + (shown == null ? "" : " with message"));
         }
 
         /// <summary>

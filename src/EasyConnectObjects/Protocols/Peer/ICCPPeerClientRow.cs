@@ -279,7 +279,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
             {
                 maxOffsetValue = Convert.ToInt32(((Parameter)this.mapFromRow.Parameters["NPOINTS"]).XmlInnerText) - 1;
             }
-            int profileRowOffset = Convert.ToInt32(param1.CellValue);
+            // Digital rows have no OFFSET column: they take the source row's first point.
+            int profileRowOffset = param1 == null ? 0 : Convert.ToInt32(param1.CellValue);
             val = 0;
             if ((profileRowOffset + (val - 1)) > this.maxOffsetValue)
             {
