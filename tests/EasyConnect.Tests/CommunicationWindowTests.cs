@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EasyConnect.AppWrapper.Communication.DCCP;
 using EasyConnect.Communication.DCCP;
+using EasyConnect.Communication.RALBETOModule;
 using EasyConnect.Configuration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
@@ -639,6 +642,72 @@ namespace EasyConnect.Tests
             });
 
             Assert.Contains("Voltage L1", objects.Split('|'));
+        }
+
+        private const string PortLink = "/tmp/ec-tests-ttyEC", ModemLink = "/tmp/ec-tests-ttyGSM";
+
+        /// <summary>
+        /// RALBETO configure sends the checked station's record through the GSM modem stand-in on a
+        /// pseudo-terminal pair; the test host runs under LD_PRELOAD of stubs/serial/modemlines.c.
+        /// </summary>
+        [Fact]
+        public void RalbetoConfigureSendsTheCheckedStationThroughTheModem()
+        {
+            Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libmodemlines.so"), "the tests need LD_PRELOAD=<path of libmodemlines.so> (README)");
+            // Links that a killed socat left behind would point at another run's terminals.
+            File.Delete(PortLink);
+            File.Delete(ModemLink);
+            using (Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + PortLink + " pty,raw,echo=0,link=" + ModemLink) { UseShellExecute = false }))
+            using (GsmModem modem = new GsmModem())
+            {
+                try
+                {
+                    for (int i = 0; i < 50 && !(File.Exists(PortLink) && File.Exists(ModemLink)); i++)
+                        Thread.Sleep(100);
+                    modem.Start(ModemLink);
+                    string[] shown = window.RunJob(() =>
+                    {
+                        ConfigurationController cc = ConfigurationController.Instance();
+                        Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                        RALBETOHelper engine = cc.RALBETOEngine;
+                        try
+                        {
+                            GenericObject sms = cc.GetObject(cc.AddConverterChilds(conv.GetSettingsObj().Elementkey, ElementType.RALBETOSettings).key);
+                            ((Parameter)sms.Parameters["MOBNO"]).CellValue = "5550100";
+                            string iec = ProtocolList.getProtocol("IEC_1107_Master");
+                            string channel = cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, iec).key;
+                            string station = cc.AddConverterChilds(channel, ElementType.MasterStation, iec).key;
+                            ((Parameter)cc.GetObject(station).Parameters["POLLINTERVAL"]).CellValue = "60";
+                            // The port as the RALBETO port settings dialog's Save sets it.
+                            cc.RALBETOEngine = new RALBETOHelper(PortLink, "9600", Parity.None, StopBits.One, 8);
+                            using (fclsRALBETOConfigure form = new fclsRALBETOConfigure(cc, conv.Elementkey))
+                            {
+                                TreeView tree = Field<TreeView>(form, "treeView");
+                                tree.Nodes.Find(station, true)[0].Checked = true;
+                                List<string> boxes = Click(form, "btnSend_Click");
+                                return new[] { tree.Nodes.Find(conv.Elementkey, true)[0].BackColor.Name, string.Join("|", boxes) };
+                            }
+                        }
+                        finally
+                        {
+                            cc.RALBETOEngine = engine;
+                            cc.DeleteElement(conv.Elementkey);
+                        }
+                    });
+
+                    Assert.True(shown[0] == "Green", string.Join(" / ", shown));
+                    Assert.Contains(Resource.messagesent, shown[1]);
+                    KeyValuePair<string, string> sent = Assert.Single(modem.Sent);
+                    Assert.Equal("+915550100", sent.Key);
+                    Assert.Equal("@DISC_GPRS:\nS1\nC001N001P00060\n", sent.Value);
+                }
+                finally
+                {
+                    socat.Kill();
+                    File.Delete(PortLink);
+                    File.Delete(ModemLink);
+                }
+            }
         }
     }
 }
