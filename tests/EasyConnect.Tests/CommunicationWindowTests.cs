@@ -647,59 +647,23 @@ namespace EasyConnect.Tests
         private const string PortLink = "/tmp/ec-tests-ttyEC", ModemLink = "/tmp/ec-tests-ttyGSM";
 
         /// <summary>
-        /// RALBETO configure sends the checked station's record through the GSM modem stand-in on a
-        /// pseudo-terminal pair; the test host runs under LD_PRELOAD of stubs/serial/modemlines.c.
+        /// Runs job with the GSM modem stand-in on one end of a socat pseudo-terminal pair and the
+        /// RALBETO port on the other; the test host runs under LD_PRELOAD of stubs/serial/modemlines.c.
         /// </summary>
-        [Fact]
-        public void RalbetoConfigureSendsTheCheckedStationThroughTheModem()
+        private static string[] ThroughModem(GsmModem modem, Func<string[]> job)
         {
             Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libmodemlines.so"), "the tests need LD_PRELOAD=<path of libmodemlines.so> (README)");
             // Links that a killed socat left behind would point at another run's terminals.
             File.Delete(PortLink);
             File.Delete(ModemLink);
             using (Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + PortLink + " pty,raw,echo=0,link=" + ModemLink) { UseShellExecute = false }))
-            using (GsmModem modem = new GsmModem())
             {
                 try
                 {
                     for (int i = 0; i < 50 && !(File.Exists(PortLink) && File.Exists(ModemLink)); i++)
                         Thread.Sleep(100);
                     modem.Start(ModemLink);
-                    string[] shown = window.RunJob(() =>
-                    {
-                        ConfigurationController cc = ConfigurationController.Instance();
-                        Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
-                        RALBETOHelper engine = cc.RALBETOEngine;
-                        try
-                        {
-                            GenericObject sms = cc.GetObject(cc.AddConverterChilds(conv.GetSettingsObj().Elementkey, ElementType.RALBETOSettings).key);
-                            ((Parameter)sms.Parameters["MOBNO"]).CellValue = "5550100";
-                            string iec = ProtocolList.getProtocol("IEC_1107_Master");
-                            string channel = cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, iec).key;
-                            string station = cc.AddConverterChilds(channel, ElementType.MasterStation, iec).key;
-                            ((Parameter)cc.GetObject(station).Parameters["POLLINTERVAL"]).CellValue = "60";
-                            // The port as the RALBETO port settings dialog's Save sets it.
-                            cc.RALBETOEngine = new RALBETOHelper(PortLink, "9600", Parity.None, StopBits.One, 8);
-                            using (fclsRALBETOConfigure form = new fclsRALBETOConfigure(cc, conv.Elementkey))
-                            {
-                                TreeView tree = Field<TreeView>(form, "treeView");
-                                tree.Nodes.Find(station, true)[0].Checked = true;
-                                List<string> boxes = Click(form, "btnSend_Click");
-                                return new[] { tree.Nodes.Find(conv.Elementkey, true)[0].BackColor.Name, string.Join("|", boxes) };
-                            }
-                        }
-                        finally
-                        {
-                            cc.RALBETOEngine = engine;
-                            cc.DeleteElement(conv.Elementkey);
-                        }
-                    });
-
-                    Assert.True(shown[0] == "Green", string.Join(" / ", shown));
-                    Assert.Contains(Resource.messagesent, shown[1]);
-                    KeyValuePair<string, string> sent = Assert.Single(modem.Sent);
-                    Assert.Equal("+915550100", sent.Key);
-                    Assert.Equal("@DISC_GPRS:\nS1\nC001N001P00060\n", sent.Value);
+                    return job();
                 }
                 finally
                 {
@@ -708,6 +672,109 @@ namespace EasyConnect.Tests
                     File.Delete(ModemLink);
                 }
             }
+        }
+
+        /// <summary>A SYNC211 with RALBETO settings (host number 5550100) and the RALBETO port on the pseudo-terminal.</summary>
+        internal static Converter RalbetoDevice(ConfigurationController cc)
+        {
+            Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+            GenericObject sms = cc.GetObject(cc.AddConverterChilds(conv.GetSettingsObj().Elementkey, ElementType.RALBETOSettings).key);
+            ((Parameter)sms.Parameters["MOBNO"]).CellValue = "5550100";
+            // The port as the RALBETO port settings dialog's Save sets it.
+            cc.RALBETOEngine = new RALBETOHelper(PortLink, "9600", Parity.None, StopBits.One, 8);
+            return conv;
+        }
+
+        [Fact]
+        public void RalbetoConfigureSendsTheCheckedStationThroughTheModem()
+        {
+            using (GsmModem modem = new GsmModem())
+            {
+                string[] shown = ThroughModem(modem, () => window.RunJob(() =>
+                {
+                    ConfigurationController cc = ConfigurationController.Instance();
+                    RALBETOHelper engine = cc.RALBETOEngine;
+                    Converter conv = RalbetoDevice(cc);
+                    try
+                    {
+                        string iec = ProtocolList.getProtocol("IEC_1107_Master");
+                        string channel = cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, iec).key;
+                        string station = cc.AddConverterChilds(channel, ElementType.MasterStation, iec).key;
+                        ((Parameter)cc.GetObject(station).Parameters["POLLINTERVAL"]).CellValue = "60";
+                        using (fclsRALBETOConfigure form = new fclsRALBETOConfigure(cc, conv.Elementkey))
+                        {
+                            TreeView tree = Field<TreeView>(form, "treeView");
+                            tree.Nodes.Find(station, true)[0].Checked = true;
+                            List<string> boxes = Click(form, "btnSend_Click");
+                            return new[] { tree.Nodes.Find(conv.Elementkey, true)[0].BackColor.Name, string.Join("|", boxes) };
+                        }
+                    }
+                    finally
+                    {
+                        cc.RALBETOEngine = engine;
+                        cc.DeleteElement(conv.Elementkey);
+                    }
+                }));
+
+                Assert.True(shown[0] == "Green", string.Join(" / ", shown));
+                Assert.Contains(Resource.messagesent, shown[1]);
+                KeyValuePair<string, string> sent = Assert.Single(modem.Sent);
+                Assert.Equal("+915550100", sent.Key);
+                Assert.Equal("@DISC_GPRS:\nS1\nC001N001P00060\n", sent.Value);
+            }
+        }
+
+        [Fact]
+        public void ChangeOfRalbetoAdminIsSentAndThenKeptInTheSettings()
+        {
+            using (GsmModem modem = new GsmModem())
+            {
+                string[] shown = ThroughModem(modem, () => window.ChangeRalbetoAdmin("5550100111"));
+
+                Assert.True(shown[0] == "Green", string.Join(" / ", shown));
+                Assert.Equal("5550100111", shown[1]);
+                KeyValuePair<string, string> sent = Assert.Single(modem.Sent);
+                Assert.Equal("+915550100", sent.Key);
+                Assert.Equal("MBCHANGE:" + Resource.countrycode + " 5550100111", sent.Value);
+            }
+        }
+    }
+
+    public partial class MainWindowHost
+    {
+        /// <summary>
+        /// Change RALBETO admin on a new device (checked as the dialog opens): admin 1 set to the
+        /// number, the warning answered OK. Returns the device node's colour, the stored admin 1 number and the messages.
+        /// </summary>
+        public string[] ChangeRalbetoAdmin(string number)
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                RALBETOHelper engine = cc.RALBETOEngine;
+                Converter conv = CommunicationWindowTests.RalbetoDevice(cc);
+                bool confirmed = false;
+                try
+                {
+                    using (fclsChangeRALBETOAdmin form = new fclsChangeRALBETOAdmin(cc, conv.Elementkey))
+                    {
+                        TreeView tree = Field<TreeView>(form, "treeView");
+                        return Answered(f => !confirmed && f.GetType().Name.Contains("MessageBox") && f.Text == Resource.changeadmin && (confirmed = PressButton(f, "OK")), () =>
+                        {
+                            Field<CheckBox>(form, "chkbxAdmin1").Checked = true;
+                            Field<TextBox>(form, "txtbxAdmin1").Text = number;
+                            form.GetType().GetMethod("btnChange_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                            return new[] { tree.Nodes.Find(conv.Elementkey, true)[0].BackColor.Name,
+                                ((Parameter)conv.GetSettingsObj().GetChild(ElementType.RALBETOSettings).Parameters["ADMIN1MOBNO"]).XmlInnerText };
+                        });
+                    }
+                }
+                finally
+                {
+                    cc.RALBETOEngine = engine;
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
         }
     }
 }

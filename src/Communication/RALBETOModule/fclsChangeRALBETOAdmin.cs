@@ -787,6 +787,8 @@ namespace EasyConnect.Communication.RALBETOModule
             this.treeView.Name = "treeView";
             this.treeView.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
             ((System.Windows.Forms.TreeNode)(resources.GetObject("treeView.Nodes")))});
+            // The root's name, which treeView_AfterCheck tests, is lost when Mono reads a tree node from resources.
+            this.treeView.Nodes[0].Name = "allDevices";
             this.treeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // txtbxAdmin2
