@@ -647,10 +647,11 @@ namespace EasyConnect.Tests
         private const string PortLink = "/tmp/ec-tests-ttyEC", ModemLink = "/tmp/ec-tests-ttyGSM";
 
         /// <summary>
-        /// Runs job with the GSM modem stand-in on one end of a socat pseudo-terminal pair and the
-        /// RALBETO port on the other; the test host runs under LD_PRELOAD of stubs/serial/modemlines.c.
+        /// Runs job with a stand-in (answer starts it on its end, such as the GSM modem or the
+        /// gateway's serial side) on one end of a socat pseudo-terminal pair and the program's
+        /// port (PortLink) on the other; the test host runs under LD_PRELOAD of stubs/serial/modemlines.c.
         /// </summary>
-        private static string[] ThroughModem(GsmModem modem, Func<string[]> job)
+        private static T ThroughLine<T>(Action<string> answer, Func<T> job)
         {
             Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libmodemlines.so"), "the tests need LD_PRELOAD=<path of libmodemlines.so> (README)");
             // Links that a killed socat left behind would point at another run's terminals.
@@ -662,7 +663,7 @@ namespace EasyConnect.Tests
                 {
                     for (int i = 0; i < 50 && !(File.Exists(PortLink) && File.Exists(ModemLink)); i++)
                         Thread.Sleep(100);
-                    modem.Start(ModemLink);
+                    answer(ModemLink);
                     return job();
                 }
                 finally
@@ -690,7 +691,7 @@ namespace EasyConnect.Tests
         {
             using (GsmModem modem = new GsmModem())
             {
-                string[] shown = ThroughModem(modem, () => window.RunJob(() =>
+                string[] shown = ThroughLine(modem.Start, () => window.RunJob(() =>
                 {
                     ConfigurationController cc = ConfigurationController.Instance();
                     RALBETOHelper engine = cc.RALBETOEngine;
@@ -729,7 +730,7 @@ namespace EasyConnect.Tests
         {
             using (GsmModem modem = new GsmModem())
             {
-                string[] shown = ThroughModem(modem, () => window.ChangeRalbetoAdmin("5550100111"));
+                string[] shown = ThroughLine(modem.Start, () => window.ChangeRalbetoAdmin("5550100111"));
 
                 Assert.True(shown[0] == "Green", string.Join(" / ", shown));
                 Assert.Equal("5550100111", shown[1]);
@@ -737,6 +738,82 @@ namespace EasyConnect.Tests
                 Assert.Equal("+915550100", sent.Key);
                 Assert.Equal("MBCHANGE:" + Resource.countrycode + " 5550100111", sent.Value);
             }
+        }
+
+        [Fact]
+        public void Sync1800DownloadSendsTheConfigurationThroughTheSerialLine()
+        {
+            string shown = ThroughLine(device.StartSerial, () => window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string devID = null, closed;
+                // The device-type selector is closed; the device's type is then set as the selector sets it.
+                DevicesTests.AnswerMessageBox(() => (devID = cc.AddConverter(ConverterList.SYNC1811)) != null, out closed, null, "fclsSYNC1811Selector");
+                Converter conv = cc.GetConverterObj(devID);
+                List<Parameter> changed;
+                cc.GetDeviceController(devID).ModifyParameter(conv.Elementkey, (Parameter)conv.Parameters["DEVTYPE"], "1", out changed, UpdateType.MODIFY);
+                ((Parameter)conv.GetObjFromElementType(ElementType.SerialPortS1).Parameters["BAUD"]).XmlInnerText = "9600";
+                try
+                {
+                    return Opened<fclsDownloadFiles>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_DOWNLOAD), form =>
+                    {
+                        fclsSYNC1800Download serial = Field<fclsSYNC1800Download>(form, "sync1811DownForm");
+                        Field<ComboBox>(serial, "cmbIPAddress").SelectedItem = "Use Serial Port";
+                        ComboBox ports = Field<ComboBox>(serial, "cmbPorts");
+                        ports.Items.Add(PortLink);
+                        ports.SelectedItem = PortLink;
+                        // The download waits for the device's SET_RESP without a limit: a stand-in
+                        // that never answers ends the download here and the test fails.
+                        using (System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 30000 })
+                        {
+                            guard.Tick += delegate { guard.Stop(); serial.terminateProcess(); };
+                            guard.Start();
+                            // The download form holds the serial one: message boxes are closed, not it.
+                            return string.Join(" / ", Answer(form, () => serial.GetType().GetMethod("btnDownload_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(serial, new object[] { null, EventArgs.Empty })));
+                        }
+                    });
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            }));
+
+            Assert.True(shown.Contains("Successfully completed the download"), shown);
+            // DEVTYPE (tag 0) 1, the name (tag 1) as length and text, ..., the baud rate (tag 0x78) low byte first.
+            Assert.Equal(new byte[] { 0x00, 1, 0x01 }, device.SerialConfig.Take(3));
+            Assert.Contains("78-80-25-00-00", BitConverter.ToString(device.SerialConfig));
+        }
+
+        [Fact]
+        public void Sync1800UploadImportsTheConfigurationKeptOnTheSerialDevice()
+        {
+            // A SYNC1811's configuration as its download encodes it: DEVTYPE (tag 0) 1, the name
+            // (tag 1) "Pump7", the baud rate (tag 0x78) 9600 low byte first.
+            device.SerialConfig = new byte[] { 0x00, 1, 0x01, 5, (byte)'P', (byte)'u', (byte)'m', (byte)'p', (byte)'7', 0x78, 0x80, 0x25, 0, 0 };
+            string added = ThroughLine(device.StartSerial, () => window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                List<GenericObject> before = cc.GetAllDevices();
+                string shown = Opened<fclsUploadFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_UPLOAD), form =>
+                {
+                    form.cmbUploadType.SelectedIndex = 2;
+                    fclsSYNC1800Upload serial = Field<fclsSYNC1800Upload>(form, "sync1811UploadForm");
+                    ComboBox ports = Field<ComboBox>(serial, "cmbPorts");
+                    ports.Items.Add(PortLink);
+                    ports.SelectedItem = PortLink;
+                    return string.Join(" / ", Answer(form, () => serial.GetType().GetMethod("btnUpload_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(serial, new object[] { null, EventArgs.Empty })));
+                });
+                Converter conv = cc.GetAllDevices().Except(before).OfType<Converter>().SingleOrDefault();
+                if (conv == null)
+                    return "none: " + shown;
+                cc.DeleteElement(conv.Elementkey);
+                // The upload form closed with the import leaves the main window usable.
+                return conv.converterType + " " + ((Parameter)conv.Parameters["Name"]).XmlInnerText + " " + ((Parameter)conv.GetObjFromElementType(ElementType.SerialPortS1).Parameters["BAUD"]).XmlInnerText
+                    + " " + fclsConfigurator.Instance().Enabled;
+            }));
+
+            Assert.Equal("SYNC1811 Pump7 9600 True", added);
         }
     }
 

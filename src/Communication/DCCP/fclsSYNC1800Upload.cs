@@ -875,7 +875,7 @@ namespace EasyConnect.Communication.DCCP
                     readBufferData(0, converter);
                     configCtrlr.Add1811Device(converter);
 
-                    formMainUpload.Dispose();
+                    formMainUpload.Close();
                     this.DialogResult = DialogResult.OK;
                 }
             }
