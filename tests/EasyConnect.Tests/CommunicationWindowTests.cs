@@ -644,7 +644,10 @@ namespace EasyConnect.Tests
             Assert.Contains("Voltage L1", objects.Split('|'));
         }
 
-        private const string PortLink = "/tmp/ec-tests-ttyEC", ModemLink = "/tmp/ec-tests-ttyGSM";
+        // Under /dev (root only) the port's link is one that SerialPort.GetPortNames lists, as the
+        // SYNC1800 forms require of a machine without serial ports of its own.
+        private static readonly string PortLink = Environment.UserName == "root" ? "/dev/ttyUSB-ec-tests" : "/tmp/ec-tests-ttyEC";
+        private const string ModemLink = "/tmp/ec-tests-ttyGSM";
 
         /// <summary>
         /// Runs job with a stand-in (answer starts it on its end, such as the GSM modem or the
