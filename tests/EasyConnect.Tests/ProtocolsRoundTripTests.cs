@@ -54,7 +54,7 @@ namespace EasyConnect.Tests
         /// edit; returns the keys that took it. Locked cells are filled too where the program fills
         /// them itself (report and GOOSE blocks take theirs from the SCL file).
         /// </summary>
-        private static List<string> EditAll(GenericObject obj, Func<Parameter, string, bool> edit, bool lockedToo = false)
+        internal static List<string> EditAll(GenericObject obj, Func<Parameter, string, bool> edit, bool lockedToo = false)
         {
             List<string> edited = new List<string>();
             foreach (Parameter p in obj.Parameters.Values.Cast<Parameter>().OrderBy(p => p.RowColIndex).ThenBy(p => p.Key, StringComparer.Ordinal).ToList())
@@ -90,7 +90,7 @@ namespace EasyConnect.Tests
         /// The object, its parameters and its children (in a fixed order), as lines; the slave
         /// stations' event settings that opening adds are left out.
         /// </summary>
-        private static IEnumerable<string> Describe(GenericObject obj)
+        internal static IEnumerable<string> Describe(GenericObject obj)
         {
             string line = obj.ElementType + " " + (obj.ElementType == ElementType.LanIterface ? "" : obj.Name) + ":";
             foreach (string key in obj.Parameters.Keys.Cast<string>().OrderBy(k => k, StringComparer.Ordinal))
@@ -101,7 +101,7 @@ namespace EasyConnect.Tests
                 .SelectMany(c => Describe(c)).OrderBy(l => l, StringComparer.Ordinal));
         }
 
-        private static void NewConfiguration()
+        internal static void NewConfiguration()
         {
             typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
         }
@@ -1113,7 +1113,7 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>Each module tab with the rows of its module, in tab order.</summary>
-        private static string Modules(Form form)
+        internal static string Modules(Form form)
         {
             IDictionary<TabPage, GenericObject> modules = (IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             return string.Join("\n", modules.Select(m => m.Key.Text + ": " + string.Join("\n", Describe(m.Value))));

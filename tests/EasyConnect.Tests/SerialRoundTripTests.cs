@@ -61,11 +61,6 @@ namespace EasyConnect.Tests
             }
         }
 
-        private static void NewConfiguration()
-        {
-            typeof(fclsConfigurator).GetMethod("newConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), null);
-        }
-
         private static void SaveAndOpen()
         {
             string file = Path.Combine(Path.GetTempPath(), "SerialRoundTrip" + Guid.NewGuid().ToString("N") + ".ecc");
@@ -78,7 +73,7 @@ namespace EasyConnect.Tests
         private static GenericObject NewStation(string protocolType, ElementType stationType)
         {
             ConfigurationController cc = ConfigurationController.Instance();
-            NewConfiguration();
+            ProtocolsRoundTripTests.NewConfiguration();
             cc.AddConverter(ConverterList.SYNC3000S16R2);
             string protocol = ProtocolList.getProtocol(protocolType);
             string channel = cc.AddConverterChilds(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key;
@@ -120,13 +115,9 @@ namespace EasyConnect.Tests
             }
         }
 
-        private static readonly MethodInfo EditAll = typeof(ProtocolsRoundTripTests).GetMethod("EditAll", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly MethodInfo Modules = typeof(ProtocolsRoundTripTests).GetMethod("Modules", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly MethodInfo Describe = typeof(ProtocolsRoundTripTests).GetMethod("Describe", BindingFlags.NonPublic | BindingFlags.Static);
-
         private static string Described(GenericObject obj)
         {
-            return string.Join("\n", (IEnumerable<string>)Describe.Invoke(null, new object[] { obj }));
+            return string.Join("\n", ProtocolsRoundTripTests.Describe(obj));
         }
 
         /// <summary>
@@ -164,7 +155,7 @@ namespace EasyConnect.Tests
                     }
                     GenericObject child = NewChild(parent, types[types.Length - 1]);
                     Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return child.ModifyParameter(p, v, out changed, UpdateType.MODIFY); };
-                    edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { child, edit, false })).Select(k => child.ElementType + "." + k));
+                    edited.AddRange(ProtocolsRoundTripTests.EditAll(child, edit).Select(k => child.ElementType + "." + k));
                     dc.SaveElement(parent, child, false);
                     if (types.Length == 1)
                         made[types[0]] = child;
@@ -194,7 +185,7 @@ namespace EasyConnect.Tests
                 foreach (GenericObject child in station.ChildList.Where(c => c.ElementType == ElementType.EVENTCONFIGRTN || c.ElementType == ElementType.SecureAuthentication).ToList())
                 {
                     Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(child.Elementkey, p, v, out changed, UpdateType.MODIFY); };
-                    edited.AddRange((List<string>)EditAll.Invoke(null, new object[] { child, edit, false }));
+                    edited.AddRange(ProtocolsRoundTripTests.EditAll(child, edit));
                     before += Described(child) + "\n";
                 }
                 SaveAndOpen();
@@ -218,7 +209,7 @@ namespace EasyConnect.Tests
             string[] r = app.Run(() =>
             {
                 ConfigurationController cc = ConfigurationController.Instance();
-                NewConfiguration();
+                ProtocolsRoundTripTests.NewConfiguration();
                 cc.AddConverter(ConverterList.SYNC2101M1);
                 Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
                 List<string> edited = new List<string>();
@@ -226,12 +217,12 @@ namespace EasyConnect.Tests
                 {
                     GenericObject row = module.ChildList.First(c => c is Row);
                     Func<Parameter, string, bool> edit = (p, v) => { List<Parameter> changed; return cc.ModifyParameter(row.Elementkey, p, v, out changed, UpdateType.MODIFY); };
-                    edited.AddRange(((List<string>)EditAll.Invoke(null, new object[] { row, edit, false })).Select(k => module.Name + "." + k));
+                    edited.AddRange(ProtocolsRoundTripTests.EditAll(row, edit).Select(k => module.Name + "." + k));
                 }
-                string saved = (string)Modules.Invoke(null, new object[] { form });
+                string saved = ProtocolsRoundTripTests.Modules(form);
                 SaveAndOpen();
                 Form opened = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
-                return new[] { string.Join(",", edited), saved, (string)Modules.Invoke(null, new object[] { opened }) };
+                return new[] { string.Join(",", edited), saved, ProtocolsRoundTripTests.Modules(opened) };
             });
             Assert.NotEqual("", r[0]);
             Assert.Equal(r[1], r[2]);
