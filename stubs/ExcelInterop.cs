@@ -12,16 +12,16 @@ using NPOI.XSSF.UserModel;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlPlatform { xlMacintosh = 1, xlWindows = 2, xlMSDOS = 3 }
+    public enum XlPlatform { xlWindows = 2 }
     public enum XlSearchOrder { xlByRows = 1, xlByColumns = 2 }
     public enum XlSearchDirection { xlNext = 1, xlPrevious = 2 }
-    public enum XlCutCopyMode { xlCopy = 1, xlCut = 2 }
-    public enum XlWindowState { xlMaximized = -4137, xlMinimized = -4140, xlNormal = -4143 }
+    public enum XlCutCopyMode { xlCopy = 1 }
+    public enum XlWindowState { xlMaximized = -4137 }
     public enum XlDVType { xlValidateWholeNumber = 1, xlValidateDecimal = 2, xlValidateList = 3 }
-    public enum XlDVAlertStyle { xlValidAlertStop = 1, xlValidAlertWarning = 2, xlValidAlertInformation = 3 }
+    public enum XlDVAlertStyle { xlValidAlertWarning = 2, xlValidAlertInformation = 3 }
     public enum XlFormatConditionOperator { xlBetween = 1 }
     public enum XlReferenceStyle { xlA1 = 1 }
-    public enum XlSheetVisibility { xlSheetVisible = -1, xlSheetHidden = 0 }
+    public enum XlSheetVisibility { xlSheetHidden = 0 }
     public enum XlHAlign { xlHAlignCenter = -4108 }
     public enum XlLineStyle { xlContinuous = 1 }
 

@@ -17,16 +17,6 @@ namespace IPAddressControlLib
 
         public bool AutoHeight { get; set; }
 
-        /// <summary>True while any of the four fields is empty.</summary>
-        public bool AnyBlank
-        {
-            get
-            {
-                string[] fields = Text.Split('.');
-                return fields.Length != 4 || Array.Exists(fields, f => f.Trim().Length == 0);
-            }
-        }
-
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')

@@ -21,10 +21,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public ButtonValues Values { get; }
     }
 
-    public enum DataGridViewStyle { List, Sheet, Custom, Mixed }
-    public enum PaletteBackStyle { GridBackgroundList, GridBackgroundSheet, ControlRibbon }
-    public enum GridStyle { List, Sheet }
-    public enum PaletteMode { Global, ProfessionalSystem, Office2007Blue, Office2007Silver }
+    public enum DataGridViewStyle { Mixed }
+    public enum PaletteBackStyle { GridBackgroundSheet, ControlRibbon }
+    public enum GridStyle { Sheet }
+    public enum PaletteMode { Office2007Silver }
 
     /// <summary>The grid's named styles; the stand-in keeps them without painting by them.</summary>
     public class DataGridViewStyles

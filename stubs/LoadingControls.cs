@@ -8,7 +8,7 @@ namespace LoadingControls
 {
     public class LoadingCircle : Control
     {
-        public enum StylePresets { MacOSX, Firefox, IE7, Custom }
+        public enum StylePresets { Firefox }
 
         private readonly Timer timer = new Timer();
         private int spokes = 12;

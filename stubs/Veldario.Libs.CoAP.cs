@@ -89,9 +89,6 @@ namespace Veldario.Libs.CoAP.Message
 
         public CoAPMessageCode(byte value) { Value = value; }
 
-        /// <summary>Codes 1..31 are requests; class 2..5 codes are responses.</summary>
-        public bool IsRequest() { return Value > 0 && Value < 32; }
-
         public override string ToString() { return (Value >> 5) + "." + (Value & 0x1F).ToString("00"); }
     }
 
@@ -304,18 +301,6 @@ namespace Veldario.Libs.CoAP.Message
             foreach (var o in Options.GetOptions(CoAPHeaderOptionType.UriPath))
                 sb.Append('/').Append(AbstractByteUtils.ByteToStringUTF8(o.Value));
             return sb.Length == 0 ? "/" : sb.ToString();
-        }
-
-        public Dictionary<string, string> GetQuery()
-        {
-            var result = new Dictionary<string, string>();
-            foreach (var o in Options.GetOptions(CoAPHeaderOptionType.UriQuery))
-            {
-                string q = AbstractByteUtils.ByteToStringUTF8(o.Value);
-                int eq = q.IndexOf('=');
-                result[eq < 0 ? q : q.Substring(0, eq)] = eq < 0 ? string.Empty : q.Substring(eq + 1);
-            }
-            return result;
         }
 
         public void SetBlockOption(ushort number, CoAPBlockOption option)

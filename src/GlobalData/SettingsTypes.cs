@@ -46,20 +46,4 @@ namespace EasyConnect.GlobalData
         Folder,
         User
     }
-
-    /// <summary>
-    /// Channel types of a remote channel (the CHTYPE value, saved as the member's name).
-    /// </summary>
-    public enum RChannelChTypes
-    {
-        SERIALOVERIP
-    }
-
-    /// <summary>
-    /// Parameter keys of a device (converter), by name.
-    /// </summary>
-    public enum ParameterList
-    {
-        Name
-    }
 }

@@ -200,12 +200,4 @@ namespace EasyConnect.GlobalData
     {
         public const string EVENT_LOGGER_MASTER = "Event_Logger_Master";
     }
-
-    /// <summary>
-    /// Protocol keys of ProtocolList, as the remote channels select their protocol.
-    /// </summary>
-    public static class ProtocolSelectionType
-    {
-        public const string IEC_103_Master = "IEC_103_Master";
-    }
 }

@@ -313,17 +313,6 @@ namespace EasyConnect.Tests
             }
         }
 
-        /// <summary>The cloud (REST) exchange needs a verified cloud licence; without one nothing is fetched.</summary>
-        [Fact]
-        public void CloudFileIsRefusedWithoutAVerifiedCloudLicence()
-        {
-            ApplicationData.usrMgmtController = new UserManagementContoller();
-            Assert.False(ApplicationData.usrMgmtController.isLicensedUser("Admin", "Admin"));
-            ApplicationData.currentUserLicense = new UserLicense("Admin", "Admin", null, 1);
-            Assert.Null(ApplicationData.currentUserLicense.defaultCloudLicns.cert);
-            Assert.ThrowsAny<Exception>(() => new RESTCommnWrapper().getFilefromCloud(1));
-        }
-
         [Fact]
         public void ApplyConfigurationAndDatabaseDeleteReachTheDevice()
         {

@@ -359,8 +359,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void DeviceLicencePackageGoesToTheDeviceDatabaseAndBackAndStaysRefused()
         {
-            string package = Path.Combine(dir, "device.zip");
-            File.WriteAllBytes(package, new byte[] { 0x50, 0x4B, 0x05, 0x06, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
+            string package = DataUsersTests.UnissuedLicencePackage(Path.Combine(dir, "device.zip"));
             object[] result = app.Run(() =>
             {
                 ConfigurationController cc = app.Controller;
@@ -370,10 +369,10 @@ namespace EasyConnect.Tests
                 devLicenseController licences = new devLicenseController(devID);
                 licences.insertDeviceLicense(package, (int)LicenseType.DEVICE, serial, devID);
                 string back = licences.getDeviceLicnse(serial, "LICENSE_PASSWORD", (int)LicenseType.DEVICE);
-                return new object[] { File.ReadAllBytes(back), Record.Exception(() => licences.getDeviceLicenseParams(back)), converter.devLicenseDetails };
+                return new object[] { File.ReadAllBytes(back), Assert.Throws<Exception>(() => licences.getDeviceLicenseParams(back)).Message, converter.devLicenseDetails };
             });
             Assert.Equal(File.ReadAllBytes(package), (byte[])result[0]);
-            Assert.NotNull(result[1]);
+            Assert.Equal("The device licence could not be verified.", result[1]);
             Assert.Empty((Dictionary<string, string>)result[2]);
         }
     }

@@ -63,7 +63,7 @@ namespace EasyConnect.Tests
             }
         }
 
-        private const string SelfSignedP12 =
+        internal const string SelfSignedP12 =
             "MIIEUQIBAzCCBBcGCSqGSIb3DQEHAaCCBAgEggQEMIIEADCCAh8GCSqGSIb3DQEHBqCCAhAwggIMAgEAMIICBQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQIf7vr/rrkGUwCAggAgIIB2EqTs0" +
             "YIqEWAnsI6vwrjrFRhlZnjdd65dlxnTEW2DOIGkOex7PduoIIfz5zItxLlqWYu1fCGkKra0ihCO5hS1svqiv4J5qb/c2Xy8ZZi/Sbv3UkRvyVfzxCCLK/EeKb6lxRFX5gmtx/RpAcHDZBJ7ihEDBcw" +
             "L4sZjyNB+rIMnZ7ZrPWnJ0vpJYFmxvNbaiyhFD3PugQOOupjFGLxXkpIwa/b0U/P+AQE9vB9PO+Rv/Dc9b1b7G49wUh4Ex+BpfCCU6+G3/K9/5HRSu65eM+2NTpmVL4irpl6BKO7U2NDWsNJ5qw9Lb" +
@@ -74,6 +74,20 @@ namespace EasyConnect.Tests
             "IkvylZ0qaeXvr40eTxXJXPcKapHyOkZJeiTfvH3DzF9hDtuJdN6893GuTjV7H4JNKh7JctSLdXhyKwvtbjv6yugdpfgEL3mpGd8OXaGuSP5Z+m14+zNBnRH+Uofvug5KGCDMQjQaSINXXzOxQKgQ77" +
             "3PA1+oHD0P9nSsja9lwDFjiBZRFhFuK7GKZZCfHqOCl39d+PiHXWwmQ4xRGgnODMbCi2aQStIeAmBng1cXBqLyxU7OJWMjHvQ5/4cJA6McpeYG/UO+3ZJt6+DrIdY5EqqoKp0wv89ExW/LL02N9eb6" +
             "e/YFzcf4oxJTAjBgkqhkiG9w0BCRUxFgQUvHTJ1D2YRnctkGRpoYxp0oPjrBYwMTAhMAkGBSsOAwIaBQAEFKr8iff/q2nwmw0a931vKj/UlFXCBAitJeaSrET+SgICCAA=";
+
+        /// <summary>
+        /// A licence package (a zip holding license.p12) whose certificate opens without a password,
+        /// as the product and device licences are read, but that no authority issued.
+        /// </summary>
+        internal static string UnissuedLicencePackage(string zip)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "Licence" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, "license.p12"), new X509Certificate2(Convert.FromBase64String(SelfSignedP12), "pw").Export(X509ContentType.Cert));
+            GenericFunctions.CreateZipFolder(zip, dir);
+            Directory.Delete(dir, true);
+            return zip;
+        }
 
         [Fact]
         public void LicencePackagesAreRefusedEvenWhenWellFormed()

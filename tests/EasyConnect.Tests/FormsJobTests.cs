@@ -71,18 +71,16 @@ namespace EasyConnect.Tests
         {
             ApplicationData.usrMgmtController = new UserManagementContoller();
             string dir = Path.Combine(Path.GetTempPath(), "FormsLicence" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "package"));
+            Directory.CreateDirectory(dir);
             try
             {
-                File.WriteAllBytes(Path.Combine(dir, "package", "license.p12"), new byte[] { 0x30, 0x82, 0x01, 0x00, 0x02, 0x01, 0x03 });
-                string zip = Path.Combine(dir, "licence.zip");
-                GenericFunctions.CreateZipFolder(zip, Path.Combine(dir, "package"));
+                string zip = DataUsersTests.UnissuedLicencePackage(Path.Combine(dir, "licence.zip"));
                 using (fclsImportLicense import = new fclsImportLicense(InstallLicenseType.ProductLicense, LicenseType.Install))
                 {
                     Field<TextBox>(import, "txtFile").Text = zip;
-                    List<string> shown = CloseMessageBoxes(() => Click(import, "btnOk_Click"));
+                    List<string> shown = CommunicationForms.Click(import, "btnOk_Click");
 
-                    Assert.Equal(new[] { Resource.error }, shown);
+                    Assert.Contains("The license file is not valid.", Assert.Single(shown));
                     Assert.NotEqual(DialogResult.OK, import.DialogResult);
                 }
                 Assert.False(UserManagementContoller.hasProductLicense());

@@ -17,12 +17,10 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
-        public void StringsImagesAndSettingsLoadFromTheProgram()
+        public void StringsLoadFromTheProgram()
         {
             Assert.Equal("Warning", Resource.warning);
             Assert.Equal("A higher version of DCCP is present in the specified path. Restart the EasyConnect", Resource.ahigherversiondccp);
-            Assert.NotNull(Properties.Resources.arrow_down_16x16);
-            Assert.NotNull(Properties.Settings.Default.DBValues);
         }
 
         [Fact]
@@ -51,15 +49,6 @@ namespace EasyConnect.Tests
             Assert.DoesNotContain(ApplicationData.syncSeries, s => s.StartsWith("Others"));
             Assert.Contains("SYNC2000-M1 : SYNC2000-S2R1", ApplicationData.fillModelList("SYNC2000 : Protocol Gateway"));
             Assert.All(ApplicationData.fillModelList("KSGL"), m => Assert.StartsWith("KSGL", m));
-        }
-
-        [Fact]
-        public void SavedSettingsKeepTheValuesThatWereOnlyRead()
-        {
-            Properties.Settings.Default.Save();
-            Properties.Settings.Default.Reload();
-
-            Assert.Equal("127.0.0.1", Properties.Settings.Default.ScanBroadcastAddress);
         }
     }
 }

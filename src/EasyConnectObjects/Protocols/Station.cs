@@ -46,8 +46,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
         public int GetNextRowNo(bool isProfile)
         {
             // Profile row numbers are issued by the converter rather than by this station. A
-            // GlobalMaster station sits one level deeper in the tree, so it climbs four parents
-            // instead of three.
+            // GlobalMaster or LogicEngineMaster station sits one level deeper in the tree, so it
+            // climbs four parents instead of three.
             if (isProfile)
             {
                 if (ProtocolType == ProtocolList.getProtocol("GlobalMaster") || ProtocolType == ProtocolList.getProtocol("LogicEngineMaster"))
