@@ -453,6 +453,16 @@ namespace EasyConnect.UserManagement.View
             }
         }
 
+        /// <summary>
+        /// The user and role forms are shown in the right pane before the dialog is; ShowDialog
+        /// disables every form already open, these two included, so they are enabled again here.
+        /// </summary>
+        private void fclsUserManagementForm_Load(object sender, EventArgs e)
+        {
+            this.userMgmtForm.Enabled = true;
+            this.roleMgmtForm.Enabled = true;
+        }
+
         private void tabCntrlUserMgmt_Selected(object sender, TabControlEventArgs e)
         {
             // Index 1 is the roles tab. Switching tabs shows the parent node's form for that tab
@@ -653,6 +663,7 @@ namespace EasyConnect.UserManagement.View
             this.Controls.Add(this.pnlMain);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.Name = "fclsUserManagementForm";
+            this.Load += new EventHandler(this.fclsUserManagementForm_Load);
             this.sptCntUserMgmt.Panel1.ResumeLayout(false);
             this.sptCntUserMgmt.ResumeLayout(false);
             this.tabCntrlUserMgmt.ResumeLayout(false);
