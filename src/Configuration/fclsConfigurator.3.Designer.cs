@@ -94,6 +94,7 @@ namespace EasyConnect.Configuration
             this.toolPreferences = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsetLanguage = new System.Windows.Forms.ToolStripMenuItem();
             this.toolGNUPath = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolCloudSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.toolAddCloudLicense = new System.Windows.Forms.ToolStripMenuItem();
             this.toolConfSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.toolchangePassword = new System.Windows.Forms.ToolStripMenuItem();
@@ -1055,6 +1056,7 @@ namespace EasyConnect.Configuration
             this.toolPreferences.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolsetLanguage,
             this.toolGNUPath,
+            this.toolCloudSettings,
             this.toolAddCloudLicense,
             this.toolConfSettings,
             this.toolchangePassword});
@@ -1073,6 +1075,12 @@ namespace EasyConnect.Configuration
             this.toolGNUPath.Name = "toolGNUPath";
             resources.ApplyResources(this.toolGNUPath, "toolGNUPath");
             this.toolGNUPath.Click += new System.EventHandler(this.toolGNUPath_Click);
+            // 
+            // toolCloudSettings
+            // 
+            this.toolCloudSettings.Name = "toolCloudSettings";
+            resources.ApplyResources(this.toolCloudSettings, "toolCloudSettings");
+            this.toolCloudSettings.Click += new System.EventHandler(this.toolCloudSettings_Click);
             // 
             // toolAddCloudLicense
             // 

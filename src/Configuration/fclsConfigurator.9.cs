@@ -25,8 +25,10 @@ using EasyConnect.GlobalData;
 using EasyConnect.LicenseMangmnt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 using EasyConnect.UserInterface;
 using EasyConnect.UserInterface.GeneralForms;
+using EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration;
 using EasyConnect.UserInterface.Communication.DCCP;
 using EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfiguration;
 using EasyConnect.UserInterface.APIConfiguration;
@@ -592,7 +594,15 @@ namespace EasyConnect.Configuration
                 fclsAPIConfig frm = new fclsAPIConfig();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-
+                    // The events pages show the cloud address and port read-only from the
+                    // settings; they are built again from the refreshed values when next shown.
+                    foreach (GenericObject device in configCtlr.GetAllDevices())
+                    {
+                        EventsAndAlarmsSettings eventsSettings = device.GetChild(ElementType.EventsAndAlarmSettings) as EventsAndAlarmsSettings;
+                        if (eventsSettings != null)
+                            eventsSettings.updateCloudInfo();
+                    }
+                    fclsEventsAndAlarms.listEventsAndAlarmsConf.Clear();
                 }
             }
             catch (Exception)

@@ -577,6 +577,8 @@ namespace EasyConnect.Configuration {
                         if (GlobalData.GenericFunctions.SupportDialup(deviceModel)) {
                             conMnuStrAddDialup.Visible = true;
                             conMnuStrAddDialup.Enabled = (!(configCtlr.IsChildExists(szKeyGenerator, GlobalData.ElementType.Dialup)));
+                            conMnuStrAddDialin.Visible = true;
+                            conMnuStrAddDialin.Enabled = (!(configCtlr.IsChildExists(szKeyGenerator, GlobalData.ElementType.DialinOption)));
                         }
 
                         if (deviceModel != GlobalData.ConverterList.SYNC1811) {

@@ -447,6 +447,7 @@ namespace EasyConnect.Configuration
         private ToolStripMenuItem toolPreferences;
         private ToolStripMenuItem toolsetLanguage;
         private ToolStripMenuItem toolGNUPath;
+        private ToolStripMenuItem toolCloudSettings;
         private ToolStripMenuItem toolAddCloudLicense;
         private ToolStripMenuItem toolConfSettings;
         private ToolStripMenuItem toolchangePassword;
