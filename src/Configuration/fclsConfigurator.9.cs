@@ -594,15 +594,7 @@ namespace EasyConnect.Configuration
                 fclsAPIConfig frm = new fclsAPIConfig();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    // The events pages show the cloud address and port read-only from the
-                    // settings; they are built again from the refreshed values when next shown.
-                    foreach (GenericObject device in configCtlr.GetAllDevices())
-                    {
-                        EventsAndAlarmsSettings eventsSettings = device.GetChild(ElementType.EventsAndAlarmSettings) as EventsAndAlarmsSettings;
-                        if (eventsSettings != null)
-                            eventsSettings.updateCloudInfo();
-                    }
-                    fclsEventsAndAlarms.listEventsAndAlarmsConf.Clear();
+
                 }
             }
             catch (Exception)
@@ -631,7 +623,17 @@ namespace EasyConnect.Configuration
                 fclsCloudSettings frm = new fclsCloudSettings();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-
+                    // The events pages show the cloud address and port read-only from the
+                    // settings; they are built again from the refreshed values, the shown one
+                    // at once.
+                    foreach (GenericObject device in configCtlr.GetAllDevices())
+                    {
+                        EventsAndAlarmsSettings eventsSettings = device.GetChild(ElementType.EventsAndAlarmSettings) as EventsAndAlarmsSettings;
+                        if (eventsSettings != null)
+                            eventsSettings.updateCloudInfo();
+                    }
+                    fclsEventsAndAlarms.listEventsAndAlarmsConf.Clear();
+                    RefreshSelectedTreeNode();
                 }
             }
             catch (Exception)
