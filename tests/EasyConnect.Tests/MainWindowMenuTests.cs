@@ -439,7 +439,7 @@ namespace EasyConnect.Tests
             string[] shown = window.About();
             Assert.Equal(3, shown.Length);
             Assert.StartsWith("About ", shown[0]);
-            Assert.Equal("Version " + typeof(ConfigurationController).Assembly.GetName().Version, shown[1]);
+            Assert.Equal("Version 5.1.0.0", shown[1]);
             Assert.Equal("", shown[2]);
         }
 
