@@ -215,7 +215,7 @@ namespace EasyConnect.EasyConnectObjects.EventsAndAlarms
             param.IsHeading = false;
             param.DisplayControl = GridViewControlType.BINARYCHKDCMB;
             if (isInstantaneuos)
-                param.DisplayList.Add(new ComboBoxRange("", "1"));
+                param.DisplayList.Add(new ComboBoxRange("Instantaneous Data Logging", "1"));
             if (isHistoric)
                 param.DisplayList.Add(new ComboBoxRange("Historic Data Logging", "2"));
             if (isEvent)

@@ -505,8 +505,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Cancel disposes the form without setting DialogResult.
-            Dispose();
+            // Cancel closes the form without setting DialogResult; its caller disposes it.
+            Close();
         }
         #endregion
         #endregion

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
@@ -15,10 +17,13 @@ using EasyConnect.UserInterface.Configuration.DeviceMgmt.EventsAlarmsConfigurati
 namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
 {
     /// <summary>
-    /// The events and alarms page of a device: its event and alarm settings and the points
-    /// configured for data logging in the device's event and alarm database. One page is kept
-    /// per device; it gives the events and alarms element its settings and database children
-    /// the first time it is opened for it.
+    /// The events and alarms page of a device. Data Logging: the device's points (the tags of the
+    /// profile rows of its master stations) as DataLoggngRows, whose logging and description are
+    /// edited here and stored in the device's event and alarm database (DataLogConfig). Settings:
+    /// the EventsAndAlarmsSettings grid, stored in its DeviceInfo and NodeInfo tables. Both are read
+    /// back from that database each time the page opens. One page is kept per device; it gives
+    /// the events and alarms element its settings and database children the first time it is
+    /// opened for it.
     /// </summary>
     public class fclsEventsAndAlarms : Form
     {
@@ -31,7 +36,8 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
 
         private TabControl tabControl;
         private DataGridView dgvDataLogging;
-        private fclsParameters settingsForm;
+        private DataGridView dgvSettings;
+        private bool isFilling;
 
         public static fclsEventsAndAlarms Instance(string devID, ConfigurationController configCtrl, string elementKey, bool isUpload)
         {
@@ -63,21 +69,36 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         {
             this.tabControl = new TabControl();
             this.dgvDataLogging = new DataGridView();
+            this.dgvSettings = new DataGridView();
             this.tabControl.Dock = DockStyle.Fill;
 
             TabPage settingsPage = new TabPage("Settings");
-            settingsForm = new fclsParameters(settings.Parameters, true);
-            settingsForm.TopLevel = false;
-            settingsForm.FormBorderStyle = FormBorderStyle.None;
-            settingsForm.Dock = DockStyle.Fill;
-            settingsPage.Controls.Add(settingsForm);
-            settingsForm.Show();
+            this.dgvSettings.Name = "dgvSettings";
+            this.dgvSettings.Dock = DockStyle.Fill;
+            this.dgvSettings.AllowUserToAddRows = false;
+            this.dgvSettings.RowHeadersVisible = false;
+            this.dgvSettings.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvSettings.CellValueChanged += dgvSettings_CellValueChanged;
+            this.dgvSettings.DataError += (s, e) => e.Cancel = true;
+            settingsPage.Controls.Add(this.dgvSettings);
 
             TabPage loggingPage = new TabPage("Data Logging");
+            this.dgvDataLogging.Name = "dgvDataLogging";
             this.dgvDataLogging.Dock = DockStyle.Fill;
-            this.dgvDataLogging.ReadOnly = true;
             this.dgvDataLogging.AllowUserToAddRows = false;
             this.dgvDataLogging.AllowUserToDeleteRows = false;
+            this.dgvDataLogging.RowHeadersVisible = false;
+            this.dgvDataLogging.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvDataLogging.Columns.Add(EventAndAlarmDB.chAliasName, EventAlarmConstants.colChannel);
+            this.dgvDataLogging.Columns.Add(EventAndAlarmDB.nodAliasName, EventAlarmConstants.colNode);
+            this.dgvDataLogging.Columns.Add(EventAndAlarmDB.tagName, EventAlarmConstants.colTagname);
+            this.dgvDataLogging.Columns.Add(EventAndAlarmDB.gpID, EventAlarmConstants.colGpID);
+            this.dgvDataLogging.Columns.Add(new DataGridViewComboBoxColumn { Name = EventAndAlarmDB.dataLoging, HeaderText = EventAlarmConstants.colDatalogging });
+            this.dgvDataLogging.Columns.Add(EventAndAlarmDB.Disc, EventAlarmConstants.colDesc);
+            for (int i = 0; i < 4; i++)
+                this.dgvDataLogging.Columns[i].ReadOnly = true;
+            this.dgvDataLogging.CellValueChanged += dgvDataLogging_CellValueChanged;
+            this.dgvDataLogging.DataError += (s, e) => e.Cancel = true;
             loggingPage.Controls.Add(this.dgvDataLogging);
             // The cloud selection of the device's points, and the station and bay lists of the
             // selected row's station.
@@ -110,12 +131,171 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         }
 
         /// <summary>
-        /// Shows the data logging configuration held in the device's database.
+        /// Reads the settings and the points' data logging back from the device's database and
+        /// shows them.
         /// </summary>
         public void displayDataLogging()
         {
-            DataTable table = eventAlarmDB.getFilterRecords("select * from DataLogConfig order by gpID");
-            dgvDataLogging.DataSource = table;
+            isFilling = true;
+            settings.updateNodeInfo();
+            eventAlarmDB.getDeviceSettings();
+            eventAlarmDB.getNodeSettings();
+            dgvParamFns.DisplayParameters(dgvSettings, settings.Parameters);
+            isFilling = false;
+            displayPoints();
+        }
+
+        private void displayPoints()
+        {
+            isFilling = true;
+            dgvDataLogging.Rows.Clear();
+            foreach (DataLoggngRow point in getDataLoggingRows())
+            {
+                Parameter logging = (Parameter)point.Parameters["dataLoging"];
+                int index = dgvDataLogging.Rows.Add(point.logData.channel, point.logData.node, point.logData.tagname, point.pointNum, null, ((Parameter)point.Parameters["Disc"]).CellValue);
+                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)dgvDataLogging.Rows[index].Cells[EventAndAlarmDB.dataLoging];
+                cell.Items.Add(string.Empty);
+                foreach (ComboBoxRange range in logging.DisplayList)
+                    cell.Items.Add(range.displayText);
+                if (!cell.Items.Contains(logging.CellValue ?? string.Empty))
+                    cell.Items.Add(logging.CellValue);
+                cell.Value = logging.CellValue ?? string.Empty;
+                dgvDataLogging.Rows[index].Tag = point;
+            }
+            isFilling = false;
+        }
+
+        /// <summary>
+        /// One DataLoggngRow a tag of each input and output profile row of the master stations,
+        /// numbered on from the row number, made once with what the database holds for it.
+        /// </summary>
+        private List<DataLoggngRow> getDataLoggingRows()
+        {
+            List<DataLoggngRow> points = new List<DataLoggngRow>();
+            bool isInstant = ((Parameter)settings.Parameters["InstantaneousDataLogging"]).XmlInnerText == "1";
+            bool isHistoric = ((Parameter)settings.Parameters["HistoricDataLogging"]).XmlInnerText == "2";
+            bool isEvent = ((Parameter)settings.Parameters["EventDataLogging"]).XmlInnerText == "4";
+            foreach (Station stn in devCtrlr.GetAllStations())
+            {
+                if (stn.ElementType != ElementType.MasterStation)
+                    continue;
+                foreach (GenericObject child in stn.ChildList)
+                {
+                    Row row = child as Row;
+                    if (row == null || row.ElementType != ElementType.ProfileRow || !(row.BasicType == BasicTypes.DIGITAL_INPUT || row.BasicType == BasicTypes.ANALOG_INPUT
+                        || row.BasicType == BasicTypes.DIGITAL_OUTPUT || row.BasicType == BasicTypes.ANALOG_OUTPUT))
+                        continue;
+                    Parameter nameParam = (Parameter)row.Parameters["NAME"];
+                    string[] tags = nameParam == null ? new string[0] : nameParam.XmlInnerText.Split(':');
+                    for (int i = 0; i < tags.Length; i++)
+                    {
+                        int gpID = row.RowNumber + i;
+                        DataLoggngRow point = eventsAndAlarms.ChildList.OfType<DataLoggngRow>().FirstOrDefault(p => p.pointNum == gpID);
+                        if (point == null)
+                        {
+                            EventAlarmConstants.DataLoggingStruct logData = getStoredPoint(gpID);
+                            logData.chID = ((Channel)stn.Parent).ChannelNo;
+                            logData.channel = stn.Parent.displayName;
+                            logData.node = stn.displayName;
+                            logData.tagname = tags[i];
+                            logData.gpID = gpID;
+                            point = new DataLoggngRow(eventsAndAlarms, logData, row.BasicType, logData.resourceType, logData.startUpVal,
+                                isInstant, isHistoric, isEvent, devCtrlr, new List<string>(), null, null);
+                            if (point.isDataConfigured())
+                                eventAlarmDB.addtoConfiguredRows(point);
+                        }
+                        points.Add(point);
+                    }
+                }
+            }
+            return points;
+        }
+
+        /// <summary>
+        /// The point's DataLogConfig row as a DataLoggingStruct, or one that logs nothing.
+        /// </summary>
+        private EventAlarmConstants.DataLoggingStruct getStoredPoint(int gpID)
+        {
+            Hashtable values = new Hashtable();
+            foreach (string key in new[] { EventAlarmConstants.chID, EventAlarmConstants.gpID, EventAlarmConstants.dataLoging, EventAlarmConstants.prepareForCloud,
+                EventAlarmConstants.enableEvent, EventAlarmConstants.resourceType, EventAlarmConstants.startUp })
+                values[key] = "0";
+            foreach (string key in new[] { EventAlarmConstants.chAliasName, EventAlarmConstants.nodAliasName, EventAlarmConstants.tagName, EventAlarmConstants.Disc,
+                EventAlarmConstants.station, EventAlarmConstants.bay })
+                values[key] = string.Empty;
+            DataRow stored = eventAlarmDB.selectRecord(gpID);
+            if (stored != null)
+            {
+                foreach (DataColumn column in stored.Table.Columns)
+                    values[column.ColumnName] = Convert.ToString(stored[column]);
+                values[EventAlarmConstants.prepareForCloud] = values["PREPARE_FOR_CLOUD"];
+                values[EventAlarmConstants.enableEvent] = values["CLOUD_EVENT_ENABLE"];
+                values[EventAlarmConstants.resourceType] = values["RESOURCE_TYPE"];
+                values[EventAlarmConstants.startUp] = values["STARTUP"];
+            }
+            EventAlarmConstants.DataLoggingStruct logData = new EventAlarmConstants.DataLoggingStruct(values);
+            logData.ParamValues = null;
+            return logData;
+        }
+
+        /// <summary>
+        /// A point's logging or description edited: the row takes it, and the device's database
+        /// keeps the point while it is configured.
+        /// </summary>
+        private void dgvDataLogging_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (isFilling || e.RowIndex < 0 || e.ColumnIndex < 4)
+                return;
+            DataLoggngRow point = (DataLoggngRow)dgvDataLogging.Rows[e.RowIndex].Tag;
+            Parameter param = (Parameter)point.Parameters[e.ColumnIndex == 4 ? "dataLoging" : "Disc"];
+            List<Parameter> changed;
+            point.ModifyParameter(param, param.GetXmlValue(Convert.ToString(dgvDataLogging.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)), out changed, UpdateType.MODIFY);
+            Hashtable values = new Hashtable();
+            foreach (Parameter p in point.Parameters.Values)
+                values[p.Key] = p.XmlInnerText;
+            point.logData = new EventAlarmConstants.DataLoggingStruct(values);
+            eventAlarmDB.deleteRows(point.logData, "DataLogConfig");
+            eventAlarmDB.deleteConfiguredRows(point);
+            if (point.isDataConfigured())
+            {
+                eventAlarmDB.insertAllDataPoints(new List<EventAlarmConstants.DataLoggingStruct> { point.logData }, "DataLogConfig");
+                eventAlarmDB.addtoConfiguredRows(point);
+            }
+            ApplicationData.IsConfigSaved = false;
+        }
+
+        /// <summary>
+        /// A setting edited: the settings take it, the device's database keeps the device and node
+        /// settings, and the points offer the logging kinds that are enabled.
+        /// </summary>
+        private void dgvSettings_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (isFilling || e.RowIndex < 0 || e.ColumnIndex != 1)
+                return;
+            isFilling = true;
+            try
+            {
+                Parameter param = (Parameter)dgvSettings.Rows[e.RowIndex].Tag;
+                string xmlValue = param.GetXmlValue(Convert.ToString(dgvSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                List<Parameter> changed;
+                settings.ModifyParameter(param, xmlValue, out changed, UpdateType.MODIFY);
+                dgvParamFns.ModifyDependencyParameters(dgvSettings, changed);
+                if (param.Key == "MAXHISTLIMIT")
+                {
+                    settings.getNodeHistLimitInfo()[devCtrlr.GetStation(((Parameter)settings.Parameters["NODEID"]).CellValue)] = Convert.ToInt32(xmlValue);
+                    eventAlarmDB.insertRows(settings.getNodeHistLimitInfo(), "NodeInfo");
+                }
+                eventAlarmDB.insertRows(settings.getDeviceInfo(), "DeviceInfo");
+                foreach (DataLoggngRow point in eventsAndAlarms.ChildList.OfType<DataLoggngRow>())
+                    point.modifydataloggingParam(xmlValue != "0", param);
+                ApplicationData.IsConfigSaved = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            isFilling = false;
+            displayPoints();
         }
 
         /// <summary>
@@ -124,15 +304,14 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         /// </summary>
         public void updateEventAlarmRowlist(int pointNum, int newPointNum, UpdateType type)
         {
-            DataTable table = dgvDataLogging.DataSource as DataTable;
-            if (table == null || !table.Columns.Contains("gpID"))
-                return;
-            foreach (DataRow row in table.Select("gpID = " + pointNum))
+            foreach (DataGridViewRow row in dgvDataLogging.Rows.Cast<DataGridViewRow>().ToList())
             {
+                if (((DataLoggngRow)row.Tag).pointNum != pointNum)
+                    continue;
                 if (type == UpdateType.REMOVE)
-                    table.Rows.Remove(row);
+                    dgvDataLogging.Rows.Remove(row);
                 else if (type == UpdateType.MODIFY)
-                    row["gpID"] = newPointNum;
+                    row.Cells[EventAndAlarmDB.gpID].Value = newPointNum;
             }
         }
     }
