@@ -77,6 +77,7 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
             this.dgvSettings.Dock = DockStyle.Fill;
             this.dgvSettings.AllowUserToAddRows = false;
             this.dgvSettings.RowHeadersVisible = false;
+            this.dgvSettings.ColumnHeadersVisible = false;
             this.dgvSettings.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvSettings.CellValueChanged += dgvSettings_CellValueChanged;
             this.dgvSettings.DataError += (s, e) => e.Cancel = true;
@@ -277,6 +278,12 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
             {
                 Parameter param = (Parameter)dgvSettings.Rows[e.RowIndex].Tag;
                 string xmlValue = param.GetXmlValue(Convert.ToString(dgvSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                if (!dgvParamFns.ValidateParam(eventsAndAlarms.Elementkey, param, xmlValue))
+                {
+                    dgvSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = param.CellValue;
+                    isFilling = false;
+                    return;
+                }
                 List<Parameter> changed;
                 settings.ModifyParameter(param, xmlValue, out changed, UpdateType.MODIFY);
                 dgvParamFns.ModifyDependencyParameters(dgvSettings, changed);
