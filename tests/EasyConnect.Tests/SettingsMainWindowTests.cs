@@ -349,6 +349,7 @@ namespace EasyConnect.Tests
                 var db = (EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
                 var point = new EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAlarmConstants.DataLoggingStruct { gpID = 3, node = station.Name, tagname = "Breaker", channel = channel.text };
                 db.insertAllDataPoints(new List<EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAlarmConstants.DataLoggingStruct> { point }, "DataLogConfig");
+                StartProfileLoggingJobs.AddPoints(station.Elementkey, protocol);
                 ((EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration.fclsEventsAndAlarms)page).displayDataLogging();
                 page.Show();
                 Timer answer = new Timer { Interval = 100 };
@@ -356,8 +357,7 @@ namespace EasyConnect.Tests
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Name == "ListSelectionDlg").ToList())
                     {
-                        ((ListBox)open.Controls.Find("lstItems", true)[0]).Items.Add("North");
-                        ((ListBox)open.Controls.Find("lstItems", true)[0]).SelectedIndex = 0;
+                        ((ListBox)open.Controls.Find("lstItems", true)[0]).SelectedIndex = ((ListBox)open.Controls.Find("lstItems", true)[0]).Items.Add("North");
                         ((Button)open.Controls.Find("btnInsert", true)[0]).PerformClick();
                         ((Button)open.Controls.Find("btnSave", true)[0]).PerformClick();
                     }
@@ -369,7 +369,7 @@ namespace EasyConnect.Tests
                 using (var conn = new System.Data.SQLite.SQLiteConnection("Data source=" + file + ";Version=3;"))
                 {
                     conn.Open();
-                    var cmd = new System.Data.SQLite.SQLiteCommand("select ConfiguredStations from ConfiguredStations where NODEID=@node", conn);
+                    var cmd = new System.Data.SQLite.SQLiteCommand("select ConfiguredStations from ConfiguredStations where NODEID=@node and ConfiguredStations='North'", conn);
                     cmd.Parameters.AddWithValue("@node", station.StationNo);
                     string[] result = { Convert.ToString(cmd.ExecuteScalar()) };
                     conn.Close();

@@ -73,6 +73,7 @@ namespace EasyConnect.Tests
             {
                 Properties.Settings.Default.IsConndFrmSync5k = false;
                 Properties.Settings.Default.DBValues.Clear();
+                Properties.Settings.Default.Save();
                 ApplicationData.databaseType = 0;
                 ApplicationData.DBloadedFilePath = null;
                 ApplicationData.IsConfigSaved = true;
@@ -146,6 +147,20 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Gives a Modbus master station its profile and a row of coil status points.
+        /// </summary>
+        internal static void AddPoints(string stationKey, string protocol)
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(stationKey));
+            cc.AddConverterChilds(stationKey, ElementType.Profile, protocol);
+            Row row = devCtrlr.CreateNewProfileRow(stationKey, false);
+            foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", "10" }, new[] { "NPOINTS", "2" } })
+                ((Parameter)row.Parameters[kv[0]]).XmlInnerText = ((Parameter)row.Parameters[kv[0]]).CellValue = kv[1];
+            devCtrlr.SaveProfileRow(stationKey, row, false);
+        }
+
+        /// <summary>
         /// On the events and alarms page of a device with a Modbus master station of two points:
         /// historic data logging enabled with an interval on the Settings tab and the first point
         /// logged historically; what the page shows after leaving it and after save and reopen.
@@ -160,11 +175,7 @@ namespace EasyConnect.Tests
             string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
             string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key;
             string stationKey = cc.AddConverterChilds(channelKey, ElementType.MasterStation, protocol).key;
-            cc.AddConverterChilds(stationKey, ElementType.Profile, protocol);
-            Row row = devCtrlr.CreateNewProfileRow(stationKey, false);
-            foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", "10" }, new[] { "NPOINTS", "2" } })
-                ((Parameter)row.Parameters[kv[0]]).XmlInnerText = ((Parameter)row.Parameters[kv[0]]).CellValue = kv[1];
-            devCtrlr.SaveProfileRow(stationKey, row, false);
+            AddPoints(stationKey, protocol);
 
             Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, device.GetChild(ElementType.EventsAndAlarms).Elementkey);
             SettingsRow(page, "HistoricDataLogging").Cells[1].Value = "Enable";

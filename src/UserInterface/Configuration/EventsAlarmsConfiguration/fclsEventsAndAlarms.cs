@@ -126,7 +126,7 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         private void ShowList(string listName)
         {
             DataGridViewRow row = dgvDataLogging.CurrentRow;
-            Station station = row == null ? null : devCtrlr.GetAllStations().Find(stn => stn.Name == Convert.ToString(row.Cells[EventAndAlarmDB.nodAliasName].Value));
+            Station station = row == null ? null : devCtrlr.GetStation(((DataLoggngRow)row.Tag).logData.node);
             if (station != null)
                 new ListSelectionDlg(listName, listName, station, devCtrlr.DevID).ShowDialog();
         }
