@@ -1,0 +1,59 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EasyConnect.UserInterface.Configuration;
+using Xunit;
+using static EasyConnect.Tests.CommunicationForms;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// Jobs of the forms whose layout and texts come from their .resx files, run as the user runs them.
+    /// </summary>
+    [Collection("Forms")]
+    public class LayoutWindowTests
+    {
+        [Fact]
+        public void AdvancedQueryByTimeShowsTheAuditRowsOfTheRange()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "LayoutAudit" + Guid.NewGuid().ToString("N") + ".db");
+            string connString = "Data Source=" + db + ";Version=3;";
+            try
+            {
+                using (SQLiteConnection con = new SQLiteConnection(connString))
+                {
+                    con.Open();
+                    new SQLiteCommand("create table log (SLNO INTEGER PRIMARY KEY, TIMESTAMP VARCHAR(20), USERNAME VARCHAR(10), ACTION VARCHAR(200), USERID INTEGER, LOGTYPE INTEGER)", con).ExecuteNonQuery();
+                    new SQLiteCommand("insert into log values (1, '2026-12-13 09:59:59', 'Admin', 'Signed in', 1, 0)", con).ExecuteNonQuery();
+                    new SQLiteCommand("insert into log values (2, '2026-12-13 10:05:00', 'op1', 'Signed in', 2, 0)", con).ExecuteNonQuery();
+                    new SQLiteCommand("insert into log values (3, '2026-12-13 10:09:00', 'Admin', 'Saved', 1, 0)", con).ExecuteNonQuery();
+                    new SQLiteCommand("insert into log values (4, '2026-12-13 11:00:00', 'Admin', 'Signed out', 1, 0)", con).ExecuteNonQuery();
+                }
+                using (Form host = new Form())
+                {
+                    DataGridView grid = new DataGridView();
+                    host.Controls.Add(grid);
+                    fclsAdvancedQuery query = new fclsAdvancedQuery(grid, db, connString);
+                    // The pickers give their text once shown, as the audit trail shows the dialog.
+                    query.Show();
+                    Field<RadioButton>(query, "rbTimestamp").Checked = true;
+                    Field<DateTimePicker>(query, "dateTimePicker1").Value = new DateTime(2026, 12, 13, 10, 0, 0);
+                    Field<DateTimePicker>(query, "dateTimePicker2").Value = new DateTime(2026, 12, 13, 10, 9, 0);
+
+                    Assert.Empty(Click(query, "button1_Click"));
+
+                    DataTable rows = (DataTable)grid.DataSource;
+                    Assert.Equal(new long[] { 2, 3 }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["SLNO"])).OrderBy(n => n).ToArray());
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(db);
+            }
+        }
+    }
+}
