@@ -4,6 +4,11 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.GlobalData;
 using EasyConnect.UserInterface.Configuration;
 using Xunit;
 using static EasyConnect.Tests.CommunicationForms;
@@ -54,6 +59,71 @@ namespace EasyConnect.Tests
                 SQLiteConnection.ClearAllPools();
                 File.Delete(db);
             }
+        }
+    }
+
+    public partial class ProtocolFormsHost
+    {
+        /// <summary>
+        /// Maps the profile row of an IEC 104 master to an IEC 104 slave on the profile page: the
+        /// slave chosen in its list, the row selected, Add pressed and the mapping dialog that it
+        /// opens filled and saved. Gives the dialog's result, the mapped row's source and the
+        /// rows of the page's mapping grid.
+        /// </summary>
+        public string[] MapProfileRowThroughThePage()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station slave = AddStation(device, "IEC_104_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "100");
+                Form page = ctrl.GetProfileAndMappingForm(master, true);
+                ComboBox slaves = (ComboBox)page.Controls.Find("cmbSlaveList", true)[0];
+                slaves.SelectedItem = slaves.Items.Cast<object>().First(i => i.ToString() != page.Controls.Find("cmbMasterList", true)[0].Text);
+                DataGridView rows = (DataGridView)page.Controls.Find("dgvRows", true)[0];
+                rows.ClearSelection();
+                rows.Rows[0].Selected = true;
+                string saved = "no dialog";
+                Timer answer = Answer<fclsMapRow>(map =>
+                {
+                    SetCell(map, "ADDRESS", "300");
+                    SetCell(map, "NPOINTS", "1");
+                    foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
+                    {
+                        Parameter param = (Parameter)gridRow.Tag;
+                        if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
+                            SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
+                    }
+                    Click(map, "btnSave_Click");
+                    saved = map.DialogResult.ToString();
+                    if (map.Visible)
+                        map.Close();
+                });
+                Click(page, "btnAddMap_Click");
+                answer.Stop();
+                Row mapped = (Row)slave.GetChild(ElementType.MappedRow);
+                string[] result = { saved, mapped == null ? "none" : mapped.MapFrom == rows.Rows[0].Tag ? "mapped from the selected row" : "mapped from another row",
+                    ((DataGridView)page.Controls.Find("dgvMapping", true)[0]).Rows.Count.ToString() };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+    }
+
+    public class LayoutProfilePageTests : IClassFixture<ProtocolFormsFixture>
+    {
+        private readonly ProtocolFormsHost forms;
+
+        public LayoutProfilePageTests(ProtocolFormsFixture fixture)
+        {
+            forms = fixture.Host;
+        }
+
+        [Fact]
+        public void MappingAddedThroughTheProfilePagesAddIsSavedUnderTheSlave()
+        {
+            Assert.Equal(new[] { "OK", "mapped from the selected row", "1" }, forms.MapProfileRowThroughThePage());
         }
     }
 }

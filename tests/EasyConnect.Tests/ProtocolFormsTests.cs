@@ -19,7 +19,7 @@ namespace EasyConnect.Tests
     /// The protocol forms' jobs, run on the main window's thread in an application domain of
     /// their own, as the main window's jobs are.
     /// </summary>
-    public class ProtocolFormsHost : MainWindowHost
+    public partial class ProtocolFormsHost : MainWindowHost
     {
         /// <summary>
         /// Runs a job on the window's thread. A message box that the job raises is closed (so a
