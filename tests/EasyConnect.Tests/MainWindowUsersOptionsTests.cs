@@ -90,7 +90,7 @@ namespace EasyConnect.Tests
                 }, () =>
                 {
                     Call("toolCloudSettings_Click", null, EventArgs.Empty);
-                    DataGridView grid = (DataGridView)cc.GetSelectedForm(ElementType.EventsAndAlarms, events).Controls.Find("dgvParameters", true)[0];
+                    DataGridView grid = (DataGridView)cc.GetSelectedForm(ElementType.EventsAndAlarms, events).Controls.Find("dgvSettings", true)[0];
                     string[] shown = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Tag is Parameter && (((Parameter)r.Tag).Key == "CLOUDADDRESS" || ((Parameter)r.Tag).Key == "CLOUDPORT"))
                         .Select(r => Convert.ToString(r.Cells[dgvParamFns.colParamValue].Value)).ToArray();
                     settings.CloudAddress = oldAddress;
