@@ -346,8 +346,8 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                     for (int i = 0; i < names.Count; i++)
                     {
                         string lanFile = Path.Combine(tempFolder, names[i] + ".conf");
-                        File.WriteAllLines(lanFile, new[] { names[i] + "\0" + ips[i] + "\0" + masks[i] + "\0" + gateways[i]
-                            + "\0" + (names[i] == defaultName ? YesNo.Yes : YesNo.No) });
+                        // Name, IP, subnet and gateway: the four fields the project's LAN reader takes.
+                        File.WriteAllLines(lanFile, new[] { names[i] + "\0" + ips[i] + "\0" + masks[i] + "\0" + gateways[i] });
                         lanFiles.Add(lanFile);
                     }
                     try
