@@ -45,12 +45,12 @@ namespace EasyConnect.AppWrapper
 
         /// <summary>
         /// Maps device display names to element keys, keeping the first key when names repeat.
-        /// SYNC1811 is set only when the device with key eleKey is of that model. The flag is never
-        /// reset here, so a true value carries over into later calls.
+        /// SYNC1811 is set only when the device with key eleKey is of that model.
         /// </summary>
         public Dictionary<string, string> getConvList(string eleKey)
         {
             convList = new Dictionary<string, string>();
+            containsSYNC1811 = false;
 
             Parameter tempParameter;
             foreach (Converter conv in configCtrlr.GetAllDevices())

@@ -60,6 +60,8 @@ namespace EasyConnect.Communication.DCCP
             appWrapperObj = ECWrapper.Instance();
             initControls(eleKey);
             initCallbackFunctns();
+            // Mono's ShowDialog disables every open form, the SYNC1811 form embedded before it too.
+            Shown += delegate { if (sync1811DownForm != null) sync1811DownForm.Enabled = true; };
         }
 
         string message = string.Empty;
@@ -316,6 +318,9 @@ namespace EasyConnect.Communication.DCCP
                     sync1811DownForm.elementKey = elementKey;
                 // A Form must stop being top-level before it can be added as a child control.
                 sync1811DownForm.TopLevel = false;
+                // Mono centres a shown form on the screen even inside a panel: it goes to the panel's corner.
+                sync1811DownForm.StartPosition = FormStartPosition.Manual;
+                sync1811DownForm.Location = Point.Empty;
                 pnlConfigurationFile.Controls.Add(sync1811DownForm);
                 sync1811DownForm.Show();
             }

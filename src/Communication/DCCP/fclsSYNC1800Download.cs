@@ -1188,8 +1188,9 @@ namespace EasyConnect.Communication.DCCP
                 terminateProcess();
 
                 this.DialogResult = DialogResult.Cancel;
-                // Closing this form disposes the owner form as well.
-                formMainDownload.Dispose();
+                // Closing this form closes the owner form as well (disposed while shown, Mono left
+                // the main window disabled).
+                formMainDownload.Close();
             }
             catch (ThreadAbortException) { }
             catch (Exception) { }

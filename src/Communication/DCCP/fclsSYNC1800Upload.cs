@@ -209,12 +209,14 @@ namespace EasyConnect.Communication.DCCP
                     // Worker threads must marshal status updates to the UI thread through
                     // BeginInvoke.
                     BeginInvoke(statusFunc, new object[] { 10, "Connecting to CoAP device .." });
-                    coapWrap = new _1811coapWrapper(this, ipAdd, false);
+                    // The wrapper ends a finished GET through updateUI, which lets go of coapWrap:
+                    // the reply is read through this reference.
+                    _1811coapWrapper wrap = coapWrap = new _1811coapWrapper(this, ipAdd, false);
 
                     try
                     {
                         // 5683 is the standard CoAP UDP port.
-                        coapWrap.SetupClient(ipAdd, 5683, false);
+                        wrap.SetupClient(ipAdd, 5683, false);
                     }
                     catch (SocketException)
                     {
@@ -224,14 +226,14 @@ namespace EasyConnect.Communication.DCCP
                     }
                     
                     BeginInvoke(statusFunc, new object[] { 20, "Sending Configuration Upload Request.." });
-                    coapWrap.processCoAPRequest(new _1811CoAPCommnSettingsParams(Func_Type.GET, Operation_Type.UPLOAD, full_config, null, string.Empty));
+                    wrap.processCoAPRequest(new _1811CoAPCommnSettingsParams(Func_Type.GET, Operation_Type.UPLOAD, full_config, null, string.Empty));
                     // This spins until the wrapper clears its executing flag. Nothing below may
                     // read dataBuffList before then.
-                    while (coapWrap.isGetOperationExecuting) { }
+                    while (wrap.isGetOperationExecuting) { }
 
                     // The CoAP reply can arrive in several blocks keyed by number. The keys are
                     // sorted so the blocks are joined in key order, not in arrival order.
-                    Dictionary<int, byte[]> coapDataBuffer = coapWrap.dataBuffList;
+                    Dictionary<int, byte[]> coapDataBuffer = wrap.dataBuffList;
 
                     if (coapDataBuffer.Count > 0)
                     {
@@ -251,12 +253,12 @@ namespace EasyConnect.Communication.DCCP
                         dialogRes = 1;
                     }
 
-                    if (coapWrap != null && coapWrap.reslt == Result_Type.SUCCESS)
+                    if (wrap.reslt == Result_Type.SUCCESS)
                     {
                         BeginInvoke(statusFunc, new object[] { 100, "Successfully uploaded." });
                         message = "Successfully uploaded the configuration.";
                     }
-                    else if (coapWrap != null && coapWrap.reslt == Result_Type.FAILURE)
+                    else if (wrap.reslt == Result_Type.FAILURE)
                     {
                         BeginInvoke(statusFunc, new object[] { 100, "Failed to upload." });
                         message = "Failed to Upload the configuration.";
