@@ -171,10 +171,12 @@ namespace EasyConnect.Communication.DCCP
                     ConnectionSettings standbySettings = (ConnectionSettings)uiParams.args[4];
                     DownloadParams standbyParams = (DownloadParams)uiParams.args[5];
                     fclsHsbAuthenticate hsbAuthForm = new fclsHsbAuthenticate(mainFlag, mainSettings, mainParams, standbyFlag, standbySettings, standbyParams);
-                    if (hsbAuthForm.ShowDialog() == DialogResult.OK)
-                        return true;
-                    else
-                        return false;
+                    bool answered = hsbAuthForm.ShowDialog() == DialogResult.OK;
+                    // The dialog sets isDownloadContinue on its own copies of the two (struct)
+                    // DownloadParams: they go back to the wrapper.
+                    uiParams.args[2] = hsbAuthForm.commonMain;
+                    uiParams.args[5] = hsbAuthForm.commonStandby;
+                    return answered;
                 case FormType.UpdateIEDName:
                     refreshTreeNode = new refreshTree(refreshSelNode);
                     // The tree refresh is posted to the UI thread, and this case still returns

@@ -11,8 +11,8 @@ namespace EasyConnect.User_Interface.GeneralForms
     {
          private ConnectionSettings conSettMain;
                 private ConnectionSettings conSettStandBy;
-                private DownloadParams commonMain;
-                private DownloadParams commonStandby;
+                internal DownloadParams commonMain;
+                internal DownloadParams commonStandby;
         /// <summary>
         /// mainConnStat and standbyConnStat say whether each side is connected. A side's fields are
         /// opened only when it is connected and its settings ask for secure communication with

@@ -84,18 +84,19 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
         /// Connects, lets the user sign in where the link asks for it (the sign-in dialog checks
         /// the user with the device), and checks the device model. Null when the user cancels.
         /// </summary>
-        private ConnectionSettings open(string ipAddress, ConverterList selectedModel)
+        private ConnectionSettings open(string ipAddress, ConverterList selectedModel, ConnectionSettings signedIn = null)
         {
-            ConnectionSettings consett = new ConnectionSettings(ipAddress, true, selectedModel != ConverterList.NULL, true, selectedModel);
-            currentSettings = consett;
-            notify(NotifyMsgType.Status, 10, Resource.connectingto + " " + ipAddress);
-            dccpCtrlr.Connect(consett);
-            if (consett.IsSecureCommn && consett.ChkAuthentication)
+            ConnectionSettings consett = signedIn;
+            if (consett == null)
             {
-                if (!invokeUI(FormType.Authenticate, new object[] { consett }))
+                consett = connect(ipAddress, selectedModel);
+                if (consett.IsSecureCommn && consett.ChkAuthentication)
                 {
-                    dccpCtrlr.DisConnect(consett);
-                    return null;
+                    if (!invokeUI(FormType.Authenticate, new object[] { consett }))
+                    {
+                        dccpCtrlr.DisConnect(consett);
+                        return null;
+                    }
                 }
             }
             notify(NotifyMsgType.Status, 20, Resource.checkingdevicemodel);
@@ -110,6 +111,63 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                     invokeUI(FormType.UpgradeDCCP, new object[] { consett.ActualDevModel, CommnSettingsController.Instance(), consett, dccpVersion });
             }
             return consett;
+        }
+
+        private ConnectionSettings connect(string ipAddress, ConverterList selectedModel)
+        {
+            ConnectionSettings consett = new ConnectionSettings(ipAddress, true, selectedModel != ConverterList.NULL, true, selectedModel);
+            currentSettings = consett;
+            notify(NotifyMsgType.Status, 10, Resource.connectingto + " " + ipAddress);
+            dccpCtrlr.Connect(consett);
+            return consett;
+        }
+
+        /// <summary>
+        /// Connects both devices of a hot-standby pair and, where they ask for secure
+        /// authentication, lets the user sign in to both at once in the HSB sign-in dialog, which
+        /// checks each user with its device. A device not reached, or whose user it refused, is
+        /// null; its log tells why.
+        /// </summary>
+        private ConnectionSettings[] signInPair(object[] paramlist)
+        {
+            ConnectionSettings[] pair = new ConnectionSettings[2];
+            object[] args = new object[6];
+            bool askUser = false;
+            for (int index = 0; index < 2; index++)
+            {
+                DownloadParams dParams = (DownloadParams)paramlist[index];
+                if (dParams.downloadLogList == null)
+                    dParams.downloadLogList = new List<HSBDownloadLog>();
+                dParams.isDownloadContinue = false;
+                try
+                {
+                    pair[index] = connect(dParams.settings["ipAddress"], parseModel(dParams.settings, "selDev"));
+                    dParams.isDownloadContinue = true;
+                    askUser |= pair[index].IsSecureCommn && pair[index].ChkAuthentication;
+                }
+                catch (Exception ex)
+                {
+                    dParams.downloadLogList.Add(new HSBDownloadLog(0, ex.Message));
+                }
+                args[index * 3] = dParams.isDownloadContinue;
+                args[index * 3 + 1] = pair[index];
+                args[index * 3 + 2] = dParams;
+            }
+            // The dialog answers through the DownloadParams it was given (isDownloadContinue).
+            bool answered = !askUser || invokeUI(FormType.HSBAuthenticate, args);
+            for (int index = 0; index < 2; index++)
+            {
+                DownloadParams dParams = (DownloadParams)args[index * 3 + 2];
+                paramlist[index] = dParams;
+                if (pair[index] != null && !(answered && dParams.isDownloadContinue))
+                {
+                    if (!answered)
+                        dParams.downloadLogList.Add(new HSBDownloadLog(0, "Authentication cancelled."));
+                    dccpCtrlr.DisConnect(pair[index]);
+                    pair[index] = null;
+                }
+            }
+            return pair;
         }
 
         /// <summary>Stops the running transfer: the link is closed, the next step throws.</summary>
@@ -136,6 +194,8 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
             bool allDone = true;
             Hashtable statusTable = new Hashtable();
             List<ConnectionSettings> doneDevices = new List<ConnectionSettings>();
+            // A hot-standby pair signs in to both of its devices before either takes anything.
+            ConnectionSettings[] signedIn = isHSBDownload ? signInPair(inputParams.paramlist) : null;
             for (int index = 0; index < inputParams.paramlist.Length; index++)
             {
                 DownloadParams dParams = (DownloadParams)inputParams.paramlist[index];
@@ -147,10 +207,13 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                     // second as standby.
                     if (isHSBDownload)
                         UIController.setHSBTye(setting(dParams.settings, "elementKey"), index == 0 ? "Main" : "Standby", dParams);
-                    ConnectionSettings consett = open(ipAddress, parseModel(dParams.settings, "selDev"));
+                    ConnectionSettings consett = isHSBDownload ? (signedIn[index] == null ? null : open(ipAddress, signedIn[index].SelectedDev, signedIn[index]))
+                        : open(ipAddress, parseModel(dParams.settings, "selDev"));
                     if (consett == null)
                     {
-                        log.Add(new HSBDownloadLog(0, "Authentication cancelled."));
+                        // A pair's device left out has its reason in the log already.
+                        if (!isHSBDownload)
+                            log.Add(new HSBDownloadLog(0, "Authentication cancelled."));
                         allDone = false;
                     }
                     else
@@ -190,10 +253,16 @@ namespace EasyConnect.AppWrapper.Communication.DCCP
                 {
                     foreach (ConnectionSettings done in doneDevices)
                     {
-                        ConnectionSettings consett = open(done.IPAddress, done.SelectedDev);
-                        if (consett == null) continue;
-                        try { dccpCtrlr.SendSimpleCommand(consett, ButtonID.VELDARIO_APPLY_CONFIG); }
-                        finally { dccpCtrlr.DisConnect(consett); }
+                        // Each device signs in again with the user given in the HSB sign-in.
+                        dccpCtrlr.Connect(done);
+                        try
+                        {
+                            if (done.IsSecureCommn && done.ChkAuthentication)
+                                dccpCtrlr.CheckForAuthentication(done, new DCCPCommnDefinitions.Authentication(0, Encoding.ASCII.GetBytes(done.username),
+                                    Encoding.ASCII.GetBytes(done.password), 0, 0), true);
+                            dccpCtrlr.SendSimpleCommand(done, ButtonID.VELDARIO_APPLY_CONFIG);
+                        }
+                        finally { dccpCtrlr.DisConnect(done); }
                     }
                 }
             }
