@@ -544,10 +544,10 @@ namespace EasyConnect.Tests
                 if (conv == null)
                     return "none: " + shown;
                 cc.DeleteElement(conv.Elementkey);
-                return conv.converterType.ToString();
+                return conv.converterType + " " + ((Parameter)conv.GetLanSettingsObj().ChildList[0].Parameters["Subnet"]).CellValue;
             });
 
-            Assert.Equal("SYNC211", added);
+            Assert.Equal("SYNC211 255.0.0.0", added);
         }
 
         [Fact]

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EasyConnect.AppWrapper.Communication.DCCP;
+using EasyConnect.Communication.DCCP;
+using EasyConnect.Configuration;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.GlobalData;
+using EasyConnect.User_Interface.GeneralForms;
+using Stubs.Device;
+using Xunit;
+using static EasyConnect.Tests.CommunicationForms;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// The SYNC1811's CoAP download and upload through the download and upload forms, and the
+    /// download to a hot-standby pair, against gateway stand-ins on 127.0.0.1 and 127.0.0.2 that ask
+    /// for the user admin/secret.
+    /// </summary>
+    [Collection("Communication")]
+    public class CommunicationUploadHsbTests : IClassFixture<MainWindowFixture>, IDisposable
+    {
+        private readonly MainWindowHost window;
+        private readonly GatewayDevice main, standby;
+
+        public CommunicationUploadHsbTests(MainWindowFixture fixture)
+        {
+            window = fixture.Host;
+            // The SYNC1811 forms send CoAP to the standard port.
+            main = new GatewayDevice("127.0.0.1", 2500, 2501, 5683, 14712) { UserName = "admin", Password = "secret" };
+            standby = new GatewayDevice("127.0.0.2", 2500, 2501, 5683, 14712) { UserName = "admin", Password = "secret" };
+            main.Start();
+            standby.Start();
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            standby.Dispose();
+        }
+
+        private static List<string> clickOn(Form host, Form form, string handler)
+        {
+            return Answer(host, () => form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
+        }
+
+        [Fact]
+        public void Sync1811ConfigurationGoesDownAndComesBackOverCoapAndASync221KeepsItsLayout()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string devID = null, closed;
+                DevicesTests.AnswerMessageBox(() => (devID = cc.AddConverter(ConverterList.SYNC1811)) != null, out closed, null, "fclsSYNC1811Selector");
+                Converter conv = cc.GetConverterObj(devID);
+                List<Parameter> changed;
+                cc.GetDeviceController(devID).ModifyParameter(conv.Elementkey, (Parameter)conv.Parameters["DEVTYPE"], "1", out changed, UpdateType.MODIFY);
+                ((Parameter)conv.GetObjFromElementType(ElementType.SerialPortS1).Parameters["BAUD"]).XmlInnerText = "9600";
+                Converter sync221 = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                List<GenericObject> before = cc.GetAllDevices();
+                try
+                {
+                    string down = Opened<fclsDownloadFiles>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_DOWNLOAD), form =>
+                    {
+                        fclsSYNC1800Download coap = Field<fclsSYNC1800Download>(form, "sync1811DownForm");
+                        Field<Control>(coap, "ipAddrConnect").Text = "127.0.0.1";
+                        // The embedded form as the user meets it: in its panel's corner, usable.
+                        return coap.Location + " " + coap.Enabled + " " + string.Join(" / ", clickOn(form, coap, "btnDownload_Click"));
+                    });
+                    string up = Opened<fclsUploadFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_UPLOAD), form =>
+                    {
+                        form.cmbUploadType.SelectedIndex = 1;
+                        fclsSYNC1800Upload coap = Field<fclsSYNC1800Upload>(form, "sync1811UploadForm");
+                        Field<Control>(coap, "ipAddrConnect").Text = "127.0.0.1";
+                        return string.Join(" / ", clickOn(form, coap, "btnUpload_Click"));
+                    });
+                    Converter back = cc.GetAllDevices().Except(before).OfType<Converter>().SingleOrDefault();
+                    string layout = Opened<fclsDownloadFiles>(() => cc.Communicate(sync221.Elementkey, ButtonID.VELDARIO_DOWNLOAD), form => "DCCP layout " + Field<Panel>(form, "pnlConf").Visible);
+                    if (back != null)
+                        cc.DeleteElement(back.Elementkey);
+                    return new[] { down, up, back == null ? "none" : back.converterType + " " + ((Parameter)back.GetObjFromElementType(ElementType.SerialPortS1).Parameters["BAUD"]).XmlInnerText, layout };
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                    cc.DeleteElement(sync221.Elementkey);
+                }
+            });
+
+            Assert.StartsWith("{X=0,Y=0} True ", shown[0]);
+            Assert.Contains("Successfully completed the download operation", shown[0]);
+            Assert.Contains("Successfully uploaded the configuration.", shown[1]);
+            Assert.Equal("SYNC1811 9600", shown[2]);
+            Assert.Equal("DCCP layout True", shown[3]);
+        }
+
+        [Fact]
+        public void HotStandbyPairIsSignedInTogetherAndRefusesAWrongUser()
+        {
+            string[] shown = window.RunJob(() => new[] { "wrong", "secret" }.Select(standbyPassword =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                string hsb = cc.AddConverterChilds(conv.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("HSB_Master")).key;
+                ((Parameter)cc.GetObject(hsb).Parameters["PHY"]).XmlInnerText = "TCP";
+                try
+                {
+                    return Opened<fclsDownloadFiles>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_DOWNLOAD), form =>
+                    {
+                        Field<Control>(form, "ipAddressMain").Text = "127.0.0.1";
+                        Field<Control>(form, "ipAddressStandby").Text = "127.0.0.2";
+                        Field<CheckBox>(form, "chkBxConfigFile").Checked = true;
+                        string status = "no status";
+                        HashSet<Form> seen = new HashSet<Form>();
+                        using (Timer answer = new Timer { Interval = 50 })
+                        {
+                            // The pair's sign-in is answered, the status window's list read and applied.
+                            answer.Tick += delegate
+                            {
+                                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != form && seen.Add(f)).ToList())
+                                    box.BeginInvoke((Action)(() =>
+                                    {
+                                        if (box is fclsHsbAuthenticate)
+                                        {
+                                            Field<TextBox>(box, "txtBxUserName1").Text = Field<TextBox>(box, "txtBxUserName2").Text = "admin";
+                                            Field<TextBox>(box, "txtBxPassword1").Text = "secret";
+                                            Field<TextBox>(box, "txtBxPassword2").Text = standbyPassword;
+                                            Field<Button>(box, "btnOK").PerformClick();
+                                        }
+                                        else if (box is fclsHSBDownloadStatus)
+                                        {
+                                            fclsHSBDownloadStatus list = (fclsHSBDownloadStatus)box;
+                                            status = string.Join(" | ", list.lstVwStatus.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+                                            if (list.btnApply.Visible)
+                                                list.btnApply.PerformClick();
+                                            else
+                                                box.Close();
+                                        }
+                                        else
+                                            box.Close();
+                                    }));
+                            };
+                            answer.Start();
+                            form.GetType().GetMethod("buttonDownload_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                        }
+                        return status;
+                    });
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            }).ToArray());
+
+            Assert.Contains("127.0.0.1 Configuration file " + Resource.successfullydownloaded, shown[0]);
+            Assert.Contains("127.0.0.2 Access denied", shown[0]);
+            Assert.Contains("127.0.0.2 Configuration file " + Resource.successfullydownloaded, shown[1]);
+            Assert.True(standby.Files.ContainsKey(DCCPCommnWrapper.REMOTE_CONFIG_FILE));
+            Assert.Contains(((byte)ButtonID.VELDARIO_APPLY_CONFIG).ToString(), main.Commands);
+            Assert.Contains(((byte)ButtonID.VELDARIO_APPLY_CONFIG).ToString(), standby.Commands);
+        }
+    }
+}
