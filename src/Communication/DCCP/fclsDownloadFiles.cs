@@ -60,6 +60,8 @@ namespace EasyConnect.Communication.DCCP
             appWrapperObj = ECWrapper.Instance();
             initControls(eleKey);
             initCallbackFunctns();
+            // Mono's ShowDialog disables every open form, the SYNC1811 form embedded before it too.
+            Shown += delegate { if (sync1811DownForm != null) sync1811DownForm.Enabled = true; };
         }
 
         string message = string.Empty;
@@ -169,10 +171,12 @@ namespace EasyConnect.Communication.DCCP
                     ConnectionSettings standbySettings = (ConnectionSettings)uiParams.args[4];
                     DownloadParams standbyParams = (DownloadParams)uiParams.args[5];
                     fclsHsbAuthenticate hsbAuthForm = new fclsHsbAuthenticate(mainFlag, mainSettings, mainParams, standbyFlag, standbySettings, standbyParams);
-                    if (hsbAuthForm.ShowDialog() == DialogResult.OK)
-                        return true;
-                    else
-                        return false;
+                    bool answered = hsbAuthForm.ShowDialog() == DialogResult.OK;
+                    // The dialog sets isDownloadContinue on its own copies of the two (struct)
+                    // DownloadParams: they go back to the wrapper.
+                    uiParams.args[2] = hsbAuthForm.commonMain;
+                    uiParams.args[5] = hsbAuthForm.commonStandby;
+                    return answered;
                 case FormType.UpdateIEDName:
                     refreshTreeNode = new refreshTree(refreshSelNode);
                     // The tree refresh is posted to the UI thread, and this case still returns
@@ -316,6 +320,9 @@ namespace EasyConnect.Communication.DCCP
                     sync1811DownForm.elementKey = elementKey;
                 // A Form must stop being top-level before it can be added as a child control.
                 sync1811DownForm.TopLevel = false;
+                // Mono centres a shown form on the screen even inside a panel: it goes to the panel's corner.
+                sync1811DownForm.StartPosition = FormStartPosition.Manual;
+                sync1811DownForm.Location = Point.Empty;
                 pnlConfigurationFile.Controls.Add(sync1811DownForm);
                 sync1811DownForm.Show();
             }
