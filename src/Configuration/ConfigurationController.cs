@@ -2614,6 +2614,9 @@ namespace EasyConnect.Configuration
                     // the one passed in.
                     vpnServerObj.Parameters = vpnServerParameters;
                     vpnDesObj.VpnServerObj = vpnServerObj;
+                    // AddElement makes no tree item (LoadElement does): the server's node is
+                    // inserted here, under its parent, as for the clients below.
+                    configurator.InsertTreeItem(vpnServerObj.Parent.Elementkey, new TreeItem(vpnServerObj.Name, vpnServerObj.Elementkey, vpnServerObj.ElementType));
                 }
             }
 
@@ -2671,6 +2674,7 @@ namespace EasyConnect.Configuration
                         }
 
                         vpnDesObj.VpnClientList.Add(vpnClientObj);
+                        configurator.InsertTreeItem(vpnClientObj.Parent.Elementkey, new TreeItem(vpnClientObj.Name, vpnClientObj.Elementkey, vpnClientObj.ElementType));
 
                         List<Parameter> changedParamList = null;   // This will be verified for further operations Returns all the parameters that are changed Consider whether to view or not
                         foreach (object value in vpnClientDevIDs[key].Values)

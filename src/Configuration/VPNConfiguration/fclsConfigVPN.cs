@@ -623,7 +623,8 @@ namespace EasyConnect.Configuration.VPNConfiguration
         private void lnkLblSelectAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
-            {                
+            {
+                dgvDevices.EndEdit();                
                 foreach (DataGridViewRow row in dgvDevices.Rows)
                 {
                     row.Cells[colCheck.Name].Value = true;
@@ -642,6 +643,7 @@ namespace EasyConnect.Configuration.VPNConfiguration
         {
             try
             {
+                dgvDevices.EndEdit();
                 foreach (DataGridViewRow row in dgvDevices.Rows)
                 {
                     //MSB010-Non English Characters
@@ -862,6 +864,9 @@ namespace EasyConnect.Configuration.VPNConfiguration
         {
             try
             {
+                // A tick in edit mode is ended first: ended later, it would write its old value
+                // back over the tick set here.
+                dgvDevices.EndEdit();
                 string serverName = cmbServer.Text;
                 int serverRowIndex = -1;
                 foreach (DataGridViewRow dgvRow in dgvDevices.Rows)

@@ -69,7 +69,7 @@ namespace EasyConnect.Configuration.VPNConfiguration
             foreach (string key in new[] { "VPNMode", "VPNIP", "PRIVATESUBNET", "PVTSUBNETMASK" })
             {
                 Parameter prm = (Parameter)vpnObj.Parameters[key];
-                dgvDevices.Rows[i].Cells[key].Value = prm == null ? string.Empty : prm.CellValue;
+                dgvDevices.Rows[i].Cells[key].Value = prm == null ? string.Empty : prm.XmlInnerText;
             }
         }
     }
