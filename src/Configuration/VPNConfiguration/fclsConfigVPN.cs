@@ -624,7 +624,7 @@ namespace EasyConnect.Configuration.VPNConfiguration
         {
             try
             {
-                dgvDevices.EndEdit();                
+                dgvDevices.EndEdit();
                 foreach (DataGridViewRow row in dgvDevices.Rows)
                 {
                     row.Cells[colCheck.Name].Value = true;
