@@ -30,6 +30,12 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RfInterface
             dgvParameters.Columns.Add(new DataGridViewTextBoxColumn { Name = "Parameter", HeaderText = "Parameter", ReadOnly = true });
             dgvParameters.Columns.Add(new DataGridViewTextBoxColumn { Name = "Value", HeaderText = "Value" });
             Controls.Add(dgvParameters);
+            // A value typed in column 2 is the parameter's value, which Set sends to the device.
+            dgvParameters.CellValueChanged += (sender, e) =>
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex == 2)
+                    ((Parameter)dgvParameters.Rows[e.RowIndex].Tag).CellValue = Convert.ToString(dgvParameters[2, e.RowIndex].Value);
+            };
 
             List<Parameter> ordered = new List<Parameter>();
             foreach (Parameter param in parameters.Values)
