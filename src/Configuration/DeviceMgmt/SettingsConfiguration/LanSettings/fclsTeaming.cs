@@ -1126,7 +1126,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
                 if (selRowIndexList.Contains(e.Row.Index))
                     selRowIndexList.Remove(e.Row.Index);
             }
-            else
+            // A row already listed stays listed once (Mono reports a selected row's other state
+            // changes too).
+            else if (!selRowIndexList.Contains(e.Row.Index))
             {
                 DataGridViewRow row = dgvInterfaces.Rows[e.Row.Index];
                 LanInterface temp;
