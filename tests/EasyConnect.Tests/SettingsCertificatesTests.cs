@@ -137,7 +137,7 @@ namespace EasyConnect.Tests
             Assert.Equal(5, shown.Length);
         }
 
-        private static Control Find(Form form, string name)
+        internal static Control Find(Form form, string name)
         {
             return form.Controls.Find(name, true).Single();
         }
@@ -147,7 +147,7 @@ namespace EasyConnect.Tests
         /// files) that the test host's program folder lacks, where the code looks for them, and
         /// returns them for removal. The folder itself stays: other tests' fixtures use it too.
         /// </summary>
-        private static List<string> CopyOpensslFolder()
+        internal static List<string> CopyOpensslFolder()
         {
             string target = Path.Combine(Application.StartupPath, "openssl");
             Directory.CreateDirectory(target);
@@ -163,7 +163,7 @@ namespace EasyConnect.Tests
             return copied;
         }
 
-        private static void RemoveCopy(List<string> copied)
+        internal static void RemoveCopy(List<string> copied)
         {
             foreach (string file in copied)
                 File.Delete(file);
@@ -173,7 +173,7 @@ namespace EasyConnect.Tests
         /// Hands each dialog that opens to answer once, and closes a message box, keeping its text
         /// in seen; a dialog still open after 60 seconds is closed so that the job fails, not hangs.
         /// </summary>
-        private static Timer Answer(List<string> seen, Func<Form, bool> answer)
+        internal static Timer Answer(List<string> seen, Func<Form, bool> answer)
         {
             Timer timer = new Timer { Interval = 100 };
             DateTime deadline = DateTime.Now.AddSeconds(60);
@@ -197,7 +197,7 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>Presses the button after the tick returns, so the dialog it opens doesn't hold the tick.</summary>
-        private static void Press(Button button)
+        internal static void Press(Button button)
         {
             button.BeginInvoke((Action)button.PerformClick);
         }
