@@ -91,9 +91,8 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
                     if (readData[readData.Length - 1].Contains("COMMIT"))
                     {
                         readText = File.ReadAllText(NATTableFile);
-                        // The search text ends with CRLF, so this relies on the file ending in a
-                        // line break, which WriteLine gives on Windows.
-                        readText = readText.Remove(readText.LastIndexOf("COMMIT\r\n"), "COMMIT\r\n".Length);
+                        // The search text ends with the line break that WriteLine gives.
+                        readText = readText.Remove(readText.LastIndexOf("COMMIT" + Environment.NewLine), ("COMMIT" + Environment.NewLine).Length);
                         File.WriteAllText(NATTableFile, readText);
                     }
                 }
@@ -123,19 +122,19 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
 
             writer.Close();
 
-            // Removing COMMIT can leave one blank line; only the first CRLF of the first doubled
-            // pair is dropped, so one blank line is removed per call.
+            // Removing COMMIT can leave one blank line; only the first line break of the first
+            // doubled pair is dropped, so one blank line is removed per call.
             string fileContent = File.ReadAllText(NATTableFile);
-            if (fileContent.Contains("\r\n\r\n"))
+            if (fileContent.Contains(Environment.NewLine + Environment.NewLine))
             {
-                fileContent = fileContent.Remove(fileContent.IndexOf("\r\n\r\n"), "\r\n".Length);
+                fileContent = fileContent.Remove(fileContent.IndexOf(Environment.NewLine + Environment.NewLine), Environment.NewLine.Length);
                 File.WriteAllText(NATTableFile, fileContent);
             }
         }
 
         /// <summary>
         /// Rebuilds the rule text the same way saveNATTable writes it and removes its first exact
-        /// match together with the CRLF that follows.
+        /// match together with the line break that follows.
         /// </summary>
         public static void RemoveNATRule(NATRules natObj)
         {
@@ -163,11 +162,11 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
             if (File.Exists(NATTableFile))
             {
                 string readText = File.ReadAllText(NATTableFile);
-                if (readText.Contains(natString + "\r\n"))
+                if (readText.Contains(natString + Environment.NewLine))
                 {
-                    // The added 2 is the length of CRLF, so the line and its line break go
-                    // together; the file is written back even when no rule matched.
-                    readText = readText.Remove(readText.IndexOf(natString), natString.Length + 2);
+                    // The line and its line break go together; the file is written back even
+                    // when no rule matched.
+                    readText = readText.Remove(readText.IndexOf(natString), natString.Length + Environment.NewLine.Length);
                 }
                 File.WriteAllText(NATTableFile, readText);
             }
@@ -201,9 +200,9 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
             if (File.Exists(NATTableFile))
             {
                 string readText = File.ReadAllText(NATTableFile);
-                if (readText.Contains(prevEntry + "\r\n"))
+                if (readText.Contains(prevEntry + Environment.NewLine))
                 {
-                    readText = readText.Remove(readText.IndexOf(prevEntry), prevEntry.Length + 2);
+                    readText = readText.Remove(readText.IndexOf(prevEntry), prevEntry.Length + Environment.NewLine.Length);
                 }
                 File.WriteAllText(NATTableFile, readText);
             }

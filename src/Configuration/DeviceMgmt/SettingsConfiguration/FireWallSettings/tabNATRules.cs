@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
+using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForwarding;
+using EasyConnect.DBManagement.SettingsDBMgmt;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.SettingsObjects;
 using EasyConnect.GlobalData;
@@ -10,7 +12,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
 {
     /// <summary>
     /// The NAT policies page of a device: one row for each NAT rule under the firewall element,
-    /// in the grid order of the rule's parameters.
+    /// in the grid order of the rule's parameters, and Add, Modify and Delete of a rule through
+    /// the rule dialog of the port-forwarding page, kept in the device's NAT table file.
     /// </summary>
     public class tabNATRules : KryptonForm
     {
@@ -42,7 +45,12 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
+            FlowLayoutPanel pnlBtns = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 35 };
+            pnlBtns.Controls.Add(Button("Add Rule", btnAddRule_Click));
+            pnlBtns.Controls.Add(Button("Modify Rule", btnModifyRule_Click));
+            pnlBtns.Controls.Add(Button("Delete Rule", btnDeleteRule_Click));
             Controls.Add(dgvRules);
+            Controls.Add(pnlBtns);
             DisplayRules();
         }
 
@@ -78,6 +86,87 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
                 foreach (string key in columnKeys)
                     dgvRules.Rows[i].Cells[key].Value = ((Parameter)rule.Parameters[key]).CellValue;
             }
+        }
+
+        private static Button Button(string text, EventHandler click)
+        {
+            KryptonButton btn = new KryptonButton { Text = text, Width = 120 };
+            btn.Click += click;
+            return btn;
+        }
+
+        private DeviceController DevCtlr()
+        {
+            return ConfigurationController.Instance().GetDeviceController(KeyGenerator.GetDeviceID(fireWallObj.Elementkey));
+        }
+
+        /// <summary>
+        /// The rule's cells are read-only defaults; the dialog opens them for the user's values.
+        /// </summary>
+        private static bool EditRule(NATRules rule, string title)
+        {
+            foreach (Parameter prm in rule.Parameters.Values)
+                prm.IsCellEnabled = true;
+            return new fclsAddPFRule(rule, title).ShowDialog() == DialogResult.OK;
+        }
+
+        /// <summary>The rule's line in the NAT table file, as FireWallSettDBMgmnt writes it.</summary>
+        private static string RuleLine(NATRules rule)
+        {
+            Func<string, string> value = key => ((Parameter)rule.Parameters[key]).CellValue;
+            if (value(NATRules.P_Source) == "Any")
+                return "-A PREROUTING -d " + value(NATRules.P_DestinationIP) + " -j DNAT --to-destination " + value(NATRules.P_TransDst);
+            return "-A POSTROUTING -s " + value(NATRules.P_SourceIP) + " -j SNAT --to-source " + value(NATRules.P_TransSrc);
+        }
+
+        private void btnAddRule_Click(object sender, EventArgs e)
+        {
+            // As loading the NAT table file places them: beside the NAT table element.
+            DeviceController devCtlr = DevCtlr();
+            NATRules rule = (NATRules)devCtlr.AddElement(fireWallObj.Elementkey, ElementType.NAT);
+            if (EditRule(rule, "Add"))
+            {
+                FireWallSettDBMgmnt.saveNATTable(rule);
+            }
+            else
+            {
+                fireWallObj.ChildList.Remove(rule);
+                devCtlr.DeleteElement(rule.Elementkey);
+            }
+            DisplayRules();
+        }
+
+        private void btnModifyRule_Click(object sender, EventArgs e)
+        {
+            if (dgvRules.SelectedRows.Count == 0)
+            {
+                MessageBox.Show(Resource.selectnatruleformodify, Resource.modify, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            NATRules rule = (NATRules)dgvRules.SelectedRows[0].Tag;
+            // Read before the dialog edits the rule in place: the file's old line is replaced.
+            string before = RuleLine(rule);
+            if (EditRule(rule, "Modify"))
+                FireWallSettDBMgmnt.ModifyNATRule(rule, before);
+            DisplayRules();
+        }
+
+        private void btnDeleteRule_Click(object sender, EventArgs e)
+        {
+            if (dgvRules.SelectedRows.Count == 0)
+            {
+                MessageBox.Show(Resource.selecttherulesfordelete, Resource.delete, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            DeviceController devCtlr = DevCtlr();
+            foreach (DataGridViewRow row in dgvRules.SelectedRows)
+            {
+                NATRules rule = (NATRules)row.Tag;
+                FireWallSettDBMgmnt.RemoveNATRule(rule);
+                rule.Parent.ChildList.Remove(rule);
+                devCtlr.DeleteElement(rule.Elementkey);
+            }
+            DisplayRules();
         }
 
         private static void CollectRules(GenericObject parent, List<GenericObject> rules)

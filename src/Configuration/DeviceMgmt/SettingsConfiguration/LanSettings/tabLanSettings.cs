@@ -49,7 +49,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
             foreach (string key in columnKeys)
                 dgvInterfaces.Columns.Add(key, key);
             KryptonButton btnEdit = new KryptonButton { Text = "Edit", Dock = DockStyle.Bottom };
-            btnEdit.Click += (sender, e) => devCtlr.ShowEditLanSettForm(convType, null);
+            btnEdit.Click += (sender, e) => devCtlr.ShowEditLanSettForm(convType, devCtlr.ConverterObj.GetLANIP());
             Controls.Add(dgvInterfaces);
             Controls.Add(btnEdit);
             DisplayInterfaces();

@@ -245,7 +245,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
                         if (configCtrl.GetObject(elementKey) != null)
                         {
                             //Configuration modifications for device are through,DeviceController                   
-                            devCtlr.ModifyParameter(genObj.Elementkey, param, param.XmlInnerText, out changedParams, UpdateType.MODIFY);
+                            devCtlr.ModifyParameter(genObj.Elementkey, param, ((Parameter)oldParams[param.Key]).XmlInnerText, out changedParams, UpdateType.MODIFY);
 
                             genObj.isModified = true;
                         }
@@ -369,7 +369,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
 
                 Parameter gridParam = (Parameter)(dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag);
 
-                if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
+                // Mono may raise this event without an editing control.
+                if (e.Control != null && e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= dgvComboBox_SelectionChangeCommitted;
                     ((ComboBox)e.Control).SelectionChangeCommitted += dgvComboBox_SelectionChangeCommitted;

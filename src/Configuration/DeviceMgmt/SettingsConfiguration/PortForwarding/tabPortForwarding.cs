@@ -166,21 +166,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
                     fclsAddPFRule frm = new fclsAddPFRule(pfObj, "Modify");
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        // The database is rewritten only when the listen port or the transport
-                        // type changed. If only other fields were edited, nothing is saved here.
-                        if (lstnPortBeforeM != ((Parameter)pfObj.Parameters[(object)"LISTENPORT"]).XmlInnerText)
-                        {
-                            pfDBMgmt.deletePFDetails(lstnPortBeforeM, tranTypeBeforeM);
-                            pfDBMgmt.savePFDetails(pfObj);
-                        }
-                        else
-                        {
-                            if (tranTypeBeforeM != ((Parameter)pfObj.Parameters[(object)"TRANTYPE"]).XmlInnerText)
-                            {
-                                pfDBMgmt.deletePFDetails(lstnPortBeforeM, tranTypeBeforeM);
-                                pfDBMgmt.savePFDetails(pfObj);
-                            }
-                        }
+                        // The old row goes and the rule is saved again, whichever fields changed.
+                        pfDBMgmt.deletePFDetails(lstnPortBeforeM, tranTypeBeforeM);
+                        pfDBMgmt.savePFDetails(pfObj);
 
                     }
                     DisplayRules();
