@@ -8,13 +8,15 @@ using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
+using EasyConnect.GlobalData;
 
 namespace EasyConnect.Configuration
 {
     /// <summary>
     /// The module view of an MRTU device: the on-board 8 DI, 4 AI and 6 DO modules and the
     /// optional 12 DI add-on module, one tab each. A double-click on a channel opens the channel
-    /// pop-up. One form is kept per device.
+    /// pop-up; a value typed into a channel's cell is checked and applied as the pop-up applies
+    /// it. One form is kept per device.
     /// </summary>
     public class fclsMRTU : Form
     {
@@ -32,6 +34,7 @@ namespace EasyConnect.Configuration
         private GenericObject diModule;
         private GenericObject addOnModule;
         private GenericObject doModule;
+        private GridCellEdit cellEdit = new GridCellEdit();
 
         public static fclsMRTU Instance(string devID, DeviceController devCtrlr, Dictionary<int, Dictionary<int, Hashtable>> rowVal)
         {
@@ -106,6 +109,8 @@ namespace EasyConnect.Configuration
             dgv.Dock = DockStyle.Fill;
             dgv.AllowUserToAddRows = false;
             dgv.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvRow_CellDoubleClick);
+            dgv.EditingControlShowing += delegate(object sender, DataGridViewEditingControlShowingEventArgs e) { cellEdit.Watch(e.Control); };
+            dgv.CellValueChanged += new DataGridViewCellEventHandler(this.dgvRow_CellValueChanged);
             page.Controls.Add(dgv);
             tabModules.TabPages.Add(page);
             return dgv;
@@ -144,6 +149,105 @@ namespace EasyConnect.Configuration
                     break;
                 }
             }
+        }
+
+        /// <summary>
+        /// A typed value goes through the pop-up's checks and the controller, as the pop-up's
+        /// ModifyParameter sends it; the cell then shows what the channel holds, so a refused value
+        /// gives way to the old one. Mono's grid never reports the cell dirty: GridCellEdit sees
+        /// the typed text.
+        /// </summary>
+        private void dgvRow_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView dgv = (DataGridView)sender;
+            if (e.RowIndex < 0 || !cellEdit.IsDirty(dgv))
+                return;
+            cellEdit.Applied();
+            GenericObject module = modules[tabModules.SelectedTab];
+            string pno = Convert.ToString(dgv.Rows[e.RowIndex].Cells[0].Value);
+            Row row = null;
+            foreach (GenericObject child in module.ChildList)
+            {
+                if (child is Row && child.Parameters.ContainsKey("PNO") && ((Parameter)child.Parameters["PNO"]).XmlInnerText == pno)
+                    row = (Row)child;
+            }
+            Parameter param = row == null ? null : (Parameter)row.Parameters[dgv.Columns[e.ColumnIndex].Name];
+            if (param == null)
+                return;
+            DataGridViewCell cell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            try
+            {
+                ConfigurationController configCtrl = ConfigurationController.Instance();
+                string text = Convert.ToString(cell.Value);
+                string xmlValue = param.GetXmlValue(text);
+                List<Parameter> changed;
+                currentPno = Convert.ToInt32(pno);
+                if (IsOffered(param, text) && (param.Key != "OT" || IsValidOT(module, dgv.Rows.Count, text))
+                    && dgvParamFns.ValidateParam(row.Elementkey, param, xmlValue))
+                {
+                    // As the pop-up stores them: integers without leading zeros, floats with a point.
+                    if (param.DisplayControl == GridViewControlType.TEXTBOX && param.DisplayList.Count > 0 && param.DisplayList[0] is TextBoxRange)
+                        xmlValue = Convert.ToString(Convert.ToInt64(xmlValue));
+                    if (param.DisplayControl == GridViewControlType.FLOATTEXTBOX && !xmlValue.Contains("."))
+                        xmlValue = string.Format("{0:F1}", Convert.ToDouble(xmlValue));
+                    if (configCtrl.ModifyParameter(row.Elementkey, param, xmlValue, out changed, UpdateType.MODIFY))
+                    {
+                        foreach (Parameter dependent in changed)
+                            dgvCardFns.changeCellValue(dgv, e.RowIndex, dependent);
+                        List<ParamDependency> dependencies;
+                        configCtrl.ModifyInterdependencyParameters(row.Elementkey, param, out dependencies, UpdateType.MODIFY);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            cell.Value = param.CellValue;
+        }
+
+        /// <summary>
+        /// The pop-up offers a combo box's values from its list alone.
+        /// </summary>
+        private static bool IsOffered(Parameter param, string text)
+        {
+            if (param.DisplayControl != GridViewControlType.COMBOBOX || param.DisplayList.Count == 0)
+                return true;
+            foreach (object range in param.DisplayList)
+            {
+                if (range is ComboBoxRange && ((ComboBoxRange)range).displayText == text)
+                    return true;
+            }
+            MessageBox.Show(Resource.select + " " + param.HeaderText + " " + Resource.fromthelist, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return false;
+        }
+
+        /// <summary>
+        /// The pop-up's check of a double type: the point needs a next point on its module, not a
+        /// double point itself, and neither may be the feedback address of a DO point.
+        /// </summary>
+        private bool IsValidOT(GenericObject module, int maxLimit, string value)
+        {
+            if (value != "Double Indication" && value != "Double Command")
+                return true;
+            if (currentPno == maxLimit)
+            {
+                MessageBox.Show(value == "Double Indication" ? Resource.thepointcannotbeconfiguredasdoubleindicationasthereisnonextpoint
+                    : Resource.thepointcannotbeconfiguredasdoublecommandasthereisnonextpoint, Resource.error);
+                return false;
+            }
+            if (!checkDIValidity(value))
+                return false;
+            foreach (GenericObject child in module.ChildList)
+            {
+                if (child.Parameters.ContainsKey("PNO") && ((Parameter)child.Parameters["PNO"]).XmlInnerText == (currentPno + 1).ToString()
+                    && ((Parameter)child.Parameters["OT"]).XmlInnerText.StartsWith("Double"))
+                {
+                    MessageBox.Show(Resource.thepointcannotbeconfiguredasdoublecommandasthenextpointisalreadyconfiguredasdoublecommand, Resource.error);
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>
