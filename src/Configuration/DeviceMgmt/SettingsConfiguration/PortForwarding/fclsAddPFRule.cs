@@ -63,6 +63,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
 
             InitializeComponent();
 
+            // Mono makes the form's binding context on its first read, which the first edit of a
+            // combo cell does; the grid then rebinds, its edit ends and the cell stands blank.
+            this.BindingContext = new BindingContext();
+
             this.Text = title + " Rule";
 
             DisplayParameters(dgvParameters, genObj.Parameters);
