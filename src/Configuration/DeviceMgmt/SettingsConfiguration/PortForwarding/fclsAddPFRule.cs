@@ -63,6 +63,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
 
             InitializeComponent();
 
+            // Mono makes the form's binding context on its first read, which the first edit of a
+            // combo cell does; the grid then rebinds, its edit ends and the cell stands blank.
+            this.BindingContext = new BindingContext();
+
             this.Text = title + " Rule";
 
             DisplayParameters(dgvParameters, genObj.Parameters);
@@ -245,7 +249,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
                         if (configCtrl.GetObject(elementKey) != null)
                         {
                             //Configuration modifications for device are through,DeviceController                   
-                            devCtlr.ModifyParameter(genObj.Elementkey, param, param.XmlInnerText, out changedParams, UpdateType.MODIFY);
+                            devCtlr.ModifyParameter(genObj.Elementkey, param, ((Parameter)oldParams[param.Key]).XmlInnerText, out changedParams, UpdateType.MODIFY);
 
                             genObj.isModified = true;
                         }
@@ -369,7 +373,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
 
                 Parameter gridParam = (Parameter)(dgvParameters.Rows[dgvParameters.CurrentCell.RowIndex].Tag);
 
-                if (e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
+                // Mono may raise this event without an editing control.
+                if (e.Control != null && e.Control.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                 {
                     ((ComboBox)e.Control).SelectionChangeCommitted -= dgvComboBox_SelectionChangeCommitted;
                     ((ComboBox)e.Control).SelectionChangeCommitted += dgvComboBox_SelectionChangeCommitted;
