@@ -703,6 +703,10 @@ namespace EasyConnect.Configuration
             this.dgvParameters.RowsDefaultCellStyle = rowsCellStyle;
             this.dgvParameters.Size = new System.Drawing.Size(734, 508);
             this.dgvParameters.TabIndex = 2;
+            // The grid keeps its own binding context: Mono makes one up the parents the first time
+            // a combo cell starts an edit and re-binds the grid then, which moves the current cell
+            // and ends that edit with no editing control, blanking the cell.
+            this.dgvParameters.BindingContext = new System.Windows.Forms.BindingContext();
             this.dgvParameters.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellClick);
             this.dgvParameters.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellLeave);
             this.dgvParameters.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellValueChanged);

@@ -208,9 +208,12 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConf
                         fclsRoutingTable rtTable = new fclsRoutingTable(this, convType,
                             ipConnect.Text, bAuthenticated, userName, password);
                         rtTable.FormClosed += RouteTable_FormClosed;
-                        // Blocks until the table closes. RouteTable_FormClosed then closes this
-                        // form, and DisConnect runs again after this returns.
+                        // Blocks until the table closes; this form is closed after that. Closed
+                        // from the table's FormClosed, while the table was still modal, under Mono
+                        // it stayed open hidden and left the main window disabled. DisConnect
+                        // runs again after this returns.
                         rtTable.ShowDialog();
+                        this.Close();
                     }
                     dccpCtrlr.DisConnect(conSett);
                 }
@@ -305,7 +308,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConf
             return true;
         }
         /// <summary>
-        /// Disconnect errors are swallowed so this form always closes once the table does.
+        /// Disconnect errors are swallowed.
         /// </summary>
         void RouteTable_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -315,7 +318,6 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConf
                     this.dccpCtrlr.DisConnect(conSett);
             }
             catch (Exception) { }
-            this.Close();
         }
 
         /// <summary>
