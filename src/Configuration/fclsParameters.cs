@@ -583,6 +583,9 @@ namespace EasyConnect.Configuration
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            // A grid with no rows has no current cell.
+            if (dgvParameters.CurrentCell == null)
+                return base.ProcessCmdKey(ref msg, keyData);
             int Count = 0;
 
             for (int i = 0; i < dgvParameters.Rows.Count; i++)

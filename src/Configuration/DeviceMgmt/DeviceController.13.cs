@@ -31,6 +31,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
             if (!isModify)
             {
                 profileRow.Save(station, station.GetNextRowNo(true), false);
+                // As a loaded row, a new one saved with an empty alias gets its generated name.
+                profileRow.generateDefLogicName(station);
                 htObjects.Add(profileRow.Elementkey, profileRow);
                 devXmlCtrlr.InsertToXML(station, profileRow);
                 AddProfileandMappedRow(profileRow);

@@ -609,27 +609,41 @@ namespace EasyConnect.Configuration.DeviceMgmt
                     htObjects.Add(genObj.Elementkey, genObj);
                     break;
 
+                // The SYNC1811's sections go into the device file as they are added, as loaded
+                // ones do: opening the project reads them.
                 case ElementType.Tunnel:
                     genObj = objCtrlr.CreateTunnel(htObjects[parentKey]);
                     if (!htObjects.ContainsKey(genObj.Elementkey))
+                    {
                         htObjects.Add(genObj.Elementkey, genObj);
+                        devXmlCtrlr.InsertToXML(htObjects[parentKey], genObj);
+                    }
                     break;
                 case ElementType.Registration:
                     genObj = objCtrlr.CreateRegistration(htObjects[parentKey]);
                     if (!htObjects.ContainsKey(genObj.Elementkey))
+                    {
                         htObjects.Add(genObj.Elementkey, genObj);
+                        devXmlCtrlr.InsertToXML(htObjects[parentKey], genObj);
+                    }
                     break;
                         
                 case ElementType.SerialPortS1:
                     genObj = objCtrlr.CreateSerialPorts1(htObjects[parentKey]);
                     if (!htObjects.ContainsKey(genObj.Elementkey))
+                    {
                         htObjects.Add(genObj.Elementkey, genObj);
+                        devXmlCtrlr.InsertToXML(htObjects[parentKey], genObj);
+                    }
                     break;
 
                 case ElementType.CellularDialUp:
                     genObj = objCtrlr.CreateCellularDialup(htObjects[parentKey]);
                     if (!htObjects.ContainsKey(genObj.Elementkey))
+                    {
                         htObjects.Add(genObj.Elementkey, genObj);
+                        devXmlCtrlr.InsertToXML(htObjects[parentKey], genObj);
+                    }
                     break;
                 case ElementType.DEVSettings:
                     genObj = objCtrlr.CreateDEVSettings(htObjects[parentKey]);

@@ -146,9 +146,10 @@ namespace EasyConnect.DBManagement.XMLManagement
 
                         // Assumes the generated name has at least as many ':' segments as the
                         // imported one. A shorter new name makes newNameSplit[i] go out of range.
+                        // An empty imported name keeps the generated one.
                         for (int i = 0; i < oldNameSplit.Length; i++)
                         {
-                            if (!nameList.Contains(oldNameSplit[i]))
+                            if (oldNameSplit[i] != string.Empty && !nameList.Contains(oldNameSplit[i]))
                             {
                                 newNameSplit[i] = oldNameSplit[i];
                             }
