@@ -1,9 +1,13 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSettings;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings;
 using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RfInterface;
 using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration
@@ -45,7 +49,33 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration
             return new fclsRFInterface(rfObj, devCtlr);
         }
 
-        public Form GetSerPortSettingsForm(GenericObject genObj) { return ParametersForm(genObj, "Serial Port Settings"); }
+        /// <summary>
+        /// The Serial Ports node keeps no parameters of its own: its page lists the device's
+        /// serial ports, read-only, each with the serial channels set to it.
+        /// </summary>
+        public Form GetSerPortSettingsForm(GenericObject genObj)
+        {
+            Converter conv = (Converter)genObj.GetParent(ElementType.Converter);
+            Hashtable ports = new Hashtable();
+            foreach (KeyValuePair<string, string> port in GenericFunctions.GetComPortDisplayList(conv.converterType))
+            {
+                List<string> channels = new List<string>();
+                foreach (Channel channel in conv.GetAllChannels())
+                    if (channel.Parameters.ContainsKey("PORT") && ((Parameter)channel.Parameters["PORT"]).XmlInnerText == port.Value)
+                        channels.Add(channel.displayName);
+                Parameter param = new Parameter();
+                param.Key = port.Value;
+                param.HeaderText = port.Key;
+                param.CellValue = param.XmlInnerText = string.Join(", ", channels.ToArray());
+                param.DisplayControl = GridViewControlType.TEXTBOX;
+                param.IsCellEnabled = false;
+                param.RowColIndex = ports.Count;
+                ports.Add(param.Key, param);
+            }
+            fclsParameters form = new fclsParameters(ports, true);
+            form.Text = "Serial Port Settings";
+            return form;
+        }
         public Form GetDialupForm(GenericObject genObj) { return ParametersForm(genObj, "Dial-up"); }
         public Form GetDialInForm(GenericObject genObj) { return ParametersForm(genObj, "Dial-in"); }
         public Form GetVPNServerForm(GenericObject genObj) { return ParametersForm(genObj, "VPN Server"); }

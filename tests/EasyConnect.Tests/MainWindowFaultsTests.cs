@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
+using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
+using EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
+using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.GeneralForms;
+using EasyConnect.GlobalData;
+using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
+using Stubs.Device;
+using Xunit;
+
+namespace EasyConnect.Tests
+{
+    /// <summary>
+    /// Routes saved from the Settings menu, a SYNC2000's serial ports page, a TCP channel's
+    /// Configuration Type, alias names through a profile's export and import, a SYNC1811 project
+    /// opened again.
+    /// </summary>
+    public partial class MainWindowHost
+    {
+        /// <summary>
+        /// Settings > Routing Configuration against the gateway stand-in on 127.0.0.2: the address
+        /// typed in the connect form, the sign-in answered, the device's one route deleted in the
+        /// table and Save. The result: the routes left on the device, whether the main window is
+        /// usable again, the messages.
+        /// </summary>
+        public string[] SaveRoutesFromTheMenu()
+        {
+            return Run(() =>
+            {
+                GatewayDevice device = new GatewayDevice("127.0.0.2", 2500, 2501, 25683, 24712) { Model = "SYNC221", UserName = "admin", Password = "secret" };
+                device.Routes.Add(new GatewayRoute { Device = "eth1", IP = "203.0.113.9", Host = true });
+                device.Start();
+                bool connected = false, signedIn = false, saved = false;
+                try
+                {
+                    return Answered(f =>
+                    {
+                        if (f is fclsRoutingConnect && !connected)
+                        {
+                            connected = true;
+                            f.Controls.Find("cmbBxDevices", true)[0].Text = Resource.otherdevice;
+                            f.Controls.Find("cmbBxDevModels", true)[0].Text = "SYNC221-M1";
+                            f.Controls.Find("ipConnect", true)[0].Text = "127.0.0.2";
+                            // Not counted as a pending press: its click holds the sign-in and the table.
+                            f.BeginInvoke((Action)((Button)f.Controls.Find("btnOk", true)[0]).PerformClick);
+                            return true;
+                        }
+                        if (f is fclsAuthenticate && !signedIn)
+                        {
+                            signedIn = true;
+                            f.Controls.Find("txtBxUserName", true)[0].Text = "admin";
+                            f.Controls.Find("txtBxPassword", true)[0].Text = "secret";
+                            Press((Button)f.Controls.Find("btnOK", true)[0]);
+                            return true;
+                        }
+                        if (f is fclsRoutingTable && !saved)
+                        {
+                            saved = true;
+                            Later(f, () =>
+                            {
+                                ((DataGridView)f.Controls.Find("dgvRoutes", true)[0]).Rows[0].Selected = true;
+                                ((Button)f.Controls.Find("btnDelete", true)[0]).PerformClick();
+                                ((Button)f.Controls.Find("btnSave", true)[0]).PerformClick();
+                            });
+                            return true;
+                        }
+                        return false;
+                    }, () =>
+                    {
+                        // A connect form left open hidden would hold the menu's handler: it is
+                        // closed after a while, and said so, instead of hanging the test.
+                        string leftOpen = "";
+                        System.Windows.Forms.Timer hidden = new System.Windows.Forms.Timer { Interval = 30000 };
+                        hidden.Tick += (s, e) =>
+                        {
+                            hidden.Stop();
+                            foreach (Form form in Application.OpenForms.OfType<fclsRoutingConnect>().ToList())
+                            {
+                                leftOpen = "connect form left open";
+                                form.Close();
+                            }
+                        };
+                        hidden.Start();
+                        Click("routingConfig_Click", Tree.Nodes[0]);
+                        hidden.Stop();
+                        return new[] { string.Join(",", device.Routes.Select(r => r.IP)), leftOpen,
+                            fclsConfigurator.Instance().Enabled ? "window enabled" : "window disabled" };
+                    });
+                }
+                finally
+                {
+                    device.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Selects the Serial Ports node of a new SYNC2000 and presses Tab on its page. The result:
+        /// the page's title, its rows' ports, and that the key was taken.
+        /// </summary>
+        public string[] SerialPortsPageTakesAKey()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2000S2R1);
+                try
+                {
+                    GenericObject ports = ((Converter)device).GetSettingsObj().GetChild(ElementType.SerialPortSettings);
+                    Tree.SelectedNode = Node(ports.Elementkey);
+                    DataGridView grid = (DataGridView)fclsConfigurator.Instance().Controls.Find("dgvParameters", true)[0];
+                    Form page = grid.FindForm();
+                    string rows = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                    typeof(fclsParameters).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { new Message(), Keys.Tab });
+                    return new[] { page.Text, rows, "key taken" };
+                }
+                finally
+                {
+                    cc.DeleteElement(device.Elementkey);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Opens a new Modbus TCP channel's grid in a window that has made no binding context yet,
+        /// as at the program's start, enters its Configuration Type cell and chooses TCPMULTIDROP.
+        /// The result: the editor's text, the stored value, the messages.
+        /// </summary>
+        public string[] ChooseTcpConfigurationType()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2000S2R1);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_TCP_Master"));
+                TreeNode node = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                return Answered(f => false, () =>
+                {
+                    fclsConfigurator.Instance().BindingContext = null;
+                    Tree.SelectedNode = node;
+                    DataGridView grid = (DataGridView)fclsConfigurator.Instance().Controls.Find("dgvParameters", true)[0];
+                    int row = grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == "TYPE").Index;
+                    grid.Focus();
+                    grid.CurrentCell = grid.Rows[row].Cells[1];
+                    grid.BeginEdit(true);
+                    ComboBox combo = grid.EditingControl as ComboBox;
+                    string shown = combo == null ? "no editor, cell '" + grid.Rows[row].Cells[1].Value + "'" : combo.Text;
+                    if (combo != null)
+                    {
+                        combo.SelectedItem = "TCPMULTIDROP";
+                        typeof(fclsParameters).GetMethod("dgvComboBox_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.FindForm(), new object[] { combo, EventArgs.Empty });
+                    }
+                    string stored = ((Parameter)cc.GetObject(channel.key).Parameters["TYPE"]).XmlInnerText;
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { shown, stored };
+                });
+            });
+        }
+
+        /// <summary>
+        /// Adds a 5-point row to a new IEC 1107 master station (added from the menu, which gives it its profile) as the Add Row dialog saves it, exports
+        /// the profile from its menu, blanks the alias names in the file (as an export of rows
+        /// that kept an empty alias wrote them) and imports it into a second station. The result:
+        /// the added row's alias, the imported rows' aliases, the messages.
+        /// </summary>
+        public string[] AliasNamesThroughProfileExportAndImport()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string protocol = ProtocolList.getProtocol("IEC_1107_Master");
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeItem channel = cc.AddConverterChilds(protocols, ElementType.Channel, protocol);
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols, channel);
+                string file = NewFile("alias", ".xml");
+                try
+                {
+                    return Answered(f => ChooseFile(f, file), () =>
+                    {
+                        Click("conMnuStrAddStation_Click", channelNode);
+                        GenericObject first = cc.GetObject(channelNode.Nodes[0].Name);
+                        GenericObject profile = first.GetChild(ElementType.Profile);
+                        DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                        Tree.SelectedNode = Node(profile.Elementkey);
+                        Row row = devCtrlr.CreateNewProfileRow(first.Elementkey, false);
+                        List<Parameter> changed;
+                        row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], "5", out changed, UpdateType.MODIFY);
+                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, row, false);
+                        string added = ((Parameter)row.Parameters["NAME"]).XmlInnerText;
+                        Click("ExportProfile_Click", Node(profile.Elementkey));
+                        File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), "<NAME>[^<]*</NAME>", "<NAME></NAME>"));
+                        TreeItem second = cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol);
+                        Click("ImportProfile_Click", fclsConfigurator.Instance().InsertTreeItem(channel.key, second));
+                        string imported = string.Join("/", cc.GetObject(second.key).ChildList.OfType<Row>().Where(r => r.Parameters.ContainsKey("NAME"))
+                            .Select(r => ((Parameter)r.Parameters["NAME"]).XmlInnerText));
+                        cc.DeleteElement(device.Elementkey);
+                        return new[] { added, imported };
+                    });
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Adds a SYNC1811 through its selector and parameter dialogs, saves the project, starts a
+        /// new one and opens the file again. The result: the devices opened, the messages.
+        /// </summary>
+        public string[] Sync1811ProjectOpenedAgain()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string file = NewFile("sync1811", ".ecc");
+                bool next = false;
+                try
+                {
+                    return Answered(f =>
+                    {
+                        if (f is fclsSYNC1811Selector)
+                        {
+                            // Not counted as a pending press: its click holds the parameter dialog.
+                            if (!next)
+                                f.BeginInvoke((Action)f.Controls.OfType<Button>().First(b => b.Text == "Next").PerformClick);
+                            return next = true;
+                        }
+                        if (f is fclsSYNC1811Params)
+                        {
+                            Press((Button)f.Controls.Find("btnOK", true)[0]);
+                            return true;
+                        }
+                        return ChooseFile(f, file);
+                    }, () =>
+                    {
+                        cc.AddConverter(ConverterList.SYNC1811);
+                        typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fclsConfigurator.Instance(), file);
+                        Call("File_Save_Click", null, EventArgs.Empty);
+                        Call("File_New_Click", null, EventArgs.Empty);
+                        Call("File_Open_Click", null, EventArgs.Empty);
+                        string opened = string.Join(",", cc.GetAllDevices().OfType<Converter>().Select(d => d.converterType.ToString()));
+                        Call("newConfiguration");
+                        MRUManager.Instance().RemoveFile(file);
+                        return new[] { opened };
+                    });
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            });
+        }
+    }
+
+    public class MainWindowFaultsTests : IClassFixture<MainWindowFixture>
+    {
+        private readonly MainWindowHost window;
+
+        public MainWindowFaultsTests(MainWindowFixture fixture)
+        {
+            window = fixture.Host;
+        }
+
+        [Fact]
+        public void RoutesSavedFromTheSettingsMenuLeaveTheMainWindowUsable()
+        {
+            Assert.Equal(new[] { "", "", "window enabled", "" }, window.SaveRoutesFromTheMenu());
+        }
+
+        [Fact]
+        public void Sync2000SerialPortsPageShowsItsParametersAndTakesAKey()
+        {
+            Assert.Equal(new[] { "Serial Port Settings", "Com1,Com2", "key taken" }, window.SerialPortsPageTakesAKey());
+        }
+
+        [Fact]
+        public void TcpChannelsConfigurationTypeIsChosenInTheGrid()
+        {
+            Assert.Equal(new[] { "TCP", "3", "" }, window.ChooseTcpConfigurationType());
+        }
+
+        [Fact]
+        public void AddedRowHasItsAliasAndAnImportedProfileWholeAliasNames()
+        {
+            string[] names = window.AliasNamesThroughProfileExportAndImport();
+            Assert.Matches("^CH1N1PR\\d+(:CH1N1PR\\d+){4}$", names[0]);
+            Assert.All(names[1].Split('/'), n => Assert.Matches("^CH1N2PR\\d+(:CH1N2PR\\d+)*$", n));
+            Assert.Equal("", names[2]);
+        }
+
+        [Fact]
+        public void Sync1811ProjectIsOpenedAgain()
+        {
+            Assert.Equal(new[] { "SYNC1811", "" }, window.Sync1811ProjectOpenedAgain());
+        }
+    }
+}
