@@ -44,6 +44,10 @@ namespace EasyConnect.Configuration
         /// </summary>
         public static void DisplayParameters(DataGridView dgvParam, Hashtable parameters)
         {
+            // The grid's binding context is made now: made the first time a combo cell starts an
+            // edit, Mono re-binds the grid then and ends that edit with no editing control.
+            if (dgvParam.BindingContext == null)
+                dgvParam.BindingContext = new BindingContext();
             dgvParam.Rows.Clear();
             dgvParam.Columns.Clear();
             dgvParam.Columns.Add(colParamName, colParamName);
@@ -410,6 +414,10 @@ namespace EasyConnect.Configuration
         /// </summary>
         public static void DisplayParametersforLogic(DataGridView dgvParam, Hashtable parameters, int num, bool isModify)
         {
+            // The grid's binding context is made now: made the first time a combo cell starts an
+            // edit, Mono re-binds the grid then and ends that edit with no editing control.
+            if (dgvParam.BindingContext == null)
+                dgvParam.BindingContext = new BindingContext();
             dgvParam.Rows.Clear();
             dgvParam.Columns.Clear();
             dgvParam.Columns.Add(colParamName, colParamName);
