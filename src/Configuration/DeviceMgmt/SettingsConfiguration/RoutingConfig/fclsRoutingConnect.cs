@@ -208,10 +208,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConf
                         fclsRoutingTable rtTable = new fclsRoutingTable(this, convType,
                             ipConnect.Text, bAuthenticated, userName, password);
                         rtTable.FormClosed += RouteTable_FormClosed;
-                        // Blocks until the table closes; this form is closed after that. Closed
+                        // Blocks until the table closes; this form is closed after that (closed
                         // from the table's FormClosed, while the table was still modal, under Mono
-                        // it stayed open hidden and left the main window disabled. DisConnect
-                        // runs again after this returns.
+                        // it left the main window disabled). DisConnect runs again after this
+                        // returns.
                         rtTable.ShowDialog();
                         this.Close();
                     }
