@@ -583,6 +583,9 @@ namespace EasyConnect.Configuration
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            // A grid with no rows has no current cell.
+            if (dgvParameters.CurrentCell == null)
+                return base.ProcessCmdKey(ref msg, keyData);
             int Count = 0;
 
             for (int i = 0; i < dgvParameters.Rows.Count; i++)
@@ -703,6 +706,10 @@ namespace EasyConnect.Configuration
             this.dgvParameters.RowsDefaultCellStyle = rowsCellStyle;
             this.dgvParameters.Size = new System.Drawing.Size(734, 508);
             this.dgvParameters.TabIndex = 2;
+            // The grid keeps its own binding context: Mono makes one up the parents the first time
+            // a combo cell starts an edit and re-binds the grid then, which moves the current cell
+            // and ends that edit with no editing control, blanking the cell.
+            this.dgvParameters.BindingContext = new System.Windows.Forms.BindingContext();
             this.dgvParameters.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellClick);
             this.dgvParameters.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellLeave);
             this.dgvParameters.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellValueChanged);
