@@ -456,7 +456,18 @@ namespace EasyConnect.Tests
                     return string.Join(" / ", Click(log, "btnGetLog_Click"));
                 });
             }));
+            // The log's Cancel closes the chooser, and the log with it.
+            string cancelled = window.RunJob(() => OpenedOnNewDevice<EasyConnect.Communication.DCCP.GatewayLog.fclsGatewayLog>(ButtonID.VELDARIO_GATEWAY_LOG, false, null, (chooser, conv) =>
+            {
+                chooser.rdBtnInternalLog.Checked = true;
+                return Opened<EasyConnect.Communication.DCCP.InternalLog.fclsInternalLog>(chooser.btnOK.PerformClick, log =>
+                {
+                    Click(log, "btnCancel_Click");
+                    return log.Visible.ToString();
+                });
+            }));
 
+            Assert.Equal("False", cancelled);
             Assert.True(File.Exists(Path.Combine(folder, "SYNCLog.txt")), shown);
             Assert.Equal("sync log", File.ReadAllText(Path.Combine(folder, "SYNCLog.txt")));
         }

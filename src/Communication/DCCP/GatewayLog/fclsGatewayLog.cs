@@ -18,6 +18,7 @@ namespace EasyConnect.Communication.DCCP.GatewayLog
         internal RadioButton rdBtnGeneralLog;
         internal RadioButton rdBtnInternalLog;
         internal Button btnOK;
+        private Form log;
 
         public static fclsGatewayLog Instance(string elementKey)
         {
@@ -44,12 +45,20 @@ namespace EasyConnect.Communication.DCCP.GatewayLog
         private void btnOK_Click(object sender, EventArgs e)
         {
             Hide();
-            if (rdBtnGeneralLog.Checked)
-                new fclsGenLog(elementKey).ShowDialog();
-            else
-                new fclsInternalLog(elementKey).ShowDialog();
+            log = rdBtnGeneralLog.Checked ? (Form)new fclsGenLog(elementKey) : new fclsInternalLog(elementKey);
+            log.ShowDialog();
             if (!IsDisposed)
                 Close();
+        }
+
+        /// <summary>
+        /// The log forms' Cancel closes this chooser: the log form shown from it closes with it.
+        /// </summary>
+        public new void Close()
+        {
+            if (log != null)
+                log.Close();
+            base.Close();
         }
     }
 }
