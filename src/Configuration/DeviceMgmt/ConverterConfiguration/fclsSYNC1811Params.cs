@@ -118,6 +118,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
         {
             // The columns are rebuilt by name so that every later lookup can use "colParamName"
             // and "colParamValue", whatever columns the designer created.
+            // The grid's binding context is made now: made the first time a combo cell starts an
+            // edit, Mono re-binds the grid then and ends that edit with no editing control.
+            if (dgvParam.BindingContext == null)
+                dgvParam.BindingContext = new BindingContext();
             dgvParam.Rows.Clear();
             dgvParam.Columns.Clear();
 
