@@ -182,9 +182,13 @@ namespace EasyConnect.Tests
                     tree.SelectedNode = tree.Nodes.Find(station, true)[0];
                     if (opened++ == 0)
                     {
-                        // A click on the first point's cloud tick, as the grid raises it.
+                        // A click on the first point's cloud tick, as the grid raises it; the device,
+                        // then the station again, shown; then the header's Cloud box ticked.
                         typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                        tree.SelectedNode = tree.Nodes[0];
+                        tree.SelectedNode = tree.Nodes.Find(station, true)[0];
+                        ((CheckBox)SettingsCertificatesTests.Find(form, "chkCloud")).Checked = true;
                         SettingsCertificatesTests.Press((Button)SettingsCertificatesTests.Find(form, "buttonSave"));
                     }
                     else
@@ -210,7 +214,7 @@ namespace EasyConnect.Tests
                 return seen.ToArray();
             });
 
-            Assert.Equal(new[] { "False/False,True/True", "False" }, shown);
+            Assert.Equal(new[] { "True/False,True/True", "True" }, shown);
         }
     }
 }

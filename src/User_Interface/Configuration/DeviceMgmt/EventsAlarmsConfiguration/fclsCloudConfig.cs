@@ -175,9 +175,8 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
         }
 
         /// <summary>
-        /// Applies the header cloud state to every visible row and writes it to the handler. The
-        /// event flag is always sent as false here, so checking this box also turns events off for
-        /// each point in the handler, even though the event cells are left as they are.
+        /// Applies the header cloud state to every visible row and writes it to the handler. Each
+        /// point keeps the event tick its row shows; unchecking cloud clears it.
         /// </summary>
         private void chkCloud_CheckedChanged(object sender, EventArgs e)
         {
@@ -192,7 +191,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
                 if (!prepareForCloud)
                     dgvPointList.Rows[i].Cells[colEnableEvent.Index].Value = false;
                 
-                cloudDBHandler.updateCloudSettings(gpId, prepareForCloud, false);
+                cloudDBHandler.updateCloudSettings(gpId, prepareForCloud, prepareForCloud && Convert.ToBoolean(dgvPointList.Rows[i].Cells[colEnableEvent.Index].EditedFormattedValue));
             }
 
             // Unchecking cloud unchecks events too. That fires chkEvent_CheckedChanged, which
