@@ -311,8 +311,7 @@ namespace EasyConnect.EasyConnectObjects.CloudObjects
         }
 
         /// <summary>
-        /// The struct is a value type, so the edited copy has to be stored back, in the dictionary
-        /// that is saved and in the list that the point lists are read from. The indexer throws
+        /// The struct is a value type, so the edited copy has to be stored back. The indexer throws
         /// if selGPIds is unknown.
         /// </summary>
         public void updateCloudSettings(int selGPIds, bool isCloudSelect, bool isEvntEnbale)
@@ -322,7 +321,6 @@ namespace EasyConnect.EasyConnectObjects.CloudObjects
             pointStruct.enableEvent = Convert.ToInt32(isEvntEnbale);
             this.storedCloudPointsConfig.Remove(selGPIds);
             this.storedCloudPointsConfig.Add(selGPIds, pointStruct);
-            cloudPointList[cloudPointList.FindIndex(p => p.gpID == selGPIds)] = pointStruct;
         }
 
         /// <summary>

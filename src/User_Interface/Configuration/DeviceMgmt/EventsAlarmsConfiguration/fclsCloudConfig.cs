@@ -86,8 +86,9 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
                 dgvPointList.Rows[rowIdx].Cells[colTagName.Index].Value = cloudP.tagname;
                 dgvPointList.Rows[rowIdx].Cells[colChannelName.Index].Value = cloudP.channelName;
                 dgvPointList.Rows[rowIdx].Cells[colNodeName.Index].Value = cloudP.nodeName;
-                dgvPointList.Rows[rowIdx].Cells[colEnableCloud.Index].Value = Convert.ToBoolean(cloudP.prepareForCloud);
-                dgvPointList.Rows[rowIdx].Cells[colEnableEvent.Index].Value = Convert.ToBoolean(cloudP.enableEvent);
+                // The ticks come from the handler's settings, which the clicks of this dialog update.
+                dgvPointList.Rows[rowIdx].Cells[colEnableCloud.Index].Value = Convert.ToBoolean(cloudDBHandler.storedCloudPointsConfig[cloudP.gpID].prepareForCloud);
+                dgvPointList.Rows[rowIdx].Cells[colEnableEvent.Index].Value = Convert.ToBoolean(cloudDBHandler.storedCloudPointsConfig[cloudP.gpID].enableEvent);
             }
             changeCheckBoxStat();
         }
