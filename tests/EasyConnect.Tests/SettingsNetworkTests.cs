@@ -168,6 +168,8 @@ namespace EasyConnect.Tests
                 foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", "10" }, new[] { "NPOINTS", "2" } })
                     ((Parameter)row.Parameters[kv[0]]).XmlInnerText = ((Parameter)row.Parameters[kv[0]]).CellValue = kv[1];
                 devCtrlr.SaveProfileRow(station, row, false);
+                // The points of the row added here (any other row of the station left aside).
+                string[] names = ((Parameter)row.Parameters["NAME"]).XmlInnerText.Split(':');
                 GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
                 Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
                 page.Show();
@@ -185,7 +187,7 @@ namespace EasyConnect.Tests
                         // A click on the first point's cloud tick, as the grid raises it; the device,
                         // then the station again, shown; then the header's Cloud box ticked.
                         typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[5].Value) == names[0]).Index) });
                         tree.SelectedNode = tree.Nodes[0];
                         tree.SelectedNode = tree.Nodes.Find(station, true)[0];
                         ((CheckBox)SettingsCertificatesTests.Find(form, "chkCloud")).Checked = true;
@@ -193,7 +195,8 @@ namespace EasyConnect.Tests
                     }
                     else
                     {
-                        seen.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value) + "/" + Convert.ToString(r.Cells[1].Value))));
+                        seen.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => names.Contains(Convert.ToString(r.Cells[5].Value)))
+                            .Select(r => Convert.ToString(r.Cells[0].Value) + "/" + Convert.ToString(r.Cells[1].Value))));
                         seen.Add(((CheckBox)SettingsCertificatesTests.Find(form, "chkCloud")).Checked.ToString());
                         SettingsCertificatesTests.Press((Button)SettingsCertificatesTests.Find(form, "buttonCancel"));
                     }
