@@ -133,32 +133,27 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
         }
 
         /// <summary>
+        /// The rule's line as saveNATTable writes it. Any value other than "Any" is treated as
+        /// SNAT here, unlike saveNATTable, which also requires "IP".
+        /// </summary>
+        public static string NATRuleLine(NATRules natObj)
+        {
+            Func<string, string> value = key => ((Parameter)natObj.Parameters[key]).CellValue;
+            if (value("Src") == "Any")
+                return "-A PREROUTING -d " + value("DstIP") + " -j DNAT --to-destination " + value("TransDst");
+            return "-A POSTROUTING -s " + value("SrcIP") + " -j SNAT --to-source " + value("TransSRC");
+        }
+
+        /// <summary>
         /// Rebuilds the rule text the same way saveNATTable writes it and removes its first exact
         /// match together with the line break that follows.
         /// </summary>
         public static void RemoveNATRule(NATRules natObj)
         {
-            Parameter srctype = (Parameter)natObj.Parameters["Src"];
-            Parameter dsttype = (Parameter)natObj.Parameters["Dst"];
-            Parameter srcIP = (Parameter)natObj.Parameters["SrcIP"];
-            Parameter destIP = (Parameter)natObj.Parameters["DstIP"];
-            Parameter trSrc = (Parameter)natObj.Parameters["TransSRC"];
-            Parameter trDst = (Parameter)natObj.Parameters["TransDst"];
             string devID = KeyGenerator.GetDeviceID(natObj.Elementkey);
             string fireWallSettingsFolder = DIR_Device_FirewallSettings(devID);
             string NATTableFile = fireWallSettingsFolder + FILENAME_NATTable;
-            string natString = string.Empty;
-            // Any value other than "Any" is treated as SNAT here, unlike saveNATTable, which also
-            // requires "IP".
-            if (srctype.CellValue == "Any")
-            {
-                natString = "-A PREROUTING -d " + destIP.CellValue + " -j DNAT --to-destination " + trDst.CellValue;
-            }
-            else
-            {
-                natString = "-A POSTROUTING -s " + srcIP.CellValue + " -j SNAT --to-source " + trSrc.CellValue;
-            }
-            string[] readData = null;
+            string natString = NATRuleLine(natObj);
             if (File.Exists(NATTableFile))
             {
                 string readText = File.ReadAllText(NATTableFile);

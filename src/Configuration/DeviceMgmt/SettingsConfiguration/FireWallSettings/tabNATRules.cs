@@ -110,15 +110,6 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
             return new fclsAddPFRule(rule, title).ShowDialog() == DialogResult.OK;
         }
 
-        /// <summary>The rule's line in the NAT table file, as FireWallSettDBMgmnt writes it.</summary>
-        private static string RuleLine(NATRules rule)
-        {
-            Func<string, string> value = key => ((Parameter)rule.Parameters[key]).CellValue;
-            if (value(NATRules.P_Source) == "Any")
-                return "-A PREROUTING -d " + value(NATRules.P_DestinationIP) + " -j DNAT --to-destination " + value(NATRules.P_TransDst);
-            return "-A POSTROUTING -s " + value(NATRules.P_SourceIP) + " -j SNAT --to-source " + value(NATRules.P_TransSrc);
-        }
-
         private void btnAddRule_Click(object sender, EventArgs e)
         {
             // As loading the NAT table file places them: beside the NAT table element.
@@ -145,7 +136,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
             }
             NATRules rule = (NATRules)dgvRules.SelectedRows[0].Tag;
             // Read before the dialog edits the rule in place: the file's old line is replaced.
-            string before = RuleLine(rule);
+            string before = FireWallSettDBMgmnt.NATRuleLine(rule);
             if (EditRule(rule, "Modify"))
                 FireWallSettDBMgmnt.ModifyNATRule(rule, before);
             DisplayRules();
