@@ -325,6 +325,7 @@ namespace EasyConnect.Communication.DCCP
                 sync1811DownForm.Location = Point.Empty;
                 pnlConfigurationFile.Controls.Add(sync1811DownForm);
                 sync1811DownForm.Show();
+                Width += Math.Max(0, sync1811DownForm.Right - ClientSize.Width);
             }
             else
             {

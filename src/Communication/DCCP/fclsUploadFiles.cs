@@ -92,6 +92,8 @@ namespace EasyConnect.Communication.DCCP
                 isModelAvailable = false;
             }
             initCallbackFunctns();
+            // Mono's ShowDialog disables every open form, the SYNC1811 form embedded before it too.
+            Shown += delegate { if (sync1811UploadForm != null) sync1811UploadForm.Enabled = true; };
         }
 
         /// <summary>
@@ -218,8 +220,7 @@ namespace EasyConnect.Communication.DCCP
                             chkHMIFiles.Enabled = false;
                             chkHMIFiles.Checked = false;
                         }
-                        // A SYNC1811 match switches to WAN, but SYNC1811 devices were left out of
-                        // the list above, so none can match here.
+                        // A SYNC1811, left out of the list above, is still matched here: it switches to WAN.
                         cmbUploadType.SelectedIndex = 0;
                         if (appWrapperObj.EC_getConverterType(devID) == "SYNC1811")
                             cmbUploadType.SelectedIndex = 1;
@@ -1015,6 +1016,7 @@ namespace EasyConnect.Communication.DCCP
                         pnlBottom.Controls.Add(sync1811UploadForm);
                     sync1811UploadForm.display(index - 1);
                     sync1811UploadForm.Show();
+                    Size += new System.Drawing.Size(Math.Max(0, sync1811UploadForm.Right - pnlBottom.ClientSize.Width), Math.Max(0, sync1811UploadForm.Bottom - pnlBottom.ClientSize.Height));
                     
                 }
                 else
