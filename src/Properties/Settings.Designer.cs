@@ -25,7 +25,7 @@ namespace EasyConnect.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("5000")]
+        [global::System.Configuration.DefaultSettingValueAttribute("20000")]
         public int AckRcvTimeOut {
             get {
                 return ((int)(this["AckRcvTimeOut"]));
@@ -73,7 +73,7 @@ namespace EasyConnect.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("5000")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public int DCCPFrameTimeOut {
             get {
                 return ((int)(this["DCCPFrameTimeOut"]));
