@@ -126,15 +126,14 @@ namespace EasyConnect.DBManagement.XMLManagement
                         if (logConfigNode != null)
                             loggingParameters = getParameters(logConfigNode, ElementType.Logging);
 
-                        // IRIG-B time-sync values taken from GENERAL win. TIMESYNCCONFIG is read
-                        // only when GENERAL yields none.
+                        // The time-sync values that GENERAL holds are read first. Those that the
+                        // Time Synchronization page saved in TIMESYNCCONFIG are laid over them, so a
+                        // key found in both takes the TIMESYNCCONFIG value.
                         timeSyncParameters = getTimeSyncIRIGBParameters(generalData, ElementType.Converter);
-                        if (timeSyncParameters.Count == 0)
-                        {
-                            timeSyncNode = tempXMLDoc.SelectSingleNode("Converter").SelectSingleNode("TIMESYNCCONFIG");
-                            if (timeSyncNode != null)
-                                timeSyncParameters = getParameters(timeSyncNode, ElementType.TimeSync);
-                        }
+                        timeSyncNode = tempXMLDoc.SelectSingleNode("Converter").SelectSingleNode("TIMESYNCCONFIG");
+                        if (timeSyncNode != null)
+                            foreach (DictionaryEntry entry in getParameters(timeSyncNode, ElementType.TimeSync))
+                                timeSyncParameters[entry.Key] = entry.Value;
 
                         // Only the RTU network gets a port-forward table and an RF interface. The
                         // non-RTU network below gets LAN settings only.
@@ -202,12 +201,10 @@ namespace EasyConnect.DBManagement.XMLManagement
                                 loggingParameters = getParameters(logConfigNode, ElementType.Logging);
 
                             timeSyncParameters = getTimeSyncIRIGBParameters(generalData, ElementType.Converter);
-                            if (timeSyncParameters.Count == 0)
-                            {
-                                timeSyncNode = tempXMLDoc.SelectSingleNode("Converter").SelectSingleNode("TIMESYNCCONFIG");
-                                if (timeSyncNode != null)
-                                    timeSyncParameters = getParameters(timeSyncNode, ElementType.TimeSync);
-                            }
+                            timeSyncNode = tempXMLDoc.SelectSingleNode("Converter").SelectSingleNode("TIMESYNCCONFIG");
+                            if (timeSyncNode != null)
+                                foreach (DictionaryEntry entry in getParameters(timeSyncNode, ElementType.TimeSync))
+                                    timeSyncParameters[entry.Key] = entry.Value;
 
                             networkObj = deviceCtrlr.LoadElement(settingsObj, ElementType.Network, null, networkParameters, 0);
                             deviceCtrlr.LoadElement(networkObj, ElementType.LanSettings, null, new Hashtable(), 0);
