@@ -610,49 +610,18 @@ namespace EasyConnect.Tests
         [Fact]
         public void MeterApiChannelTakesTheMeterObjectsOfTheCatalog()
         {
-            string objects = window.RunJob(() =>
+            string objects = window.RunJob(() => MeterCatalogueJobs.FromTheProgramStart(() =>
             {
-                string baseDB = EasyConnect.Communication.MeterAPI.MC_DB_Controller.BaseDBPath;
-                bool existed = File.Exists(baseDB);
-                string csv = Path.GetTempFileName();
-                if (existed)
-                    File.Copy(baseDB, csv + ".db", true);
-                // The macro table ships beside the program, which under the test host is the host's folder.
-                string macro = Path.Combine(Application.StartupPath, "meterMacro.csv");
-                bool hadMacro = File.Exists(macro);
-                if (!hadMacro)
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meterMacro.csv"), macro);
                 ConfigurationController cc = ConfigurationController.Instance();
-                Converter conv = null;
-                try
-                {
-                    File.WriteAllLines(csv, new[]
-                    {
-                        "MeterType,DispName,CodeName,Category,OBIS,ScalarOBIS,PType,EvtBitMap,ScaleEnabled,IsProfile",
-                        "0,Voltage L1,VOLT_L1,Data,1.0.32.7.0.255,1.0.32.7.0.255,0,0,1,0",
-                    });
-                    new EasyConnect.Communication.MeterAPI.MC_DB_Controller().fillDataBase(csv);
-                    conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
-                    string key = cc.AddConverterChilds(conv.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
-                    var api = (EasyConnect.EasyConnectObjects.MeterAPIObjects.DLMSApi)cc.GetObject(key);
-                    return string.Join("|", api.htObjects.Keys);
-                }
-                finally
-                {
-                    File.Delete(csv);
-                    if (existed)
-                        File.Copy(csv + ".db", baseDB, true);
-                    else
-                        File.Delete(baseDB);
-                    File.Delete(csv + ".db");
-                    if (!hadMacro)
-                        File.Delete(macro);
-                    if (conv != null)
-                        cc.DeleteElement(conv.Elementkey);
-                }
-            });
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+                string key = cc.AddConverterChilds(conv.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
+                var api = (EasyConnect.EasyConnectObjects.MeterAPIObjects.DLMSApi)cc.GetObject(key);
+                string keys = string.Join("|", api.htObjects.Keys);
+                cc.DeleteElement(conv.Elementkey);
+                return keys;
+            }));
 
-            Assert.Contains("Voltage L1", objects.Split('|'));
+            Assert.Contains("Voltage", objects.Split('|'));
         }
 
         // Under /dev (root only) the port's link is one that SerialPort.GetPortNames lists, as the

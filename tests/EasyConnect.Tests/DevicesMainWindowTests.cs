@@ -111,38 +111,24 @@ namespace EasyConnect.Tests
         /// </summary>
         public static string[] MeterApiChannelAndDataProfile()
         {
-            string csv = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllLines(csv, new[]
+            return MeterCatalogueJobs.FromTheProgramStart(() =>
             {
-                "MeterType,DispName,CodeName,Category,OBIS,ScalarOBIS,PType,EvtBitMap,ScaleEnabled,IsProfile",
-                "0,Clock of test meter,CLOCK,Data,0.0.1.0.0.255,,0,0,0,0",
-                "0,Voltage of test meter,VOLT,Data,1.0.32.7.0.255,1.0.32.7.0.255,0,0,1,0",
-                "1,Voltage L3 of test meter,VOLT_L3,Data,1.0.72.7.0.255,1.0.72.7.0.255,0,0,1,0",
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
+                DLMSApi api = (DLMSApi)cc.GetObject(channelKey);
+                DataProfile profile = (DataProfile)cc.GetObject(cc.AddConverterChilds(channelKey, ElementType.DataProfile).key);
+                Func<string> objects = () => string.Join(",", api.htObjects.Keys);
+                List<string> result = new List<string> { objects(), string.Join(",", profile.nodeList["Instant"].Select(o => o.displayName)) };
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => devCtrlr.ModifyParameter(channelKey, (Parameter)api.Parameters["MTRTYPE"], "3", out changed, UpdateType.MODIFY), out shown, "Yes");
+                result.Add(objects());
+                result.Add(api.ChildList.Count.ToString());
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
             });
-            EasyConnect.Communication.MeterAPI.MC_DB_Controller.Instance().fillDataBase(csv);
-            System.IO.File.Delete(csv);
-            // The meter objects read meterMacro.csv from the program folder, here the test host's.
-            string macros = System.IO.Path.Combine(Application.StartupPath, "meterMacro.csv");
-            bool copied = !System.IO.File.Exists(macros);
-            if (copied)
-                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meterMacro.csv"), macros);
-            ConfigurationController cc = ConfigurationController.Instance();
-            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
-            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
-            string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
-            DLMSApi api = (DLMSApi)cc.GetObject(channelKey);
-            DataProfile profile = (DataProfile)cc.GetObject(cc.AddConverterChilds(channelKey, ElementType.DataProfile).key);
-            Func<string> testObjects = () => string.Join(",", api.htObjects.Keys.Where(k => k.EndsWith("of test meter")).OrderBy(k => k));
-            List<string> result = new List<string> { testObjects(), string.Join(",", profile.nodeList["Instant"].Select(o => o.displayName)) };
-            List<Parameter> changed;
-            string shown;
-            DevicesTests.AnswerMessageBox(() => devCtrlr.ModifyParameter(channelKey, (Parameter)api.Parameters["MTRTYPE"], "3", out changed, UpdateType.MODIFY), out shown, "Yes");
-            result.Add(testObjects());
-            result.Add(api.ChildList.Count.ToString());
-            cc.DeleteElement(device.Elementkey);
-            if (copied)
-                System.IO.File.Delete(macros);
-            return result.ToArray();
         }
 
         private static string Set(DeviceController devCtrlr, GenericObject obj, string key, string value)
@@ -210,7 +196,11 @@ namespace EasyConnect.Tests
         [Fact]
         public void MeterApiChannelTakesTheCatalogueObjectsOfItsMeterType()
         {
-            Assert.Equal(new[] { "Clock of test meter,Voltage of test meter", "Clock of test meter", "Voltage L3 of test meter", "0" }, window.RunJob(DevicesJobs.MeterApiChannelAndDataProfile));
+            Assert.Equal(new[]
+            {
+                "Clock,Meter Serial Number,Voltage,Current,Active Power,Active Energy Import,Billing Date,Voltage Limiter,Disconnect Control",
+                "Clock,Meter Serial Number", "Clock,Meter Serial Number,Voltage L1,Voltage L3", "0",
+            }, window.RunJob(DevicesJobs.MeterApiChannelAndDataProfile));
         }
 
         [Fact]

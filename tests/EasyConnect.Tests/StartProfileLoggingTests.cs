@@ -85,59 +85,28 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// On a DLMS API channel's data profile page, Add Objects opens the meter API object dialog
-        /// for the 'Instant' tab; an object ticked there and added is shown, and kept after save
-        /// and reopen.
+        /// A DLMS API channel's data profile page, from the program's start, shows its 'Instant'
+        /// tab with the default objects of the shipped catalogue; Add Objects opens the meter API
+        /// object dialog with the catalogue's categories and objects; an object ticked there and
+        /// added is shown, and kept after save and reopen.
         /// </summary>
         public static string[] DataProfileObjectAdded()
         {
-            string csv = Path.GetTempFileName();
-            File.WriteAllLines(csv, new[]
+            return MeterCatalogueJobs.FromTheProgramStart(() =>
             {
-                "MeterType,DispName,CodeName,Category,OBIS,ScalarOBIS,PType,EvtBitMap,ScaleEnabled,IsProfile",
-                "0,Clock of test meter,CLOCK,Data,0.0.1.0.0.255,,0,0,0,0",
-                "0,Voltage of test meter,VOLT,Data,1.0.32.7.0.255,1.0.32.7.0.255,0,0,1,0",
+                ConfigurationController cc = ConfigurationController.Instance();
+                Form page = MeterCatalogueJobs.ProfilePage();
+                string[] result = new string[4];
+                result[0] = MeterCatalogueJobs.Shown(page);
+                result[1] = MeterCatalogueJobs.AddObjects(page, "Voltage");
+                result[2] = MeterCatalogueJobs.Shown(page);
+                SaveAndOpen(Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc"));
+                DataProfile profile = (DataProfile)cc.GetAllDevices()[0].GetChild(ElementType.APPSettings).ChildList[0].GetChild(ElementType.DataProfile);
+                result[3] = string.Join(",", profile.nodeList["Instant"].Select(o => o.displayName));
+                ApplicationData.IsConfigSaved = true;
+                ProtocolsRoundTripTests.NewConfiguration();
+                return result;
             });
-            EasyConnect.Communication.MeterAPI.MC_DB_Controller.Instance().fillDataBase(csv);
-            File.Delete(csv);
-            string macros = Path.Combine(Application.StartupPath, "meterMacro.csv");
-            bool copied = !File.Exists(macros);
-            if (copied)
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meterMacro.csv"), macros);
-            ConfigurationController cc = ConfigurationController.Instance();
-            ApplicationData.IsConfigSaved = true;
-            ProtocolsRoundTripTests.NewConfiguration();
-            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
-            string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
-            string profileKey = cc.AddConverterChilds(channelKey, ElementType.DataProfile).key;
-            Form page = cc.GetSelectedForm(ElementType.DataProfile, profileKey);
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
-            answer.Tick += delegate
-            {
-                fclsAddMeterAPIObjects dialog = Application.OpenForms.OfType<fclsAddMeterAPIObjects>().FirstOrDefault();
-                if (dialog == null)
-                    return;
-                answer.Stop();
-                TreeView objects = (TreeView)dialog.Controls.Find("mainTreeView", true)[0];
-                objects.Nodes.Find("Data", false)[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Voltage of test meter").Checked = true;
-                ((Button)dialog.Controls.Find("btnAdd", true)[0]).PerformClick();
-            };
-            answer.Start();
-            // The page is not shown here, so its button is clicked as Windows Forms does it.
-            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.Controls.Find("btnAddObjects", true)[0], new object[] { EventArgs.Empty });
-            answer.Stop();
-            TabControl tabs = (TabControl)page.Controls.Find("tabNodes", true)[0];
-            DataGridView shownObjects = (DataGridView)tabs.TabPages[0].Controls[0];
-            string[] result = new string[2];
-            result[0] = tabs.TabPages[0].Text + ": " + string.Join(",", shownObjects.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
-            SaveAndOpen(Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc"));
-            DataProfile profile = (DataProfile)cc.GetAllDevices()[0].GetChild(ElementType.APPSettings).ChildList[0].GetChild(ElementType.DataProfile);
-            result[1] = string.Join(",", profile.nodeList["Instant"].Select(o => o.displayName));
-            ApplicationData.IsConfigSaved = true;
-            ProtocolsRoundTripTests.NewConfiguration();
-            if (copied)
-                File.Delete(macros);
-            return result;
         }
 
         private static DataGridViewRow SettingsRow(Form page, string key)
@@ -220,8 +189,12 @@ namespace EasyConnect.Tests
         [Fact]
         public void MeterObjectAddedThroughTheDataProfileDialogIsKept()
         {
-            Assert.Equal(new[] { "Instant: Clock of test meter,Voltage of test meter", "Clock of test meter,Voltage of test meter" },
-                window.RunJob(StartProfileLoggingJobs.DataProfileObjectAdded));
+            Assert.Equal(new[]
+            {
+                "Instant: Clock,Meter Serial Number",
+                "Data: Clock,Meter Serial Number,Voltage,Current,Active Power,Active Energy Import; Historical Data: Billing Date; Settings: Voltage Limiter; Controls: Disconnect Control",
+                "Instant: Clock,Meter Serial Number,Voltage", "Clock,Meter Serial Number,Voltage",
+            }, window.RunJob(StartProfileLoggingJobs.DataProfileObjectAdded));
         }
 
         [Fact]

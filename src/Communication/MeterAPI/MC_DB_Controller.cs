@@ -13,9 +13,9 @@ namespace EasyConnect.Communication.MeterAPI
     /// The meter API's SQLite data: the base catalog (MC_Constants.baseDBName beside the program)
     /// with the data types, the meter objects of each meter type, the default associations and
     /// communication settings; and the configuration files that writeToDB saves. The base
-    /// catalog is made, with its tables and the data types of MC_Constants, when it is missing;
-    /// fillDataBase loads meter objects into it from a CSV file whose first line names the
-    /// columns.
+    /// catalog is made, with its tables and the data types of MC_Constants, when it is missing,
+    /// and filled from meterObjects.csv; fillDataBase loads meter objects into it from a CSV file
+    /// whose first line names the columns.
     /// </summary>
     public class MC_DB_Controller
     {
@@ -84,7 +84,10 @@ namespace EasyConnect.Communication.MeterAPI
             execute(connection, "CREATE TABLE IF NOT EXISTS " + MC_Constants.confTableName + " (RowNo INTEGER, ColNo INTEGER, Value TEXT)");
         }
 
-        /// <summary>Makes the base catalog with its tables and data types when it is missing.</summary>
+        /// <summary>
+        /// Makes the base catalog with its tables and data types when it is missing, and fills it
+        /// with the meter objects of the catalogue that ships beside the program (meterObjects.csv).
+        /// </summary>
         private static void ensureBaseDB()
         {
             if (File.Exists(BaseDBPath))
@@ -108,6 +111,7 @@ namespace EasyConnect.Communication.MeterAPI
                         " (ID, Name, Definition, ScopeDLMS, ScopeMTR, ValSize, AuxSize, RangeLow, RangeUpper) VALUES (@p0, @p1, @p2, 1, 1, @p3, 0, '', '')",
                         types[i, 0], types[i, 1], types[i, 2], types[i, 3]);
             }
+            MC_UI_Controller.Instance().fillBaseDB("meterObjects.csv");
         }
 
         private static List<Dictionary<string, string>> readRows(string dbPath, string sql, params object[] values)

@@ -12,7 +12,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
     /// The data profile of a meter API channel: one tab a node (such as 'Instant') with the node's
     /// meter objects, their OBIS code, interface class and category. Add Objects opens the meter
     /// API object dialog for the shown tab's node, with the categories and objects of the
-    /// channel's meter catalogue as MC_UI_Controller keeps them.
+    /// channel's meter catalogue as MC_UI_Controller keeps them; Delete takes the selected object
+    /// out of the shown tab's node, or shows why a rule keeps it.
     /// </summary>
     public class fclsDataProfile : Form
     {
@@ -30,7 +31,13 @@ namespace EasyConnect.Configuration.DeviceMgmt
             btnAdd.Text = "Add Objects";
             btnAdd.Dock = DockStyle.Top;
             btnAdd.Click += (s, e) => AddObjects();
+            Button btnDelete = new Button();
+            btnDelete.Name = "btnDeleteObject";
+            btnDelete.Text = "Delete";
+            btnDelete.Dock = DockStyle.Top;
+            btnDelete.Click += (s, e) => DeleteObject();
             this.Controls.Add(tabNodes);
+            this.Controls.Add(btnDelete);
             this.Controls.Add(btnAdd);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Text = dataProfile.Name;
@@ -72,6 +79,25 @@ namespace EasyConnect.Configuration.DeviceMgmt
             uiCtlr.fillObjectList(((DLMSApi)dataProfile.Parent).htObjects);
             using (fclsAddMeterAPIObjects addObjects = new fclsAddMeterAPIObjects(dataProfile, dataProfile.nodeList[node], uiCtlr.categoryList, MC_UI_Controller.fullObjectList, node, null))
                 addObjects.ShowDialog();
+            ShowNodes();
+        }
+
+        private void DeleteObject()
+        {
+            if (tabNodes.TabCount == 0)
+                return;
+            TabPage page = tabNodes.TabPages[Math.Max(tabNodes.SelectedIndex, 0)];
+            DataGridView dgvObjects = (DataGridView)page.Controls[0];
+            if (dgvObjects.CurrentRow == null)
+                return;
+            try
+            {
+                dataProfile.deleteObjectFromList(page.Text, dataProfile.nodeList[page.Text][dgvObjects.CurrentRow.Index], page.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             ShowNodes();
         }
     }

@@ -413,6 +413,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                                     {
                                         continue;
                                     }
+                                    dependedOBj = new MeterObject(dataProfile, dependedOBj.Parameters, ((DLMSApi)dataProfile.Parent).associationList);
                                     dependedOBj.parentText = "Instant";
                                     // The dependency is always placed under the "Instant" tab,
                                     // whatever tab this dialog was opened for.
