@@ -109,7 +109,7 @@ namespace EasyConnect.Tests
                 timer.Tick += delegate
                 {
                     T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (shown == null && DateTime.Now < deadline)
+                    if (shown == null)
                     {
                         // A message box on the way to the form is closed.
                         foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
@@ -117,11 +117,10 @@ namespace EasyConnect.Tests
                         return;
                     }
                     timer.Stop();
-                    if (shown != null)
-                    {
+                    // A form that comes later is closed unused, so that the test fails instead of waiting.
+                    if (DateTime.Now < deadline)
                         result = job(shown);
-                        shown.Close();
-                    }
+                    shown.Close();
                 };
                 timer.Start();
                 open();
@@ -566,9 +565,20 @@ namespace EasyConnect.Tests
         {
             string found = window.RunJob(() =>
             {
-                Properties.Settings.Default["ScanBroadcastAddress"] = "127.0.0.1";
-                return Opened<fclsScanConfigurator>(() => ConfigurationController.Instance().Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_SCAN),
-                    form => string.Join(";", form.lstVwScan.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[5].Text)));
+                Properties.Settings settings = Properties.Settings.Default;
+                settings["ScanBroadcastAddress"] = "127.0.0.1";
+                // The scan listens as long as the ack time-out (20 s by default) before its form shows.
+                int ack = settings.AckRcvTimeOut;
+                settings.AckRcvTimeOut = 2000;
+                try
+                {
+                    return Opened<fclsScanConfigurator>(() => ConfigurationController.Instance().Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_SCAN),
+                        form => string.Join(";", form.lstVwScan.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[5].Text)));
+                }
+                finally
+                {
+                    settings.AckRcvTimeOut = ack;
+                }
             });
 
             Assert.Equal("SYNC211 00:1A:2B:3C:4D:5E", found);
