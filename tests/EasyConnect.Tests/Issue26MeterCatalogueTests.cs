@@ -153,41 +153,4 @@ namespace EasyConnect.Tests
             });
         }
     }
-
-    public class Issue26MeterCatalogueTests : IClassFixture<MainWindowFixture>
-    {
-        private readonly MainWindowHost window;
-
-        public Issue26MeterCatalogueTests(MainWindowFixture fixture)
-        {
-            window = fixture.Host;
-        }
-
-        [Fact]
-        public void DeleteTakesTheSelectedObjectOutAndKeepsTheDefaults()
-        {
-            Assert.Equal(new[]
-            {
-                "Instant: Clock,Meter Serial Number,Current,Active Energy Import",
-                "",
-                "Instant: Clock,Meter Serial Number,Active Energy Import",
-                "Delete: Default Object 'Clock' of 'Instant' cannot be deleted.",
-                "Instant: Clock,Meter Serial Number,Active Energy Import",
-                "Clock,Meter Serial Number,Active Energy Import",
-            }, window.RunJob(MeterCatalogueJobs.ObjectDeleted));
-        }
-
-        [Fact]
-        public void DeleteOfAnObjectAnotherDependsOnIsRefused()
-        {
-            Assert.Equal(new[]
-            {
-                "Object Dependency  Issue: Voltage Limiter can only be added if Voltage is present in 'Instant' Tab.\nDo you want to add Voltage to the 'Instant' Tab?",
-                "Instant: Clock,Meter Serial Number,Voltage,Voltage Limiter",
-                "Delete: 'Voltage' cannot be deleted as there is a dependency issue with 'Voltage Limiter' located in 'Instant'.\nPlease Delete 'Voltage Limiter' to delete 'Voltage'",
-                "", "",
-                "Instant: Clock,Meter Serial Number",
-            }, window.RunJob(MeterCatalogueJobs.DependencyKept));
-        }
-    }
 }

@@ -606,10 +606,9 @@ namespace EasyConnect.Tests
             return Run(() =>
             {
                 EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
-                int oldFrame = settings.DCCPFrameTimeOut, oldAck = settings.AckRcvTimeOut;
                 List<string> seen = new List<string>();
                 List<string> frames = new List<string> { "500", "90" };
-                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                return OnOptions(false, seen, f =>
                 {
                     if (f.GetType().Name != "fclsOptions" || frames.Count == 0)
                         return f.GetType().Name == "fclsOptions";
@@ -618,21 +617,62 @@ namespace EasyConnect.Tests
                     frames.RemoveAt(0);
                     Press((Button)f.Controls.Find("btnSave", true)[0]);
                     return true;
-                });
-                try
-                {
-                    Call("showOptionsForms", null, EventArgs.Empty);
-                    string[] result = { settings.DCCPFrameTimeOut.ToString(), settings.AckRcvTimeOut.ToString(), seen.Count.ToString(), frames.Count.ToString() };
-                    settings.DCCPFrameTimeOut = oldFrame;
-                    settings.AckRcvTimeOut = oldAck;
-                    settings.Save();
-                    return result;
-                }
-                finally
-                {
-                    guard.Stop();
-                }
+                }, () => new[] { settings.DCCPFrameTimeOut.ToString(), settings.AckRcvTimeOut.ToString(), seen.Count.ToString(), frames.Count.ToString() });
             });
+        }
+
+        /// <summary>
+        /// Tools/Options opened on the default settings and saved untouched. The result: the two
+        /// time-outs shown, the two saved, the messages closed on the way.
+        /// </summary>
+        public string[] SaveOptionsUntouched()
+        {
+            return Run(() =>
+            {
+                EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+                List<string> seen = new List<string>();
+                string[] shown = null;
+                return OnOptions(true, seen, f =>
+                {
+                    if (!(f is EasyConnect.GeneralForms.fclsOptions))
+                        return false;
+                    if (shown != null)
+                        f.Close();
+                    else
+                    {
+                        shown = new[] { f.Controls.Find("cmbRcvAckTimeOut", true)[0].Text, f.Controls.Find("DccpFrmTimeOuttxtbx", true)[0].Text };
+                        Press((Button)f.Controls.Find("btnSave", true)[0]);
+                    }
+                    return true;
+                }, () => new[] { shown[0], shown[1], settings.AckRcvTimeOut.ToString(), settings.DCCPFrameTimeOut.ToString(), string.Join("|", seen) });
+            });
+        }
+
+        /// <summary>
+        /// Opens the options (from the two time-outs' defaults when fromDefaults) with answer taking
+        /// the dialogs, and returns what result reads once they are closed; the time-outs held
+        /// before are saved back afterwards.
+        /// </summary>
+        private string[] OnOptions(bool fromDefaults, List<string> seen, Func<Form, bool> answer, Func<string[]> result)
+        {
+            EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+            int oldFrame = settings.DCCPFrameTimeOut, oldAck = settings.AckRcvTimeOut;
+            if (fromDefaults)
+                foreach (string name in new[] { "DCCPFrameTimeOut", "AckRcvTimeOut" })
+                    settings[name] = Convert.ToInt32(settings.Properties[name].DefaultValue);
+            System.Windows.Forms.Timer guard = Answer(seen, answer);
+            try
+            {
+                Call("showOptionsForms", null, EventArgs.Empty);
+                return result();
+            }
+            finally
+            {
+                guard.Stop();
+                settings.DCCPFrameTimeOut = oldFrame;
+                settings.AckRcvTimeOut = oldAck;
+                settings.Save();
+            }
         }
 
 
@@ -952,6 +992,12 @@ namespace EasyConnect.Tests
         {
             // One refusal message, then both values saved (the receive time-out in milliseconds).
             Assert.Equal(new[] { "90", "120000", "1", "0" }, window.SaveOptions());
+        }
+
+        [Fact]
+        public void OptionsOnTheDefaultSettingsShowAndSaveBothTimeOuts()
+        {
+            Assert.Equal(new[] { "20", "30", "20000", "30", "" }, window.SaveOptionsUntouched());
         }
 
         [Fact]
