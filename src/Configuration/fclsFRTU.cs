@@ -29,6 +29,7 @@ namespace EasyConnect.Configuration
         private Dictionary<Button, object> listModules = new Dictionary<Button, object>();
         private List<Button> buttonList = new List<Button>();
         private Button currButton = null;
+        private GridCellEdit cellEdit = new GridCellEdit();
 
         private FlowLayoutPanel pnlCards;
         private ComboBox cmbModuleType;
@@ -115,6 +116,8 @@ namespace EasyConnect.Configuration
             dgv.AllowUserToAddRows = false;
             dgv.Visible = false;
             dgv.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvRow_CellDoubleClick);
+            dgv.EditingControlShowing += delegate(object sender, DataGridViewEditingControlShowingEventArgs e) { cellEdit.Watch(e.Control); };
+            dgv.CellValueChanged += new DataGridViewCellEventHandler(this.dgvRow_CellValueChanged);
             this.Controls.Add(dgv);
             dgv.BringToFront();
             return dgv;
@@ -197,6 +200,30 @@ namespace EasyConnect.Configuration
                     {
                         popUp.ShowDialog(this);
                     }
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A typed value goes to its channel through the controller, which checks and stores it
+        /// and redraws the cell, or puts the old value back when it is refused. Mono's grid never
+        /// reports the cell dirty: GridCellEdit sees the typed text.
+        /// </summary>
+        private void dgvRow_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView dgv = (DataGridView)sender;
+            if (e.RowIndex < 0 || currButton == null || !cellEdit.IsDirty(dgv))
+                return;
+            cellEdit.Applied();
+            GenericObject card = (GenericObject)listModules[currButton];
+            string pno = Convert.ToString(dgv.Rows[e.RowIndex].Cells[0].Value);
+            foreach (GenericObject child in card.ChildList)
+            {
+                if (child is Row && child.Parameters.ContainsKey("PNO") && ((Parameter)child.Parameters["PNO"]).XmlInnerText == pno)
+                {
+                    frtuCtrl.parent = currButton;
+                    frtuCtrl.editRowVal(child, Convert.ToString(dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value), dgv, devctlr);
                     break;
                 }
             }

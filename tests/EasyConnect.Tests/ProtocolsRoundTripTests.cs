@@ -1093,6 +1093,50 @@ namespace EasyConnect.Tests
             Assert.Equal(result[0], result[1]);
         }
 
+        /// <summary>
+        /// Values typed into channel 4 of a new DI card's grid, as a user does: the description is
+        /// kept, a debounce time out of 8-5000 ms is refused with a message and the cell shows 20
+        /// again, 30 is kept; the channel and the saved device file hold both.
+        /// </summary>
+        [Fact]
+        public void FrtuChannelValueTypedInTheCardGridIsStored()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2111M2);
+                Form form = cc.GetSelectedForm(ElementType.FRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Func<Form, DataGridView> grid = f => (DataGridView)typeof(fclsFRTU).GetField("dgvRowConf", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                Func<string, string, string> type = (column, text) =>
+                {
+                    string message;
+                    DevicesTests.AnswerMessageBox(() =>
+                    {
+                        grid(form).CurrentCell = grid(form).Rows[3].Cells[column];
+                        grid(form).BeginEdit(true);
+                        grid(form).EditingControl.Text = text;
+                        grid(form).CurrentCell = grid(form).Rows[0].Cells[column];
+                        return true;
+                    }, out message);
+                    return grid(form).Rows[3].Cells[column].Value + (message == null ? "" : " after " + message.Substring(0, message.IndexOf(':')));
+                };
+                string shown = string.Join(",", type("DESC", "Breaker4"), type("DBTIME", "9999"), type("DBTIME", "30"));
+                Row row = (Row)((System.Collections.IDictionary)typeof(fclsFRTU).GetField("listModules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))
+                    .Values.Cast<GenericObject>().Single().ChildList.Single(c => P(c, "PNO").XmlInnerText == "4");
+                string kept = P(row, "DESC").XmlInnerText + "," + P(row, "DBTIME").XmlInnerText;
+
+                SaveAndOpen();
+                System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+                xml.Load(DBManagement.ProjectFileController.Instance().WorkingFolder + @"\Devices\Device#1\ProtocolConfiguration\Device#1.xml");
+                System.Xml.XmlNode saved = xml.SelectSingleNode("//Row5[PNO='4']");
+                DataGridViewRow opened = grid(cc.GetSelectedForm(ElementType.FRTUConfiguration, cc.GetAllDevices()[0].Elementkey)).Rows[3];
+                return new[] { shown, kept, saved["DESC"].InnerText + "," + saved["DBTIME"].InnerText, opened.Cells["DESC"].Value + "," + opened.Cells["DBTIME"].Value };
+            });
+            Assert.Equal(new[] { "Breaker4,20 after Debounce Time(8 - 5000 ms),30", "Breaker4,30", "Breaker4,30", "Breaker4,30" }, result);
+        }
+
         [Fact]
         public void MrtuModulesOpenWithTheirOwnPoints()
         {

@@ -268,11 +268,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 Parameter objParam = (Parameter)param;
                 changedParam = false;
                 changedParams = new List<Parameter>();
-                // The parameter is found by matching its HeaderText to the current column's header
-                // text, so the two must stay equal.
+                // The parameter is found by its HeaderText or its key, which the current column
+                // holds as header text and name.
                 string headerText = dgvRowConf.Columns[dgvRowConf.CurrentCell.ColumnIndex].HeaderText.ToString();
 
-                if (objParam.HeaderText == headerText)
+                if (objParam.HeaderText == headerText || objParam.Key == dgvRowConf.Columns[dgvRowConf.CurrentCell.ColumnIndex].Name)
                 {
                     try
                     {
