@@ -481,6 +481,8 @@ namespace EasyConnect.Tests
             }));
 
             Assert.True(shown != null && shown.Contains("Firmware: 3.1.0") && shown.Contains("Product: SYNC211"), shown);
+            Assert.Contains("Master protocols: COURIER, IEC101, IEC103, IEC104, MODBUS, DNP 3.0, IEC61850, RP570" + Environment.NewLine, shown);
+            Assert.Contains("Slave protocols: RALBETO Interface, IEC101, IEC103, IEC104, MODBUS, DNP 3.0, IEC61850, RP570" + Environment.NewLine, shown);
         }
 
         [Fact]

@@ -43,7 +43,10 @@ namespace EasyConnect.Communication.DCCP
                         + "Firmware: " + version.gpcVersion + Environment.NewLine
                         + "DCCP: " + version.dccpVersion + Environment.NewLine
                         + "Compiled: " + version.compileDate + Environment.NewLine
-                        + "Masters: " + version.numMaster + ", slaves: " + version.numSlave + ", serial ports: " + version.numComPorts;
+                        + "Masters: " + version.numMaster + ", slaves: " + version.numSlave + ", serial ports: " + version.numComPorts + Environment.NewLine
+                        + "Master protocols: " + VersionInfoDetails.SupportedProtocols(version.supMaster, version.supMasterExtended, ChannelType.Master) + Environment.NewLine
+                        + "Slave protocols: " + VersionInfoDetails.SupportedProtocols(version.supSlave, 0, ChannelType.Slave) + Environment.NewLine
+                        + "Modules: " + VersionInfoDetails.SupportedModules(version.supMaster, version.supMasterExtended);
             }
             catch (Exception ex)
             {
