@@ -308,6 +308,31 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Chooses Channel Healthiness in the add-row dialog of a new device's Globals Master,
+        /// first with no channel to pick, then again once a Modbus RTU master channel is added.
+        /// </summary>
+        public string[] AddChannelHealthiness()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Find(c => c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+                fclsAddRow dialog = new fclsAddRow(cc.getProtocolConfigurationCntrlr(station.Elementkey), station.Elementkey);
+                Parameter name = (Parameter)dialog.CurrentRow.Parameters["GNAME"];
+                Parameter channel = (Parameter)dialog.CurrentRow.Parameters["CHNNAME"];
+                SetCell(dialog, "GNAME", "Channel Healthiness");
+                List<string> result = new List<string> { "GNAME '" + name.XmlInnerText + "'" };
+                cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master"));
+                SetCell(dialog, "GNAME", "Channel Healthiness");
+                result.Add("GNAME '" + name.XmlInnerText + "', channels " + channel.DisplayList.Count);
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
+            });
+        }
+
         /// <summary>Adds profile rows of single indications at the given addresses to an IEC 104 master.</summary>
         private static ProtocolConfigCtrlr AddProfileRows(Station master, params string[] addresses)
         {
@@ -1204,6 +1229,13 @@ namespace EasyConnect.Tests
         public void ProfileRowAddedInTheAddRowDialogIsSavedAndTheDialogOffersTheNextRow()
         {
             Assert.Equal(new[] { "saved", "100", "2", "next row" }, forms.AddProfileRow());
+        }
+
+        [Fact]
+        public void ChannelHealthinessIsRefusedAndPutBackUntilThereIsAChannelToPick()
+        {
+            Assert.Equal(new[] { "GNAME ''", "GNAME 'Channel Healthiness', channels 1",
+                "message: " + Resource.nochannelsexistsinthechannelnamelistfortheselectedvariable }, forms.AddChannelHealthiness());
         }
 
         [Fact]

@@ -384,7 +384,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 
 
                 // Dependency fields are set first, so the row details read next can overwrite
-                // index, length and scan interval.
+                // index, length and scan interval; their lists are filled for the new name.
+                param.XmlInnerText = newXmlValue;
                 this.EnableDependncyParams(newXmlValue, mode);
                 this.rowDetails = GlobalMasterRowDataType.getGlobalRow(newXmlValue); 
                 indexPara.XmlInnerText = indexPara.CellValue = this.rowDetails.index;

@@ -13,7 +13,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
     /// The shape shared by the add and modify dialogs of profile and mapped rows: the row's
     /// parameters in a grid (its logic-engine settings on a tab of their own), each edit goes
     /// through Row.ModifyParameter after dgvParamFns.ValidateParam, and Save checks the row against the station (overlap, number of
-    /// points) before ProtocolConfigCtrlr saves it. Adding profile rows keeps the dialog open with
+    /// points, and a modified profile row's logic expressions) before ProtocolConfigCtrlr saves it. Adding profile rows keeps the dialog open with
     /// a fresh row for the next entry; a mapped row or a modified row closes it with OK.
     /// </summary>
     public class fclsRowDialog : Form
@@ -159,15 +159,27 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         }
 
         /// <summary>
-        /// Sets one parameter of the row as the grid would, and shows the values it changed.
+        /// Sets one parameter of the row as the grid would, and shows the values it changed. A
+        /// change that the station's channel checks refuse is put back and its message thrown.
         /// </summary>
         public bool ModifyParameter(Parameter param, string newXmlValue)
         {
             if (!dgvParamFns.ValidateParam(row.Elementkey ?? string.Empty, param, newXmlValue))
                 return false;
+            string oldXml = param.XmlInnerText;
             List<Parameter> changedParamList;
             if (!row.ModifyParameter(param, newXmlValue, out changedParamList, UpdateType.MODIFY))
                 return false;
+            try
+            {
+                protocolConfigCtrlr.canModifyChannel(stationKey, row, oldXml);
+            }
+            catch
+            {
+                List<Parameter> restoredParamList;
+                row.ModifyParameter(param, oldXml, out restoredParamList, UpdateType.MODIFY);
+                throw;
+            }
             isFilling = true;
             try
             {
@@ -255,6 +267,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                 if (row.IsNoOfPointsExceedsInMapping(isModify))
                     return false;
                 if (!row.IsValidNpoints(row.offsetValTable, isModify))
+                    return false;
+                if (isModify && !protocolConfigCtrlr.getDeviceController().IsValidInLogicExp(row, true))
                     return false;
                 protocolConfigCtrlr.SaveProfileRow(stationKey, row, isModify);
             }
