@@ -523,6 +523,49 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// A dataset of PMU1 modified in its dialog: IA unticked, an empty VA Scaling refused, then
+        /// VA Scaling 100 and Latitude 12.5; returns the saved dataset's ticked phasors with their
+        /// scaling, its latitude, and the phasor ticks that the dialog lists when opened again.
+        /// </summary>
+        public string[] ModifyPmuDataset(string configFile)
+        {
+            return Run(() =>
+            {
+                C37118MasterStation station;
+                ProtocolConfigCtrlr ctrl;
+                GenericObject device;
+                Form form = OpenPdcMaster(configFile, out station, out ctrl, out device);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsDatasetTab tab = Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsDatasetTab>(form);
+                EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsPMUConfigDialog dialog =
+                    new EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsPMUConfigDialog(ctrl, station, tab, false);
+                dialog.SetChosen("PMU1", true);
+                Click(dialog, "btnOK_Click");
+                C37118MasterDataSet dataset = station.DataSetCollection.DatasetCollection[0];
+                dialog = new EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsPMUConfigDialog(ctrl, station, tab, true, dataset);
+                DataGridView phasors = (DataGridView)dialog.Controls.Find("dgvPhasors", true)[0];
+                phasors.Rows[1].Cells[0].Value = false;
+                phasors.Rows[0].Cells[5].Value = string.Empty;
+                phasors.Rows[0].Cells[5].Value = "100";
+                foreach (DataGridViewRow row in ((DataGridView)dialog.Controls.Find("dgvPMU", true)[0]).Rows)
+                {
+                    if (Convert.ToString(row.Cells[0].Value) == "Latitude")
+                        row.Cells[1].Value = "12.5";
+                }
+                Click(dialog, "btnOK_Click");
+                C37118MasterPMU pmu = dataset.getPMU("PMU1");
+                List<string> saved = pmu.c37PhasorObjList.FindAll(p => p.Status == "1").ConvertAll(p => p.Name + " " + ((Parameter)p.Parameters["SCALE"]).XmlInnerText);
+                dialog = new EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfiguration.C37118.fclsPMUConfigDialog(ctrl, station, tab, true, dataset);
+                List<string> ticks = new List<string>();
+                foreach (DataGridViewRow row in ((DataGridView)dialog.Controls.Find("dgvPhasors", true)[0]).Rows)
+                    ticks.Add(row.Cells[4].Value + " " + row.Cells[0].Value);
+                string[] result = { string.Join(",", saved.ToArray()), ((Parameter)pmu.Parameters["PMULAT"]).XmlInnerText, string.Join(",", ticks.ToArray()) };
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] AddPdcEvent(string configFile)
         {
             return Run(() =>
@@ -1245,7 +1288,9 @@ namespace EasyConnect.Tests
         private static string PdcConfig()
         {
             string config = Path.Combine(Path.GetTempPath(), "protforms-pdc-" + Guid.NewGuid() + ".xml");
-            File.WriteAllText(config, "<PDC_CONFIGURATION><PMU STN=\"PMU1\" IDCODE=\"1\" DATAFORMAT=\"0\"/><PMU STN=\"PMU2\" IDCODE=\"2\" DATAFORMAT=\"0\"/>" +
+            File.WriteAllText(config, "<PDC_CONFIGURATION><PMU STN=\"PMU1\" IDCODE=\"1\" DATAFORMAT=\"0\"><PHASORCHANNELS><CHANNEL NAME=\"VA\" INDEX=\"0\"/>" +
+                "<PARAM INDEX=\"0\" CFACTOR=\"915527\"/><CHANNEL NAME=\"IA\" INDEX=\"1\"/><PARAM INDEX=\"1\" CFACTOR=\"16777316\"/></PHASORCHANNELS><ANALOGCHANNELS>" +
+                "<CHANNEL NAME=\"AN1\" INDEX=\"0\"/><PARAM INDEX=\"0\" CFACTOR=\"1\"/></ANALOGCHANNELS></PMU><PMU STN=\"PMU2\" IDCODE=\"2\" DATAFORMAT=\"0\"/>" +
                 "<GENERAL><DATARATE VALUE=\"25\"/></GENERAL></PDC_CONFIGURATION>");
             return config;
         }
@@ -1257,6 +1302,20 @@ namespace EasyConnect.Tests
             try
             {
                 Assert.Equal(new[] { "OK", "PMU2", "2" }, forms.AddPmuDataset(config));
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
+        public void PmuDatasetModifiedInItsDialogSavesOnlyTickedPhasorsWithTheirEditsAndListsTheUntickedOne()
+        {
+            string config = PdcConfig();
+            try
+            {
+                Assert.Equal(new[] { "VA 100", "12.5", "VA True,IA False", "message: Phasor scale value cannot be empty Please fill the values" }, forms.ModifyPmuDataset(config));
             }
             finally
             {
