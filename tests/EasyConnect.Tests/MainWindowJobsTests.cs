@@ -415,13 +415,14 @@ namespace EasyConnect.Tests
 
 
         /// <summary>A new Modbus profile row reading single indications from coil status.</summary>
-        private static Row NewRow(DeviceController devCtrlr, string stationKey)
+        private static Row NewRow(DeviceController devCtrlr, string stationKey, string start, string points)
         {
             Row row = devCtrlr.CreateNewProfileRow(stationKey, false);
             List<Parameter> changed;
             row.ModifyParameter((Parameter)row.Parameters["OT"], "Single Indications", out changed, UpdateType.MODIFY);
             row.ModifyParameter((Parameter)row.Parameters["FT"], "Read Coil Status", out changed, UpdateType.MODIFY);
-            row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], "1", out changed, UpdateType.MODIFY);
+            row.ModifyParameter((Parameter)row.Parameters["Start"], start, out changed, UpdateType.MODIFY);
+            row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], points, out changed, UpdateType.MODIFY);
             return row;
         }
 
@@ -458,7 +459,7 @@ namespace EasyConnect.Tests
                     // Two rows added on the first profile's view, as its add-points form does.
                     ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode = Node(first.GetChild(ElementType.Profile).Elementkey);
                     for (int i = 0; i < 2; i++)
-                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, NewRow(devCtrlr, first.Elementkey), false);
+                        devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(first.Elementkey, NewRow(devCtrlr, first.Elementkey, (10 * i + 1).ToString(), "1"), false);
                     Click("conMnuStrExportExcel_Click", Node(first.GetChild(ElementType.Profile).Elementkey));
                     foreach (FileInfo f in new DirectoryInfo(Path.GetTempPath()).GetFiles("Book*.xlsx"))
                         if (f.LastWriteTime >= start && (workbook == null || f.LastWriteTime > File.GetLastWriteTime(workbook)))
@@ -485,6 +486,55 @@ namespace EasyConnect.Tests
             });
         }
 
+
+        /// <summary>
+        /// Exports the rows 100/5, 200/3 and 300/2 of a Modbus master station and imports the
+        /// workbook into the same station twice, then a copy with sheet row 3's Start Address
+        /// emptied. Gives whether the station's rows (start, points, alias) stayed the same after
+        /// the imports, and the refusal.
+        /// </summary>
+        public string[] ReimportExcel()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                string protocols = device.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                TreeNode channelNode = fclsConfigurator.Instance().InsertTreeItem(protocols,
+                    cc.AddConverterChilds(protocols, ElementType.Channel, ProtocolList.getProtocol("Modbus_RTU_Master")));
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                Click("conMnuStrAddStation_Click", channelNode);
+                GenericObject station = cc.GetObject(channelNode.Nodes[0].Name);
+                Click("conMnuStrAddProfile_Click", Node(station.Elementkey));
+                string profile = station.GetChild(ElementType.Profile).Elementkey;
+                foreach (string[] p in new[] { new[] { "100", "5" }, new[] { "200", "3" }, new[] { "300", "2" } })
+                    devCtrlr.getProtocolConfigurationCntrlr().SaveProfileRow(station.Elementkey, NewRow(devCtrlr, station.Elementkey, p[0], p[1]), false);
+                Func<string> rows = () => string.Join(",", station.ChildList.OfType<Row>().Where(r => r.ElementType == ElementType.ProfileRow)
+                    .Select(r => ((Parameter)r.Parameters["Start"]).XmlInnerText + "/" + ((Parameter)r.Parameters["NPOINTS"]).XmlInnerText + " " + ((Parameter)r.Parameters["NAME"]).XmlInnerText));
+                string before = rows();
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                cc.ExportToExcel(profile);
+                string workbook = new DirectoryInfo(Path.GetTempPath()).GetFiles("Book*.xlsx").Where(f => f.LastWriteTime >= start)
+                    .OrderBy(f => f.LastWriteTime).Last().FullName, edited = workbook + ".edited.xlsx";
+                cc.ImportExcel(profile, workbook);
+                cc.ImportExcel(profile, workbook);
+                string twice = rows();
+                NPOI.SS.UserModel.IWorkbook book;
+                using (FileStream fs = File.OpenRead(workbook))
+                    book = NPOI.SS.UserModel.WorkbookFactory.Create(fs);
+                book.GetSheetAt(0).GetRow(2).GetCell(3).SetBlank();
+                using (FileStream fs = File.Create(edited))
+                    book.Write(fs);
+                string refused = null;
+                try { cc.ImportExcel(profile, edited); }
+                catch (Exception ex) { refused = ex.Message; }
+                string last = rows();
+                cc.DeleteElement(device.Elementkey);
+                File.Delete(workbook);
+                File.Delete(edited);
+                return new[] { (twice == before).ToString(), refused, (last == before).ToString(), before.Contains("100/5 ").ToString() };
+            });
+        }
 
         /// <summary>
         /// Answers a file dialog (Mono shows it as a form of its own, a DialogForm) with the given path: the
@@ -973,6 +1023,12 @@ namespace EasyConnect.Tests
         {
             // The first station holds its two diagnostic rows and the two added; the two user rows travel.
             Assert.Equal(new[] { "True", "4", "2", "" }, window.ExportAndImportExcel());
+        }
+
+        [Fact]
+        public void StationRowsImportedFromTheirOwnWorkbookReplaceThemAndABadCellIsRefused()
+        {
+            Assert.Equal(new[] { "True", "errorin Row 3 : enteravaluefor Start Address", "True", "True" }, window.ReimportExcel());
         }
 
         [Fact]

@@ -186,9 +186,11 @@ namespace EasyConnect.Configuration.DeviceMgmt
         }
 
         /// <summary>
-        /// Each sheet row becomes a new profile row of the profile's station: the columns are
-        /// matched to the row's parameters by header text and their display text is set as the
-        /// parameter value.
+        /// The sheet is the station's whole point list: each sheet row is filled and checked by the
+        /// row's FillImportingRowValues and the rows against each other by the station. Station
+        /// rows involved in mapping stay and are updated from their matching sheet rows; the other
+        /// user rows, as the export lists them, are replaced by the rest of the sheet. A refused
+        /// sheet leaves the station as it was.
         /// </summary>
         public void ImportExcel(String profileKey, String srcFile)
         {
@@ -197,20 +199,51 @@ namespace EasyConnect.Configuration.DeviceMgmt
             if (!CreateExcelController())
                 return;
             List<Dictionary<string, string>> importedRows = devExcelCtrlr.ImportExcel(profileObj, srcFile);
-            foreach (Dictionary<string, string> rowData in importedRows)
-            {
-                Row row = CreateNewProfileRow(station.Elementkey, false);
-                foreach (Parameter param in new ArrayList(row.Parameters.Values))
+            RowType[] notExported = { RowType.DBFRPOINT, RowType.DISTRBNCEPOINT, RowType.FAILEDCOUNTER, RowType.FAILEDRESPONSECNTR,
+                RowType.FILEINDICATOR, RowType.IOCOUNTER, RowType.SENDREQSTCNTR, RowType.TRANSMITCOUNTER, RowType.DIAGNOSTIC };
+            ArrayList mappedRows = new ArrayList();
+            List<Row> otherRows = new List<Row>();
+            foreach (GenericObject go in station.ChildList)
+                if (go.ElementType == ElementType.ProfileRow && !((Row)go).IsDiagPoint && !((Row)go).IsDRtrigger && Array.IndexOf(notExported, ((Row)go).rowType) < 0)
                 {
-                    string cellText;
-                    if (param.HeaderText != null && rowData.TryGetValue(param.HeaderText, out cellText) && cellText != null)
-                    {
-                        List<Parameter> changedParams;
-                        row.ModifyParameter(param, param.GetXmlValue(cellText), out changedParams, UpdateType.LOAD);
-                    }
+                    if (((Row)go).MappedRows.Count > 0)
+                        mappedRows.Add(go);
+                    else
+                        otherRows.Add((Row)go);
                 }
-                protocolConfigCtrlr.SaveProfileRow(station.Elementkey, row, false);
+            // The rows to be replaced are out of the station while the sheet's names are checked,
+            // so that their names are free again.
+            List<GenericObject> children = new List<GenericObject>(station.ChildList);
+            station.ChildList.RemoveAll(go => otherRows.Contains(go as Row));
+            Dictionary<int, Row> sheetRows = new Dictionary<int, Row>();
+            ArrayList updated;
+            List<Row> left;
+            try
+            {
+                foreach (Dictionary<string, string> rowData in importedRows)
+                {
+                    Row row = CreateNewProfileRow(station.Elementkey, false);
+                    List<string> rowItem = new List<string>(rowData.Values);
+                    if (row.FillImportingRowValues(rowItem, row))
+                        sheetRows.Add(Convert.ToInt32(rowItem[0]), row);
+                }
+                station.IsRowOverlapped(sheetRows);
+                updated = station.UpdateParametersOfSameRow(new List<Row>(sheetRows.Values), mappedRows, out left);
+                if (updated.Count < mappedRows.Count)
+                    throw new Exception(Resource.profilerowsinvolvedinmappingaremissingfromtheworksheet);
             }
+            finally
+            {
+                station.ChildList.Clear();
+                station.ChildList.AddRange(children);
+            }
+            foreach (Row row in updated)
+                protocolConfigCtrlr.SaveProfileRow(station.Elementkey, row, true);
+            foreach (Row row in otherRows)
+                protocolConfigCtrlr.DeleteElement(row.Elementkey);
+            foreach (Row row in left)
+                protocolConfigCtrlr.SaveProfileRow(station.Elementkey, row, false);
+            protocolConfigCtrlr.RefreshProfileRows(station);
         }
         #endregion
 
