@@ -394,6 +394,46 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds an association to a DLMS slave that already has an object: the object gets the
+        /// association's access rights and its access-rights dialog opens.
+        /// </summary>
+        public string[] AddAssociationToStationWithObject()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                fclsObjects data = new fclsObjects(Tab<fclsObjectsTab>(form), ctrl, station, ElementType.Object);
+                SetCell(data, "OBIS", "1.0.1.8.0.255");
+                Click(data, "btnOK_Click");
+                GenericObject obj = station.ChildList.FindLast(c => c.ElementType == ElementType.Object);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation dialog = new EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation(
+                    Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab>(form), ctrl, station, ElementType.Association);
+                SetCell(dialog, "OBIS", "0.0.40.0.2.255");
+                Click(dialog, "btnOK_Click");
+                string perm = "PERM" + ((DLMSSlaveAssociation)dialog.Element).AsociationNo;
+                string opened;
+                try
+                {
+                    new fclsModifyAssociation(ctrl, station, obj).Dispose();
+                    opened = "opens";
+                }
+                catch (Exception ex)
+                {
+                    opened = ex.Message;
+                }
+                string[] result = { dialog.DialogResult.ToString(), obj.Parameters.ContainsKey(perm).ToString(), opened };
+                dialog.Close();
+                data.Close();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                form.Dispose();
+                return result;
+            });
+        }
+
+        /// <summary>
         /// An IEC 61850 client whose SCL file holds one IED with a data set, a report and a GOOSE
         /// control block and a disturbance recorder, opened as the main window opens it.
         /// </summary>
@@ -1228,6 +1268,12 @@ namespace EasyConnect.Tests
         public void AssociationTypedInItsDialogIsAddedBesideTheDefaultOne()
         {
             Assert.Equal(new[] { "OK", "Meter reader", "2" }, forms.AddAssociation());
+        }
+
+        [Fact]
+        public void AssociationAddedToAStationWithAnObjectGivesTheObjectItsAccessRights()
+        {
+            Assert.Equal(new[] { "OK", "True", "opens" }, forms.AddAssociationToStationWithObject());
         }
 
         [Fact]

@@ -30,6 +30,17 @@ namespace EasyConnect.Configuration.ProtocolConfiguration
 
         protected override void HandToOwner()
         {
+            // Every object of the station gets the access rights of the new association, as the
+            // delete path takes them away again.
+            string strAssoc = "PERM" + ((DLMSSlaveAssociation)element).AsociationNo.ToString();
+            foreach (GenericObject objChild in ((Station)parentObj).ChildList)
+            {
+                if (objChild.ElementType == ElementType.Object)
+                {
+                    ((DLMSSlaveObjects)objChild).AddPermForAddedAssociation((DLMSSlaveObjects)objChild, strAssoc);
+                    protocolConfigCtrlr.SaveElement(objChild.Parent, objChild, true);
+                }
+            }
             owner.AddAssociation((DLMSSlaveAssociation)element);
         }
     }
