@@ -255,6 +255,27 @@ namespace EasyConnect.Tests
             });
         }
 
+        public string[] AddRecipientTwice()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "RALBETO_Slave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                fclsTabRecipient tab = new fclsTabRecipient(ctrl, station);
+                fclsAddRecipients first = new fclsAddRecipients(tab, ctrl, station, ElementType.Recipient);
+                SetCell(first, "PHNO", "9876543210");
+                Click(first, "btnOK_Click");
+                fclsAddRecipients second = new fclsAddRecipients(tab, ctrl, station, ElementType.Recipient);
+                SetCell(second, "PHNO", "9876543210");
+                Click(second, "btnOK_Click");
+                string[] result = { first.DialogResult.ToString(), second.DialogResult.ToString(),
+                    station.ChildList.FindAll(c => c is Recipient).Count.ToString() };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
         public string[] AddAddress()
         {
             return Run(() =>
@@ -1210,6 +1231,12 @@ namespace EasyConnect.Tests
         public void RecipientAddedInItsDialogIsSavedUnderTheStation()
         {
             Assert.Equal(new[] { "OK", "Control room", "1" }, forms.AddRecipient());
+        }
+
+        [Fact]
+        public void SecondRecipientWithTheSamePhoneNumberIsRefusedAndTheDialogStaysOpen()
+        {
+            Assert.Equal(new[] { "OK", "None", "1", "message: thisphonenumberisalreadyconfiguredpleaseenteranotherphonenumber" }, forms.AddRecipientTwice());
         }
 
         [Fact]

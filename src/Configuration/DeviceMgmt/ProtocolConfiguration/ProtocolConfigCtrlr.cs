@@ -359,6 +359,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
                 fclsTabSizeLimit frmSzLimitTab = new fclsTabSizeLimit(this, (Station)station);
                 formList.Add(frmSzLimitTab);
+                formList.Add(new fclsTabUserList(this, (Station)station));
 
                 fclsTabForm frmTabForm = new fclsTabForm(formList);
                 return frmTabForm;

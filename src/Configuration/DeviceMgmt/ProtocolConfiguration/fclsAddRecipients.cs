@@ -1,6 +1,7 @@
 using System;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
@@ -23,6 +24,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             this.owner = owner;
             SetElement(protocolConfigCtrlr, station, recipient, true);
+        }
+
+        protected override bool ValidateElement()
+        {
+            return base.ValidateElement() && ((RALBETOSlaveStation)parentObj).CheckForRecipientsExceeds(element);
         }
 
         protected override void HandToOwner()

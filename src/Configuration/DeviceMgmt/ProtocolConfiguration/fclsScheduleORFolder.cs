@@ -1,6 +1,7 @@
 using System;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
@@ -28,6 +29,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         {
             this.owner = owner;
             SetElement(protocolConfigCtrlr, parent, element, true);
+        }
+
+        protected override bool ValidateElement()
+        {
+            return base.ValidateElement() && (!(element is FileTransferServerFolder) || ((FileTransferServerSchedule)parentObj).CheckForSameFolder(element));
         }
 
         protected override void HandToOwner()

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
+using EasyConnect.EasyConnectObjects.Protocols.Serial;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
@@ -137,7 +138,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             foreach (Parameter param in element.Parameters.Values)
                 oldParams.Add(param.Key, new Parameter(param));
 
-            fclsElementDialog dialog = new fclsElementDialog(protocolConfigCtrlr, element.Parent, element, true, null);
+            fclsElementDialog dialog = element is Task
+                ? new fclsTaskDialog(protocolConfigCtrlr, station, element.Parent, element, true, null)
+                : new fclsElementDialog(protocolConfigCtrlr, element.Parent, element, true, null);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 RefreshRow(gridRow);
@@ -198,7 +201,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                 }
                 Schedule schedule = (Schedule)dgvSchedule.SelectedRows[0].Tag;
                 GenericObject task = ObjectController.Instance().CreateTask(schedule, station.ProtocolType, schedule.GetNextTaskNo());
-                new fclsElementDialog(protocolConfigCtrlr, schedule, task, false, delegate (GenericObject o) { AddTask((Task)o); }).ShowDialog();
+                new fclsTaskDialog(protocolConfigCtrlr, station, schedule, task, false, delegate (GenericObject o) { AddTask((Task)o); }).ShowDialog();
             }
             catch (Exception ex)
             {
@@ -305,6 +308,27 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
             this.ClientSize = new Size(600, 400);
             this.Name = "fclsTabScheduledTask";
             this.Text = Resource.schedule;
+        }
+    }
+
+    /// <summary>
+    /// Adds or modifies a task of a file-transfer client schedule: OK refuses a task like another
+    /// of its schedule and a second DataPush task in the device.
+    /// </summary>
+    public class fclsTaskDialog : fclsElementDialog
+    {
+        private Station station;
+
+        public fclsTaskDialog(ProtocolConfigCtrlr protocolConfigCtrlr, Station station, GenericObject schedule, GenericObject task, bool isModify, Action<GenericObject> handToOwner)
+            : base(protocolConfigCtrlr, schedule, task, isModify, handToOwner)
+        {
+            this.station = station;
+        }
+
+        protected override bool ValidateElement()
+        {
+            return base.ValidateElement() && ((FileTransferClientSchedule)parentObj).CheckForSameTask(element) &&
+                ((FileTransferClientStation)station).checkForDataPushTask(element);
         }
     }
 }
