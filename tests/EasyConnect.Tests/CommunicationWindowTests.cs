@@ -500,6 +500,39 @@ namespace EasyConnect.Tests
             Assert.True(device.TimeZone[16] == 47, shown);
         }
 
+        /// <summary>
+        /// The time zone form's Get Settings: the device's time, date and zone (a Windows zone id, found in
+        /// the TZDIR stand-in), and its time in the local zone picked in the grid.
+        /// </summary>
+        [Fact]
+        public void GetSettingsShowsTheDevicesTimeAndZoneInThePickedLocalZone()
+        {
+            device.Model = "SYNC221";
+            device.Clock = new DateTime(2023, 1, 14, 12, 0, 0);
+            device.TimeZone[16] = 60;
+            string[] shown = (window.RunJob(() => OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+            {
+                Field<Control>(form, "ipConnect").Text = "127.0.0.1";
+                Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("SYNC221");
+                string boxes = string.Join(" / ", Click(form, "btnGetSettings_Click"));
+                // The Local TimeZone cell is edited as a user picks a zone: UTC+05:45.
+                DataGridView grid = Field<DataGridView>(form, "dgvGetSettings");
+                grid.CurrentCell = grid.Rows[3].Cells[1];
+                grid.BeginEdit(true);
+                ComboBox zones = grid.EditingControl as ComboBox;
+                if (zones != null)
+                {
+                    zones.SelectedItem = TimeZoneInfo.FindSystemTimeZoneById("Asia/Kathmandu").ToString();
+                    form.GetType().GetMethod("dgvComboBox_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { zones, EventArgs.Empty });
+                }
+                return string.Join("\n", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).Concat(new[] { boxes }));
+            }))).Split('\n');
+
+            Assert.True(shown.Length == 6, string.Join(" | ", shown));
+            Assert.Equal(new[] { "12:00 :00 : 000", "14 / 01 / 2023", "(GMT+09:00)Osaka, Sapporo, Tokyo" }, shown.Take(3));
+            Assert.StartsWith("08:45:00,", shown[4]);
+        }
+
         /// <summary>The time zone form's Time tab: a manual date and time set on the gateway stand-in.</summary>
         [Fact]
         public void ManualTimeOfThePickerIsSetOnTheDevice()

@@ -350,7 +350,12 @@ namespace EasyConnect.Communication.DCCP
                 c.Selected = false;
             }
 
-            // Row 3 is the only editable cell. Both columns are ReadOnly in the designer.
+            // Row 3 is the only editable cell. Both columns are ReadOnly in the designer; Mono keeps
+            // a cell of a read-only column read-only, so the column is opened and its other cells
+            // closed, as Windows does when the cell is opened.
+            dgvGetSettings.Columns[1].ReadOnly = false;
+            foreach (DataGridViewRow row in dgvGetSettings.Rows)
+                row.Cells[1].ReadOnly = true;
             dgvGetSettings.Rows[3].Cells[1].ReadOnly = false;
         }
 
@@ -1464,7 +1469,7 @@ namespace EasyConnect.Communication.DCCP
 
                     // Maps the device zone index to a Windows zone Id. Indexes with no case (6,
                     // 21, 30, 73) leave the string empty, and FindSystemTimeZoneById then throws.
-                    // Indexes 16 and 20 share an Id, as do 24 and 25.
+                    // Indexes 16 and 20 share an Id, as do 5 and 7, and 24 and 25.
                     string timeZone_index = string.Empty;
                     switch (timeZone.timezone_index)
                     {
@@ -1489,7 +1494,7 @@ namespace EasyConnect.Communication.DCCP
                             break;
 
                         case 5:
-                            timeZone_index = "U.S. Mountain Standard Time";
+                            timeZone_index = "US Mountain Standard Time";
                             break;
 
                         case 7:
