@@ -2,13 +2,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.EventsAndAlarms;
 
 namespace EasyConnect.Configuration
 {
     /// <summary>
     /// Renames a channel, station, input, output, server or client: the new display name goes to
-    /// the object, the device XML and the tree node. Given a name, it renames at once without
-    /// showing the dialog.
+    /// the object, the device XML, the tree node and the device's data logging. Given a name, it
+    /// renames at once without showing the dialog.
     /// </summary>
     public class fclsRename : Form
     {
@@ -81,8 +82,10 @@ namespace EasyConnect.Configuration
         private void Rename(string name)
         {
             GenericObject genObj = configCtrl.GetObject(node.Name);
+            string oldName = genObj.displayName;
             genObj.displayName = name;
             configCtrl.RenameNode(genObj);
+            EventAndAlarmDB.updateDatalogConfigDB(oldName, name, genObj.ElementType, genObj.Elementkey);
             node.Text = name;
         }
     }

@@ -1010,6 +1010,30 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void RenamedStationTakesItsDataLoggingAlong()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                TreeItem channel = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                string station = cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol).key;
+                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+                cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+                var db = (EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
+                var point = new EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAlarmConstants.DataLoggingStruct { gpID = 7, node = cc.GetObject(station).displayName, channel = channel.text, tagname = "Breaker" };
+                db.insertAllDataPoints(new List<EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAlarmConstants.DataLoggingStruct> { point }, "DataLogConfig");
+                new fclsRename(cc, new TreeNode { Name = station }, "BayNode");
+                string[] result = { Convert.ToString(db.selectRecord(7)["nodAliasName"]) };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "BayNode" }, shown);
+        }
+
+        [Fact]
         public void PointRowOfTheMrtuViewOpensItsPopUp()
         {
             Assert.Equal(new[] { "DI-IO Channel-1", "18", "window enabled" }, window.RtuPopUp());

@@ -381,6 +381,41 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "North" }, shown);
         }
 
+        [Fact]
+        public void EventLoggingOfADigitalInputUnlocksItsStationAndStoresTheChosenOne()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+                string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+                TreeItem channel = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                StartProfileLoggingJobs.AddPoints(cc.AddConverterChilds(channel.key, ElementType.MasterStation, protocol).key, protocol);
+                GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+                Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+                DataGridView settings = (DataGridView)page.Controls.Find("dgvSettings", true)[0];
+                settings.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == "EventDataLogging").Cells[1].Value = "Enable";
+                DataGridView points = (DataGridView)page.Controls.Find("dgvDataLogging", true)[0];
+                DataGridViewRow row = points.Rows.Cast<DataGridViewRow>().First(r => ((EasyConnect.EasyConnectObjects.EventsAndAlarms.DataLoggngRow)r.Tag).basicType == BasicTypes.DIGITAL_INPUT);
+                var point = (EasyConnect.EasyConnectObjects.EventsAndAlarms.DataLoggngRow)row.Tag;
+                DataGridViewComboBoxCell station = (DataGridViewComboBoxCell)row.Cells["stationDesc"];
+                bool lockedWithoutLogging = station.ReadOnly;
+                row.Cells["dataLoging"].Value = "Event Data Logging";
+                station = (DataGridViewComboBoxCell)row.Cells["stationDesc"];
+                string[] offered = station.Items.Cast<string>().Where(i => i != string.Empty).ToArray();
+                station.Value = offered[0];
+                var db = (EasyConnect.EasyConnectObjects.EventsAndAlarms.EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB);
+                string[] result = { lockedWithoutLogging + "," + station.ReadOnly, string.Join(",", offered), string.Join(",", point.getStationList()),
+                    offered[0], Convert.ToString(db.selectRecord(point.pointNum)["stationDesc"]) };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal("True,False", shown[0]);
+            Assert.Equal(shown[2], shown[1]);
+            Assert.Equal(shown[3], shown[4]);
+        }
+
         private static GenericObject Descendant(GenericObject parent, ElementType type)
         {
             foreach (GenericObject child in parent.ChildList)

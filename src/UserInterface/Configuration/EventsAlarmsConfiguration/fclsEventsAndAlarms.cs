@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
@@ -18,12 +19,12 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
 {
     /// <summary>
     /// The events and alarms page of a device. Data Logging: the device's points (the tags of the
-    /// profile rows of its master stations) as DataLoggngRows, whose logging and description are
-    /// edited here and stored in the device's event and alarm database (DataLogConfig). Settings:
-    /// the EventsAndAlarmsSettings grid, stored in its DeviceInfo and NodeInfo tables. Both are read
-    /// back from that database each time the page opens. One page is kept per device; it gives
-    /// the events and alarms element its settings and database children the first time it is
-    /// opened for it.
+    /// profile rows of its master stations) as DataLoggngRows, whose logging, description, station,
+    /// bay, alarms and multiplication factor are edited here and stored in the device's event and
+    /// alarm database (DataLogConfig). Settings: the EventsAndAlarmsSettings grid, stored in its
+    /// DeviceInfo and NodeInfo tables. Both are read back from that database each time the page
+    /// opens. One page is kept per device; it gives the events and alarms element its settings and
+    /// database children the first time it is opened for it.
     /// </summary>
     public class fclsEventsAndAlarms : Form
     {
@@ -38,6 +39,19 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         private DataGridView dgvDataLogging;
         private DataGridView dgvSettings;
         private bool isFilling;
+
+        // The point's cells after its logging and description: the parameter key and the caption.
+        // The alarm values and the multiplication factor are typed in, the others are chosen.
+        private static readonly string[,] pointColumns = {
+            { EventAndAlarmDB.stationDesc, EventAlarmConstants.colStatnDesc }, { EventAndAlarmDB.bayDesc, EventAlarmConstants.colBayDesc },
+            { EventAndAlarmDB.digAlm, EventAlarmConstants.colDigAlarm }, { EventAndAlarmDB.digOnStatDesc, EventAlarmConstants.colDigOnStatDesc },
+            { EventAndAlarmDB.digOffStatDesc, EventAlarmConstants.colDigOffStatDesc }, { EventAndAlarmDB.digInterStatDesc, EventAlarmConstants.colDigInterStatDesc },
+            { EventAndAlarmDB.digFaultStatDesc, EventAlarmConstants.colDigFaultStatDesc }, { EventAndAlarmDB.anlgAlm, EventAlarmConstants.colAnlgAlm },
+            { EventAndAlarmDB.anlgHHVal, EventAlarmConstants.colAnlgHHval }, { EventAndAlarmDB.anlgHHStatDesc, EventAlarmConstants.colAnlgHHStatDesc },
+            { EventAndAlarmDB.anlgLLVal, EventAlarmConstants.colAnlgLLval }, { EventAndAlarmDB.anlgLLStatDesc, EventAlarmConstants.colAnlgLLStatDesc },
+            { EventAndAlarmDB.anlgHVal, EventAlarmConstants.colAnlgHval }, { EventAndAlarmDB.anlgHStatDesc, EventAlarmConstants.colAnlgHStatDesc },
+            { EventAndAlarmDB.anlgLVal, EventAlarmConstants.colAnlgLval }, { EventAndAlarmDB.anlgLStatDesc, EventAlarmConstants.colAnlgLStatDesc },
+            { EventAndAlarmDB.mfactor, EventAlarmConstants.colMFACTOR } };
 
         public static fclsEventsAndAlarms Instance(string devID, ConfigurationController configCtrl, string elementKey, bool isUpload)
         {
@@ -89,13 +103,23 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
             this.dgvDataLogging.AllowUserToAddRows = false;
             this.dgvDataLogging.AllowUserToDeleteRows = false;
             this.dgvDataLogging.RowHeadersVisible = false;
-            this.dgvDataLogging.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvDataLogging.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvDataLogging.Columns.Add(EventAndAlarmDB.chAliasName, EventAlarmConstants.colChannel);
             this.dgvDataLogging.Columns.Add(EventAndAlarmDB.nodAliasName, EventAlarmConstants.colNode);
             this.dgvDataLogging.Columns.Add(EventAndAlarmDB.tagName, EventAlarmConstants.colTagname);
             this.dgvDataLogging.Columns.Add(EventAndAlarmDB.gpID, EventAlarmConstants.colGpID);
             this.dgvDataLogging.Columns.Add(new DataGridViewComboBoxColumn { Name = EventAndAlarmDB.dataLoging, HeaderText = EventAlarmConstants.colDatalogging });
             this.dgvDataLogging.Columns.Add(EventAndAlarmDB.Disc, EventAlarmConstants.colDesc);
+            for (int i = 0; i < pointColumns.GetLength(0); i++)
+            {
+                string key = pointColumns[i, 0];
+                if (key.EndsWith("Val") || key == EventAndAlarmDB.mfactor)
+                    this.dgvDataLogging.Columns.Add(key, pointColumns[i, 1]);
+                else
+                    this.dgvDataLogging.Columns.Add(new DataGridViewComboBoxColumn { Name = key, HeaderText = pointColumns[i, 1] });
+            }
+            foreach (DataGridViewColumn column in this.dgvDataLogging.Columns)
+                column.MinimumWidth = 120;
             for (int i = 0; i < 4; i++)
                 this.dgvDataLogging.Columns[i].ReadOnly = true;
             this.dgvDataLogging.CellValueChanged += dgvDataLogging_CellValueChanged;
@@ -128,7 +152,10 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
             DataGridViewRow row = dgvDataLogging.CurrentRow;
             Station station = row == null ? null : devCtrlr.GetStation(((DataLoggngRow)row.Tag).logData.node);
             if (station != null)
+            {
                 new ListSelectionDlg(listName, listName, station, devCtrlr.DevID).ShowDialog();
+                displayPoints();
+            }
         }
 
         /// <summary>
@@ -152,18 +179,42 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
             dgvDataLogging.Rows.Clear();
             foreach (DataLoggngRow point in getDataLoggingRows())
             {
-                Parameter logging = (Parameter)point.Parameters["dataLoging"];
-                int index = dgvDataLogging.Rows.Add(point.logData.channel, point.logData.node, point.logData.tagname, point.pointNum, null, ((Parameter)point.Parameters["Disc"]).CellValue);
-                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)dgvDataLogging.Rows[index].Cells[EventAndAlarmDB.dataLoging];
-                cell.Items.Add(string.Empty);
-                foreach (ComboBoxRange range in logging.DisplayList)
-                    cell.Items.Add(range.displayText);
-                if (!cell.Items.Contains(logging.CellValue ?? string.Empty))
-                    cell.Items.Add(logging.CellValue);
-                cell.Value = logging.CellValue ?? string.Empty;
-                dgvDataLogging.Rows[index].Tag = point;
+                DataGridViewRow row = dgvDataLogging.Rows[dgvDataLogging.Rows.Add()];
+                row.Tag = point;
+                foreach (DataGridViewColumn column in dgvDataLogging.Columns)
+                    showCell(row, column);
             }
             isFilling = false;
+        }
+
+        /// <summary>
+        /// Shows the point's parameter of the column's key: its value, the choices of a combo cell
+        /// (the station's configured stations or bays, the configured event states, or the
+        /// parameter's list) and, past the first four columns, read-only when the point has no such
+        /// parameter or it is not enabled.
+        /// </summary>
+        private static void showCell(DataGridViewRow row, DataGridViewColumn column)
+        {
+            DataLoggngRow point = (DataLoggngRow)row.Tag;
+            Parameter param = (Parameter)point.Parameters[column.Name];
+            string value = param == null ? string.Empty : param.CellValue ?? string.Empty;
+            DataGridViewCell cell = row.Cells[column.Index];
+            DataGridViewComboBoxCell combo = cell as DataGridViewComboBoxCell;
+            if (combo != null)
+            {
+                IEnumerable<string> items = column.Name == EventAndAlarmDB.stationDesc ? point.getStationList() : column.Name == EventAndAlarmDB.bayDesc ? point.getBayList()
+                    : column.Name.EndsWith("StatDesc") ? point.getEventStates() : param == null ? null : param.DisplayList.Cast<ComboBoxRange>().Select(r => r.displayText);
+                combo.Items.Clear();
+                combo.Items.Add(string.Empty);
+                combo.Items.AddRange((items ?? new string[0]).Where(i => i != string.Empty).Distinct().ToArray());
+                if (!combo.Items.Contains(value))
+                    combo.Items.Add(value);
+            }
+            cell.Value = value;
+            if (column.Index < 4)
+                return;
+            cell.ReadOnly = param == null || !param.IsCellEnabled;
+            cell.Style.BackColor = cell.ReadOnly ? Color.LightGray : SystemColors.Window;
         }
 
         /// <summary>
@@ -192,19 +243,34 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
                     {
                         int gpID = row.RowNumber + i;
                         DataLoggngRow point = eventsAndAlarms.ChildList.OfType<DataLoggngRow>().FirstOrDefault(p => p.pointNum == gpID);
-                        if (point == null)
-                        {
-                            EventAlarmConstants.DataLoggingStruct logData = getStoredPoint(gpID);
-                            logData.chID = ((Channel)stn.Parent).ChannelNo;
-                            logData.channel = stn.Parent.displayName;
-                            logData.node = stn.displayName;
-                            logData.tagname = tags[i];
-                            logData.gpID = gpID;
+                        bool isNew = point == null;
+                        EventAlarmConstants.DataLoggingStruct logData = isNew ? getStoredPoint(gpID) : point.logData;
+                        logData.chID = ((Channel)stn.Parent).ChannelNo;
+                        logData.channel = stn.Parent.displayName;
+                        logData.node = stn.displayName;
+                        logData.tagname = tags[i];
+                        logData.gpID = gpID;
+                        if (isNew)
                             point = new DataLoggngRow(eventsAndAlarms, logData, row.BasicType, logData.resourceType, logData.startUpVal,
                                 isInstant, isHistoric, isEvent, devCtrlr, new List<string>(), null, null);
-                            if (point.isDataConfigured())
-                                eventAlarmDB.addtoConfiguredRows(point);
+                        // A new point takes its stored values, a shown one the names of its channel,
+                        // station and tag again, through the point's rules; the logging first, since
+                        // it locks or unlocks the cells of the alarms that follow it.
+                        Hashtable values = (isNew ? logData.ParamValues : null) ?? new Hashtable();
+                        values[EventAlarmConstants.chID] = logData.chID.ToString();
+                        values[EventAlarmConstants.chAliasName] = logData.channel;
+                        values[EventAlarmConstants.nodAliasName] = logData.node;
+                        values[EventAlarmConstants.tagName] = logData.tagname;
+                        if (values.ContainsKey(EventAlarmConstants.dataLoging))
+                        {
+                            logData.ParamValues = new Hashtable { { EventAlarmConstants.dataLoging, values[EventAlarmConstants.dataLoging] } };
+                            point.updatelogData(logData);
+                            values.Remove(EventAlarmConstants.dataLoging);
                         }
+                        logData.ParamValues = values;
+                        point.updatelogData(logData);
+                        if (isNew && point.isDataConfigured())
+                            eventAlarmDB.addtoConfiguredRows(point);
                         points.Add(point);
                     }
                 }
@@ -213,7 +279,8 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         }
 
         /// <summary>
-        /// The point's DataLogConfig row as a DataLoggingStruct, or one that logs nothing.
+        /// The point's DataLogConfig row as a DataLoggingStruct whose ParamValues hold the row, or
+        /// one that logs nothing.
         /// </summary>
         private EventAlarmConstants.DataLoggingStruct getStoredPoint(int gpID)
         {
@@ -235,22 +302,30 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
                 values[EventAlarmConstants.startUp] = values["STARTUP"];
             }
             EventAlarmConstants.DataLoggingStruct logData = new EventAlarmConstants.DataLoggingStruct(values);
-            logData.ParamValues = null;
+            if (stored == null)
+                logData.ParamValues = null;
             return logData;
         }
 
         /// <summary>
-        /// A point's logging or description edited: the row takes it, and the device's database
-        /// keeps the point while it is configured.
+        /// A point's cell edited: the row takes it, its cells that this locks, unlocks or changes are
+        /// shown again, and the device's database keeps the point while it is configured.
         /// </summary>
         private void dgvDataLogging_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (isFilling || e.RowIndex < 0 || e.ColumnIndex < 4)
                 return;
-            DataLoggngRow point = (DataLoggngRow)dgvDataLogging.Rows[e.RowIndex].Tag;
-            Parameter param = (Parameter)point.Parameters[e.ColumnIndex == 4 ? "dataLoging" : "Disc"];
+            DataGridViewRow row = dgvDataLogging.Rows[e.RowIndex];
+            DataLoggngRow point = (DataLoggngRow)row.Tag;
+            Parameter param = (Parameter)point.Parameters[dgvDataLogging.Columns[e.ColumnIndex].Name];
+            if (param == null)
+                return;
             List<Parameter> changed;
-            point.ModifyParameter(param, param.GetXmlValue(Convert.ToString(dgvDataLogging.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)), out changed, UpdateType.MODIFY);
+            point.ModifyParameter(param, param.GetXmlValue(Convert.ToString(row.Cells[e.ColumnIndex].Value)), out changed, UpdateType.MODIFY);
+            isFilling = true;
+            foreach (Parameter p in changed.Where(p => dgvDataLogging.Columns.Contains(p.Key)))
+                showCell(row, dgvDataLogging.Columns[p.Key]);
+            isFilling = false;
             Hashtable values = new Hashtable();
             foreach (Parameter p in point.Parameters.Values)
                 values[p.Key] = p.XmlInnerText;
