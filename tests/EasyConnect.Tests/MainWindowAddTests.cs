@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Reflection;
 using EasyConnect.Configuration;
+using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Converters;
+using EasyConnect.EasyConnectObjects.MeterAPIObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig;
 using Stubs.Device;
@@ -126,10 +129,47 @@ namespace EasyConnect.Tests
                 }
             });
         }
+
+        /// <summary>
+        /// Clicks DLMS API, then DLMS TUNNEL on a new SYNC941's Application Settings page. The
+        /// result: the page's protocols, the selected node's parent and the channel's catalogue
+        /// objects after the first click, the message of each click, the channels of the node.
+        /// </summary>
+        public string[] AddMeterChannelsOnApplicationSettings()
+        {
+            return Run(() => MeterCatalogueJobs.FromTheProgramStart(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject conv = AddDevice(ConverterList.SYNC941);
+                string app = conv.GetChild(ElementType.APPSettings).Elementkey;
+                DataGridView protocols = (DataGridView)fclsApplicationSettings.Instance(app).Controls.Find("dgvProtocols", true)[0];
+                Func<int, string> click = row =>
+                {
+                    string shown;
+                    DevicesTests.AnswerMessageBox(() => { typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(protocols, new object[] { new DataGridViewCellEventArgs(0, row) }); return true; }, out shown);
+                    return shown ?? "";
+                };
+                string first = click(0);
+                TreeNode selected = ((TreeView)fclsConfigurator.Instance().Controls.Find("MainTree", true)[0]).SelectedNode;
+                DLMSApi api = cc.GetObject(selected.Name) as DLMSApi;
+                string[] result = { string.Join(",", protocols.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)), (selected.Parent.Name == app).ToString(),
+                    api == null ? "not a DLMS API channel" : string.Join(",", api.htObjects.Keys.Take(2)), first, click(1), string.Join(",", cc.GetObject(app).ChildList.Select(c => c.ProtocolType)) };
+                cc.DeleteElement(conv.Elementkey);
+                return result;
+            }));
+        }
     }
 
     public partial class MainWindowMenuTests
     {
+        [Fact]
+        public void ApplicationSettingsPageAddsOneMeterChannel()
+        {
+            string[] shown = window.AddMeterChannelsOnApplicationSettings();
+            Assert.Equal(new[] { "DLMS API,DLMS TUNNEL", "True", "Clock,Meter Serial Number", "", "DLMS_API" }, shown.Take(4).Concat(shown.Skip(5)));
+            Assert.StartsWith("Channel: You can configure only 1 channels", shown[4]);
+        }
+
         [Fact]
         public void Sync1811IsAddedThroughItsSelectorWithItsTreeNodes()
         {

@@ -1133,7 +1133,7 @@ namespace EasyConnect.Communication.MeterAPI
 				/* Generating the output Files Obis.c , meterDataDefs.c , comParams.c and commMap.c
 				 * Directly writes to respected ".c" files
 				 */
-				MC_C_Handler handler = new MC_C_Handler(nodeObjList, associationList,path);
+				MC_C_Handler handler = new MC_C_Handler(nodeObjList, associationList, Application.StartupPath + @"\win32");
 				// The compile commands run only when the C files were generated. The firmware move
 				// below happens in either case.
 				bool retVal = handler.generateFiles();

@@ -1,16 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using EasyConnect.Communication.MeterAPI;
 using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
 using EasyConnect.EasyConnectObjects;
+using EasyConnect.EasyConnectObjects.MeterAPIObjects;
 using EasyConnect.GlobalData;
 
 namespace EasyConnect.Configuration.DeviceMgmt
 {
     /// <summary>
     /// Writes the firmware of an API or tunnel image into the device through the chip programmer:
-    /// the firmware folder is checked (firmware.bin and bootloader.bin and their sizes), then the
+    /// given a data profile and no firmware file, the firmware is first made from the profile's
+    /// objects and its channel's associations (MC_UI_Controller.generateFile); the firmware folder is checked (firmware.bin and bootloader.bin and their sizes), then the
     /// programmer chosen here is run with the arguments given and its output is shown.
     /// </summary>
     public class flcsFlashBurner : Form
@@ -92,6 +96,24 @@ namespace EasyConnect.Configuration.DeviceMgmt
 
         private void btnBurn_Click(object sender, EventArgs e)
         {
+            if (!useFirmwareFile && source is DataProfile)
+            {
+                DataProfile profile = (DataProfile)source;
+                MC_UI_Controller uiCtlr = MC_UI_Controller.Instance();
+                uiCtlr.nodeObjList.Clear();
+                foreach (KeyValuePair<string, List<MeterObject>> node in profile.nodeList)
+                    uiCtlr.nodeObjList.Add(node.Key, new List<GenericObject>(node.Value));
+                uiCtlr.associationList = ((DLMSApi)profile.Parent).associationList;
+                try
+                {
+                    uiCtlr.generateFile(firmwarePath);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
             if (!dataHandler.validateValues(firmwarePath))
                 return;
             try
