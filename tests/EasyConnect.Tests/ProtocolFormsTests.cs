@@ -884,6 +884,42 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds two objects and an association to a DLMS slave through their dialogs, then changes
+        /// the first object's description in its modify dialog.
+        /// </summary>
+        public string[] ModifyObjectBesideAddedOnes()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                foreach (string obis in new[] { "1.0.1.8.0.255", "1.0.2.8.0.255" })
+                {
+                    fclsObjects data = new fclsObjects(Tab<fclsObjectsTab>(form), ctrl, station, ElementType.Object);
+                    SetCell(data, "OBIS", obis);
+                    Click(data, "btnOK_Click");
+                    data.Close();
+                }
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation dialog = new EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation(
+                    Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab>(form), ctrl, station, ElementType.Association);
+                SetCell(dialog, "OBIS", "0.0.40.0.2.255");
+                Click(dialog, "btnOK_Click");
+                dialog.Close();
+                GenericObject obj = station.ChildList.Find(c => c.ElementType == ElementType.Object);
+                fclsModifyAssociation modify = new fclsModifyAssociation(ctrl, station, obj);
+                Type(modify, "DESC", "Import energy", "dgvAssociationGeneral", true);
+                Click(modify, "btnOK_Click");
+                string[] result = { modify.DialogResult.ToString(), ((Parameter)obj.Parameters["DESC"]).XmlInnerText };
+                modify.Close();
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
         /// Adds a data object and a profile generic object to a DLMS slave in its objects tab, and
         /// captures the data object's first attribute in the profile.
         /// </summary>
@@ -1376,6 +1412,12 @@ namespace EasyConnect.Tests
         public void AssociationAddedToAStationWithAnObjectGivesTheObjectItsAccessRights()
         {
             Assert.Equal(new[] { "OK", "True", "opens" }, forms.AddAssociationToStationWithObject());
+        }
+
+        [Fact]
+        public void ObjectBesideAddedObjectsAndAssociationIsModified()
+        {
+            Assert.Equal(new[] { "OK", "Import energy" }, forms.ModifyObjectBesideAddedOnes());
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
@@ -25,6 +26,16 @@ namespace EasyConnect.Configuration.ProtocolConfiguration
                     noOfAssociations++;
             }
             GenericObject association = ObjectController.Instance().CreateAssociation(station.ProtocolType, station.GetNextAssociationNo(), noOfAssociations);
+            // The station's next short name that no object or association holds, and the
+            // association type of association 1.
+            DLMSSlaveStation dlmsStation = (DLMSSlaveStation)station;
+            while (dlmsStation.getshortNameList().Contains(dlmsStation.shortNameCounter))
+                dlmsStation.shortNameCounter++;
+            ((Parameter)association.Parameters["SNAME"]).CellValue = ((Parameter)association.Parameters["SNAME"]).XmlInnerText = (dlmsStation.shortNameCounter++).ToString();
+            ((Parameter)association.Parameters["ASNTYPE"]).CellValue = "LN";
+            ((Parameter)association.Parameters["ASNTYPE"]).XmlInnerText = "1";
+            ((Parameter)association.Parameters["APCON"]).CellValue = "LN_NO_CIPHERING";
+            ((Parameter)association.Parameters["APCON"]).XmlInnerText = "1";
             SetElement(protocolConfigCtrlr, station, association, false);
         }
 
@@ -41,6 +52,9 @@ namespace EasyConnect.Configuration.ProtocolConfiguration
                     protocolConfigCtrlr.SaveElement(objChild.Parent, objChild, true);
                 }
             }
+            // The station's association count is written back, as the delete path does.
+            List<Parameter> affectedParameters;
+            protocolConfigCtrlr.ModifyParameter(parentObj.Elementkey, (Parameter)parentObj.Parameters["NASCN"], ((DLMSSlaveStation)parentObj).noOfAssociations.ToString(), out affectedParameters, UpdateType.MODIFY);
             owner.AddAssociation((DLMSSlaveAssociation)element);
         }
     }

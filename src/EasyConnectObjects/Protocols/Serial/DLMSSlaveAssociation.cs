@@ -89,8 +89,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             /********************************Association Type*********************************/
 
             objParameter = new Parameter();
-            // The cell is disabled, so the type is set in code (see the association 1 defaults
-            // below) rather than by the user. The stored values are "1" for LN and "2" for SN.
+            // The cell is disabled, so the type is set in code (the association 1 defaults below,
+            // and the add dialog for a new association) rather than by the user. The stored
+            // values are "1" for LN and "2" for SN.
             objParameter.Key = "ASNTYPE";
             objParameter.CellValue = string.Empty;
             objParameter.DisplayControl = GlobalData.GridViewControlType.COMBOBOX;
@@ -201,8 +202,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             objParameter.DisplayControl = GlobalData.GridViewControlType.COMBOBOX;
             objParameter.DisplayList.Add(new GlobalData.ComboBoxRange("LN_NO_CIPHERING", "1"));
             objParameter.DisplayList.Add(new GlobalData.ComboBoxRange("SN_NO_CIPHERING", "2"));
-            // Like the association type, the application context is disabled and is filled in only
-            // by the association 1 defaults.
+            // Like the association type, the application context is disabled and is filled in by
+            // the association 1 defaults and the add dialog.
             objParameter.IsCellEnabled = false;
             objParameter.IsHeading = false;
             objParameter.HeaderText = "Application Context";

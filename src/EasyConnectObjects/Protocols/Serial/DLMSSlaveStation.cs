@@ -285,8 +285,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
             //----------------Number of Associations Configured----------------
             param = new Parameter();
-            // Shown as 1 and cannot be edited; the public field noOfAssociations is separate from
-            // this value.
+            // Starts at 1 and cannot be edited; the association tab writes noOfAssociations into it
+            // when an association is added or deleted.
             param.Key = "NASCN";
             param.CellValue = "1";
             param.DisplayControl = GridViewControlType.TEXTBOX;
