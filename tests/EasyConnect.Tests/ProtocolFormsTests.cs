@@ -1035,6 +1035,59 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Maps an IEC 104 master's profile row to an IEC 104 slave, changes the profile row's
+        /// number of points and the mapped row's address and class mask in their modify dialogs,
+        /// saves the project and opens it again; gives the rows' values as they were opened.
+        /// </summary>
+        public string[] ModifyRowsAndReopen()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station slave = AddStation(device, "IEC_104_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "1000");
+                // The master's first row is its communication diagnostic point.
+                Row profileRow = (Row)master.ChildList.Find(r => r is Row && ((Parameter)r.Parameters["ADDRESS"]).XmlInnerText == "1000");
+                fclsMapRow map = new fclsMapRow(ctrl, profileRow, slave, true, true);
+                SetCell(map, "ADDRESS", "1000");
+                SetCell(map, "NPOINTS", "1");
+                SetCell(map, "CMASK", "1");
+                foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
+                {
+                    Parameter param = (Parameter)gridRow.Tag;
+                    if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
+                        SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
+                }
+                Click(map, "btnSave_Click");
+                // A dialog that refuses the change is closed: the test fails instead of hanging.
+                Timer answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "NPOINTS", "2"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
+                ctrl.ModifyRow(profileRow, true);
+                answer.Stop();
+                answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "ADDRESS", "1500"); SetCell(dialog, "CMASK", "2"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
+                ctrl.ModifyRow((Row)slave.GetChild(ElementType.MappedRow), false);
+                answer.Stop();
+                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                List<string> result = new List<string>();
+                foreach (GenericObject opened in cc.GetAllDevices())
+                {
+                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                        foreach (GenericObject station in channel.ChildList)
+                            foreach (GenericObject row in station.ChildList)
+                                if (row.ElementType == ElementType.MappedRow || row is Row && ((Parameter)row.Parameters["ADDRESS"]).XmlInnerText == "1000")
+                                    foreach (string key in row.ElementType == ElementType.MappedRow ? new[] { "ADDRESS", "CMASK" } : new[] { "NPOINTS" })
+                                        result.Add(key + " " + ((Parameter)row.Parameters[key]).XmlInnerText);
+                    cc.DeleteElement(opened.Elementkey);
+                }
+                return result.ToArray();
+            });
+        }
+
+        /// <summary>
         /// Picks the PMU of a PDC master in the node data dialog that the stream station's node
         /// data tab opens; gives the node data saved under the stream and the tab's tree leaf.
         /// </summary>
@@ -1514,6 +1567,12 @@ namespace EasyConnect.Tests
         public void ClientProfileRowsAddedInTheirDialogsOpenAsSaved()
         {
             Assert.Equal(new[] { "ICCP_Peer saved", "IEC61850_Client saved", "ICCP_Peer point opened", "IEC61850_Client point opened" }, forms.AddClientRowsAndReopen());
+        }
+
+        [Fact]
+        public void ProfileRowAndMappedRowModifiedInTheirDialogsOpenWithTheNewValues()
+        {
+            Assert.Equal(new[] { "NPOINTS 2", "ADDRESS 1500", "CMASK 2" }, forms.ModifyRowsAndReopen());
         }
 
         [Fact]

@@ -41,6 +41,10 @@ namespace EasyConnect.Configuration.DeviceMgmt
             {
                 profileRow.Save(station, profileRow.RowNumber, true);
                 devXmlCtrlr.ModifyElement(profileRow);
+                // The row's values are written one parameter at a time, as a grid edit writes them.
+                foreach (Parameter param in profileRow.Parameters.Values)
+                    if (param.XmlNodeName != string.Empty)
+                        devXmlCtrlr.ModifyParameter(profileRow, param);
             }
         }
 
@@ -86,6 +90,10 @@ namespace EasyConnect.Configuration.DeviceMgmt
             else
             {
                 newMappedRow.Save(station, mapFrom, newMappedRow.RowNumber, true);
+                // Written into the entry under the old offset before ModifyElement moves it.
+                foreach (Parameter param in newMappedRow.Parameters.Values)
+                    if (param.XmlNodeName != string.Empty)
+                        devXmlCtrlr.ModifyParameter(newMappedRow, param);
                 devXmlCtrlr.ModifyElement(newMappedRow);
             }
         }
