@@ -26,12 +26,8 @@ namespace EasyConnect.Configuration.ProtocolConfiguration
                     noOfAssociations++;
             }
             GenericObject association = ObjectController.Instance().CreateAssociation(station.ProtocolType, station.GetNextAssociationNo(), noOfAssociations);
-            // The station's next short name that no object or association holds, and the
-            // association type of association 1.
-            DLMSSlaveStation dlmsStation = (DLMSSlaveStation)station;
-            while (dlmsStation.getshortNameList().Contains(dlmsStation.shortNameCounter))
-                dlmsStation.shortNameCounter++;
-            ((Parameter)association.Parameters["SNAME"]).CellValue = ((Parameter)association.Parameters["SNAME"]).XmlInnerText = (dlmsStation.shortNameCounter++).ToString();
+            // A new association takes its own short name and the association type of association 1.
+            ((Parameter)association.Parameters["SNAME"]).CellValue = ((Parameter)association.Parameters["SNAME"]).XmlInnerText = ((DLMSSlaveStation)station).GetNextShortName();
             ((Parameter)association.Parameters["ASNTYPE"]).CellValue = "LN";
             ((Parameter)association.Parameters["ASNTYPE"]).XmlInnerText = "1";
             ((Parameter)association.Parameters["APCON"]).CellValue = "LN_NO_CIPHERING";

@@ -32,11 +32,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                         noOfAssociations++;
                 }
                 newElement = ObjectController.Instance().CreateObject(station, station.ProtocolType, station.GetNextObjectNo(), noOfAssociations);
-                // The station's next short name that no object or association holds.
-                DLMSSlaveStation dlmsStation = (DLMSSlaveStation)station;
-                while (dlmsStation.getshortNameList().Contains(dlmsStation.shortNameCounter))
-                    dlmsStation.shortNameCounter++;
-                ((Parameter)newElement.Parameters["SNAME"]).CellValue = ((Parameter)newElement.Parameters["SNAME"]).XmlInnerText = (dlmsStation.shortNameCounter++).ToString();
+                ((Parameter)newElement.Parameters["SNAME"]).CellValue = ((Parameter)newElement.Parameters["SNAME"]).XmlInnerText = ((DLMSSlaveStation)station).GetNextShortName();
             }
             SetElement(protocolConfigCtrlr, parent, newElement, false);
         }

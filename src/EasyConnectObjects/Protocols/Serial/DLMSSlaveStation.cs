@@ -498,6 +498,16 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
             return list;
         }
+
+        /// <summary>
+        /// Gives the next short name that no object or association of the station holds
+        /// </summary>
+        public string GetNextShortName()
+        {
+            while (getshortNameList().Contains(shortNameCounter))
+                shortNameCounter++;
+            return (shortNameCounter++).ToString();
+        }
         #endregion
     }
 }
