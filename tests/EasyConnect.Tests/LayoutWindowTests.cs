@@ -89,12 +89,7 @@ namespace EasyConnect.Tests
                 {
                     SetCell(map, "ADDRESS", "300");
                     SetCell(map, "NPOINTS", "1");
-                    foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
-                    {
-                        Parameter param = (Parameter)gridRow.Tag;
-                        if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
-                            SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
-                    }
+                    PickFirstOfEmptyLists(map);
                     Click(map, "btnSave_Click");
                     saved = map.DialogResult.ToString();
                     if (map.Visible)

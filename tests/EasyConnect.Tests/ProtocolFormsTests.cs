@@ -98,6 +98,19 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// The slave's lists (ASDU type, masks) start empty: the user picks the first entry.
+        /// </summary>
+        private static void PickFirstOfEmptyLists(Form map)
+        {
+            foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
+            {
+                Parameter param = (Parameter)gridRow.Tag;
+                if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
+                    SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
+            }
+        }
+
+        /// <summary>
         /// Types a value into a parameter's cell as the user does; the dialog's OK ends the edit,
         /// or with leave the user moves on to another row.
         /// </summary>
@@ -393,14 +406,7 @@ namespace EasyConnect.Tests
                 Click(map, "btnPreviousOrNext_Click", map.Controls.Find("btnNext", true)[0]);
                 SetCell(map, "ADDRESS", "300");
                 SetCell(map, "NPOINTS", "1");
-                DataGridView cells = (DataGridView)map.Controls.Find("dgvParameters", true)[0];
-                foreach (DataGridViewRow gridRow in cells.Rows)
-                {
-                    Parameter param = (Parameter)gridRow.Tag;
-                    // The slave's lists (ASDU type, masks) start empty: the user picks the first entry.
-                    if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
-                        SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
-                }
+                PickFirstOfEmptyLists(map);
                 Click(map, "btnSave_Click");
                 Row mapped = (Row)slave.GetChild(ElementType.MappedRow);
                 string[] result = { first, previous.Enabled ? "previous enabled" : "first row", map.DialogResult.ToString(),
@@ -1090,12 +1096,7 @@ namespace EasyConnect.Tests
                 SetCell(map, "ADDRESS", "1000");
                 SetCell(map, "NPOINTS", "1");
                 SetCell(map, "CMASK", "1");
-                foreach (DataGridViewRow gridRow in ((DataGridView)map.Controls.Find("dgvParameters", true)[0]).Rows)
-                {
-                    Parameter param = (Parameter)gridRow.Tag;
-                    if (param.DisplayControl == GridViewControlType.COMBOBOX && param.IsCellEnabled && param.XmlInnerText == string.Empty && param.DisplayList.Count > 0)
-                        SetCell(map, param.Key, ((ComboBoxRange)param.DisplayList[0]).displayText);
-                }
+                PickFirstOfEmptyLists(map);
                 Click(map, "btnSave_Click");
                 // A dialog that refuses the change is closed: the test fails instead of hanging.
                 Timer answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "NPOINTS", "2"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
