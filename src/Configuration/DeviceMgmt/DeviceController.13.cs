@@ -41,11 +41,19 @@ namespace EasyConnect.Configuration.DeviceMgmt
             {
                 profileRow.Save(station, profileRow.RowNumber, true);
                 devXmlCtrlr.ModifyElement(profileRow);
-                // The row's values are written one parameter at a time, as a grid edit writes them.
-                foreach (Parameter param in profileRow.Parameters.Values)
-                    if (param.XmlNodeName != string.Empty)
-                        devXmlCtrlr.ModifyParameter(profileRow, param);
+                WriteRowParameters(profileRow);
             }
+        }
+
+        /// <summary>
+        /// An edited row's values are written into the device XML one parameter at a time, as a
+        /// grid edit writes them.
+        /// </summary>
+        private void WriteRowParameters(Row row)
+        {
+            foreach (Parameter param in row.Parameters.Values)
+                if (param.XmlNodeName != string.Empty)
+                    devXmlCtrlr.ModifyParameter(row, param);
         }
 
         /// <summary>
@@ -91,9 +99,7 @@ namespace EasyConnect.Configuration.DeviceMgmt
             {
                 newMappedRow.Save(station, mapFrom, newMappedRow.RowNumber, true);
                 // Written into the entry under the old offset before ModifyElement moves it.
-                foreach (Parameter param in newMappedRow.Parameters.Values)
-                    if (param.XmlNodeName != string.Empty)
-                        devXmlCtrlr.ModifyParameter(newMappedRow, param);
+                WriteRowParameters(newMappedRow);
                 devXmlCtrlr.ModifyElement(newMappedRow);
             }
         }
