@@ -168,7 +168,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                 return false;
             string oldXml = param.XmlInnerText;
             List<Parameter> changedParamList;
-            if (!row.ModifyParameter(param, newXmlValue, out changedParamList, UpdateType.MODIFY))
+            if (!row.ModifyParameter(param, newXmlValue, out changedParamList, UpdateType.INSERT))
                 return false;
             try
             {
