@@ -1125,6 +1125,41 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds two one-point rows to an IEC 104 master, grows the first to three points in its
+        /// modify dialog, saves the project and opens it again; gives each row's point range and
+        /// number of alias names as they were opened.
+        /// </summary>
+        public string[] GrowRowAndReopen()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master, "1000", "2000");
+                Timer answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "NPOINTS", "3"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
+                ctrl.ModifyRow((Row)master.ChildList.Find(r => r is Row && ((Parameter)r.Parameters["ADDRESS"]).XmlInnerText == "1000"), true);
+                answer.Stop();
+                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                List<string> result = new List<string>();
+                foreach (GenericObject opened in cc.GetAllDevices())
+                {
+                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                        foreach (GenericObject station in channel.ChildList)
+                            foreach (GenericObject row in station.ChildList)
+                                if (row is Row && !((Row)row).IsDiagPoint)
+                                    result.Add(((Parameter)row.Parameters["ADDRESS"]).XmlInnerText + ": points " + ((Row)row).RowNumber + "-" + (((Row)row).RowNumber + ((Row)row).GetNumberOfPoints() - 1) +
+                                        ", " + ((Parameter)row.Parameters["NAME"]).XmlInnerText.Split(':').Length + " names");
+                    cc.DeleteElement(opened.Elementkey);
+                }
+                return result.ToArray();
+            });
+        }
+
+        /// <summary>
         /// Picks the PMU of a PDC master in the node data dialog that the stream station's node
         /// data tab opens; gives the node data saved under the stream and the tab's tree leaf.
         /// </summary>
@@ -1616,6 +1651,12 @@ namespace EasyConnect.Tests
         public void ProfileRowAndMappedRowModifiedInTheirDialogsOpenWithTheNewValues()
         {
             Assert.Equal(new[] { "NPOINTS 2", "ADDRESS 1500", "CMASK 2" }, forms.ModifyRowsAndReopen());
+        }
+
+        [Fact]
+        public void RowGrownInItsModifyDialogBesideAnotherTakesAFreeRangeAndANameAPointAfterReopening()
+        {
+            Assert.Equal(new[] { "1000: points 4-6, 3 names", "2000: points 3-3, 1 names" }, forms.GrowRowAndReopen());
         }
 
         [Fact]

@@ -21,16 +21,17 @@ namespace EasyConnect.Configuration.DeviceMgmt
     {
         #region ROW STORAGE
         /// <summary>
-        /// A new profile row takes the converter's next profile row number, is put under the
-        /// station, recorded and inserted into the device XML. An edited row keeps its number and
-        /// is rewritten in the XML.
+        /// A new profile row takes the converter's first free range of its number of points, is
+        /// put under the station, recorded and inserted into the device XML. An edited row takes
+        /// the first free range of its points with its own range counted as free; its XML entry
+        /// and its map entries move with a new number, and it is rewritten in the XML.
         /// </summary>
         public void SaveProfileRow(String stationKey, Row profileRow, bool isModify)
         {
             Station station = (Station)htObjects[stationKey];
             if (!isModify)
             {
-                profileRow.Save(station, station.GetNextRowNo(true), false);
+                profileRow.Save(station, converterObj.GetNextProfileRowNo(profileRow.GetNumberOfPoints(), false, null), false);
                 // As a loaded row, a new one saved with an empty alias gets its generated name.
                 profileRow.generateDefLogicName(station);
                 htObjects.Add(profileRow.Elementkey, profileRow);
@@ -39,7 +40,10 @@ namespace EasyConnect.Configuration.DeviceMgmt
             }
             else
             {
-                profileRow.Save(station, profileRow.RowNumber, true);
+                int oldRowNumber = profileRow.RowNumber;
+                profileRow.Save(station, converterObj.GetNextProfileRowNo(profileRow.GetNumberOfPoints(), true, profileRow), true);
+                if (profileRow.RowNumber != oldRowNumber)
+                    devXmlCtrlr.UpdateRowNumber(profileRow, oldRowNumber);
                 devXmlCtrlr.ModifyElement(profileRow);
                 WriteRowParameters(profileRow);
             }
