@@ -111,6 +111,27 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Saves the project, opens it again as File Open does and hands each row of the opened
+        /// stations to visit; the opened devices are deleted afterwards.
+        /// </summary>
+        private static void SaveReopenAndVisitRows(Action<GenericObject> visit)
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+            cc.SaveConfiguration(file);
+            typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+            File.Delete(file);
+            foreach (GenericObject opened in cc.GetAllDevices())
+            {
+                foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                    foreach (GenericObject station in channel.ChildList)
+                        foreach (GenericObject row in station.ChildList)
+                            visit(row);
+                cc.DeleteElement(opened.Elementkey);
+            }
+        }
+
+        /// <summary>
         /// Types a value into a parameter's cell as the user does; the dialog's OK ends the edit,
         /// or with leave the user moves on to another row.
         /// </summary>
@@ -1059,19 +1080,11 @@ namespace EasyConnect.Tests
                     answer.Stop();
                     result.Add(added != null && station.ChildList.Contains(added) ? protocol + " saved" : protocol + " not saved");
                 }
-                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
-                cc.SaveConfiguration(file);
-                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
-                File.Delete(file);
-                foreach (GenericObject opened in cc.GetAllDevices())
+                SaveReopenAndVisitRows(row =>
                 {
-                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
-                        foreach (GenericObject station in channel.ChildList)
-                            foreach (GenericObject row in station.ChildList)
-                                if (row is Row && ((Parameter)row.Parameters["Comments"]).XmlInnerText.EndsWith(" point"))
-                                    result.Add(((Parameter)row.Parameters["Comments"]).XmlInnerText + " opened");
-                    cc.DeleteElement(opened.Elementkey);
-                }
+                    if (row is Row && ((Parameter)row.Parameters["Comments"]).XmlInnerText.EndsWith(" point"))
+                        result.Add(((Parameter)row.Parameters["Comments"]).XmlInnerText + " opened");
+                });
                 return result.ToArray();
             });
         }
@@ -1085,7 +1098,6 @@ namespace EasyConnect.Tests
         {
             return Run(() =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
                 GenericObject device;
                 Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
                 Station slave = AddStation(device, "IEC_104_Slave", ElementType.SlaveStation);
@@ -1105,21 +1117,13 @@ namespace EasyConnect.Tests
                 answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "ADDRESS", "1500"); SetCell(dialog, "CMASK", "2"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
                 ctrl.ModifyRow((Row)slave.GetChild(ElementType.MappedRow), false);
                 answer.Stop();
-                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
-                cc.SaveConfiguration(file);
-                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
-                File.Delete(file);
                 List<string> result = new List<string>();
-                foreach (GenericObject opened in cc.GetAllDevices())
+                SaveReopenAndVisitRows(row =>
                 {
-                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
-                        foreach (GenericObject station in channel.ChildList)
-                            foreach (GenericObject row in station.ChildList)
-                                if (row.ElementType == ElementType.MappedRow || row is Row && ((Parameter)row.Parameters["ADDRESS"]).XmlInnerText == "1000")
-                                    foreach (string key in row.ElementType == ElementType.MappedRow ? new[] { "ADDRESS", "CMASK" } : new[] { "NPOINTS" })
-                                        result.Add(key + " " + ((Parameter)row.Parameters[key]).XmlInnerText);
-                    cc.DeleteElement(opened.Elementkey);
-                }
+                    if (row.ElementType == ElementType.MappedRow || row is Row && ((Parameter)row.Parameters["ADDRESS"]).XmlInnerText == "1000")
+                        foreach (string key in row.ElementType == ElementType.MappedRow ? new[] { "ADDRESS", "CMASK" } : new[] { "NPOINTS" })
+                            result.Add(key + " " + ((Parameter)row.Parameters[key]).XmlInnerText);
+                });
                 return result.ToArray();
             });
         }
@@ -1133,28 +1137,19 @@ namespace EasyConnect.Tests
         {
             return Run(() =>
             {
-                ConfigurationController cc = ConfigurationController.Instance();
                 GenericObject device;
                 Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
                 ProtocolConfigCtrlr ctrl = AddProfileRows(master, "1000", "2000");
                 Timer answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "NPOINTS", "3"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
                 ctrl.ModifyRow((Row)master.ChildList.Find(r => r is Row && ((Parameter)r.Parameters["ADDRESS"]).XmlInnerText == "1000"), true);
                 answer.Stop();
-                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
-                cc.SaveConfiguration(file);
-                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
-                File.Delete(file);
                 List<string> result = new List<string>();
-                foreach (GenericObject opened in cc.GetAllDevices())
+                SaveReopenAndVisitRows(row =>
                 {
-                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
-                        foreach (GenericObject station in channel.ChildList)
-                            foreach (GenericObject row in station.ChildList)
-                                if (row is Row && !((Row)row).IsDiagPoint)
-                                    result.Add(((Parameter)row.Parameters["ADDRESS"]).XmlInnerText + ": points " + ((Row)row).RowNumber + "-" + (((Row)row).RowNumber + ((Row)row).GetNumberOfPoints() - 1) +
-                                        ", " + ((Parameter)row.Parameters["NAME"]).XmlInnerText.Split(':').Length + " names");
-                    cc.DeleteElement(opened.Elementkey);
-                }
+                    if (row is Row && !((Row)row).IsDiagPoint)
+                        result.Add(((Parameter)row.Parameters["ADDRESS"]).XmlInnerText + ": points " + ((Row)row).RowNumber + "-" + (((Row)row).RowNumber + ((Row)row).GetNumberOfPoints() - 1) +
+                            ", " + ((Parameter)row.Parameters["NAME"]).XmlInnerText.Split(':').Length + " names");
+                });
                 return result.ToArray();
             });
         }
