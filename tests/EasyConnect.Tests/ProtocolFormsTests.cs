@@ -1129,6 +1129,48 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Maps a five-point row of an IEC 104 master twice to an IEC 104 slave (offset 0, three
+        /// points; offset 3, two points), changes the second map's address and class mask in its
+        /// modify dialog, saves the project and opens it again; gives the maps as they were opened.
+        /// </summary>
+        public string[] ModifyOffsetMapAndReopen()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station master = AddStation(ConverterList.SYNC211, "IEC_104_Master", ElementType.MasterStation, out device);
+                Station slave = AddStation(device, "IEC_104_Slave", ElementType.SlaveStation);
+                ProtocolConfigCtrlr ctrl = AddProfileRows(master);
+                fclsAddRow add = new fclsAddRow(ctrl, master.Elementkey);
+                Row profileRow = add.CurrentRow;
+                SetCell(add, "ASDU", "Single Indications");
+                SetCell(add, "ADDRESS", "500");
+                SetCell(add, "NPOINTS", "5");
+                Click(add, "btnSave_Click");
+                foreach (string[] values in new[] { new[] { "0", "3", "7000" }, new[] { "3", "2", "7100" } })
+                {
+                    fclsMapRow map = new fclsMapRow(ctrl, profileRow, slave, true, true);
+                    SetCell(map, "OFFSET", values[0]);
+                    SetCell(map, "NPOINTS", values[1]);
+                    SetCell(map, "ADDRESS", values[2]);
+                    SetCell(map, "CMASK", "1");
+                    PickFirstOfEmptyLists(map);
+                    Click(map, "btnSave_Click");
+                }
+                Timer answer = Answer<fclsRowDialog>(dialog => { SetCell(dialog, "ADDRESS", "7150"); SetCell(dialog, "CMASK", "2"); Click(dialog, "btnSave_Click"); if (dialog.Visible) dialog.Close(); });
+                ctrl.ModifyRow((Row)slave.ChildList.Find(r => r is Row && ((Parameter)r.Parameters["ADDRESS"]).XmlInnerText == "7100"), false);
+                answer.Stop();
+                List<string> result = new List<string>();
+                SaveReopenAndVisitRows(row =>
+                {
+                    if (row.ElementType == ElementType.MappedRow)
+                        result.Add(((Parameter)row.Parameters["OFFSET"]).XmlInnerText + " " + ((Parameter)row.Parameters["ADDRESS"]).XmlInnerText + " " + ((Parameter)row.Parameters["CMASK"]).XmlInnerText);
+                });
+                return result.ToArray();
+            });
+        }
+
+        /// <summary>
         /// Adds two one-point rows to an IEC 104 master, grows the first to three points in its
         /// modify dialog, saves the project and opens it again; gives each row's point range and
         /// number of alias names as they were opened.
@@ -1646,6 +1688,12 @@ namespace EasyConnect.Tests
         public void ProfileRowAndMappedRowModifiedInTheirDialogsOpenWithTheNewValues()
         {
             Assert.Equal(new[] { "NPOINTS 2", "ADDRESS 1500", "CMASK 2" }, forms.ModifyRowsAndReopen());
+        }
+
+        [Fact]
+        public void MapUnderAnOffsetModifiedInItsDialogIsKeptBesideTheRowsOtherMapAfterReopening()
+        {
+            Assert.Equal(new[] { "0 7000 1", "3 7150 2" }, forms.ModifyOffsetMapAndReopen());
         }
 
         [Fact]

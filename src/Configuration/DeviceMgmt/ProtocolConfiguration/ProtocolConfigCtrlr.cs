@@ -906,7 +906,13 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                 frmDisplay = new fclsAddRow(this, row.Parent.Elementkey, row);
             }
             else
+            {
+                if (row.Parameters.Contains("OFFSET"))
+                {
+                    row.prevOffset = Convert.ToInt32(((Parameter)row.Parameters["OFFSET"]).XmlInnerText);
+                }
                 frmDisplay = new fclsMapRow(this, (Station)row.Parent, row);
+            }
 
             // On OK the event and alarm list is brought in step with the new row, and
             // logic-interface rows tied to the old row number are handled.

@@ -74,6 +74,12 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         /// </summary>
         public void ApplyChanges()
         {
+            // A mapped row's entry is found under the offset it was saved with.
+            foreach (GenericObject element in elements)
+            {
+                if (type == 2 && element.Parameters.Contains("OFFSET"))
+                    ((Row)element).prevOffset = Convert.ToInt32(((Parameter)element.Parameters["OFFSET"]).XmlInnerText);
+            }
             foreach (DataGridViewRow gridRow in dgvParameters.Rows)
             {
                 Parameter param = gridRow.Tag as Parameter;
