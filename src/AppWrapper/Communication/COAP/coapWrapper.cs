@@ -27,7 +27,7 @@ namespace EasyConnect.AppWrapper.Communication.COAP
         private byte[] _dataToTransfer;
         private DateTime trasferBlockDispatchTime;
         public int BLOCK_SIZE = 128;
-        public byte BLOCK_SIZE_BYTES = 2;
+        public byte BLOCK_SIZE_BYTES = 3;
         private int bytesToCopy = 0;
         private bool blockTransfer = false;
         private string coAP = "coap://";
@@ -266,10 +266,10 @@ namespace EasyConnect.AppWrapper.Communication.COAP
             // More-blocks is judged from bytes already counted plus this block, so it is false
             // exactly for the block that reaches the end of the buffer.
             bool isMoreBlocks = (_totalBytesTransferred + bytesToCopy) < _dataToTransfer.Length;
-            // noPackets uses integer division, e.g. 300 / 128 = 2; buffers up to one block count
-            // as one packet.
+            // noPackets rounds up, e.g. 300 bytes with 128-byte blocks make 3; buffers up to one
+            // block count as one packet.
             if (_dataToTransfer.Length > BLOCK_SIZE)
-                noPackets = _dataToTransfer.Length / BLOCK_SIZE;
+                noPackets = (_dataToTransfer.Length + BLOCK_SIZE - 1) / BLOCK_SIZE;
             else
                 noPackets = 1;
             sendReq.Payload = new CoAPPayload(copiedData);
@@ -320,7 +320,7 @@ namespace EasyConnect.AppWrapper.Communication.COAP
             Array.Copy(_dataToTransfer, offSet, copiedData, 0, bytesToCopy);
             bool isMoreBlocks = (_totalBytesTransferred + bytesToCopy) < _dataToTransfer.Length;
             if (_dataToTransfer.Length > BLOCK_SIZE)
-                noPackets = _dataToTransfer.Length / BLOCK_SIZE;
+                noPackets = (_dataToTransfer.Length + BLOCK_SIZE - 1) / BLOCK_SIZE;
             else
                 noPackets = 1;
             sendReq.Payload = new CoAPPayload(copiedData);
@@ -472,17 +472,16 @@ namespace EasyConnect.AppWrapper.Communication.COAP
                 #region OTA REGION
                 case Coap_Func_Type.UPDATE:
                 case Coap_Func_Type.DOWNLOAD:
+                case Coap_Func_Type.PUT:
                     {
                         if (coapResp.MessageType.Value != ((byte)CoAPMessageType.ACK))
                             break;
                         CoAPBlockOption blockOption =
                                             coapResp.GetBlockOption(
                                                 CoAPHeaderOptionType.Block1);
-                        // The upload advances only when the ACK carries a Block1 option with no
-                        // more blocks and a message ID equal to the next sequence number; any
-                        // other ACK leaves the counters unchanged.
-                        if (blockOption != null && !blockOption.HasMoreBlocks &&
-                                    ((_blockSeqNo + 1) == (coapResp.ID.Value)))
+                        // The upload advances only when the ACK carries a Block1 option for the
+                        // block just sent; any other ACK leaves the counters unchanged.
+                        if (blockOption != null && (_blockSeqNo == blockOption.SequenceNumber))
                         {
                             // The counter must be bumped before the next call, because the send
                             // offset is derived from it as sequence number times BLOCK_SIZE.
@@ -595,7 +594,7 @@ namespace EasyConnect.AppWrapper.Communication.COAP
                                     blockOption.SequenceNumber = blockOption.SequenceNumber + 1
                                     , false, blockOption.SizeExponent);
                                 CoAPRequest sendReq = new CoAPRequest(CoAPMessageType.CON,
-                                CoAPMessageCode.GET, coapResp.ID.Value);
+                                CoAPMessageCode.GET, _coapClient.GetNextMessageID());
                                 string urlToCall = coAP + serverIP + ":" + serverPort + currentURL;
                                 sendReq.SetURL(urlToCall);
                                 sendReq.Token = coapResp.Token;
@@ -722,7 +721,8 @@ namespace EasyConnect.AppWrapper.Communication.COAP
                                    
                                     System.Net.IPAddress address;
                                     bool out_val = System.Net.IPAddress.TryParse(chkval, out address);
-                                    chkval = address.ToString();
+                                    if (out_val)
+                                        chkval = address.ToString();
                                 }
                             }
                             // Cells are joined with a comma separator and rows with a newline, so
