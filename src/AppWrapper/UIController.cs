@@ -977,7 +977,7 @@ namespace EasyConnect.AppWrapper
                         ConfigurationController.Instance().DeleteElement(chkM6012.Elementkey);
                         TreeItem newTree = ConfigurationController.Instance().ImportDeviceConfigFile("Devices$2", doc1, false, loadConfig);
                         if (!string.IsNullOrEmpty(dstDataLogConfDBFile) && File.Exists(dstDataLogConfDBFile))
-                            EasyConnect.Configuration.ConfigurationController.Instance().ImportEventAndAlarmConfiguration(devID, dstDataLogConfDBFile, true, false);
+                            EasyConnect.Configuration.ConfigurationController.Instance().ImportEventAndAlarmConfiguration(GlobalData.KeyGenerator.GetDeviceID(newTree.key), dstDataLogConfDBFile, true, false);
                         if (common.CheckedItems["Lan Settings"])
                         {
                             ECObjectController.uploadLanSettings(GlobalData.KeyGenerator.GetDeviceID(newTree.key), ethCnt, dstLanSettings,teamList);
