@@ -22,6 +22,7 @@ namespace CertificatesToDBandBack
         {
             MemoryStream keyStream = new MemoryStream(privateKeyBytes);
             BinaryReader reader = new BinaryReader(keyStream);
+            RSACryptoServiceProvider rsa = null;
             try
             {
                 // BinaryReader is little-endian, so 0x8130 matches stream bytes 30 81 followed by
@@ -66,7 +67,8 @@ namespace CertificatesToDBandBack
                 // existing key container.
                 cspParams.KeyContainerName = Guid.NewGuid().ToString().ToUpperInvariant();
                 cspParams.ProviderType = supportsAesProvider ? 24 : 1;
-                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(cspParams);
+                rsa = new RSACryptoServiceProvider(cspParams);
+                rsa.PersistKeyInCsp = false;
 
                 RSAParameters rsaParams = new RSAParameters();
                 // The fields must be read in this order because each follows the previous one in
@@ -90,6 +92,10 @@ namespace CertificatesToDBandBack
             }
             catch (Exception)
             {
+                if (rsa != null)
+                {
+                    rsa.Clear();
+                }
                 Debug.Assert(false);
                 return null;
             }
