@@ -29,7 +29,7 @@ namespace EasyConnect.Communication.COAP
         /// match.
         /// </summary>
         public int BLOCK_SIZE = 256;
-        public byte BLOCK_SIZE_BYTES = 2;
+        public byte BLOCK_SIZE_BYTES = 4;
         private byte[] _dataToTransfer;
         private string[] _StrDataToTransfer;
         private bool blockTransfer = false;
@@ -227,9 +227,8 @@ namespace EasyConnect.Communication.COAP
                 byte[] transferBytes = new byte[bytesToCopy];
                 Array.Copy(_dataToTransfer, bufferOffset, transferBytes, 0, (int)bytesToCopy);
                 bool hasMoreBlocks = (_totalBytesTransferred + bytesToCopy < _dataToTransfer.Length);
-                // Integer division, so a 1000-byte file shows 3 packets while 4 are sent; the
-                // check below then hides progress for the final block.
-                noPackets = _dataToTransfer.Length / BLOCK_SIZE;
+                // Rounds up, so a 1000-byte file shows 4 packets, as 4 are sent.
+                noPackets = (_dataToTransfer.Length + BLOCK_SIZE - 1) / BLOCK_SIZE;
                 sendReq.Payload = new CoAPPayload(transferBytes);
                 // Option 27 is Block1, carrying request payload blocks to the server.
                 sendReq.SetBlockOption(27, new CoAPBlockOption(_blockSeqNo, hasMoreBlocks, BLOCK_SIZE_BYTES));
@@ -278,7 +277,7 @@ namespace EasyConnect.Communication.COAP
             bool hasMoreBlocks = (_totalBytesTransferred + bytesToCopy < _dataToTransfer.Length);
             if (_dataToTransfer.Length > BLOCK_SIZE)
             {
-                noPackets = _dataToTransfer.Length / BLOCK_SIZE;
+                noPackets = (_dataToTransfer.Length + BLOCK_SIZE - 1) / BLOCK_SIZE;
             }
             else
             {
@@ -512,9 +511,9 @@ namespace EasyConnect.Communication.COAP
                                 updateUI(false);
                             }
                         }
-                        // Advances only when the acknowledgement's message ID equals the next
-                        // sequence number, so the next block is sent only for that match.
-                        if (blockRes != null && !blockRes.HasMoreBlocks && ((this._blockSeqNo + 1) == coapResp.ID.Value))
+                        // Advances only when the acknowledgement's block number equals the block
+                        // just sent.
+                        if (blockRes != null && (this._blockSeqNo == blockRes.SequenceNumber))
                         {
                             this._blockSeqNo++;
                             
@@ -620,10 +619,10 @@ namespace EasyConnect.Communication.COAP
                                 displayStatus(0, "Retrieving next Log file fragment.");
                             }
                             // Requests the next Block2 fragment at the device's size exponent,
-                            // reusing the response's message ID and token.
+                            // with a new message ID and the response's token.
                             CoAPBlockOption blockOption = new CoAPBlockOption((blockResBlock2.SequenceNumber = blockResBlock2.SequenceNumber + 1), false, (blockResBlock2.SizeExponent));
                             string _url = coAP + serverIP + ":" + serverPort + this.currentURL;
-                            CoAPRequest nreq = new CoAPRequest(0, 1, coapResp.ID.Value);
+                            CoAPRequest nreq = new CoAPRequest(0, 1, _coapClient.GetNextMessageID());
                             nreq.SetURL(_url);
                             nreq.SetBlockOption(23, blockOption);
                             nreq.Token = coapResp.Token;
