@@ -44,7 +44,6 @@ namespace EasyConnect.Communication.DCCP.DownloadAllFiles
         /// </summary>
         Dictionary<String, Converter> convList = null;
         bool ifdownloaded = false;
-        int deviceAppInfoLSB = 0;
         /// <summary>
         /// Maps device ID to grid row so each worker thread can update its own row. Add throws on a
         /// duplicate ID, which would abort initForm.
@@ -195,9 +194,8 @@ namespace EasyConnect.Communication.DCCP.DownloadAllFiles
                     MessageBox.Show(Resource.thespecifiedfile + "'" + this.txtUpdatePack.Text + "'" + Resource.isnotfound, Resource.updatepackage, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
                     return false;
                 }
-                // The package file name must begin with "update" and its first line must equal the
-                // marker below. Here only the first marker is accepted, while
-                // ValidateUpdatePkgFile also accepts a second one.
+                // The package file name must begin with "update" and its first line must equal one
+                // of the markers below, the same ones ValidateUpdatePkgFile accepts.
                 if (!Path.GetFileName(this.txtUpdatePack.Text).StartsWith("update"))
                 {
                     MessageBox.Show(Resource.pleaseselectanupdatepackage, Resource.updatepackage, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
@@ -205,7 +203,7 @@ namespace EasyConnect.Communication.DCCP.DownloadAllFiles
                 }
                 string[] fileText = File.ReadAllLines(this.txtUpdatePack.Text);
 
-                if (fileText.Length < 1 || fileText[0] != "#4b4c4b5550445631")
+                if (fileText.Length < 1 || (fileText[0] != "#4b4c4b5550445631" && fileText[0] != "#5c5d666879045321"))
                 {
                     MessageBox.Show(Resource.pleaseselectavalidupdatepackage, Resource.updatepackage, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
                     return false;
@@ -412,7 +410,15 @@ namespace EasyConnect.Communication.DCCP.DownloadAllFiles
                 // No resolver is set, so external entities and DTDs referenced by the config file
                 // are not fetched while loading.
                 doc.XmlResolver = null;
-                doc.Load(fileName);
+                try
+                {
+                    doc.Load(fileName);
+                }
+                catch (Exception ex)
+                {
+                    if (currentdeviceMessage == string.Empty)
+                        currentdeviceMessage = ex.Message;
+                }
                 // The SCL file name is the text of the first P9 node typed SCLFILE. The channel
                 // name is the node's grandparent element name.
                 XmlNode node = doc.SelectSingleNode("//P9 [@Type='SCLFILE']");
@@ -567,10 +573,9 @@ namespace EasyConnect.Communication.DCCP.DownloadAllFiles
                     deviceModelType = dccpCtrlr.GetDeviceData(consett);
                     if (chkBxConfigFile.Checked)
                     {
-                        // deviceAppInfoLSB is a form field shared by all download threads. Each
-                        // thread overwrites it with its own device's value just before branching
-                        // on it.
-                        deviceAppInfoLSB = dccpCtrlr.getDeviceAppInfo(consett, false);
+                        // Each thread reads its own device's app-info value into a local just
+                        // before branching on it.
+                        int deviceAppInfoLSB = dccpCtrlr.getDeviceAppInfo(consett, false);
                         foreach (GenericObject child in deviceConv.ChildList)
                         {
                             if (child.ElementType == ElementType.ProtocolConfiguration)
@@ -1068,7 +1073,7 @@ namespace EasyConnect.Communication.DCCP.DownloadAllFiles
         }
 
         /// <summary>
-        /// Same checks as the update part of validateForm, but both markers are accepted. When the
+        /// Same checks as the update part of validateForm. When the
         /// update option is not ticked it returns true without checking anything.
         /// </summary>
         private bool ValidateUpdatePkgFile()
