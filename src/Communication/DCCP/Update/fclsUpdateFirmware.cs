@@ -228,13 +228,14 @@ namespace EasyConnect.Communication.DCCP.Update
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {   
-                // Any exception in the click handler drops the thread references, closes the
-                // progress form and ends the dialog with OK.
-                threadTable.Clear();
+                // Any exception in the click handler waits for the started threads, closes the
+                // progress form, reports the error and ends the dialog with Cancel.
+                ChangeStatus();
                 fclsPrgBar.CloseProgressBarForm();
-                this.DialogResult = DialogResult.OK;
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.DialogResult = DialogResult.Cancel;
             }
         }
 
@@ -378,8 +379,16 @@ namespace EasyConnect.Communication.DCCP.Update
             dccpController.DisConnect(connSettings);
         }
 
+        private bool isKSGLDevice(string deviceName)
+        {
+            string key = KeyGenerator.GetDeviceID(convList[deviceName].Elementkey);
+            return configCtrl.GetDeviceModel(key) == ConverterList.KSGL_S || configCtrl.GetDeviceModel(key) == ConverterList.KSGLS1R1OEM || configCtrl.GetDeviceModel(key) == ConverterList.KSGLS2R1OEM;
+        }
+
         bool validateForm()
         {
+            bool ksglTicked = false;
+            bool otherTicked = false;
             foreach (DataGridViewRow dgw in dgvSettings.Rows)
             {
                 if (((DataGridViewCheckBoxCell)dgw.Cells[0]).Value != null)
@@ -393,13 +402,23 @@ namespace EasyConnect.Communication.DCCP.Update
                             MessageBox.Show(Resource.enteravalidipaddresstoconnect, Resource.ipadddress, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return false;
                         }
+                        if (isKSGLDevice(dgw.Cells[1].Value.ToString()))
+                            ksglTicked = true;
+                        else
+                            otherTicked = true;
 
                     }
                 }
             }
+
+            if (ksglTicked && !System.IO.File.Exists(this.textBoxKSGLS.Text))
+            {
+                MessageBox.Show(Resource.couldnotfindthefile + " " + this.textBoxKSGLS.Text, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
            
-            // At least one of GPC or DCCP must be ticked.
-            if (!this.checkBoxGPC.Checked && !this.checkBoxDCCP.Checked)
+            // At least one of GPC or DCCP must be ticked when a non-KSGL device is ticked.
+            if (otherTicked && !this.checkBoxGPC.Checked && !this.checkBoxDCCP.Checked)
             {                
                 MessageBox.Show(Resource.pleaseticktheoptionwhichyouwanttoupdate, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;             
