@@ -113,11 +113,16 @@ namespace EasyConnect.Communication.DCCP
         /// <param name="diagValue"></param>
         public void showDiagnosticsValues(int chNum, string diagValue)
         {
-            // Called from the diagnostics worker for every packet, so the list update is
-            // marshalled through Invoke. Any exception is swallowed so that one bad packet does
-            // not end the worker.
+            // Called from the diagnostics worker for every packet, so the whole update is
+            // marshalled to the UI thread through Invoke. Any exception is swallowed so that one
+            // bad packet does not end the worker.
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new ShowDiagnostics(this.showDiagnosticsValues), new object[] { chNum, diagValue });
+                    return;
+                }
                 // Falls back to "Channel-<n>" when no display name maps to chNum. Such a name only
                 // matches a combo box whose text happens to equal it.
                 string ChName = CHANNEL + chNum;
