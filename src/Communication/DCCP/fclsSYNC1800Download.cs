@@ -931,12 +931,14 @@ namespace EasyConnect.Communication.DCCP
             catch (ThreadAbortException thabEx)
             {
 
-                File.AppendAllText(@"C:\coapwrap.txt", "Download Thread Abort Exception :" + thabEx.Message + " " + thabEx.StackTrace);
+                try { File.AppendAllText(@"C:\coapwrap.txt", "Download Thread Abort Exception :" + thabEx.Message + " " + thabEx.StackTrace); }
+                catch (Exception) { }
             
             }
             catch (Exception ex)
             {
-                File.AppendAllText(@"C:\coapwrap.txt", "Download Main catch exception :" + ex.Message + " " + ex.StackTrace);
+                try { File.AppendAllText(@"C:\coapwrap.txt", "Download Main catch exception :" + ex.Message + " " + ex.StackTrace); }
+                catch (Exception) { }
                 message = "Failed to download the configuration. Try Again.";
             }
             finally
@@ -1149,6 +1151,7 @@ namespace EasyConnect.Communication.DCCP
             rBtnIP.Enabled = rBtnHost.Enabled = cmbIPAddress.Enabled = cmbDownloadType.Enabled = status;
             // The cast assumes that formType 0 was paired with a fclsDownloadFiles owner. Any
             // other owner type throws InvalidCastException.
+            if (formMainDownload == null) return;
             if (downFormType == 0)
             {
                 ((fclsDownloadFiles)formMainDownload).cmbDeviceName.Enabled = ((fclsDownloadFiles)formMainDownload).cmbDeviceModel.Enabled = status;
