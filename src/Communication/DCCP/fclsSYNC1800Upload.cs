@@ -249,7 +249,7 @@ namespace EasyConnect.Communication.DCCP
                         dataBuffer = byteArray.SelectMany(a => a).ToArray();
                         bufferLength = dataBuffer.Length;
                         // A non-zero dialogRes tells the UI thread that there is data to decode.
-                        // It is set even when the result below is a failure.
+                        // It is cleared again below when the result is a failure.
                         dialogRes = 1;
                     }
 
@@ -262,6 +262,7 @@ namespace EasyConnect.Communication.DCCP
                     {
                         BeginInvoke(statusFunc, new object[] { 100, "Failed to upload." });
                         message = "Failed to Upload the configuration.";
+                        dialogRes = 0;
                     }     
                 }
             }
@@ -315,6 +316,7 @@ namespace EasyConnect.Communication.DCCP
                             updateStatusValues(100, "Failed to Upload the configuration");
                         }));
                         message = "Failed to Upload the configuration";
+                        dialogRes = 0;
                     }
                     else
                     {
