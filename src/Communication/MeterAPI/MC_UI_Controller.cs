@@ -1236,19 +1236,22 @@ namespace EasyConnect.Communication.MeterAPI
 
 			var stdOutput = new System.Text.StringBuilder();
 			process.OutputDataReceived += (sender, args) =>stdOutput.Append(args.Data);
+			var stdErrBuilder = new System.Text.StringBuilder();
+			process.ErrorDataReceived += (sender, args) => { if (args.Data != null) stdErrBuilder.AppendLine(args.Data); };
 			string result = string.Empty;
 			string stdError = null;
 			try
 			{
 				process.Start();
-				// Standard output is read to the end before standard error is read.
+				process.BeginErrorReadLine();
+				// Standard error is collected asynchronously while standard output is read to the end.
 				using (System.IO.StreamReader reader = process.StandardOutput)
 				{
 					result = reader.ReadToEnd();
 				}
 				stdOutput.Append(result);
-				stdError = process.StandardError.ReadToEnd();
 				process.WaitForExit();
+				stdError = stdErrBuilder.ToString();
 				if(process.ExitCode != 0)
 				{
 					throw new Exception(stdError);
