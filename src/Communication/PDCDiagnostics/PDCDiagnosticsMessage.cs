@@ -229,9 +229,10 @@ namespace EasyConnect.Communication.PDCDiagnostics {
                     while (isLastReached == 0) {
                         // receiving the header
                         byte[] header = new byte[3];
-                        // Each loop pass reads one header. With no more data, the 5-second timeout
-                        // throws and the loop ends through the catch.
-                        mSocket.Receive(header, header.Length, SocketFlags.None);
+                        // Each loop pass reads one header. A closed connection ends the loop; with
+                        // no more data, the 5-second timeout throws and the loop ends through the catch.
+                        if (mSocket.Receive(header, header.Length, SocketFlags.None) == 0)
+                            break;
 
                         // Unmasking the Section ID
                         byte mask = 0xF0;
@@ -265,7 +266,13 @@ namespace EasyConnect.Communication.PDCDiagnostics {
                                 byte[] requestedMsg = new byte[length];
                                 // Requests exactly the body length. The parse below indexes up to
                                 // that length.
-                                mSocket.Receive(requestedMsg, (int)length, SocketFlags.None);
+                                int received = 0;
+                                while (received < length) {
+                                    int count = mSocket.Receive(requestedMsg, received, (int)length - received, SocketFlags.None);
+                                    if (count == 0)
+                                        throw new SocketException((int)SocketError.ConnectionReset);
+                                    received += count;
+                                }
                                 int index = 0;
 
                                 // Get Channel ID
@@ -586,7 +593,13 @@ namespace EasyConnect.Communication.PDCDiagnostics {
                             byte[] requestedMsg = new byte[length];
                             // Body layout: 2-byte channel ID, 2-byte PMU ID echoing the request,
                             // then 4-byte entries of PMU ID and PDC ID.
-                            mSocket.Receive(requestedMsg, requestedMsg.Length, SocketFlags.None);
+                            int received = 0;
+                            while (received < length) {
+                                int count = mSocket.Receive(requestedMsg, received, (int)length - received, SocketFlags.None);
+                                if (count == 0)
+                                    throw new SocketException((int)SocketError.ConnectionReset);
+                                received += count;
+                            }
                             int index = 0;
                             
                             // Get Channel ID
