@@ -26,6 +26,8 @@ namespace EasyConnect.Communication.RALBETOModule
 
         public RALBETOHelper()
         {
+            RALBETOPort = new SerialPort();
+            RALBETOPort.DataReceived += new SerialDataReceivedEventHandler(RALBETOPort_DataReceived);
 
         }
 
