@@ -254,11 +254,12 @@ namespace EasyConnect.Communication.RALBETOModule
 
                     }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any exception during sending ends up here. The progress form is closed so it is
                 // not left open over the dialog.
                 fclsPrgBar.CloseProgressBarForm();
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
