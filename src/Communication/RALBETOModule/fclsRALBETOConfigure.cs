@@ -159,9 +159,10 @@ namespace EasyConnect.Communication.RALBETOModule
                             SetTreeNodeImage(convNode);
                             convNode.Expand();
 
-                            // piCfg keeps the last ProtocolConfiguration child found. It is not
-                            // reset between converters, so a converter without one reuses the
-                            // previous converter's piCfg.
+                            // piCfg keeps the last ProtocolConfiguration child found. It is
+                            // reset for each converter, so a converter without one lists no
+                            // channels.
+                            piCfg = null;
                             foreach (GenericObject subChild in child.ChildList)
                             {
                                 if (subChild.ElementType == ElementType.ProtocolConfiguration)
@@ -170,6 +171,7 @@ namespace EasyConnect.Communication.RALBETOModule
                                 }
                             }
 
+                            if (piCfg != null)
                             foreach (GenericObject proChild in piCfg.ChildList)
                             {
                                 if (proChild.ElementType == ElementType.Channel)
@@ -214,6 +216,7 @@ namespace EasyConnect.Communication.RALBETOModule
                         }                       
                     }
                     
+                    if (piCfg != null)
                     foreach (GenericObject proChild in piCfg.ChildList)
                     {
 
