@@ -523,20 +523,23 @@ namespace EasyConnect.Configuration
                 string devID = projFileCtrlr.GetNewDeviceID();
                 DeviceController devCtrlr = new DeviceController(devID);
                 // The device controller is registered before any dialog is shown. If the SYNC2100
-                // dialog is cancelled below, the method returns with the controller still
-                // registered.
+                // dialog is cancelled below, the controller is removed before the method returns.
                 htDevCtrlr.Add(devID, devCtrlr);
 
                 selectitem.key = "";
                 
                 SYNC2100 sync2100 = null;
                 // The SYNC2100 board selection dialog only runs for SYNC2100S6R1. Its result is
-                // only read further down when the type is SYNC2260, so for any other type sync2100
-                // stays null.
+                // read further down for that same type, and for any other type sync2100 stays
+                // null.
                 if (type == ConverterList.SYNC2100S6R1)
                 {
                     sync2100 = new SYNC2100();
-                    if (sync2100.ShowDialog() != DialogResult.OK) return string.Empty;
+                    if (sync2100.ShowDialog() != DialogResult.OK)
+                    {
+                        htDevCtrlr.Remove(devID);
+                        return string.Empty;
+                    }
                 }
 
                 GenericObject converterObj = null;
@@ -755,10 +758,9 @@ namespace EasyConnect.Configuration
                         }
 
                     }
-                    // This block runs only when the type is SYNC2260 and a SYNC2100 dialog result
-                    // exists. With the code above, sync2100 is set only for SYNC2100S6R1, so the
-                    // two conditions must both hold for the same call.
-                    if (type == ConverterList.SYNC2260 && sync2100 != null)
+                    // This block runs only when the type is SYNC2100S6R1 and a SYNC2100 dialog
+                    // result exists, which the code above sets for that type.
+                    if (type == ConverterList.SYNC2100S6R1 && sync2100 != null)
                     {
                         foreach (GenericObject confElem in converterObj.ChildList)
                         {
