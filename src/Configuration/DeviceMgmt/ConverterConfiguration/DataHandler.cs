@@ -72,11 +72,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                 }
             }
             byte[] str = StringToByteArray(hexString);
-            // CRC-16 over the raw bytes with seed 0xBEEF. The result is padded to an even number
-            // of hex digits, but not to four, so a CRC of 0x00AB comes back as "AB" and is written
-            // as a single byte.
+            // CRC-16 over the raw bytes with seed 0xBEEF. The result is padded to four hex digits,
+            // so a CRC of 0x00AB comes back as "00AB" and is written
+            // as two bytes.
             ushort crc = Crc16.crc16_data(str, 0xBEEF);
-            string crcVal = crc.ToString("X");
+            string crcVal = crc.ToString("X4");
             if (crcVal.Length % 2 != 0)
             {
                 crcVal = "0" + crcVal;
