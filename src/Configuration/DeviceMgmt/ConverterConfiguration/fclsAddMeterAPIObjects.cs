@@ -142,11 +142,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                 }
                 else
                 {
-                    // With no category list the roots hold display names only and carry no Tag, so
-                    // selecting one shows no properties.
+                    // With no category list the roots hold display names and carry their object
+                    // as Tag.
                     foreach (KeyValuePair<string, MeterObject> pair in fullObjectList)
                     {
-                        mainTreeView.Nodes.Add(pair.Value.displayName);
+                        mainTreeView.Nodes.Add(pair.Value.displayName).Tag = pair.Value;
                     }
                 }
             }
