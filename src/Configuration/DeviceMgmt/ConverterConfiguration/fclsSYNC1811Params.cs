@@ -447,6 +447,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
 
                     if (currentDevice.devType == 1)
                         btnOK.Text = "OK";
+                    else
+                        btnOK.Text = "Next";
 
                     fillParameters(ElementType.Tunnel);
                     break;
@@ -869,6 +871,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                         textbox = new DataGridViewTextBoxCell();
                         textbox.Value = param.CellValue;
                         dgvParam.Rows[param.RowColIndex].Cells["colParamValue"] = textbox;
+                        EnableOrDisableCell(dgvParam, param, startIndex);
                     }
                     else
                     {
@@ -914,6 +917,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration
                     ipaddress.Style = dgvParam.Rows[param.RowColIndex].Cells["colParamValue"].Style;
                     ipaddress.Value = (string)param.CellValue;
                     dgvParam.Rows[param.RowColIndex].Cells["colParamValue"] = ipaddress;
+                    EnableOrDisableCell(dgvParam, param, startIndex);
                     break;
                 default:
                     break;
