@@ -603,13 +603,18 @@ namespace EasyConnect.Configuration.DeviceMgmt
                     string logicExp = LOGXEXP.CellValue;
                     string uiExp = UIDEXP.XmlInnerText;
 
-                    // Only the single character after each "#" is read, so only references 0 to 9
-                    // are read as whole numbers. Cutting the string just past the "#" makes the
-                    // loop end. Any other character after "#" makes Convert.ToInt32 throw.
+                    // The whole run of digits after each "#" is read as the row number. Cutting the
+                    // string just past the "#" makes the loop end. A "#" at the very end is skipped;
+                    // any other non-digit character after "#" makes Convert.ToInt32 throw.
                     while (uiExp.Contains("#"))
                     {
-                        int index = Convert.ToInt32(uiExp.Substring(uiExp.IndexOf('#') + 1, 1));
                         uiExp = uiExp.Substring(uiExp.IndexOf('#') + 1);
+                        if (uiExp.Length == 0)
+                            break;
+                        int digits = 0;
+                        while (digits < uiExp.Length && uiExp[digits] >= '0' && uiExp[digits] <= '9')
+                            digits++;
+                        int index = Convert.ToInt32(uiExp.Substring(0, digits));
                         rowObjList.Add(index);
                         rowObjList.Add(liRow);
                     }
