@@ -272,9 +272,9 @@ namespace EasyConnect.Configuration.DeviceMgmt
                             // variable is not used in the call.
                             for (int value = 0; value < prevNpnts; value++)
                             {
-                                // The delete range is based on the current RowNumber, not on
-                                // oldRowNum as the tree removal above is.
-                                EventAndAlarmDB.deleteRows((long)row.RowNumber, row.RowNumber + prevNpnts - 1, "DataLogConfig", devID);
+                                // The delete range is based on oldRowNum, as the tree removal
+                                // above is.
+                                EventAndAlarmDB.deleteRows((long)oldRowNum, (int)oldRowNum + prevNpnts - 1, "DataLogConfig", devID);
                             }
                         }
                         break;
@@ -328,13 +328,15 @@ namespace EasyConnect.Configuration.DeviceMgmt
                             // a row moved from 10 to 20 maps 10 to 20, 11 to 21, and so on.
                             for (int i = 0; i < prevNpnts; i++)
                             {
-                                // If the old and new ranges overlap, executing these updates one
-                                // by one may let an updated gpID match a later where clause.
+                                // When the row moves to a higher number the list is reversed
+                                // below, so an updated gpID never matches a later where clause.
                                 queryList.Add("update DataLogConfig set gpID= " + (row.RowNumber + i) + " where gpID=" + (oldRowNum + i));
                                 // The keys are long because oldRowNum is long. pointNum lookups
                                 // must therefore be cast to long, or ContainsKey would miss them.
                                 htUpdatedValues.Add(oldRowNum + i, (row.RowNumber + i));
                             }
+                            if (row.RowNumber > oldRowNum)
+                                queryList.Reverse();
                             foreach (GenericObject child in eventAndAlarms.ChildList)
                             {
                                 if (child.ElementType == GlobalData.ElementType.EventsAndAlarmsRow
