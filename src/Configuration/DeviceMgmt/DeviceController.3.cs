@@ -207,14 +207,13 @@ namespace EasyConnect.Configuration.DeviceMgmt
                             {
                                 if (station.ElementType == ElementType.Input || station.ElementType == ElementType.Output)
                                 {
-                                    // The check accepts "Port" but only "PORT" is read on the next
-                                    // line, so a station carrying only "Port" would give a null
-                                    // parameter.
+                                    // The check accepts "PORT" or "Port", and whichever key the
+                                    // station carries is read on the next line.
                                     if ((station.Parameters.ContainsKey("PORT")
                                   || station.Parameters.ContainsKey("Port"))
                                   && station.Parameters.ContainsKey("CHTYPE"))
                                     {
-                                        Parameter hwPortParam = (Parameter)station.Parameters["PORT"];
+                                        Parameter hwPortParam = (Parameter)(station.Parameters.ContainsKey("PORT") ? station.Parameters["PORT"] : station.Parameters["Port"]);
                                         // The port choices are rebuilt from the new model's serial
                                         // port list before the current value is checked against
                                         // it.
@@ -660,7 +659,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
                                     }
                                     if (!found)
                                     {
-                                        defaultGwIfParameter.XmlInnerText = defaultGwIfParameter.CellValue = ((ComboBoxRange)defaultGwIfParameter.DisplayList[0]).displayText;
+                                        defaultGwIfParameter.CellValue = ((ComboBoxRange)defaultGwIfParameter.DisplayList[0]).displayText;
+                                        defaultGwIfParameter.XmlInnerText = "NoChange";
                                         devXmlCtrlr.ModifyParameter(hsbMasterStation, defaultGwIfParameter);
                                     }
                                     // All old HSB master and redundant interfaces are removed back
