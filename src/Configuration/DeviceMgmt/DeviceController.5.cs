@@ -354,6 +354,11 @@ namespace EasyConnect.Configuration.DeviceMgmt
                     break;
             }
 
+            if (bufferObject == null)
+            {
+                return null;
+            }
+
             // Objects without a key are not registered. A key that is already registered keeps its
             // first object, so reloading an item does not throw on the duplicate.
             if (bufferObject.Elementkey != null)
