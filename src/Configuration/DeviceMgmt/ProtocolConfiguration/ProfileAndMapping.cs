@@ -235,10 +235,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         /// <param name="station"></param>
         public void DisplayMapping(Station station)
         {
-            // DisplayMapping builds the name without the empty-displayName case that
-            // DisplayProfile handles. A station with an empty displayName therefore gets a
-            // trailing "_".
-            string stationName = station.Parent.displayName + "_" + station.displayName;
+            // DisplayMapping builds the name like DisplayProfile: a station with an empty
+            // displayName uses the parent name alone.
+            string stationName = station.displayName.Equals(string.Empty) ? station.Parent.displayName : station.Parent.displayName + "_" + station.displayName;
             if (station.ProtocolType == ProtocolList.getProtocol("FRTU_IO") ||
                 station.ProtocolType == ProtocolList.getProtocol("MRTU_IO"))
             {
@@ -1425,6 +1424,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                     }
                 }
 
+                Row pendingDiagRow = null;
                 // These single-row refusals run only when exactly one row is selected. Multi-row
                 // deletes are screened by the per-row loop further down.
                 if (this.dgvRows.SelectedRows != null && this.dgvRows.SelectedRows.Count == 1)
@@ -1511,8 +1511,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                             }
                         }
                     }
-                    // For GlobalMaster, deleting a usage row first deletes its diagnostics alarm
-                    // row. Deleting an alarm row instead sets the parent's ENALARM to "0".
+                    // For GlobalMaster, deleting a usage row also deletes its diagnostics alarm
+                    // row once the delete is confirmed. Deleting an alarm row instead sets the
+                    // parent's ENALARM to "0".
                     if (proRow1.ProtocolType == ProtocolList.getProtocol("GlobalMaster"))
                     {
                         if (this.dgvRows.SelectedRows.Count == 1)
@@ -1520,18 +1521,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                             string gkey = ((Parameter)proRow1.Parameters["GNAME"]).XmlInnerText;
                             if (gkey == "CPU Usage" || gkey == "RAM Usage" || gkey == "ROM Usage")
                             {
-                                Row diagRow = this.protocolConfigCtrlr.IsExistsDiagnosticsAlarmRow(proRow1);
-                                if (diagRow != null) this.protocolConfigCtrlr.DeleteElement(diagRow.Elementkey);
+                                pendingDiagRow = this.protocolConfigCtrlr.IsExistsDiagnosticsAlarmRow(proRow1);
                             }
                             else if (gkey == "CPU Alarm" || gkey == "RAM Alarm" || gkey == "ROM Alarm")
                             {
-                                Row diagRow = this.protocolConfigCtrlr.getParentAlarmRow(proRow1);
-                                if (diagRow != null)
-                                {
-                                    List<EasyConnectObjects.Parameter> paramList = new List<EasyConnectObjects.Parameter>();
-                                    EasyConnectObjects.Parameter param = (EasyConnectObjects.Parameter)diagRow.Parameters["ENALARM"];
-                                    diagRow.ModifyParameter(param, "0", out paramList, UpdateType.MODIFY);
-                                }
+                                // The parent's ENALARM is reset in the delete loop after confirmation.
                             }
                             else
                             {
@@ -1662,6 +1656,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                     }
                     if (MessageBox.Show(Resource.doyouwanttodeletetheselectedprofilerows + " " + Resource.note +  " " + Resource.mappedrowseventandalarmconfigurationandlogicexpressionscorrespondingtotheselectedrowswillalsobedeleted,Resource.delete,MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
                     {
+                        if (pendingDiagRow != null) this.protocolConfigCtrlr.DeleteElement(pendingDiagRow.Elementkey);
                         // This is a local list that shadows the field of the same name. The SPO
                         // reset below uses only the values gathered during this delete.
                         List<string> delSPOList = new List<string>();
@@ -2001,7 +1996,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                         // is used instead. A match at row 0 also takes that path.
                         for (int i = 0; i < this.dgvRows.Rows.Count; i++)
                         {
-                            if ("Row" + Convert.ToString(profileRow.RowNumber) == this.dgvRows.Rows[i].Cells[0].Value.ToString())
+                            if ("Row" + Convert.ToString(profileRow.RowNumber) == Convert.ToString(this.dgvRows.Rows[i].Cells[0].Value))
                             {
                                 index = i;
                                 break;
@@ -2340,9 +2335,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                     {
                         Row deleteRow = (Row)this.dgvMapping.SelectedRows[0].Tag;
                         Application.DoEvents();
+                        delSPOList = new List<string>();
                         // Index 0 is always taken because each pass removes that selected row from
-                        // the grid. The counter only bounds the number of passes.
-                        for (int i = this.dgvMapping.SelectedRows.Count; i > 0; i--)
+                        // the grid. The loop runs until no selected row is left.
+                        while (this.dgvMapping.SelectedRows.Count > 0)
                         {
                             deleteRow = (Row)this.dgvMapping.SelectedRows[0].Tag;
                             if (deleteRow.ProtocolType == ProtocolList.getProtocol("DLMSSlave") &&
@@ -2398,9 +2394,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         /// </summary>
         private bool delDependentMapping(Row mappedRow)
         {
-            // The list is reset on every call, so only the last dependent mapping deleted in a
-            // batch stays in delSPOList.
-            delSPOList = new List<string>();
+            // The caller resets delSPOList once per batch, so every dependent mapping deleted in
+            // a batch stays in it.
             string spo = ((Parameter)mappedRow.MapFrom.Parameters["SPO"]).XmlInnerText;
             if (spo != "0.0.0.0.0.0")
             {
