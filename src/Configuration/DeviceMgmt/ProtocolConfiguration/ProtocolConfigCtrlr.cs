@@ -455,11 +455,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
                     case "DNP_TCP_Slave":
                         tcpAdvConf = null;
-                        // Unlike the serial case, the TCP slave only creates the advanced
-                        // configuration when the station has no children at all; if children exist
-                        // but none is of that type, tcpAdvConf stays null and the form below
-                        // cannot be built.
-                        if (station.ChildList.Count == 0)
+                        // Like the serial case, the TCP slave creates the advanced configuration
+                        // when the station has no child of that type, and otherwise reuses the
+                        // existing one.
+                        if (!station.IsChildExists(ElementType.EVENTCONFIGRTN))
                         {
                             tcpAdvConf = new DNPTCPSlaveAdvancedConfiguration(station);
                             SaveElement(station, tcpAdvConf, false);
@@ -514,9 +513,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
                 GenericObject tcpAdvConf = null;
 
-                // The advanced configuration is created only when the station has no children; an
-                // existing station is expected to already hold one child of type EVENTCONFIGRTN.
-                if (station.ChildList.Count == 0)
+                // The advanced configuration is created when the station has no child of type
+                // EVENTCONFIGRTN, and otherwise the existing one is reused.
+                if (!station.IsChildExists(ElementType.EVENTCONFIGRTN))
                 {
 
                      tcpAdvConf = new IEC104SlaveAdvancedConfiguration(station);
