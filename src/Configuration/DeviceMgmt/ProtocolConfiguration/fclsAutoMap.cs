@@ -2197,9 +2197,13 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                                 GenericObject row = profileRow;
                                 unmappedTagCount = getUnmappedSourcePoints((Row)profileRow);
                                 // The list of per-row dictionaries is walked one step per source
-                                // row, so it must hold one entry for each source row in the same
-                                // order.
-                                ienum.MoveNext();
+                                // row. Every entry is the same shared dictionary, so when the list
+                                // runs short the walk starts again at its first entry.
+                                if (!ienum.MoveNext())
+                                {
+                                    ienum.Reset();
+                                    ienum.MoveNext();
+                                }
                                 Thread.Sleep(15);
                                 Dictionary<GenericObject, List<RowStruct>> addressCollection1 = (Dictionary<GenericObject, List<RowStruct>>)ienum.Current;
                                 if (addressCollection1.ContainsKey(profileRow))
@@ -2259,7 +2263,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                             {
                                 GenericObject row = profileRow;
                                 unmappedTagCount = getUnmappedSourcePoints((Row)profileRow);
-                                ienum.MoveNext();
+                                if (!ienum.MoveNext())
+                                {
+                                    ienum.Reset();
+                                    ienum.MoveNext();
+                                }
                                 Thread.Sleep(15);
                                 Dictionary<GenericObject, List<ICCPTagStruct>> ICCPTagCollection1 = (Dictionary<GenericObject, List<ICCPTagStruct>>)ienum.Current;
                                 if (ICCPTagCollection1.ContainsKey(profileRow))
