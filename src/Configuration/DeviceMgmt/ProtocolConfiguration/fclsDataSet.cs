@@ -87,11 +87,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
         private void InitControls()
         {
             txtDSName.Text = rcb.DatasetNeme;
-            // These items are added by text alone, so their Name stays empty and the ContainsKey
-            // duplicate checks do not match them.
+            // Each item gets Name = tag so that the ContainsKey duplicate checks can match it.
             foreach (string item in rcb.FcdaTags)
             {
-                lstVwFCDATags.Items.Add(item);
+                lstVwFCDATags.Items.Add(item).Name = item;
             }
             cmbLDevice_Fill();
             
