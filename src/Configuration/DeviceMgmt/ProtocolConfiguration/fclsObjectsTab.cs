@@ -123,7 +123,7 @@ public fclsObjectsTab(ProtocolConfigCtrlr protocolConfigCtrlr,EasyConnectObjects
                 // "7" selection may have hidden Modify and moved Delete.
                 this.btnAddCaptureObjects.Text = Resource.add + " Sap Object";
                 this.btnModifyCaptureObjects.Text = Resource.modify + " Sap Object";
-                this.btnModifyCaptureObjects.Visible = true;
+                this.btnModifyCaptureObjects.Visible = ApplicationData.isConfEditable;
                 this.btnDelCaptureObjects.Text = Resource.delete + " Sap Object";
 
                 // The Spanish layout uses its own Delete position. Any new culture whose button
@@ -274,6 +274,21 @@ public fclsObjectsTab(ProtocolConfigCtrlr protocolConfigCtrlr,EasyConnectObjects
 			// before anything is deleted. Capture entries on other objects that reference this
 			// OBIS are removed after a notice is shown. With any other operation, the first match
 			// of either kind returns true.
+			if(operation == "Delete")
+			{
+				foreach(EasyConnectObjects.GenericObject mappedObj in this.station.ChildList)
+				{
+					if(mappedObj.ElementType == ElementType.MappedRow &&
+						((EasyConnectObjects.Parameter)objects.Parameters["OBIS"]).XmlInnerText == 
+						((EasyConnectObjects.Parameter)mappedObj.Parameters["OBIS"]).XmlInnerText)
+					{
+						throw new Exception(Resource.youcannotdeletethisobject+
+							((EasyConnectObjects.Parameter)objects.Parameters["OBIS"]).HeaderText + " '"+
+							((EasyConnectObjects.Parameter)objects.Parameters["OBIS"]).XmlInnerText +"' "+
+							Resource.isconfiguredinthemapping);
+					}
+				}
+			}
 			foreach(EasyConnectObjects.GenericObject childobj in this.station.ChildList)
 			{
 				if(childobj.ElementType == ElementType.MappedRow)
