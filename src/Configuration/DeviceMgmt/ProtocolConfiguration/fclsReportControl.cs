@@ -448,6 +448,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
 
             // Each box's Tag holds its bit value (DC 64, DU 16, QC 32, period 8), so the sum is a
             // bit mask; DC and period checked gives 72.
+            if (!this.checkTrigOpt.Checked)
+                return string.Empty;
             if (this.checkDC.Checked)
                 TrgOpt = TrgOpt + Convert.ToInt32(this.checkDC.Tag);
             if (this.checkDU.Checked)
