@@ -249,6 +249,8 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.DNSConfigur
                                 return true;
                             return false;
                         }
+                        MessageBox.Show(Resource.failedtoreadthednsserverconfiguration, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
                     }
                     dccpCtrlr.DisConnect(connSett);
 
