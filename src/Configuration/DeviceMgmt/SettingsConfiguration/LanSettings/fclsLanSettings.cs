@@ -1118,14 +1118,15 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
 
                 //If this is a SYNC3000 device, then configure TEAMING
                 List<ReduntantIPInf> teaming = new List<ReduntantIPInf>();
-                if (conv == ConverterList.SYNC3000S12R6     ||
+                if (selectedLanSettObj != null &&
+                   (conv == ConverterList.SYNC3000S12R6     ||
                     conv == ConverterList.SYNC3000S12R4     ||
                     conv == ConverterList.SYNC3000S12R2     ||
                     conv == ConverterList.SYNC3000S12R6PDC  ||
                     conv == ConverterList.SYNC3000S12R6M2MGateway  ||
                     conv == ConverterList.SYNC3000S12R4F1   ||
                     conv == ConverterList.SYNC3000S12R2F2   ||
-                    conv == ConverterList.SYNC261)
+                    conv == ConverterList.SYNC261))
                 {
                     // Teaming, HSR and PRP children are all sent as redundant interfaces. Each
                     // must carry Name, Ip, Subnet, Gateway and SlaveInterfaces parameters.
@@ -1150,9 +1151,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
                             byte[] teamNumLinksBuf = BitConverter.GetBytes(100);
                             bool isDef;
 
-                            // SelectedItem is null when no default interface is chosen. In that
-                            // case ToString throws and the whole save is aborted.
-                            if (this.cmbBxDefInt.SelectedItem.ToString() == teamName)
+                            // The text is empty when no default interface is chosen, so no team
+                            // is marked default in that case.
+                            if (this.cmbBxDefInt.Text == teamName)
                                 isDef = true;
                             else
                                 isDef = false;
