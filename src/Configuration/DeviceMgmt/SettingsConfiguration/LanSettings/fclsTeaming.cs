@@ -478,10 +478,16 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
         /// </summary>
         private void fclsTeaming_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (validateFrm())
+            bool isValid;
+            try
+            {
+                isValid = validateFrm();
+            }
+            catch (Exception) { isValid = false; }
+            if (isValid)
             {
                 // Closing without OK compares the live objects with the snapshots taken at open.
-                // If they differ, the user is asked, and on Yes the objects are put back to the
+                // If they differ, the user is asked, and on No the objects are put back to the
                 // snapshot.
                 if (DialogResult != DialogResult.OK)
                 {
@@ -640,7 +646,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
 
                     if (changed)
                     {
-                        if (MessageBox.Show(Resource.doyouwanttosavechanges, Resource.save, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                        if (MessageBox.Show(Resource.doyouwanttosavechanges, Resource.save, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                         {
                             // This walks backwards because ChildList.Remove shifts later items
                             // down. Going forwards would skip the item after each removal.
