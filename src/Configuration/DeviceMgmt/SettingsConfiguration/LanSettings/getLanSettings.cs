@@ -134,7 +134,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
 
             // When no device matched, "Other device" is shown.
             if (string.IsNullOrEmpty(cmbBxDevices.Text))
+            {
+                cmbBxDevices.Items.Add(Resource.otherdevice);
                 cmbBxDevices.Text = Resource.otherdevice;
+            }
 
 
             if (string.IsNullOrEmpty(cmbBxDevModels.Text))
