@@ -189,6 +189,7 @@ namespace EasyConnect.Configuration.ProtocolConfiguration
                 {
                     fclsPrgBar.ShowProgressBarForm(ProgressBarStyle.Continuous);
                     int progressNum = 1;
+                    int totalSelected = this.dgvAssociation.SelectedRows.Count;
                     // Walks the selection from last to first so that removing a grid row does not
                     // shift the indexes of selected rows still to be visited.
                     for (int i = this.dgvAssociation.SelectedRows.Count - 1; i > -1; i--)
@@ -196,28 +197,26 @@ namespace EasyConnect.Configuration.ProtocolConfiguration
                         var association = (DLMSSlaveAssociation)this.dgvAssociation.SelectedRows[i].Tag;
                         // Association number 1 is the default and is never deleted here. With
                         // several rows selected the user can skip it and go on, or cancel. Rows
-                        // already removed before the cancel stay deleted, and NASCN is not updated
-                        // in that case.
+                        // already removed before the cancel stay deleted, and NASCN is still
+                        // updated for them.
                         if (association.AsociationNo == 1)//For Security Purpose
                         {
                             if (this.dgvAssociation.SelectedRows.Count > 1)
                             {
                                 if (MessageBox.Show(Resource.youcannotdeletethedefaultassociation + Resource.pressyestodeleterestoftheselectedassociationsnotocancel, Resource.association, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                     continue;
-                                fclsPrgBar.CloseProgressBarForm();
-                                return;
+                                break;
                             }
                             else
                             {
                                 MessageBox.Show(Resource.youcannotdeletethedefaultassociation, Resource.association, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                fclsPrgBar.CloseProgressBarForm();
-                                return;
+                                break;
                             }
                         }
                         // Percent done for this row. For example, with 4 selected rows the bar
-                        // shows 25, 50, 75 and 100. The denominator is read again after every
-                        // removal, so later steps can show more than the row share.
-                        fclsPrgBar.UpdateProgress(Resource.deletingassociation, progressNum * 100 / this.dgvAssociation.SelectedRows.Count);
+                        // shows 25, 50, 75 and 100. The denominator is the selection count taken
+                        // before the loop.
+                        fclsPrgBar.UpdateProgress(Resource.deletingassociation, progressNum * 100 / totalSelected);
                         progressNum++;
 
                         // Keeps addedObisList in step with the grid. This must run before
