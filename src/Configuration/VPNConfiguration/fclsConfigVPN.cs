@@ -134,7 +134,8 @@ namespace EasyConnect.Configuration.VPNConfiguration
                         cmbBoxIP.Items.Add(ipList);
                 }
                 
-                cmbBoxIP.SelectedIndex = 0;
+                if (cmbBoxIP.Items.Count > 0)
+                    cmbBoxIP.SelectedIndex = 0;
 
             }
 
@@ -245,7 +246,7 @@ namespace EasyConnect.Configuration.VPNConfiguration
 
                         // Whether a client's IPv6 values are read depends on the server having the
                         // key, not on the client having it.
-                        if (vpnServer.Parameters.ContainsKey("VPNIPV6"))
+                        if (vpnServer != null && vpnServer.Parameters.ContainsKey("VPNIPV6"))
                         {
                             Parameter vpnIPV6 = (Parameter)vpnClient.Parameters["VPNIPV6"];
                             dgvDevices.Rows[index].Cells[colVPNIPV6.Name].Value = vpnIPV6.CellValue;
@@ -257,13 +258,13 @@ namespace EasyConnect.Configuration.VPNConfiguration
                         Parameter pvSubNetMask = (Parameter)vpnClient.Parameters["PVTSUBNETMASK"];
                         dgvDevices.Rows[index].Cells[colSubnetMask.Name].Value = pvSubNetMask.CellValue;
 
-                        if (vpnServer.Parameters.ContainsKey("IPV6ROUTE"))
+                        if (vpnServer != null && vpnServer.Parameters.ContainsKey("IPV6ROUTE"))
                         {
                             Parameter ipv6Route = (Parameter)vpnClient.Parameters["IPV6ROUTE"];
                             dgvDevices.Rows[index].Cells[colIPv6.Name].Value = ipv6Route.CellValue;
                         }
 
-                        if (vpnServer.Parameters.ContainsKey("SUBPREFIX"))
+                        if (vpnServer != null && vpnServer.Parameters.ContainsKey("SUBPREFIX"))
                         {
                             Parameter ipv6SubPrefix = (Parameter)vpnClient.Parameters["SUBPREFIX"];
                             dgvDevices.Rows[index].Cells[colPrefic.Name].Value = ipv6SubPrefix.CellValue;
@@ -778,12 +779,12 @@ namespace EasyConnect.Configuration.VPNConfiguration
                         else
                         {
                             // Clients get one "ServerIP1".."ServerIPn" entry per item shown in the
-                            // redundant server combo box, taken from serverIPsList in order.
+                            // redundant server combo box, taken from those items in order.
                             for (int i=1;i<=cmbBoxIP.Items.Count;i++)
                             {
                                 param = new Parameter();
                                 param.Key = "ServerIP" + (i);
-                                param.XmlInnerText = serverIPsList[i-1];
+                                param.XmlInnerText = Convert.ToString(cmbBoxIP.Items[i-1]);
                                 vpnDetails.Add(param.Key, param);
                             }
 
@@ -1136,7 +1137,8 @@ namespace EasyConnect.Configuration.VPNConfiguration
                         if (getIPList != "0.0.0.0")
                             cmbBoxIP.Items.Add(getIPList);
                     }
-                    cmbBoxIP.SelectedIndex = 0;
+                    if (cmbBoxIP.Items.Count > 0)
+                        cmbBoxIP.SelectedIndex = 0;
                     cmbBoxIP.Enabled = true;
                 }
             }
@@ -1154,7 +1156,8 @@ namespace EasyConnect.Configuration.VPNConfiguration
                         if (getIPList != "0.0.0.0")
                             cmbBoxIP.Items.Add(getIPList);
                     }
-                    cmbBoxIP.SelectedIndex = 0;
+                    if (cmbBoxIP.Items.Count > 0)
+                        cmbBoxIP.SelectedIndex = 0;
                     cmbBoxIP.Enabled = true;
                 }
             }
