@@ -307,9 +307,9 @@ namespace EasyConnect.Configuration
                         #region Highlight readonly cells
                         if (!param.IsCellEnabled)
                         {
-                            // The loop index i is passed as the row, which matches the added row
-                            // only when no index below i was skipped.
-                            EnableOrDisableVerticalCell(dgvParam, param, i);
+                            // The row just added is passed, since the loop index i can differ from
+                            // it when an index below i was skipped.
+                            EnableOrDisableVerticalCell(dgvParam, param, rowIndex);
                         }
                         #endregion
 
