@@ -1086,7 +1086,7 @@ namespace EasyConnect.Configuration
                 {
                     // DNPCHKTIME accepts 0 or 10 to 300. This check runs before the general range
                     // test below, which must also pass.
-                    if (!GeneralValidation.IsNumber(newXmlValue) || Convert.ToInt64(newXmlValue) != 0L && (Convert.ToInt64(newXmlValue) > 300L || Convert.ToInt64(newXmlValue) < 10L))
+                    if (!GeneralValidation.IsInt64(newXmlValue) || Convert.ToInt64(newXmlValue) != 0L && (Convert.ToInt64(newXmlValue) > 300L || Convert.ToInt64(newXmlValue) < 10L))
                     {
                         ShowInfo(Resource.enter + " " + param.HeaderText + Resource.valueas0oranumberbetween10and300, param);
                         return false;
@@ -1097,7 +1097,7 @@ namespace EasyConnect.Configuration
                 // range 5..60 a value of 0 is accepted.
                 if (!GeneralValidation.IsInt64(newXmlValue) || Convert.ToInt64(newXmlValue) < minRange || Convert.ToInt64(newXmlValue) > maxRange)
                 {
-                    if (param.Key == "EXEDELAY")
+                    if (param.Key == "EXEDELAY" && GeneralValidation.IsInt64(newXmlValue))
                     {
                         long delay = Convert.ToInt64(newXmlValue);
                         if (delay != 0L && (delay < minRange || delay > maxRange))
