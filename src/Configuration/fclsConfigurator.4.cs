@@ -301,6 +301,7 @@ namespace EasyConnect.Configuration
                 {
                     MainTree.Focus();
                     SaveFileDialog saveFileDlg = new SaveFileDialog();
+                    string previousConfigurationFile = configurationFile;
                     saveFileDlg.Title = !isSaveAs ? Resource.savefile : Resource.savefileas;
                     saveFileDlg.Filter = "EasyConnect Configuration(*.ecc)|*.ecc";
 
@@ -344,9 +345,10 @@ namespace EasyConnect.Configuration
                             }
                             else
                             {
-                                // Declining leaves the path empty, so the write block below is
-                                // skipped. The method still reaches the final return true.
-                                configurationFile = string.Empty;
+                                // Declining restores the previous path, writes nothing and
+                                // returns false.
+                                configurationFile = previousConfigurationFile;
+                                return false;
                             }
                         }
                     }
