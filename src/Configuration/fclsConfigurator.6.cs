@@ -786,14 +786,13 @@ namespace EasyConnect.Configuration
                         }
                     }
 
-                    // The branch is chosen from the name as typed, not from configFile after the
-                    // extension was appended; a name typed without an extension matches neither
-                    // test, so no file is written, although the extension was added above.
-                    if (extractFileNameFromFilePath.ToLower().EndsWith(".xml"))
+                    // The branch is chosen from configFile after the extension was appended, so a
+                    // name typed without an extension is written in the chosen format.
+                    if (configFile.ToLower().EndsWith(".xml"))
                     {
                         configCtlr.ExportDeviceConfigFile(treeNode.Name, configFile);
                     }                        
-                    else if (extractFileNameFromFilePath.ToLower().EndsWith(".db"))
+                    else if (configFile.ToLower().EndsWith(".db"))
                         configCtlr.ExportDB(treeNode.Name, configFile);
                 }
                 // Runs on every click, also when the dialog was cancelled, and writes the device
