@@ -113,10 +113,9 @@ namespace EasyConnect.Configuration
 
                                 fclsPrgBar.UpdateProgress(Resource.creatingnewdiagram, 70);
 
-                                // Arguments are joined with plain spaces and no quoting, so a
-                                // project path or page detail containing a space would be split
-                                // into extra arguments by the builder.
-                                p.StartInfo.Arguments = configCtlr.getProjectFolderPath() + " " + devId + " " + details[0].ToString() + " " + details[1].ToString() + " " + details[2].ToString();
+                                // Each argument is quoted, so a project path or page detail
+                                // containing a space reaches the builder as a single argument.
+                                p.StartInfo.Arguments = "\"" + configCtlr.getProjectFolderPath() + "\" \"" + devId + "\" \"" + details[0].ToString() + "\" \"" + details[1].ToString() + "\" \"" + details[2].ToString() + "\"";
                                 p.Start();
 
                                 //Insert process start details in sqlite
@@ -160,7 +159,7 @@ namespace EasyConnect.Configuration
 
                             fclsPrgBar.UpdateProgress(Resource.creatingnewdiagram, 70);
 
-                            p.StartInfo.Arguments = configCtlr.getProjectFolderPath() + " " + devId + " " + details[0].ToString() + " " + details[1].ToString() + " " + details[2].ToString();
+                            p.StartInfo.Arguments = "\"" + configCtlr.getProjectFolderPath() + "\" \"" + devId + "\" \"" + details[0].ToString() + "\" \"" + details[1].ToString() + "\" \"" + details[2].ToString() + "\"";
                             p.Start();
 
                             //Insert process start details in sqlite
@@ -353,7 +352,7 @@ namespace EasyConnect.Configuration
                     // Opening an existing page passes only three arguments (project folder, device
                     // id, page name), whereas creating a page passes two more taken from the
                     // create-page dialog.
-                    p.StartInfo.Arguments = configCtlr.getProjectFolderPath() + " " + devId + " " + pageName;
+                    p.StartInfo.Arguments = "\"" + configCtlr.getProjectFolderPath() + "\" \"" + devId + "\" \"" + pageName + "\"";
                     fclsPrgBar.UpdateProgress(Resource.loadingdiagram, 50);
                     p.Start();
 
@@ -710,7 +709,7 @@ namespace EasyConnect.Configuration
                 {
                     if (folderDlg.SelectedPath != null)
                     {
-                        string path = Environment.GetEnvironmentVariable("PATH");
+                        string path = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine) ?? string.Empty;
                         // The split result is not used; the check below is a substring test on the
                         // whole PATH, so a folder whose path is contained in a longer entry
                         // already present is treated as present.
