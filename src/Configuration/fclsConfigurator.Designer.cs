@@ -179,6 +179,9 @@ namespace EasyConnect.Configuration {
                         //Check for DLMS Slave
                         conMnuStrDLMSSlave.Enabled = true;
                         iCount = configCtlr.GetNoOfSameChannelsConfigured(szKeyGenerator, GlobalData.ProtocolList.getProtocol("DLMSSlave"));
+                        if (iCount >= 1) {
+                            conMnuStrDLMSSlave.Enabled = false;
+                        }
 
                         conMnuStrDataConcentrator.Enabled = true;
                         iCount = configCtlr.GetNoOfIEC61850Configured(szKeyGenerator);
