@@ -842,7 +842,7 @@ namespace EasyConnect.DBManagement.DBConversions
                 gpID + "," + srcNodeID + "," +
                 srcNodeType + "," + destNodeID + "," + destNodeType + "," + srcChID + "," + destChID + ",'" +
                 escapeSqlText(final[0]) + "','" + escapeSqlText(final[1]) + "','" + escapeSqlText(final[2]) + "','" + escapeSqlText(final[3]) + "','" +
-                escapeSqlText(final[8]) + "','" + escapeSqlText(final[6]) + "','" + escapeSqlText(final[9]) + "')");
+                escapeSqlText(final[8]) + "','" + escapeSqlText(final[7]) + "','" + escapeSqlText(final[9]) + "')");
             
 
         }
