@@ -512,8 +512,8 @@ namespace EasyConnect.DBManagement.ExcelManagement
                     {
                         if (p.RowColIndex == parmCount)
                         {
-                            // Above column 26 getCell returns an empty string, so RowColIndex
-                            // values from 26 up cannot be addressed.
+                            // getCell turns the 1-based column number into its letters, so
+                            // RowColIndex values from 26 up map to AA, AB and so on.
                             cellName = getCell(rowNo, (parmCount + 1));
                             range = sheet.get_Range(cellName, cellName);
                             range.EntireColumn.AutoFit();
@@ -712,7 +712,7 @@ namespace EasyConnect.DBManagement.ExcelManagement
         }
 
         /// <summary>
-        /// Maps columns 1 to 26 to A to Z. Any other column yields an empty string.
+        /// Maps columns 1 to 26 to A to Z, and higher columns to AA, AB and so on.
         /// </summary>
         private string getCell(int rowNo, int colNo)
         {
@@ -847,6 +847,15 @@ namespace EasyConnect.DBManagement.ExcelManagement
                 case 26:
                     {
                         cell = "Z" + rowNo;
+                        break;
+                    }
+                default:
+                    {
+                        string col = string.Empty;
+                        for (int n = colNo; n > 0; n = (n - 1) / 26)
+                            col = (char)('A' + (n - 1) % 26) + col;
+                        if (col.Length > 0)
+                            cell = col + rowNo;
                         break;
                     }
             }
