@@ -47,7 +47,7 @@ namespace EasyConnect.DBManagement.LogManagament
             GlobalData.FileLogStruct fileLogInfo = new GlobalData.FileLogStruct();
             fileLogInfo.path = path;
             string[] extype = fileLogInfo.path.Split('.');
-            fileLogInfo.description = "Added " + extype[extype.Length - 1] + " to " + fileLogInfo.path.Substring(0, fileLogInfo.path.Length - extype[extype.Length - 1].Length-1);
+            fileLogInfo.description = "Added " + extype[extype.Length - 1] + " to " + fileLogInfo.path.Substring(0, Math.Max(0, fileLogInfo.path.Length - extype[extype.Length - 1].Length-1));
             fileLogInfo.type = GlobalData.FileLogData.EVENT;
             LogController logController = LogController.Instance();
             logController.writeLog(fileLogInfo);
@@ -83,6 +83,8 @@ namespace EasyConnect.DBManagement.LogManagament
                             desc = desc + logData.description + "-" + logData.filename + " from path " + logData.path;
 
                         }
+                        else
+                            desc = desc + logData.description;
                     }
                     else
                         desc = desc + logData.description;
