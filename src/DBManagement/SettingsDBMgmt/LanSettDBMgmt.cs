@@ -131,7 +131,11 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
             {
                 for (int lanIntfcNoder = 0; lanIntfcNoder < lanSettObj.ChildList.Count; lanIntfcNoder++)
                 {
-                    LanInterface lanInterface = (LanInterface)lanSettObj.ChildList[lanIntfcNoder];
+                    LanInterface lanInterface = lanSettObj.ChildList[lanIntfcNoder] as LanInterface;
+                    if (lanInterface == null)
+                    {
+                        continue;
+                    }
                     XmlElement lanIntfcElem = (XmlElement)lanIntfcNodes[lanIntfcNoder];
                     foreach (Object parameterObj in lanInterface.Parameters.Values)
                     {
