@@ -65,8 +65,8 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt {
             // CreateText overwrites any existing file, so every save replaces the whole file.
             StreamWriter sw = File.CreateText(sfile);
             try {
-                // Each line is "name value". The loader splits on the last space, so a value that
-                // contains a space would be cut, and only its final word would be read back.
+                // Each line is "name value". The loader splits on the first space, so a value may
+                // contain spaces but a name must not.
                 sw.WriteLine("Port " + port.XmlInnerText);
                 sw.WriteLine("BaudRate " + baud.XmlInnerText);
                 sw.WriteLine("DataBits " + db.XmlInnerText);
@@ -110,10 +110,10 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt {
             Hashtable paramList = new Hashtable();
             GenericObject objDesc = deviceCtrlr.ConverterObj.GetSettingsObj();
             for (int i = 0; i < listOfLines.Count; i++) {
-                // A line with no space makes LastIndexOf return -1, and Substring then throws. An
+                // A line with no space makes IndexOf return -1, and Substring then throws. An
                 // empty line fails the same way.
-                string parName = ((string)listOfLines[i]).Substring(0, ((string)listOfLines[i]).LastIndexOf(' '));
-                string parValue = ((string)listOfLines[i]).Substring(((string)listOfLines[i]).LastIndexOf(' ') + 1);
+                string parName = ((string)listOfLines[i]).Substring(0, ((string)listOfLines[i]).IndexOf(' '));
+                string parValue = ((string)listOfLines[i]).Substring(((string)listOfLines[i]).IndexOf(' ') + 1);
                 Parameter par = new Parameter();
                 
                 // Each test is a substring match, so the order of the branches decides which key
@@ -185,8 +185,8 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt {
             Hashtable paramList = new Hashtable();
             GenericObject objDesc = deviceCtrlr.ConverterObj.GetSettingsObj();
             for (int i = 0; i < listOfLines.Count; i++) {
-                string parName = ((string)listOfLines[i]).Substring(0, ((string)listOfLines[i]).LastIndexOf(' '));
-                string parValue = ((string)listOfLines[i]).Substring(((string)listOfLines[i]).LastIndexOf(' ') + 1);
+                string parName = ((string)listOfLines[i]).Substring(0, ((string)listOfLines[i]).IndexOf(' '));
+                string parValue = ((string)listOfLines[i]).Substring(((string)listOfLines[i]).IndexOf(' ') + 1);
                 Parameter par = new Parameter();
 
                 if (parName.Contains("DataBits")) {
