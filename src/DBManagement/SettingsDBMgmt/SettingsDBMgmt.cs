@@ -73,13 +73,14 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
             {
                 tmpdoc.Load(docFile);
                 docElm = tmpdoc.DocumentElement;
-                // Any load error or a root not named Settings gives a fresh document with an empty
-                // Settings root. The next save then overwrites the old file and drops all its
-                // other sections.
+                // A missing or empty file gives a fresh document with an empty Settings root. A
+                // file with content that cannot be loaded, or whose root is not named Settings,
+                // raises the error.
                 if (docElm.Name != NODE_Settings) throw new Exception(Resource.invalidsettingsfilenodenotfound + " " + NODE_Settings);
             }
             catch (Exception)
             {
+                if (File.Exists(docFile) && new FileInfo(docFile).Length > 0) throw;
                 tmpdoc = new XmlDocument();
                 docElm = tmpdoc.CreateElement(NODE_Settings);
                 tmpdoc.AppendChild(docElm);
