@@ -638,8 +638,12 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
                 string serDevID = KeyGenerator.GetDeviceID(vpnServer.Elementkey);
                 vpnServerDir = DIR_Device_VPN(serDevID, vpnServer.VPNNumber);
             }
-            // The device name here comes only from a converter parent.
-            Converter clientCon = (Converter)vpnClient.GetParent(ElementType.Converter);
+            // The device name comes from the test server or converter parent.
+            Converter clientCon = null;
+            if (vpnClient.Parent.ElementType == ElementType.TestServer)
+                clientCon = (Converter)vpnClient.GetParent(ElementType.TestServer);
+            else
+                clientCon = (Converter)vpnClient.GetParent(ElementType.Converter);
             Parameter nameParam = (Parameter)clientCon.Parameters["Name"];
             string devName = nameParam.XmlInnerText;
 
