@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 
 namespace EasyConnect.DBManagement.SettingsDBMgmt
@@ -252,16 +253,16 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
 
                         if (linkNodes != null && linkNodes.Count > 0)
                         {
-                            foreach (XmlNode linkNode in linkNodes)
+                            foreach (XmlNode linkNode in linkNodes.Cast<XmlNode>().ToList())
                             {
                                 // A link matches only when its whole inner XML equals the page
                                 // name exactly, so surrounding whitespace or markup prevents
                                 // removal.
                                 if (linkNode.InnerXml == hmiPageObj.Name)
                                 {
-                                    // Removing from a list returned by SelectNodes while iterating
-                                    // it can end the loop early; files are saved whenever any
-                                    // links were found, even if none matched.
+                                    // The links are iterated from a copy of the selected list, so
+                                    // removal does not disturb the loop; files are saved whenever
+                                    // any links were found, even if none matched.
                                     linkNode.ParentNode.RemoveChild(linkNode);
                                 }
                             }
