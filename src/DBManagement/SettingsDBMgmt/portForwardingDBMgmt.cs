@@ -334,7 +334,7 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
 
                     db_Connection.Close();
                 }
-                catch (Exception) { db_Connection.Close(); }
+                catch (Exception) { db_Connection.Close(); throw; }
             }
             finally
             {
