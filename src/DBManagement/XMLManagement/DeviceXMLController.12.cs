@@ -640,7 +640,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                                 folderNode.RemoveChild(selectedScheduleNode);
                             }
                             if (deleteNodeIfNoChildsExist(folderNode, GlobalData.ElementTypeNode.Schedule.ToString()))
-                                stationTaskNode = null;
+                                stationFolderNode = null;
                         }
                     }
                     break;
