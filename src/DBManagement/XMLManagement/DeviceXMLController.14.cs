@@ -589,9 +589,9 @@ namespace EasyConnect.DBManagement.XMLManagement
             {
                 profileNode = configNode.SelectSingleNode("//Node_" + station.StationNo + "Profile");                
             }
-            // The XPath "//Row" + number searches from the document root, not only under
-            // profileNode, so the first RowN anywhere in the document is the one replaced.
-            XmlNode oldMapRowNode = profileNode.SelectSingleNode("//Row" + oldRowNumber);
+            // The XPath "./Row" + number searches only the direct children of profileNode, so
+            // the RowN of this station's profile is the one replaced.
+            XmlNode oldMapRowNode = profileNode.SelectSingleNode("./Row" + oldRowNumber);
             // RemoveAll drops the attributes as well as the children, and the row's current
             // parameters are then written back at indent level 6.
             oldMapRowNode.RemoveAll();
