@@ -586,7 +586,7 @@ namespace EasyConnect.DBManagement.XMLManagement
 
                             if (!rtuRowInfo.ContainsKey(currentModuleNo))
                             {
-                                rtuRowInfo.Add(currentModuleNo, diModuleRowInfo);
+                                rtuRowInfo.Add(currentModuleNo, currentModuleNo == 1 ? diModuleRowInfo : (currentModuleNo == 4 ? mCoupleModuleRowInfo : aiModuleRowInfo));
                             }
                             if (!rtuRowInfo[currentModuleNo].ContainsKey(profileRowNum))
                             {
