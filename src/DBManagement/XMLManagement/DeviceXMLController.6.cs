@@ -78,7 +78,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                         //Calculating the No of Points
                         long actualNoOfPoints = 1;
                         if (profileRowParams.ContainsKey("NPOINTS")) actualNoOfPoints = Convert.ToInt64(((Parameter)profileRowParams["NPOINTS"]).XmlInnerText);
-                        int newRowNo = ((Converter)stationObj.Parent.Parent.Parent).GetNextProfileRowNo(actualNoOfPoints, false, null);
+                        int newRowNo = ((Converter)stationObj.GetParent(GlobalData.ElementType.Converter)).GetNextProfileRowNo(actualNoOfPoints, false, null);
 
                         string key = ((Station)stationObj).StationNo + "$" + rowNo;
                         // A duplicate key overwrites the earlier mapping, so the last row read
@@ -369,7 +369,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                                         {
                                             deviceCtrlr.LoadElement(station2, GlobalData.ElementType.Mapping, null, null, 0);
                                         }
-                                        int mapRowNo = 0, nPoints = 0;
+                                        int mapRowNo = 0, nPoints = 0, srcRowNo = rowNo;
                                         Hashtable mappedRowProps = null;
                                         foreach (XmlNode mappedRowNode in mapNode.ChildNodes)
                                         {
@@ -380,7 +380,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                                             // previous mapping's point count. With source row 10
                                             // and mappings of 2 and 3 points, the mappings use
                                             // rows 10 and 12.
-                                            rowNo = rowNo + nPoints;
+                                            srcRowNo = srcRowNo + nPoints;
                                             mapRowNo = Convert.ToInt32(mappedRowNode.Name.Replace("Row", string.Empty));
                                             mappedRowProps = getParameters(mappedRowNode, GlobalData.ElementType.MappedRow);
                                             if (mappedRowProps.Contains("NPOINTS"))
@@ -391,7 +391,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                                             {
                                                 nPoints = 1;
                                             }
-                                            deviceCtrlr.LoadMappedRow(station2, rowOfStation.Elementkey, mappedRowProps, mapRowNo, rowNo);
+                                            deviceCtrlr.LoadMappedRow(station2, rowOfStation.Elementkey, mappedRowProps, mapRowNo, srcRowNo);
                                         }
                                     }
                                 }
