@@ -490,10 +490,9 @@ namespace EasyConnect.DBManagement.XMLManagement
 
                         if (parameter.XmlInnerText != null && (parameter.XmlInnerText.Contains(">") || parameter.XmlInnerText.Contains("<") || parameter.XmlInnerText.Contains("&") || parameter.XmlInnerText.Contains("\"") || parameter.XmlInnerText.Contains("'")))
                         {
-                            // The CDATA section comes from xmlDoc while newNode belongs to
-                            // mapXMLDoc, so the two documents must be the same instance or
-                            // appending it throws.
-                            newNode.AppendChild(xmlDoc.CreateCDataSection(parameter.XmlInnerText));
+                            // The CDATA section comes from mapXMLDoc, the same document newNode
+                            // belongs to.
+                            newNode.AppendChild(mapXMLDoc.CreateCDataSection(parameter.XmlInnerText));
                         }
                         else
                         {
