@@ -103,7 +103,8 @@ namespace EasyConnect.DB_Management.GzipManagement
         {
             //Decompress file name
             byte[] bytes = new byte[1024];
-            int size = zipStream.Read(bytes, 0, sizeof(int));
+            int size = 0;
+            for (int n; size < sizeof(int) && (n = zipStream.Read(bytes, size, sizeof(int) - size)) > 0; size += n) ;
             if (size < sizeof(int))
                 return false;
             int iNameLen = BitConverter.ToInt32(bytes, 0);
@@ -112,7 +113,7 @@ namespace EasyConnect.DB_Management.GzipManagement
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < iNameLen; i++)
             {
-                zipStream.Read(bytes, 0, sizeof(char));
+                for (int r = 0, n; r < sizeof(char) && (n = zipStream.Read(bytes, r, sizeof(char) - r)) > 0; r += n) ;
                 char c = BitConverter.ToChar(bytes, 0);
                 sb.Append(c);
             }
@@ -120,11 +121,11 @@ namespace EasyConnect.DB_Management.GzipManagement
 
             //Decompress file content
             bytes = new byte[sizeof(int)];
-            zipStream.Read(bytes, 0, sizeof(int));
+            for (int r = 0, n; r < sizeof(int) && (n = zipStream.Read(bytes, r, sizeof(int) - r)) > 0; r += n) ;
             int iFileLen = BitConverter.ToInt32(bytes, 0);
 
             bytes = new byte[iFileLen];
-            zipStream.Read(bytes, 0, bytes.Length);
+            for (int r = 0, n; r < bytes.Length && (n = zipStream.Read(bytes, r, bytes.Length - r)) > 0; r += n) ;
 
             string sFilePath = Path.Combine(sDir, sFileName);
             string sBaseDir = Path.GetFullPath(string.IsNullOrEmpty(sDir) ? "." : sDir);
