@@ -1127,7 +1127,8 @@ namespace EasyConnect.EasyConnectObjects.Converters
                             foreach (GenericObject grandChild in globalObj.ChildList)
                             {
                                 GenericObject greatGrandChild = grandChild;
-                                stationList.Add((Station)greatGrandChild);
+                                if (greatGrandChild is Station)
+                                    stationList.Add((Station)greatGrandChild);
                             }
                         }
                     }
