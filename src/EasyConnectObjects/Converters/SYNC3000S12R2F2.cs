@@ -355,13 +355,13 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 // Names longer than 10 characters are rejected with a prompt, even during LOAD.
                 if (newXmlValue.Length > 10)
                 {
-                    MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText +  " " + Resource.of16characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText +  " " + Resource.of10characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
             }
             if (param.Key == CONVERTER_DB_PASSWORD)
             {
-                if (newXmlValue.Length > 10)
+                if (newXmlValue.Length > 16)
                 {
                     MessageBox.Show("Please enter a " + param.HeaderText + " of 16 characters.", param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
