@@ -234,12 +234,12 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 else
                 {
                     //Disable
-                    ip.CellValue = "0.0.0.0.0";
+                    ip.CellValue = "0.0.0.0";
                     port.CellValue = string.Empty;
                     username.CellValue = string.Empty;
                     password.CellValue = string.Empty;
 
-                    ip.XmlInnerText = "0.0.0.0.0";
+                    ip.XmlInnerText = "0.0.0.0";
                     port.XmlInnerText = string.Empty;
                     username.XmlInnerText = string.Empty;
                     password.XmlInnerText = string.Empty;
