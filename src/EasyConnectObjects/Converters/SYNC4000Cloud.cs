@@ -224,12 +224,12 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 }
                 else
                 {
-                    dbServerIp.CellValue = "0.0.0.0.0";
+                    dbServerIp.CellValue = "0.0.0.0";
                     dbPortNo.CellValue = string.Empty;
                     dbUsername.CellValue = string.Empty;
                     dbPassword.CellValue = string.Empty;
 
-                    dbServerIp.XmlInnerText = "0.0.0.0.0";
+                    dbServerIp.XmlInnerText = "0.0.0.0";
                     dbPortNo.XmlInnerText = string.Empty;
                     dbUsername.XmlInnerText = string.Empty;
                     dbPassword.XmlInnerText = string.Empty;
