@@ -254,11 +254,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 {
                     // Disabling clears every DB field and locks it, so stale credentials are not
                     // kept in the saved XML.
-                    dbIPParam.CellValue = "0.0.0.0.0";
+                    dbIPParam.CellValue = "0.0.0.0";
                     portNumParam.CellValue = string.Empty;
                     userParam.CellValue = string.Empty;
                     passParam.CellValue = string.Empty;
-                    dbIPParam.XmlInnerText = "0.0.0.0.0";
+                    dbIPParam.XmlInnerText = "0.0.0.0";
                     portNumParam.XmlInnerText = string.Empty;
                     userParam.XmlInnerText = string.Empty;
                     passParam.XmlInnerText = string.Empty;
