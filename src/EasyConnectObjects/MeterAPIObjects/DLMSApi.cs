@@ -74,7 +74,7 @@ namespace EasyConnect.EasyConnectObjects.MeterAPIObjects
             param.IsCellEnabled = true;
             param.IsHeading = false;
             param.HeaderText = "Meter Type";
-            param.XmlInnerText = param.CellValue;
+            param.XmlInnerText = "1";
             // Each parameter writes its key as the XML Type attribute and as its node name.
             param.XmlAttributes.Add("Type", param.Key);
             param.RowColIndex = RowColIndexTable[param.Key];
@@ -91,7 +91,7 @@ namespace EasyConnect.EasyConnectObjects.MeterAPIObjects
             param.IsCellEnabled = false;
             param.IsHeading = false;
             param.HeaderText = "Wire Type";
-            param.XmlInnerText = param.CellValue;
+            param.XmlInnerText = "3";
             param.XmlAttributes.Add("Type", param.Key);
             param.RowColIndex = RowColIndexTable[param.Key];
             param.XmlIndex = paramIndex++;
@@ -242,6 +242,12 @@ namespace EasyConnect.EasyConnectObjects.MeterAPIObjects
                         {
                             return false;
                         }
+                    }
+                    else if (param.Key == "MTRTYPE")
+                    {
+                        Parameter param1 = (Parameter)Parameters["WIRETYPE"];
+                        param1.IsCellEnabled = (newXmlValue == "3");
+                        changedParamList.Add(param1);
                     }
                 }
             // Reached for all other keys and in LOAD mode with no validation. The display value is
