@@ -76,11 +76,19 @@ namespace EasyConnect.EasyConnectObjects.MeterAPIObjects
             InitializeParameters();
             List<Parameter> outParams = new List<Parameter>();
 
-            // Hashtable order is not defined, so dependent rows end up in whatever state the last
-            // related key processed leaves them.
+            // Hashtable order is not defined, so APPCONTEXT is applied first; it resets AUTHMECH and
+            // would otherwise overwrite a mechanism loaded before it.
             foreach (Parameter param in assocHT.Values)
             {
-                if(param.Key=="Number")
+                if (param.Key == "APPCONTEXT")
+                {
+                    outParams = new List<Parameter>();
+                    ModifyParameter((Parameter)Parameters[param.Key], param.XmlInnerText, out outParams, UpdateType.MODIFY);
+                }
+            }
+            foreach (Parameter param in assocHT.Values)
+            {
+                if(param.Key=="Number" || param.Key=="APPCONTEXT")
                     continue;
                 outParams = new List<Parameter>();
                 ModifyParameter((Parameter)Parameters[param.Key], param.XmlInnerText, out outParams, UpdateType.MODIFY);
