@@ -245,7 +245,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
                                             //Digital
                                             foreach (XmlNode subNodePh in objectNode.ChildNodes)
                                             {
-                                                // Every child node must carry the index attribute,
+                                                if (subNodePh.NodeType != XmlNodeType.Element)
+                                                    continue;
+                                                // Every element child must carry the index attribute,
                                                 // or this line throws.
                                                 string indexVal = subNodePh.Attributes[C37118MasterTags.Index_Att].Value;
 
