@@ -525,7 +525,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
                     {
                         // Status and parameter values change only inside this branch, so when
                         // nothing matches the clone's parameters stay as they were.
-                        if (cloneMPhasor.Name.Equals(mPhasor))
+                        if (cloneMPhasor.Name.Equals(mPhasor.Name))
                         {
                             cloneMPhasor.Status = Convert.ToString(true);
                             foreach (object param in mPhasor.Parameters.Values)
@@ -558,7 +558,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
                 {
                     foreach (C37118MasterAnalog aAnalog in AnalogObjects)
                     {
-                        if (cloneAnalog.Name.Equals(aAnalog))
+                        if (cloneAnalog.Name.Equals(aAnalog.Name))
                         {
                             cloneAnalog.Status = Convert.ToString(true);
                             foreach (object param in aAnalog.Parameters.Values)
@@ -588,7 +588,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
                 {
                     foreach (C37118MasterDigital aDigital in DigitalObjects)
                     {
-                        if (cloneDigital.Name.Equals(aDigital))
+                        if (cloneDigital.Name.Equals(aDigital.Name))
                         {
                             cloneDigital.Status = Convert.ToString(true);
                             foreach (object param in aDigital.Parameters.Values)
