@@ -341,11 +341,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.C37118Master.Objects
 
                 UInt32 Unitresult = result >> 24;
 
-                // Zero writes "0" to both the cell and the XML. Any nonzero unit byte is treated
+                // Zero is treated as voltage, "V" / "0". Any nonzero unit byte is treated
                 // as current, "I" / "1".
                 if (Unitresult.ToString() == "0")
                 {
-                    ((Parameter)Parameters["PHUNIT"]).CellValue = Unitresult.ToString();
+                    ((Parameter)Parameters["PHUNIT"]).CellValue = "V";
                     ((Parameter)Parameters["PHUNIT"]).XmlInnerText = Unitresult.ToString();
                 }
                 else
