@@ -392,8 +392,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
         public override void Save(GenericObject parent, Row mapFromRow, int rowNo, bool isModify)
         {
             BasicType = C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText);
-            // This save assumes an OFFSET parameter exists. That only holds when the row was built
-            // with a basic type other than 0 or DIGITAL_INPUT.
+            // An OFFSET parameter exists only when the row was built with a basic type other than
+            // 0 or DIGITAL_INPUT. Rows without it take offset 0 and are not tracked by offset.
             Parameter offsetParameter = (Parameter)Parameters["OFFSET"];
             // Without an NPOINTS parameter, the row counts as a single point.
             int npoints = 1;
@@ -411,7 +411,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 // may have been edited after this mapped row was constructed.
                 maxOffsetValue = Convert.ToInt32(((Parameter)this.mapFromRow.Parameters["NPOINTS"]).XmlInnerText) - 1;
             }
-            int offSet = Convert.ToInt32(offsetParameter.CellValue);
+            int offSet = offsetParameter != null ? Convert.ToInt32(offsetParameter.CellValue) : 0;
             //Check whether the offset number exceeds the limit of NPoints selected in the profile row
             if (offSet + npoints - 1 <= maxOffsetValue)
             {
@@ -431,7 +431,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                         // offsetValTable is keyed by station number, so the same offset may be
                         // mapped once for each station but only once within a station. The first
                         // mapping for a station creates its list.
-                        if (!mapFromRow.offsetValTable.ContainsKey(stationNo))
+                        if (offsetParameter == null)
+                        {
+                            // Rows without an OFFSET parameter are not tracked by offset.
+                        }
+                        else if (!mapFromRow.offsetValTable.ContainsKey(stationNo))
                         {
                             List<int> offsetValList = new List<int>();
                             offsetValList.Add(offSet);
@@ -458,7 +462,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                             }
                         }
                     }
-                    else
+                    else if (offsetParameter != null)
                     {
                         List<int> offsetValList = new List<int>();
                         if (mapFromRow.offsetValTable[stationNo].Contains(offSet))
