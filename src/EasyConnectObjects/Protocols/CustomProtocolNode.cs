@@ -130,9 +130,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                     long childStart = Convert.ToInt64(((Parameter)child.Parameters["START"]).XmlInnerText);
                     long childEnd = childStart + Convert.ToInt64(((Parameter)child.Parameters["NPOINTS"]).XmlInnerText) - 1;
 
-                    // Only rows with the same start address count as a clash. Ranges that overlap
-                    // but start at different addresses are not rejected here.
-                    if (curRowStart == childStart)
+                    // Rows whose address ranges share any address count as a clash.
+                    if (curRowStart <= childEnd && curRowEnd >= childStart)
                     {
                         overlapWith = (Row)child;
                         // A profile row clashing with a normal row, or the other way round, gets
