@@ -18,6 +18,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
         private int maxOffsetValue;
         private int stationNo;
         private int mRowNum = 0;
+        private int savedOffset;
+        private int savedNumPoints;
 
         /// <summary>
         /// Profile-row constructor: the basic type starts as NULL, so initParameters leaves out
@@ -319,6 +321,40 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                         mapFromRow.offsetValTable[stationNo].AddRange(profileRowList);
                     }
                 }
+                else
+                {
+                    int numPoints = Convert.ToInt32(numPointsParam.CellValue);
+                    if (!mapFromRow.offsetValTable.ContainsKey(stationNo))
+                    {
+                        mapFromRow.offsetValTable.Add(stationNo, new List<int>());
+                    }
+                    List<int> usedOffsets = mapFromRow.offsetValTable[stationNo];
+                    // The offsets this row held before are released, and taken back if the new
+                    // range overlaps another mapping.
+                    for (Int32 itr = savedOffset; itr < savedOffset + savedNumPoints; itr++)
+                    {
+                        usedOffsets.Remove(itr);
+                    }
+                    for (Int32 itr = tempOffset; itr < tempOffset + numPoints; itr++)
+                    {
+                        if (usedOffsets.Contains(itr))
+                        {
+                            for (Int32 old = savedOffset; old < savedOffset + savedNumPoints; old++)
+                            {
+                                usedOffsets.Add(old);
+                            }
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        }
+                    }
+                    for (Int32 itr = tempOffset; itr < tempOffset + numPoints; itr++)
+                    {
+                        usedOffsets.Add(itr);
+                    }
+                    this.RowNumber = rowNo;
+                    Name = "Row" + rowNo;
+                }
+                savedOffset = tempOffset;
+                savedNumPoints = Convert.ToInt32(numPointsParam.CellValue);
             }
             else
             {
