@@ -873,6 +873,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
 
                 case ChnFragmntSentCnt:
                 case ChnFragmntRcvCnt:
+                case ChnFragmntErrCnt:
                     foreach (Channel channel in conv.GetAllChannels())
                     {
                         if (channel.ProtocolType == ProtocolList.protocolList["DNP_TCP_Master"] || channel.ProtocolType == ProtocolList.protocolList["DNP_TCP_Slave"] ||
