@@ -500,6 +500,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                     {
                         MessageBox.Show(Resource.thedefaultgatewayinterfaceinthegeneralparametertabneedtobemodified, Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         DEFGWIF.CellValue = "No Change"; 
+                        DEFGWIF.XmlInnerText = "NoChange";
+                        ((Parameter)Parameters["DEFGWIP"]).IsCellEnabled = false;
                     }
                 }
 
