@@ -267,9 +267,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols
             
             foreach (GenericObject child in Parent.ChildList)
             {
-                // Compares only against siblings of type LanIterface, and the comparison excludes
-                // this object.
-                if ((child.ElementType == ElementType.LanIterface ) && !Object.ReferenceEquals(child, this))
+                // Compares against LAN and teaming siblings, and the comparison excludes this
+                // object.
+                if ((child.ElementType == ElementType.LanIterface || child.ElementType == ElementType.Teaming) && !Object.ReferenceEquals(child, this))
                 {
                     
                     Parameter param = (Parameter)child.Parameters["HIA"];
@@ -286,7 +286,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
             
             foreach (GenericObject child in Parent.ChildList)
             {
-                if ((child.ElementType == ElementType.LanIterface ) && !Object.ReferenceEquals(child, this))
+                if ((child.ElementType == ElementType.LanIterface || child.ElementType == ElementType.Teaming) && !Object.ReferenceEquals(child, this))
                 {
                     Parameter param = (Parameter)child.Parameters["WIA"];
                     if (param.XmlInnerText == warmIP)
