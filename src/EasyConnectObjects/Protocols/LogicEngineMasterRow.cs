@@ -320,7 +320,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 }
                 else
                 {
-                    updRateParam.IsCellEnabled = updMethParam.IsCellEnabled = false;
+                    updMethParam.IsCellEnabled = true;
+                    updRateParam.IsCellEnabled = updMethParam.XmlInnerText == "1";
                 }
 
                 // GetBasicType throws for any attribute other than Read or Write, so an unknown
