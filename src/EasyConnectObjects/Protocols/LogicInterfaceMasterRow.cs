@@ -401,6 +401,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                             param.IsCellEnabled = false;
                             param.CellValue = "Disable";
                             param.XmlInnerText = "0";
+                            newXmlValue = "0";
                             changedParamList.AddRange(modifyLogicParameters(param, "0", this, mode));
                         }
                     }
@@ -582,13 +583,15 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 string valFormattedString = string.Empty;
                 string operatorString = string.Empty;
                 param.XmlInnerText = "";
-                // Converts the display expression to the stored form. Tokens are expected to be
-                // separated by single spaces, since char.IsNumber(item, 0) needs at least one
-                // character. A token that starts with a digit is a constant and gets the "K"
+                // Converts the display expression to the stored form. Tokens are separated by
+                // spaces; the empty ones that doubled spaces or an empty expression leave are
+                // skipped. A token that starts with a digit is a constant and gets the "K"
                 // prefix. For example, "A & 5" becomes "A $ K5".
                 string[] logicExpArray = logicExp.Split(' ');
                 foreach (string item in logicExpArray)
                 {
+                    if (string.IsNullOrEmpty(item))
+                        continue;
                     if (devCntrlr != null)
                     {
                         if (!(char.IsNumber(item, 0)))
@@ -685,7 +688,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                     Parameter oldNOfpoints = oldParams["NPOINTS"] as Parameter;
                     if (oldNOfpoints != null)
                         oldNoOfPoints = Convert.ToInt32(oldNOfpoints.XmlInnerText);
-                    string[] oldLabelArray = nameParam.XmlInnerText.Split(':');
+                    Parameter oldNameParam = (oldParams[P_NAME] as Parameter) ?? nameParam;
+                    string[] oldLabelArray = oldNameParam.XmlInnerText.Split(':');
                     foreach (string labelStr in oldLabelArray)
                     {
                         string label = labelStr;
