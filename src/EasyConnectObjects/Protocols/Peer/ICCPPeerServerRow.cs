@@ -18,6 +18,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         private int stationNo;
         private Station parentStation;
         private int mRowNum = 0;
+        private int registeredOffset = -1;
 
         /// <summary>
         /// Profile-row constructor: BasicType stays NULL, so no OFFSET parameter or column is
@@ -346,6 +347,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         addOffsetToExistingList.Add(offsetVal);
                         mapFromRow.offsetValTable[stationNo].AddRange(addOffsetToExistingList);
                     }
+                    registeredOffset = offsetVal;
+                }
+                else if (registeredOffset >= 0 && offsetVal != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    if (mapFromRow.offsetValTable[stationNo].Contains(offsetVal))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
+                    mapFromRow.offsetValTable[stationNo].Add(offsetVal);
+                    registeredOffset = offsetVal;
                 }
             }
             else
