@@ -207,8 +207,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         }
 
         /// <summary>
-        /// Keyed by TAG1; SortedList.Add throws if two rows share the same tag, even with different
-        /// ICCP types.
+        /// Keyed by TAG1; if two rows share the same tag, even with different ICCP types, the later
+        /// row's type is kept.
         /// </summary>
         private SortedList getUsedAddress()
         {
@@ -220,7 +220,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 {
                     string startAddr = ((Parameter)obj.Parameters["TAG1"]).XmlInnerText;
                     string destType = ((Parameter)obj.Parameters["ICCPTYPE"]).XmlInnerText;
-                    usedAddr.Add(startAddr, destType);
+                    usedAddr[startAddr] = destType;
                 }
             }
 
