@@ -333,7 +333,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer {
                     param.DisplayList.Add(new ComboBoxRange(s));
                 }
             }
-            if(!param.DisplayList.Contains(param.CellValue))
+            if(!param.DisplayList.OfType<ComboBoxRange>().Any(cr => cr.displayText == param.CellValue))
             {
                 // This relies on the rebuilt list being non-empty.
                 return ((ComboBoxRange)param.DisplayList[0]).displayText;
