@@ -431,7 +431,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 maxOffsetValue = Convert.ToInt32(((Parameter)(this.mapFromRow).Parameters["NPOINTS"]).XmlInnerText) - 1;
             }
 
-            int offsetval = Convert.ToInt32(paramOffsetVal.CellValue);
+            int offsetval = paramOffsetVal != null ? Convert.ToInt32(paramOffsetVal.CellValue) : 0;
             // The last point used is offset + NPOINTS - 1. With max 7, offset 6 and 2 points, the
             // last point is 7 and is accepted. Offset 7 with 2 points reaches 8 and is rejected.
             if (!(((offsetval + (npointsVal - 1)) > maxOffsetValue)))
@@ -450,8 +450,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                     MapFrom = mapFromRow;
                     // On a duplicate offset the row is taken out of the parent's ChildList and the
                     // profile row's MappedRows before the throw, so a rejected row does not stay
-                    // attached.
-                    if (!mapFromRow.MappedRows.Contains(this))
+                    // attached. A row without OFFSET (digital input) uses offset 0 and, as on
+                    // delete, claims no offset.
+                    if (paramOffsetVal == null)
+                    {
+                        if (!mapFromRow.MappedRows.Contains(this))
+                            mapFromRow.MappedRows.Add(this);
+                    }
+                    else if (!mapFromRow.MappedRows.Contains(this))
                     {
                         mapFromRow.MappedRows.Add(this);
                         // The first mapped offset for this station creates that station's list.
