@@ -874,6 +874,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             {
                                 MessageBox.Show(ProtocolName + " " + displayName + " contains File Transfer Tag(s)\nYou can't change the " + param.HeaderText,
                                     param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                param.CellValue = param.GetDisplayValue(oldParamValue);
+                                param.XmlInnerText = oldParamValue;
                                 return false;
                             }
 
