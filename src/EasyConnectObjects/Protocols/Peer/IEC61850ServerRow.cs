@@ -23,6 +23,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         /// getNextOffsetValue instead of computed.
         /// </summary>
         private int profileRowNum = 0;
+        /// <summary>
+        /// Offset this row currently holds in the source row's offsetValTable, or -1 if none.
+        /// </summary>
+        private int savedOffsetValue = -1;
 
         /// <summary>
         /// Constructor for unmapped Row
@@ -277,8 +281,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
             // TextBoxRange set in InitializeParameters.
             if (offsetValue <= maxOffsetValue)
             {
-                // Nothing is registered when modifying, so a changed offset on an existing row is
-                // not rechecked against offsetValTable.
+                // When modifying, a changed offset is checked against offsetValTable and replaces
+                // the offset this row held before.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -338,6 +342,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         offsetvallist.Add(offsetValue);
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetvallist);
                     }
+                    savedOffsetValue = offsetValue;
+                }
+                else if (offsetValue != savedOffsetValue)
+                {
+                    if (mapFromRow.offsetValTable[stationNo].Contains(offsetValue))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[stationNo].Remove(savedOffsetValue);
+                    mapFromRow.offsetValTable[stationNo].Add(offsetValue);
+                    savedOffsetValue = offsetValue;
                 }
             }
             else
