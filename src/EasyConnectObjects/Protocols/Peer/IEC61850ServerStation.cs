@@ -188,7 +188,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 {
                     string key = ((Parameter)obj.Parameters["TAG1"]).XmlInnerText;
                     string value = ((Parameter)obj.Parameters["TAG4"]).XmlInnerText;
-                    sl.Add(key, value);
+                    if (!sl.ContainsKey(key))
+                    {
+                        sl.Add(key, value);
+                    }
                 }
             }
 
