@@ -350,6 +350,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             param.IsCellEnabled = false;
                             param.CellValue = "Disable";
                             param.XmlInnerText = "0";
+                            newXmlValue = "0";
                             changedParamList.AddRange(modifyLogicParameters(param, "0", this, mode));
                         }
                     }
