@@ -315,9 +315,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
             param.IsCellEnabled = true;
             param.IsHeading = false;
             param.HeaderText = "No. of Redundant Servers";
-            // The XML default "1" differs from the displayed "0"; enableDiscableCells and the
+            // The XML default matches the displayed "0"; enableDiscableCells and the
             // ENRED handler later overwrite both with "0".
-            param.XmlInnerText = "1";
+            param.XmlInnerText = "0";
             param.XmlAttributes.Add("Type", param.Key);
             param.RowColIndex = this.rowColIndexTable[param.Key];
             param.XmlIndex = xmlIndex++;
