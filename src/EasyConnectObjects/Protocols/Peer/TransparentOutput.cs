@@ -377,6 +377,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 Parameter param_ChannelNumber = (Parameter)this.Parameters["CHNLNAME"];
                 Parameter param_FragmentTimeout = (Parameter)this.Parameters["FRAGTIMEOUT"];
                 Parameter param_SelectTimeout = (Parameter)this.Parameters["SELTOUT"];
+                bool[] oldEnabled = new bool[] { param_CM.IsCellEnabled, param_PORT.IsCellEnabled, param_Parity.IsCellEnabled,
+                    param_BR.IsCellEnabled, param_DB.IsCellEnabled, param_SB.IsCellEnabled, param_FC.IsCellEnabled,
+                    param_IP.IsCellEnabled, param_PN.IsCellEnabled, param_ChannelNumber.IsCellEnabled,
+                    param_FragmentTimeout.IsCellEnabled, param_SelectTimeout.IsCellEnabled };
 
                 #region Reset column enable property
                 // Enables every field before the per-type branches. Each branch then only has to
@@ -447,6 +451,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             changedParamList.Add(param_FragmentTimeout);
                             changedParamList.Add(param_SelectTimeout);
 
+                            for (int i = 0; i < oldEnabled.Length; i++)
+                                changedParamList[i].IsCellEnabled = oldEnabled[i];
+
                             // During a load the rejection is silent, so no dialog appears for each
                             // stored row.
                             if (mode != UpdateType.LOAD)
@@ -472,6 +479,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             changedParamList.Add(param_ChannelNumber);
                             changedParamList.Add(param_FragmentTimeout);
                             changedParamList.Add(param_SelectTimeout);
+
+                            for (int i = 0; i < oldEnabled.Length; i++)
+                                changedParamList[i].IsCellEnabled = oldEnabled[i];
 
                             if (mode != UpdateType.LOAD)
                                 MessageBox.Show(Resource.theonlypossiblechanneltypethatcanbeconfiguredforcom5com8isrs232, Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
