@@ -106,12 +106,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 if (row is Serial.MRTUDIRow)
                 {
                     cardNo = ((Serial.MRTUDIRow)row).cardNo;
-                    pointNo = Convert.ToInt16(((Parameter)row.Parameters["PNO"]).XmlInnerText) + 100;
+                    pointNo = Convert.ToInt16(((Parameter)row.Parameters["START"]).XmlInnerText) + 100;
                 }
                 else
                 {
                     cardNo = ((Serial.MRTUDORow)row).cardNo;
-                    pointNo = Convert.ToInt16(((Parameter)row.Parameters["PNO"]).XmlInnerText) + 130;
+                    pointNo = Convert.ToInt16(((Parameter)row.Parameters["START"]).XmlInnerText) + 130;
                 }
 
             }
