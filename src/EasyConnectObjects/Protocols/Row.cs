@@ -242,9 +242,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                         maxMappedStation = pair.Key;
                     }
                 }
-                // maxMappedStation is set whenever maxMapped is above 0, so it is never null when
-                // this throws for a non-negative NPOINTS.
-                if (noOfPoints < maxMapped)
+                // maxMappedStation is set whenever maxMapped is above 0. When it is null, nothing
+                // is mapped, so there is nothing to exceed.
+                if (maxMappedStation != null && noOfPoints < maxMapped)
                 {
                     throw new Exception(Resource.thenumberofpointsshouldbegreaterthan + " " + maxMapped + " " + Resource.whichismappedforthestation + " " + maxMappedStation.Name);
                 }
@@ -1077,7 +1077,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 string[] tokens;
                 if (newNofPoints > oldNofPoints)
                 {
-                    str = ((Converter)station.Parent.Parent.Parent).getLogicName(station, this);
+                    if (station.ProtocolType == ProtocolList.getProtocol("GlobalMaster") || station.ProtocolType == ProtocolList.getProtocol("LogicEngineMaster"))
+                        str = ((Converter)station.Parent.Parent.Parent.Parent).getLogicName(station, this);
+                    else
+                        str = ((Converter)station.Parent.Parent.Parent).getLogicName(station, this);
                     tokens = str.Split(new char[] { ':' });
                     for (int i = oldNofPoints; i < newNofPoints; i++)
                     {
