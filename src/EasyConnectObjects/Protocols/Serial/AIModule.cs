@@ -197,7 +197,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         public DataGridView displayPopUp(DataGridView dgv1)
         {
-            // Only the first six columns are shown in the pop-up. The columns are added without
+            // Only the first seven columns are shown in the pop-up. The columns are added without
             // checking, so the grid passed in should start empty.
             dataGridView = dgv1;
             dataGridView.Columns.Add(colRowNo, colRowNoText);
@@ -206,6 +206,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             dataGridView.Columns.Add(colEvent, colEventText);
             dataGridView.Columns.Add(colDeadBand, colDeadBandText);
             dataGridView.Columns.Add(colScale, colScaleText);
+            dataGridView.Columns.Add(colLOGIC, colLOGICText);
             dataGridView.Columns[0].Width = 60;
             dataGridView.Columns[1].Width = 150;
             dataGridView.Columns[2].Width = 150;
