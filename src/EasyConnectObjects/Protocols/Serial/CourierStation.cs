@@ -521,7 +521,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 // same ROW/COL cell. Bit-setting commands are then range-checked like indications.
                 if (_tmpDflt.XmlInnerText == "Single Commands" || _tmpDflt.XmlInnerText == "Double Commands")
                 {
-                    if ((((Parameter)childObj.Parameters["OT"]).XmlInnerText == "Analog Inputs" ||
+                    if ((_tmpDflt.XmlInnerText == "Single Commands" && _tmpMsgType.XmlInnerText != "Single Bit setting Command") ||
+                        (_tmpDflt.XmlInnerText == "Double Commands" && _tmpMsgType.XmlInnerText != "Two Bit setting Command") ||
+                        (((Parameter)childObj.Parameters["OT"]).XmlInnerText == "Analog Inputs" ||
                         ((Parameter)childObj.Parameters["OT"]).XmlInnerText == "Analog Outputs") ||
                         (((Parameter)childObj.Parameters["OT"]).XmlInnerText == "Single Commands" &&
                         ((Parameter)childObj.Parameters["DF"]).XmlInnerText != "Single Bit setting Command") ||
@@ -830,7 +832,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
                     if (_tmpDflt.XmlInnerText == "Single Commands" || _tmpDflt.XmlInnerText == "Double Commands")
                     {
-                        if ((((Parameter)prevRow.Value.Parameters["OT"]).XmlInnerText == "Analog Inputs" ||
+                        if ((_tmpDflt.XmlInnerText == "Single Commands" && _tmpMsgType.XmlInnerText != "Single Bit setting Command") ||
+                            (_tmpDflt.XmlInnerText == "Double Commands" && _tmpMsgType.XmlInnerText != "Two Bit setting Command") ||
+                            (((Parameter)prevRow.Value.Parameters["OT"]).XmlInnerText == "Analog Inputs" ||
                             ((Parameter)prevRow.Value.Parameters["OT"]).XmlInnerText == "Analog Outputs") ||
                             (((Parameter)prevRow.Value.Parameters["OT"]).XmlInnerText == "Single Commands" &&
                             ((Parameter)prevRow.Value.Parameters["DF"]).XmlInnerText != "Single Bit setting Command") ||
