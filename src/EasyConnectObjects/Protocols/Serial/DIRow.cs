@@ -738,7 +738,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             {
                 // This local variable hides the pointNo field. From here on it is the current PNO
                 // from the XML, not the value passed in to the constructor.
-                int pointNo = Convert.ToInt16(((Parameter)Parameters["PNO"]).XmlInnerText);
+                int pointNo = Convert.ToInt32(((Parameter)Parameters["PNO"]).XmlInnerText);
                 if (newXmlValue != param.XmlInnerText)
                 {
                     Parameter gpc = (Parameter)Parameters["GPC"];
@@ -807,7 +807,6 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 }
                             }
                         }
-                        gpc.XmlInnerText = "2";
                         // The next row is forced to fixed values: events on, logic off, counter
                         // off, debounce 20 and an empty name. Its cells are then locked so it can
                         // only follow this row.
@@ -815,8 +814,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         if (nextRow != null)
                         {
                             Parameter type = (Parameter)nextRow.Parameters["TYPE"];
-                            // Two double indications cannot overlap. Note that GPC has already
-                            // been set to 2 when this refusal returns.
+                            // Two double indications cannot overlap. GPC is set to 2 only after
+                            // this check passes.
                             if (type.CellValue == "Double Indication")
                             {
                                 MessageBox.Show(Resource.nextpointisalreadyconfiguredasdoubleindication, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -850,6 +849,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             dgvCardFns.changeCellValue(dgView, rowIndex + 1, name);
                             nextRow.ModifyParameter(name, "", out changedParamList, UpdateType.MODIFY);
                         }
+                        gpc.XmlInnerText = "2";
                         string tname = string.Empty;
                         // Grid column 1 holds the tag and column 2 holds the description. The next
                         // row's text is kept through addDesc before its row object is removed.
@@ -872,8 +872,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             dgView.Rows[rowIndex + 1].Cells[i].Style.SelectionBackColor = System.Drawing.Color.LightGray;
                         }
                         // This removes the next point's row object together with its special
-                        // functions, event/alarm entries, logic rows and mapped rows, from both
-                        // the XML and the card.
+                        // functions, event/alarm entries, logic rows and mapped rows, from the
+                        // XML, the device's objects and the station. The card keeps the row, so
+                        // that it can be saved again as a new row.
                         foreach (GenericObject genObj in Card.ChildList)
                         {
                             DIRow row = (DIRow)genObj;
@@ -891,6 +892,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                     devCtlr.deleteLogicInterfaceRows(row.Elementkey, true, -1);
                                 }
                                 devCtlr.getDeviceXMLCtrlr().Remove(row);
+                                devCtlr.getHTObjects().Remove(row.Elementkey);
                                 Parent.ChildList.Remove(row);
                                 if (row.MappedRows.Count > 0)
                                 {
@@ -952,17 +954,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             dgView.Rows[rowIndex + 1].Cells[i].ReadOnly = false;
                             dgView.Rows[rowIndex + 1].Cells[i].Style.BackColor = System.Drawing.SystemColors.Window;
                         }
-                        // The card's child at rowIndex + 2 is used to enable the cells of the next
-                        // grid row. This depends on the order of ChildList.
-                        foreach (Parameter type in Card.ChildList[rowIndex + 2].Parameters.Values)
+                        // The card's row for the next point is used to enable the cells of the next
+                        // grid row.
+                        foreach (Parameter type in getRowAt(pointNo + 1).Parameters.Values)
                         {
                             if (dgView.Columns.Contains(type.Key))
                             {
                                 dgvCardFns.EnableDisableCell(dgView, type, rowIndex + 1);
                             }
                         }
-                        // The row for the next point is added back to the card after it was
-                        // removed when the pair was made.
+                        // The row for the next point, which the card kept when the pair was made,
+                        // is saved to the station and the XML again.
                         foreach (GenericObject genObj in Card.ChildList)
                         {                            
                             Parameter pNo = (Parameter)genObj.Parameters["PNO"];
@@ -1176,7 +1178,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // refused and the old cell value is put back.
             if (param.Key == "CHTRINTVL")
             {
-                int intervalVal = Convert.ToInt16(newXmlValue);
+                int intervalVal;
+                if (!int.TryParse(newXmlValue, out intervalVal))
+                {
+                    param.CellValue = param.XmlInnerText;
+                    return false;
+                }
                 double maxvalue = intervalVal * 5;
                 Parameter chatterCount = (Parameter)Parameters["NUMCHTR"];
                 int currentCntVal = 0;
@@ -1230,7 +1237,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 dgView=   ((DIModule)Card).dataGridView;
             if (param.Key == "TYPE")
             {
-                int pointNo = Convert.ToInt16(((Parameter)Parameters["PNO"]).XmlInnerText);
+                int pointNo = Convert.ToInt32(((Parameter)Parameters["PNO"]).XmlInnerText);
                 if (newXmlValue != param.XmlInnerText)
                 {
                     Parameter isps = (Parameter)Parameters["ENIPSUPN"];
