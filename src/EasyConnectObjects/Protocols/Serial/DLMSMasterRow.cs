@@ -2221,7 +2221,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             events.IsCellEnabled = !gpc.CellValue.Contains("Output");
             if (events.IsCellEnabled)
             {
-                events.CellValue = events.XmlInnerText = System.Convert.ToString(rowItem[7]);
+                events.CellValue = System.Convert.ToString(rowItem[7]);
+                events.XmlInnerText = events.GetXmlValue(events.CellValue);
             }
             else
             {
@@ -2260,7 +2261,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
                 if (prcat.IsCellEnabled)
             {
-                prcat.CellValue = prcat.XmlInnerText = System.Convert.ToString(rowItem[9]);
+                prcat.CellValue = System.Convert.ToString(rowItem[9]);
+                prcat.XmlInnerText = prcat.GetXmlValue(prcat.CellValue);
             }
             else
             {
@@ -2269,7 +2271,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
                 // Historic rows also unlock day entries, buffer storage and selective access, so
                 // those columns are read from the sheet.
-                if (prcat.XmlInnerText == "1")
+                if (prcat.IsCellEnabled && prcat.XmlInnerText == "1")
                 {
                     enselaccess.IsCellEnabled = nodhp.IsCellEnabled = hdBufferStorage.IsCellEnabled = true;
                 }
@@ -2295,7 +2297,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 IsValidParameter(hdBufferStorage, rowItem[0]);
                 if (enselaccess.IsCellEnabled)
                 {
-                    enselaccess.CellValue = enselaccess.XmlInnerText = System.Convert.ToString(rowItem[12]);
+                    enselaccess.CellValue = System.Convert.ToString(rowItem[12]);
+                    enselaccess.XmlInnerText = enselaccess.GetXmlValue(enselaccess.CellValue);
                 }
                 else
                 { 
