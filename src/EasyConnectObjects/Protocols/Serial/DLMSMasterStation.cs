@@ -753,7 +753,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
             // The pair counters belong to the class and are shared with
             // checkBasicTypeForOverLapCondition, so they are reset before each scan.
-            cntAnlogType = cntDigitalType = 0;
+            cntAnlogType = cntDigitalType = cntStringType = 0;
 
             foreach(GenericObject genObj in ChildList)
             {
@@ -1058,7 +1058,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             foreach (KeyValuePair<int, Row> outERow in listObject)
             {
                 /// Check all the member variables are equal
-                cntAnlogType = cntDigitalType = 0;
+                cntAnlogType = cntDigitalType = cntStringType = 0;
                 // Each worksheet row is compared only with the rows before it, so each pair is
                 // checked once. The message names both row keys, for example "5,2".
                 foreach (KeyValuePair<int, Row> inERow in previousList)
