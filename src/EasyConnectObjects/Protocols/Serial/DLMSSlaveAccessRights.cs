@@ -328,7 +328,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         /// <summary>
         /// Assigns each row the display value decoded from its slice of the string. A null or empty
-        /// string leaves every row at the "00" fallback.
+        /// string leaves every row at the "00" or "0" fallback.
         /// </summary>
         internal static Hashtable GetChangedParameterList(List<Parameter> itemList, string value)
         {
@@ -352,9 +352,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             {
                                 if (string.IsNullOrEmpty(value))
                                 {
-                                    // Once the string is used up, every remaining row falls back
-                                    // to "00", including method rows whose codes are one character
-                                    // long.
+                                    // Once the string is used up, every remaining attribute row
+                                    // falls back to "00", and every method row, whose codes are
+                                    // one character long, to "0".
                                     originalItem = "00";
                                 }
                                 else
@@ -371,7 +371,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             {
                                 if (string.IsNullOrEmpty(value))
                                 {
-                                    originalItem = "00";
+                                    originalItem = "0";
                                 }
                                 else
                                 {
