@@ -195,9 +195,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     if (dataType == string.Empty)
                         dataType = "Unsigned";
                     break;
-                // Last Average Value, like any unknown name, gives an empty string.
+                // Last Average Value takes the same data type as Value.
                 case "Last Average Value":
-                    break;
+                    goto case "Value";
                 case "Period":
                     dataType = "Double Long Unsigned";
                     break;
