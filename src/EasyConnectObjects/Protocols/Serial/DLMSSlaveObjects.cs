@@ -840,10 +840,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
             param.XmlInnerText = param.CellValue;
             param.XmlAttributes.Add("Type", param.Key);
-            // Looks up this instance's table, not obj's, while the key was added to obj's table
-            // above; when obj is not this object the key must already exist here or the lookup
-            // throws KeyNotFoundException.
-            param.RowColIndex = rowColIndexTable[param.Key];
+            // Looks up obj's table, where the key was added above.
+            param.RowColIndex = obj.rowColIndexTable[param.Key];
             // XmlIndex and node name continue from the current count, so the new permission entry
             // is appended after every existing parameter. Example: with 19 parameters it gets
             // XmlIndex 19 and node name P20. This stays correct only while indexes are contiguous,
