@@ -279,7 +279,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.CellValue = String.Empty;
             param.DisplayControl = GridViewControlType.COMBOBOX;
             // One choice for each distinct WPSVR value among the station's association objects.
-            ArrayList logicalDevice = getLogicalID();
+            ArrayList logicalDevice = (parentStation != null) ? getLogicalID() : new ArrayList();
             string a = "";
             for (int i = 0; i < logicalDevice.Count; i++)
             {
