@@ -108,6 +108,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 {
                     rowColIndexTable.Add("DCMODE", colIndex++);
                 }
+                else
+                {
+                    rowColIndexTable.Add("DCMODE", -1);
+                }
             }
             else
             {
