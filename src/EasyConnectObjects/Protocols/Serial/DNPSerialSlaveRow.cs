@@ -304,9 +304,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             //validate maximum offset value
             if (offset + Convert.ToInt32(nPointsParam.CellValue) - 1 <= maxOffsetValue)
             {
-                // When modifying, a row that passes the limit check is left as it is: no new key,
-                // no change to the parent and no offset bookkeeping. A changed offset or point
-                // count is therefore not checked again against offsetValTable here.
+                // When modifying, a row that passes the limit check keeps its key and parent. Its
+                // offset span is checked against the other mapped rows of the same station, and
+                // that station's entry in offsetValTable is rebuilt.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -374,6 +374,37 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
 
                         row.offsetValTable[this.stationNo].AddRange(indexList);
+                    }
+                }
+                else
+                {
+                    List<int> usedList = new List<int>();
+                    foreach (object o in row.MappedRows)
+                    {
+                        DNPSerialSlaveRow other = o as DNPSerialSlaveRow;
+                        if (other == null || other == this || other.stationNo != this.stationNo) continue;
+                        int otherOffset = Convert.ToInt32(((Parameter)other.Parameters["OFFSET"]).CellValue);
+                        int otherPoints = Convert.ToInt32(((Parameter)other.Parameters["NPOINTS"]).CellValue);
+                        for (int i = otherOffset; i < otherOffset + otherPoints; i++) usedList.Add(i);
+                    }
+                    List<int> indexList = new List<int>();
+                    for (int i = offset; i < Convert.ToInt32(nPointsParam.CellValue) + offset; i++)
+                    {
+                        if (usedList.Contains(i))
+                        {
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        }
+                        indexList.Add(i);
+                    }
+                    usedList.AddRange(indexList);
+                    if (row.offsetValTable.ContainsKey(this.stationNo))
+                    {
+                        row.offsetValTable[this.stationNo].Clear();
+                        row.offsetValTable[this.stationNo].AddRange(usedList);
+                    }
+                    else
+                    {
+                        row.offsetValTable.Add(this.stationNo, usedList);
                     }
                 }
             }
