@@ -2,6 +2,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 {
     using System;
     using System.Collections.Generic;
+    using System.Security.Cryptography;
     using EasyConnect.GlobalData;
 
     class DNPSerialSlaveSA : GenericObject
@@ -353,6 +354,16 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             this.rowColIndexTable.Add("AUTHUPDTKEY", index++);
         }
 
+        /// <summary>
+        /// Builds a random 16-octet update key as space-separated hex octets.
+        /// </summary>
+        private static string GenerateUpdateKey()
+        {
+            byte[] keyBytes = new byte[16];
+            RandomNumberGenerator.Create().GetBytes(keyBytes);
+            return BitConverter.ToString(keyBytes).Replace("-", " ");
+        }
+
         #endregion  PRIVATE METHODS
         #region  Public Overridden Methods
 
@@ -399,8 +410,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.IsCellEnabled = true;
             param.IsHeading = false;
             param.HeaderText = "User Update Key";
-            param.CellValue = "11 22 33 44 55 66 77 88 99 AA BB CC DD EE FF 11";
-            param.XmlInnerText = "11 22 33 44 55 66 77 88 99 AA BB CC DD EE FF 11";
+            param.CellValue = GenerateUpdateKey();
+            param.XmlInnerText = param.CellValue;
             param.XmlAttributes.Add("Type", "AUTHUPDTKEY");
             param.RowColIndex = this.rowColIndexTable["AUTHUPDTKEY"];
             param.XmlIndex = xmlIndex++;
