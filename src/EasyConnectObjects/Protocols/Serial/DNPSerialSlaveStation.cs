@@ -1379,6 +1379,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     if (newXmlValue == "1")
                         EVNTCORRCTN.IsCellEnabled = false;
                 }
+                changedParamList.AddRange(new Parameter[] { NBIE, BESM, NDBIE, DBESM, NAIE, AESM, NCIE, CESM, NFCIE, FCESM, DELETEOLD, EVNTCORRCTN });
             }
 
             if (param.Key == XmlKey.ENUSADDR)
