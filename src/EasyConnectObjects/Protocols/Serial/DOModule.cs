@@ -631,8 +631,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     }
                 }
             }
-            // The status point is saved under station 1 rather than nodeObj.
-            devctlr.SaveProfileRow(devctlr.GetStation(1).Elementkey,drow, false);
+            // The status point is saved under the card's own station, nodeObj.
+            devctlr.SaveProfileRow(nodeObj.Elementkey,drow, false);
             drow.savePointAliasName();
             devctlr.UpdateXMLValue(drow, (Parameter)drow.Parameters["NAME"]);
         }
