@@ -588,6 +588,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             return false;
                         }
                         currRowIndex = dgvRowConf.CurrentRow.Index;
+                        editCell(true, currRowIndex, 7);
+                        editCell(true, currRowIndex, 8);
                     }
 
                 }
