@@ -668,7 +668,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         // Enabling only unlocks the device cells and keeps their current values.
                         if (newXmlValue == "1")
                         {
-                            tsyncdisableParam.IsCellEnabled = tsyncdisableParam.IsCellEnabled = intrlk61850Param.IsCellEnabled 
+                            tsyncdisableParam.IsCellEnabled = mitrxrtudelayParam.IsCellEnabled = intrlk61850Param.IsCellEnabled 
+                                = mitrefoutParam.IsCellEnabled = mitevtoutParam.IsCellEnabled
                                 = mitevtParam.IsCellEnabled = gilockParam.IsCellEnabled = cimitParam.IsCellEnabled 
                                 = cimstParam.IsCellEnabled = cimnbs2Param.IsCellEnabled = cimnbs1Param.IsCellEnabled = masduParam.IsCellEnabled = true;
                         }
