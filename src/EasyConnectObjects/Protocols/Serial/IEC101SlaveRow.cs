@@ -492,18 +492,21 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 {
                     param.CellValue = param.GetDisplayValue(newXmlValue);
                     param.XmlInnerText = "3";
+                    this.updateReferenceScanCheck(param, changedParamList);
                     return true;
                 }
                 else if (newXmlValue.Equals("3"))
                 {
                     param.CellValue = param.GetDisplayValue("1, 2");
                     param.XmlInnerText = "3";
+                    this.updateReferenceScanCheck(param, changedParamList);
                     return true;
                 }
                 else
                 {
                     param.CellValue = param.GetDisplayValue(newXmlValue);
                     param.XmlInnerText = param.GetXmlValue(newXmlValue);
+                    this.updateReferenceScanCheck(param, changedParamList);
                     return true;
                 }
             }
@@ -658,6 +661,24 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 return true; // changedParamList has list of info parameters with Isenabled property changed.
             }
+        }
+
+        private void updateReferenceScanCheck(Parameter param, List<Parameter> changedParamList)
+        {
+            Parameter paramReference = (Parameter)this.Parameters["REFSCNCHK"];
+            // Reference scan check can be edited only for class "9". Any other class
+            // forces it back to Enabled and locks it.
+            if (param.XmlInnerText != "9")
+            {
+                paramReference.CellValue = "Enabled";
+                paramReference.XmlInnerText = paramReference.GetXmlValue(paramReference.CellValue);
+                paramReference.IsCellEnabled = false;
+            }
+            else
+            {
+                paramReference.IsCellEnabled = true;
+            }
+            changedParamList.Add(paramReference);
         }
 
         public void fillParameterDisplayList(Parameter param, string asdu)
