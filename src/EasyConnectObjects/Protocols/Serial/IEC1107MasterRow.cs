@@ -398,6 +398,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             param.CellValue = "Disable";
                             param.XmlInnerText = "0";
                             changedParamList.AddRange(modifyLogicParameters(param, "0", this, mode));
+                            newXmlValue = "0";
                         }
                     }
                 }
