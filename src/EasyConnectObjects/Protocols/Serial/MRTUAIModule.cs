@@ -162,8 +162,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                        int RowNO = Convert.ToInt32(((Parameter)AIRowParam[colRowNo]).XmlInnerText);
                        int GPC = Convert.ToInt32(((Parameter)AIRowParam["GPC"]).XmlInnerText);
                        // Only channels 1 to 4 are created and shown; loaded entries with higher
-                       // numbers skip row creation, but their special function may still be
-                       // applied.
+                       // numbers skip row creation and their special function.
                        if (RowNO <= 4)
                        {
                            int newRowNo = Convert.ToInt32(kvp.Key);
@@ -192,9 +191,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
 
                        }
-                       // Row is the last one created. If the first entry has a higher channel
-                       // number and a special function, Row is still null here.
-                       if (AIRowParam.ContainsKey("SPLFN"))
+                       // Row is the one created for this entry.
+                       if (RowNO <= 4 && AIRowParam.ContainsKey("SPLFN"))
                        {
                            Hashtable newParams = new Hashtable();
                            Parameter param = (Parameter)AIRowParam["FUNC_ID"];
@@ -232,9 +230,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
        public void displayOnline (DataGridView dgvOnline) 
        {
            dataGridOnline = dgvOnline;
-           // Reads ChildList indexes 1 to 4, so the card needs at least five children or this
+           // Reads ChildList indexes 0 to 3, so the card needs at least four children or this
            // throws.
-           for (int i = 1; i < 5; i++)
+           for (int i = 0; i < 4; i++)
            {
                MRTUAIRow row = (MRTUAIRow)ChildList[i];
                int newRowNo = dataGridOnline.Rows.Add();
