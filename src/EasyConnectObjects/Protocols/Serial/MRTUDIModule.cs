@@ -242,9 +242,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     {
                         int pNo = Convert.ToInt32(((Parameter)val[colPNO]).XmlInnerText);
                         int gpcType = Convert.ToInt32(((Parameter)val["GPC"]).XmlInnerText);
-                        // Saved channels beyond this card's channel count are skipped. Their
-                        // special-function data below is still applied to whatever row was built
-                        // last, which is null if none was built yet.
+                        // Saved channels beyond this card's channel count are skipped, and so is
+                        // their special-function data below.
                         if (pNo <= rowCount)
                         {
                             rowNum = Convert.ToInt32(ht.Key);
@@ -273,7 +272,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 addRow((Convert.ToInt32(((Parameter)row.Parameters[colPNO]).XmlInnerText)), true);
                             }
                         }
-                        if (val.ContainsKey("SPLFN"))
+                        if (pNo <= rowCount && val.ContainsKey("SPLFN"))
                         {
                             Hashtable paramsList = new Hashtable();
                             Parameter valParam;
@@ -324,6 +323,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 break;
                             }
                         }
+                        // A counter whose derived PNO matches no loaded channel has no row to
+                        // count for, and is skipped.
+                        if (owner == null)
+                            continue;
                         IOCounter counterRow = new IOCounter(nodeObj, owner, rowNum);
                         foreach (DictionaryEntry item1 in counterRow.Parameters)
                         {
@@ -340,9 +343,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         devctlr.SaveRTUProfileRow(nodeObj.Elementkey, counterRow, true);
 
-                        // owner is null if no channel has the derived PNO, and this access would
-                        // then throw. Only the first counter per owning row is recorded, and later
-                        // duplicates are skipped.
+                        // Only the first counter per owning row is recorded, and later duplicates
+                        // are skipped.
                         if (!(devctlr.addedCounterRows.ContainsKey(owner.Elementkey)))
                             devctlr.addedCounterRows.Add(owner.Elementkey, counterRow);
                     }
