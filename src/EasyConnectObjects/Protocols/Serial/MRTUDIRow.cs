@@ -810,6 +810,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             // are deleted. Answering No returns before anything is changed.
                             if (newXmlValue == "Double Indication")
                             {
+                                // The last point has no next point to pair with.
+                                if (getRowAt(rowIndex + 2) == null)
+                                    return false;
                                 foreach (GenericObject childRow in this.Card.ChildList)
                                 {
                                     MRTUDIRow r = (MRTUDIRow)childRow;
@@ -1029,7 +1032,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                     dgvCard.Rows[rowIndex + 1].Cells[i].ReadOnly = false;
                                     dgvCard.Rows[rowIndex + 1].Cells[i].Style.BackColor = System.Drawing.SystemColors.Window;
                                 }
-                                foreach (Parameter childParam in Card.ChildList[rowIndex + 1].Parameters.Values)
+                                foreach (Parameter childParam in nextRow.Parameters.Values)
                                 {
                                     if (dgvCard.Columns.Contains(childParam.Key))
                                     {
@@ -1434,12 +1437,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
 
             // Same NUMCHTR limit as in ModifyParameter (5 chatters per interval second), but
-            // without checking the current count. The range is changed even if validation fails
-            // below.
-            if (param.Key == "CHINTVL")
+            // without checking the current count. The range is changed only for a valid value.
+            if (param.Key == "CHINTVL" && dgvCardFns.ValidateParam(param, newXmlValue))
             {
-                // Convert.ToInt16 throws on text that is not an integer before ValidateParam is
-                // reached.
+                // The value has passed ValidateParam before it is converted.
                 int n = Convert.ToInt16(newXmlValue);
                 double f1 = n * 5;
                 chintvl = (Parameter)this.Parameters["NUMCHTR"];
