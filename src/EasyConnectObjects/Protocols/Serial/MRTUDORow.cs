@@ -847,6 +847,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     // functions, events and logic rows are removed.
                     if(newXmlValue == "Double Command")
                     {
+                        // The last point has no next point to pair with.
+                        if (getRowAt(pno + 2) == null)
+                            return false;
                         foreach(MRTUDORow row in Card.ChildList)
                         {
                             Parameter pointNO = (Parameter)row.Parameters["PNO"];
@@ -1152,7 +1155,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             grid.Rows[pno + 1].Cells[i].ReadOnly = false;
                             grid.Rows[pno + 1].Cells[i].Style.BackColor = SystemColors.Window;
                         }
-                        foreach (Parameter par in ((GenericObject)Card.ChildList[pno + 1]).Parameters.Values)
+                        foreach (Parameter par in mrtuDoRow2.Parameters.Values)
                         {
                             if (grid.Columns.Contains(par.Key))
                             {
@@ -1434,9 +1437,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     {
                         devctlr.confDIPoints.Remove(diCard);
                     }
-                    if (devctlr.addedDIPoints.Contains(((Parameter)Parameters["PNO"]).XmlInnerText.ToString()))
+                    if (devctlr.addedDIPoints.Contains(param.XmlInnerText))
                     {
-                        devctlr.addedDIPoints.Remove(((Parameter)Parameters["PNO"]).XmlInnerText.ToString());
+                        devctlr.addedDIPoints.Remove(param.XmlInnerText);
                     }
                     if(enFb.XmlInnerText == "1")
                     {
@@ -1598,9 +1601,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     {
                         devctlr.confDIPoints.Remove(diCard);
                     }
-                    if (devctlr.addedDIPoints.Contains(((Parameter)Parameters["PNO"]).XmlInnerText.ToString()))
+                    if (devctlr.addedDIPoints.Contains(param.XmlInnerText))
                     {
-                        devctlr.addedDIPoints.Remove(((Parameter)Parameters["PNO"]).XmlInnerText.ToString());
+                        devctlr.addedDIPoints.Remove(param.XmlInnerText);
                     }
                     if (localCmd.XmlInnerText == "1")
                     {
@@ -1657,9 +1660,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     {
                         devctlr.confDIPoints.Remove(diCard);
                     }
-                    if (devctlr.addedDIPoints.Contains(((Parameter)Parameters["PNO"]).XmlInnerText.ToString()))
+                    if (devctlr.addedDIPoints.Contains(param.XmlInnerText))
                     {
-                        devctlr.addedDIPoints.Remove(((Parameter)Parameters["PNO"]).XmlInnerText.ToString());
+                        devctlr.addedDIPoints.Remove(param.XmlInnerText);
                     }
                     if (localCmd.XmlInnerText == "1")
                     {
