@@ -12,6 +12,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private int stationNo;
         private Station parentStation;
         private int mRowNum = 0;
+        private List<int> recordedOffsets;
 
         public ModbusRTUSlaveRow(Station parent)
         {
@@ -389,8 +390,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // with 3 points ends at 7 and is accepted, while 4 points end at 8 and are rejected.
             if (((offsetValue + Convert.ToInt32(paramNPoints.CellValue) - 1) <= this.maxOffsetValue))
             {
-                // Offset bookkeeping happens only on the first save. A modify skips the overlap
-                // checks entirely.
+                // Offset bookkeeping is created on the first save. A modify replaces this row's
+                // recorded offsets after checking the new range against the others.
                 if (isModify == false)
                 {
                     RowNumber = rowNo;                    
@@ -455,6 +456,27 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         row.offsetValTable[stationNo].AddRange(profileRowOffsetValues);
                     }                    
+                    recordedOffsets = new List<int>(profileRowOffsetValues);
+                }
+                else if (recordedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> stationOffsets = row.offsetValTable[stationNo];
+                    foreach (int oldIndex in recordedOffsets)
+                    {
+                        stationOffsets.Remove(oldIndex);
+                    }
+                    List<int> newOffsets = new List<int>();
+                    for (int index = offsetValue; index < Convert.ToInt32(paramNPoints.CellValue) + offsetValue; index++)
+                    {
+                        if (stationOffsets.Contains(index))
+                        {
+                            stationOffsets.AddRange(recordedOffsets);
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        }
+                        newOffsets.Add(index);
+                    }
+                    stationOffsets.AddRange(newOffsets);
+                    recordedOffsets = newOffsets;
                 }
             }
             else
