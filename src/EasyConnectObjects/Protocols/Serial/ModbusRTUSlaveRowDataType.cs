@@ -625,7 +625,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 {
                     rst = true;
                 }
-                else if (Convert.ToString(list1[0]).Equals("SI") && Convert.ToString(list2[0]).Equals("DI") && Convert.ToString(list1[1]).Equals(Convert.ToString(list2[1])))
+                else if (((Convert.ToString(list1[0]).Equals("SI") && Convert.ToString(list2[0]).Equals("DI")) || (Convert.ToString(list1[0]).Equals("DI") && Convert.ToString(list2[0]).Equals("SI"))) && Convert.ToString(list1[1]).Equals(Convert.ToString(list2[1])))
                 {
                     rst = true;
                 }
