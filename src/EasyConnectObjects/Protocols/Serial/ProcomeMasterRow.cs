@@ -15,6 +15,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private int stationNo;
         private Station parentStation;
         private int mRowNum = 0;
+        private List<int> registeredOffsets = new List<int>();
 
         public ProcomeMasterRow(Station pStation, Boolean isDiagPnt, RowType rowtype, bool isLoad)
         {
@@ -375,8 +376,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // needs a limit of at least 7.
             if ((offsetVal + Convert.ToInt32(npoints.CellValue) - 1) <= this.maxOffsetValue)
             {
-                // On modify, no offsets are re-registered and no overlap check is run. Only the
-                // range check above applies.
+                // On modify, the row's earlier offsets are replaced by the new range after the
+                // same overlap check.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -446,6 +447,23 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[this.stationNo].AddRange(offsetvallist);
                     }
+                    registeredOffsets = Enumerable.Range(offsetVal, Convert.ToInt32(npoints.CellValue)).ToList();
+                }
+                else
+                {
+                    if (!mapFromRow.offsetValTable.ContainsKey(this.stationNo))
+                    {
+                        mapFromRow.offsetValTable.Add(this.stationNo, new List<int>());
+                    }
+                    List<int> stationOffsets = mapFromRow.offsetValTable[this.stationNo];
+                    List<int> newOffsets = Enumerable.Range(offsetVal, Convert.ToInt32(npoints.CellValue)).ToList();
+                    if (newOffsets.Any(o => stationOffsets.Contains(o) && !registeredOffsets.Contains(o)))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    stationOffsets.RemoveAll(o => registeredOffsets.Contains(o));
+                    stationOffsets.AddRange(newOffsets);
+                    registeredOffsets = newOffsets;
                 }
             }
             else
