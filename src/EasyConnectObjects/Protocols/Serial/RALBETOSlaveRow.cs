@@ -114,8 +114,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.XmlNodeName = param.Key;
             this.Parameters.Add(param.Key, param);
 
-            // OFFSET exists only when BasicType is not NULL, and Save reads it with no check, so
-            // saving a NULL-typed row depends on that key being present.
+            // OFFSET exists only when BasicType is not NULL; Save treats a missing OFFSET as
+            // offset 0.
             if (this.BasicType != BasicTypes.NULL)
             {
                 param = new Parameter();
@@ -284,7 +284,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                  // Reads the profile's NPOINTS again in case it changed after this row was built.
                  maxOffsetValue = Convert.ToInt32(((Parameter)mapFromRow.Parameters["NPOINTS"]).XmlInnerText) - 1;
              }
-             Int32 offSetParamValue = Convert.ToInt32(offSetParam.CellValue);
+             Int32 offSetParamValue = offSetParam != null ? Convert.ToInt32(offSetParam.CellValue) : 0;
              // Last offset used must not pass the highest offset: offset 5 with 3 points uses
              // 5..7, which fits a profile of 8 points (max offset 7).
              if (((offSetParamValue + Convert.ToInt32(npointsParam.CellValue)) - 1) <= maxOffsetValue)
