@@ -1095,12 +1095,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
             if (pOT.XmlInnerText == "Single Indication")
             {
-                // The start is taken one below the first bit, so stop - start is the count of bits
-                // covered. Example: block 2, bits 3..6, 1 object: start 18, stop 22, giving 4
-                // points.
+                // One point per bit in the range per block, as in ModifyParameter. Example: block
+                // 2, bits 3..6, 1 object gives 4 points.
                 int startBit = 16 * (Convert.ToInt32(pBOINUM.XmlInnerText) - 1) + Convert.ToInt32(pSTARTBIT.XmlInnerText) - 1;
                 int stopBit = 16 * (Convert.ToInt32(pBOINUM.XmlInnerText) + Convert.ToInt32(pNOBJECTS.XmlInnerText) - 2) + Convert.ToInt32(pSTOPBIT.XmlInnerText);
-                pNoOfPoints.XmlInnerText = Convert.ToString(stopBit - startBit);
+                pNoOfPoints.XmlInnerText = Convert.ToString((Convert.ToInt32(pSTOPBIT.XmlInnerText) - Convert.ToInt32(pSTARTBIT.XmlInnerText) + 1) * Convert.ToInt32(pNOBJECTS.XmlInnerText));
 
                 if (!(Convert.ToInt32(pNoOfPoints.XmlInnerText) > 0))
                 {
@@ -1122,8 +1121,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 int startBit = 16 * (Convert.ToInt32(pBOINUM.XmlInnerText) - 1) + Convert.ToInt32(pSTARTBIT.XmlInnerText) - 1;
                 int stopBit = 16 * (Convert.ToInt32(pBOINUM.XmlInnerText) + Convert.ToInt32(pNOBJECTS.XmlInnerText) - 2) + Convert.ToInt32(pSTOPBIT.XmlInnerText);
-                // Example: block 1, bits 1..8, 2 objects: start 0, stop 24, giving 12 points.
-                pNoOfPoints.XmlInnerText = Convert.ToString((stopBit - startBit) / 2);
+                // Example: block 1, bits 1..8, 2 objects gives 8 / 2 × 2 = 8 points.
+                pNoOfPoints.XmlInnerText = Convert.ToString((Convert.ToInt32(pSTOPBIT.XmlInnerText) - Convert.ToInt32(pSTARTBIT.XmlInnerText) + 1) / 2 * Convert.ToInt32(pNOBJECTS.XmlInnerText));
                 if (!(Convert.ToInt32(pNoOfPoints.XmlInnerText) > 0))
                 {
                     throw new Exception(Resource.errorinrow + " " + rowItem[0] + " : " + pSTOPBIT.HeaderText + "  " + Resource.mustbegreaterthanthe + " " + pSTARTBIT.HeaderText);
