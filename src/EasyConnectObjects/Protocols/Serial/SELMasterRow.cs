@@ -624,6 +624,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 {
                     slr.IsCellEnabled = pl.IsCellEnabled = pn.IsCellEnabled
                                         = false;
+                    e.IsCellEnabled = true;
+                    db.IsCellEnabled = sc.IsCellEnabled = !(ot.XmlInnerText == "Digital" || ot.XmlInnerText == "String");
                 }
                 else if (param.CellValue == "Fast Operate")//Fast Operate
                 {
