@@ -677,6 +677,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 param6 = (Parameter)this.Parameters["NOOFSOE"];
                 param7 = (Parameter)this.Parameters["PINGINTRV"];
                 param8 = (Parameter)this.Parameters["MAXPORTS"];
+                Parameter param9 = (Parameter)this.Parameters["A5DCINTRV"];
+                Parameter param10 = (Parameter)this.Parameters["A5DAINTRV"];
+                changedParamList.Add(param9);
+                changedParamList.Add(param10);
 
                 if (newXmlValue == "1")// Data Acquisition
                 {
@@ -684,14 +688,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     // include it. In acquisition mode NOOFSOE follows UNSOLACTION and is not
                     // forced on.
                     param6.IsCellEnabled = (param5.XmlInnerText == "1");
-                    param1.IsCellEnabled = param2.IsCellEnabled = param3.IsCellEnabled = param4.IsCellEnabled = param5.IsCellEnabled = param7.IsCellEnabled = param8.IsCellEnabled = true;
+                    param1.IsCellEnabled = param2.IsCellEnabled = param3.IsCellEnabled = param4.IsCellEnabled = param5.IsCellEnabled = param7.IsCellEnabled = param8.IsCellEnabled = param9.IsCellEnabled = param10.IsCellEnabled = true;
                 }
                 else
                 {
                     // Going back to Config also clears the chosen data file, not just its enabled
                     // state.
                     param1.CellValue = param1.XmlInnerText = string.Empty;
-                    param1.IsCellEnabled = param2.IsCellEnabled = param3.IsCellEnabled = param4.IsCellEnabled = param5.IsCellEnabled = param6.IsCellEnabled = param7.IsCellEnabled = param8.IsCellEnabled = false;
+                    param1.IsCellEnabled = param2.IsCellEnabled = param3.IsCellEnabled = param4.IsCellEnabled = param5.IsCellEnabled = param6.IsCellEnabled = param7.IsCellEnabled = param8.IsCellEnabled = param9.IsCellEnabled = param10.IsCellEnabled = false;
                 }
                 changedParamList.Add(param1);
                 changedParamList.Add(param2);
