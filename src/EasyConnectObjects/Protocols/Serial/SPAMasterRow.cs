@@ -815,9 +815,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             gpc.XmlInnerText = SPAMasterRowDataType.GetGpcNumber(ot.XmlInnerText, um.XmlInnerText, dt.XmlInnerText, df.XmlInnerText);
 
             Parameter numpt = (Parameter)Parameters["NPOINTS"];
-            // NPOINTS XmlInnerText is recomputed from the row's own channel and data ranges before
-            // the offset check below.
-            numpt.XmlInnerText = GetNumberOfPoints().ToString();
+            // NPOINTS CellValue and XmlInnerText are recomputed from the row's own channel and data
+            // ranges before the offset check below.
+            numpt.CellValue = numpt.XmlInnerText = GetNumberOfPoints().ToString();
 
             BasicType = SPAMasterRowDataType.GetBasicType(ot.XmlInnerText);
 
@@ -837,8 +837,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             
             // The offset plus the point count must fit inside the source row. For example, offset
             // 5 with 3 points uses offsets 5, 6 and 7, which needs maxOffsetValue of at least 7,
-            // meaning the source NPOINTS is at least 8. This check reads NPOINTS.CellValue, not
-            // the XmlInnerText set at line 767.
+            // meaning the source NPOINTS is at least 8. This check reads NPOINTS.CellValue, which
+            // was set together with the XmlInnerText above.
             if (offSetVal + System.Convert.ToInt32(numOfPointsParam.CellValue) - 1 <= maxOffsetValue)
             {
                 // On modify none of the key, parent, MapFrom or offset bookkeeping is touched.
