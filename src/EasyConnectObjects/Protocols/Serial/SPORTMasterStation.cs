@@ -227,8 +227,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.IsCellEnabled = true;             
             param.IsHeading = false;
             param.HeaderText = "Offline Poll period(Units) [No Range specified in OEC]";
-            // The XML default and the display default differ for this parameter.
-            param.XmlInnerText = "21";
+            // The XML default matches the display default for this parameter.
+            param.XmlInnerText = "2";
             param.XmlAttributes.Add("Type", "OFFPOLLPERIOD");
             param.RowColIndex = rowColIndexTable["OFFPOLLPERIOD"];
             param.XmlIndex = 8;
@@ -356,8 +356,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.IsCellEnabled = true;             
             param.IsHeading = false;
             param.HeaderText = "Debouncing Time (Sec)";
-            // The XML default and the display default differ for this parameter.
-            param.XmlInnerText = "1";
+            // The XML default matches the display default for this parameter.
+            param.XmlInnerText = "100";
             param.XmlAttributes.Add("Type", "DBOUNCING");
             param.RowColIndex = rowColIndexTable["DBOUNCING"];
             param.XmlIndex = 15;
