@@ -102,8 +102,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Half Duplex"));
             param.DisplayList.Add(new ComboBoxRange("Full Duplex"));
-            // Disabled at creation and left unchanged here even if CHTYPE is switched to RS485,
-            // because this class's ModifyParameter updates no dependent fields.
+            // Disabled at creation; ModifyParameter enables it when CHTYPE is switched to RS485.
             param.IsCellEnabled = false;
             param.IsHeading = false;
             param.HeaderText = "RS 485 mode";
@@ -256,14 +255,23 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         }
 
         /// <summary>
-        /// Copies the value into the display and export text only. No other parameter is enabled or
-        /// disabled, so changedParamList is always empty.
+        /// Copies the value into the display and export text. Changing CHTYPE enables or disables the
+        /// RS 485 mode cell, which is then returned in changedParamList.
         /// </summary>
         public override bool ModifyParameter(EasyConnect.EasyConnectObjects.Parameter param, string newXmlValue, out List<EasyConnect.EasyConnectObjects.Parameter> changedParamList, GlobalData.UpdateType mode)
         {
             changedParamList = new List<Parameter>();
             param.CellValue = param.GetDisplayValue(newXmlValue);
             param.XmlInnerText = newXmlValue;
+            if (param.Key == "CHTYPE")
+            {
+                Parameter cm = (Parameter)Parameters["CM"];
+                cm.IsCellEnabled = param.CellValue == "RS485";
+                // RS232 holds the mode at half duplex, as it was before RS485 was chosen.
+                if (!cm.IsCellEnabled)
+                    cm.CellValue = cm.XmlInnerText = "Half Duplex";
+                changedParamList.Add(cm);
+            }
             return true;
         }     
     }
