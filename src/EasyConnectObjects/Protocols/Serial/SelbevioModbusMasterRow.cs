@@ -18,6 +18,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private int maxOffsetValue;
         private int stationNo;
         private Station parentStation;
+        private List<int> registeredOffsets = new List<int>();
 
         /// <summary>
         /// Builds a profile row. BasicType is set to NULL before InitRowColIndexTable runs, so the
@@ -485,14 +486,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
             // CellValue is parsed with Convert.ToInt32, so an empty or non-numeric OFFSET or
             // NPOINTS throws FormatException here.
-            int currentOffsetValue = Convert.ToInt32(offsetParam.CellValue);
+            int currentOffsetValue = offsetParam != null ? Convert.ToInt32(offsetParam.CellValue) : 0;
 
             // The last occupied offset must not pass the limit. With a limit of 15 and offset 10,
             // six points end at 15 and are accepted, while seven points end at 16 and are
             // rejected.
             if ((currentOffsetValue + Convert.ToInt32(npointsParm.CellValue) - 1) <= maxOffsetValue)
             {
-                // On modify, only the range check runs. Offsets are not re-registered.
+                // On modify, the row's offsets are re-registered after a collision check.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -519,6 +520,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 valList.Add(j);
                             }
                             mapFromRow.offsetValTable.Add(this.stationNo, valList);
+                            registeredOffsets = new List<int>(valList);
                         }
                         else
                         {
@@ -541,6 +543,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 valList.Add(j);
                             }
                             mapFromRow.offsetValTable[this.stationNo].AddRange(valList);
+                            registeredOffsets = new List<int>(valList);
                         }
                     }
                     else
@@ -561,7 +564,35 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             valList.Add(j);
                         }
                         mapFromRow.offsetValTable[this.stationNo].AddRange(valList);
+                        registeredOffsets = new List<int>(valList);
                     }
+                }
+                else
+                {
+                    List<int> valList = new List<int>();
+                    bool hasStation = mapFromRow.offsetValTable.ContainsKey(this.stationNo);
+
+                    for (int j = currentOffsetValue; j < (Convert.ToInt32(npointsParm.CellValue) + currentOffsetValue); j++)
+                    {
+                        if (hasStation && mapFromRow.offsetValTable[this.stationNo].Contains(j) && !registeredOffsets.Contains(j))
+                        {
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        }
+                        valList.Add(j);
+                    }
+                    if (hasStation)
+                    {
+                        foreach (int j in registeredOffsets)
+                        {
+                            mapFromRow.offsetValTable[this.stationNo].Remove(j);
+                        }
+                        mapFromRow.offsetValTable[this.stationNo].AddRange(valList);
+                    }
+                    else
+                    {
+                        mapFromRow.offsetValTable.Add(this.stationNo, new List<int>(valList));
+                    }
+                    registeredOffsets = valList;
                 }
             }
             else
