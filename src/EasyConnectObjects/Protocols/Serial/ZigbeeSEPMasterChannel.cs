@@ -203,7 +203,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
             }
             /*** Port selection is editable only for SYNC1711 **/
-            if (((Converters.Converter)this.Parent.Parent).converterType == ConverterList.SYNC1711)
+            if (((Converters.Converter)this.GetParent(ElementType.Converter)).converterType == ConverterList.SYNC1711)
             {
                 param.IsCellEnabled = true;
             }
