@@ -331,9 +331,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         {
             // Once this row is mapped or has children, saving a modification that would change its
             // basic type is rejected, because dependents rely on the type they were configured
-            // with. The check uses GPC before it is recomputed below, so it compares against the
-            // value saved earlier.
-            if (isModify && (MappedRows.Count > 0 || ChildList.Count > 0) && BasicType != ZigbeeSEPMasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText))
+            // with. GPC is recomputed only below, so the check derives the new type from the
+            // attribute.
+            if (isModify && (MappedRows.Count > 0 || ChildList.Count > 0) && BasicType != ZigbeeSEPMasterRowDataType.GetBasicType(ZigbeeSEPMasterRowDataType.GetGpcNumber(((Parameter)Parameters["ATR"]).XmlInnerText)))
             {
                 throw new Exception(Resource.youcantchangethebasictypebecausethisrowcontainsaspecialfunctionoritisconfiguredinmapping);
             }
