@@ -706,7 +706,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             pollingMethodList.Add(new GlobalData.ComboBoxRange("Enable", "1"));
             pollingMethodList.Add(new GlobalData.ComboBoxRange("Disable", "0"));
 
-            allComboBoxValues.Add(0, IEC103MasterRowDataType.GetRowDataTypeList());
+            allComboBoxValues.Add(0, ProcomeMasterRowDataType.GetRowDataTypeList());
             allComboBoxValues.Add(5, pollingMethodList);
             return allComboBoxValues;
         }
