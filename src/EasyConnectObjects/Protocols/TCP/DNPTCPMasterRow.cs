@@ -82,13 +82,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             rowColIndexTable.Add("Gpc", -1);
 
             // On a mapped row DCMODE gets a column only when the source row belongs to a master
-            // station. On a profile row it keeps index -1. In the remaining case no DCMODE entry
-            // is added, so the lookup for DCMODE in InitializeParameters depends on this rule.
+            // station. On a profile row it keeps index -1. In the remaining case it also gets
+            // index -1, because the lookup for DCMODE in InitializeParameters needs an entry.
             if (mapFromRow != null)
             {
                 if (mapFromRow.Parent.ElementType == ElementType.MasterStation)
                     rowColIndexTable.Add("DCMODE", index++);
-
+                else
+                    rowColIndexTable.Add("DCMODE", -1);
             }
             else
                 rowColIndexTable.Add("DCMODE", -1);
