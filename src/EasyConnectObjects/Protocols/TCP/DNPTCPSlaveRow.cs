@@ -482,6 +482,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 }
                 else
                 {
+                    paramCMASK.IsCellEnabled = paramSDVAR.IsCellEnabled = paramEDVAR.IsCellEnabled = true;
                     if (newXmlValue == "Double Bit Inputs" || newXmlValue == "Binary Inputs")
                     {
                         paramSDVAR.DisplayList.Clear();
