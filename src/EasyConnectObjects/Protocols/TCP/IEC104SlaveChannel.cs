@@ -519,11 +519,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                             Parameter CICO_INITIZILATION_STATUS = (Parameter)protocol.Parameters["CIMST"];
                             Parameter TIME_TAG_ON_SPONTANEOUS_EVENTS = (Parameter)protocol.Parameters["SPTINTOT"];
 
-                            // MITEVTOUT is not in this enable list, so turning the profile on does
-                            // not enable it again.
+                            // MITEVTOUT is in this enable list, so turning the profile on enables
+                            // it again.
                             if (param.CellValue == "Enable")
                             {
-                                AGG_MSDU.IsCellEnabled = INTERLOCKMS.IsCellEnabled = GROUPLOCK.IsCellEnabled = TYPE_TIMETAGGED_TH.IsCellEnabled = INTERNAL_REFTH.IsCellEnabled = TYPE_TIMETAGGED_RDDLY.IsCellEnabled = CONTROLINITIALIZATION_Status.IsCellEnabled = CICO_INITIZILATION_STATUS.IsCellEnabled = CONTROLINITIALIZATION_NotStatus.IsCellEnabled = TIME_TAG_ON_SPONTANEOUS_EVENTS.IsCellEnabled = CLOCK_TIMEAVAIL.IsCellEnabled = true;
+                                AGG_MSDU.IsCellEnabled = INTERLOCKMS.IsCellEnabled = GROUPLOCK.IsCellEnabled = TYPE_TIMETAGGED_TH.IsCellEnabled = INTERNAL_RDTH.IsCellEnabled = INTERNAL_REFTH.IsCellEnabled = TYPE_TIMETAGGED_RDDLY.IsCellEnabled = CONTROLINITIALIZATION_Status.IsCellEnabled = CICO_INITIZILATION_STATUS.IsCellEnabled = CONTROLINITIALIZATION_NotStatus.IsCellEnabled = TIME_TAG_ON_SPONTANEOUS_EVENTS.IsCellEnabled = CLOCK_TIMEAVAIL.IsCellEnabled = true;
                             }
                             else
                             {
@@ -578,11 +578,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                                                     CMDINV.XmlInnerText = CMDINV.GetXmlValue(CMDINV.CellValue);
                                                 }
                                             }
-                                            // All four cells end up enabled whatever the ASDU
-                                            // type. SCALE is forced to "1" even during LOAD, so a
-                                            // loaded scale is replaced.
-                                            GIMASK.IsCellEnabled = CMDINV.IsCellEnabled = REFSCNCHK.IsCellEnabled = SCALE.IsCellEnabled = true;
-                                            SCALE.CellValue = SCALE.XmlInnerText = "1";
+                                            // The other three cells end up enabled whatever the
+                                            // ASDU type. SCALE is set to "1" except during LOAD,
+                                            // so a loaded scale is kept.
+                                            GIMASK.IsCellEnabled = REFSCNCHK.IsCellEnabled = SCALE.IsCellEnabled = true;
+                                            if (mode != UpdateType.LOAD || SCALE.CellValue == string.Empty)
+                                                SCALE.CellValue = SCALE.XmlInnerText = "1";
                                         }
                                         else
                                         {
