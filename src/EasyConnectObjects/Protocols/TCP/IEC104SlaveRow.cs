@@ -742,7 +742,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 {
                     cMask.DisplayList.Add(new ComboBoxRange("Cyclic Segment 1", "5"));
                     cMask.DisplayList.Add(new ComboBoxRange("Cyclic Segment 2", "6"));
-                    if (asduParam.CellValue == "Measured Value(N)")
+                    if (asduParam.CellValue == "Measured Value(S)")
                     {
                         scaleParam.IsCellEnabled = true;
                     }
