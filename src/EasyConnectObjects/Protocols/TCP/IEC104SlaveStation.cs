@@ -997,9 +997,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                     
                 }
                 // Every EVTDB change resets time correction to "No Correction"/"0" and leaves it
-                // editable only while persistent storage is off. This also unlocks it on
-                // converters where InitializeParameters left it disabled.
-                evntTime.IsCellEnabled = true;
+                // editable only while persistent storage is off, and only on the converter
+                // models where InitializeParameters left it enabled.
+                evntTime.IsCellEnabled = converterObj.converterType == ConverterList.SYNC2101M1
+                    || converterObj.converterType == ConverterList.SYNC2101M2
+                    || converterObj.converterType == ConverterList.SYNC2101M6
+                    || converterObj.converterType == ConverterList.SYNC2101M7
+                    || converterObj.converterType == ConverterList.SYNC2111M2
+                    || converterObj.converterType == ConverterList.SYNC2111M3;
                 evntTime.CellValue = "No Correction";
                 evntTime.XmlInnerText = "0";
                 if(newXmlValue == "1") evntTime.IsCellEnabled = false;
