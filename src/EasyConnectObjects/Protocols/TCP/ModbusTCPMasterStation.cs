@@ -1338,6 +1338,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                             endAddress_int = (startAddress_int + noOfPoints - 1);
                             hasIncrext = true;
                         }
+                        else if (((Parameter)kvp.Value.Parameters["OT"]).XmlInnerText == "String")
+                        {
+                            intMultiplicationFactor = 1;
+                            startAddress_int = Convert.ToInt64(startParam.XmlInnerText);
+                            startAddress_int = (startAddress_int - 1) * incrhdr;
+                            int noChars = Convert.ToInt32(((Parameter)kvp.Value.Parameters["NCHARS"]).XmlInnerText);
+                            int numberOfRegisters = 0;
+                            if (noChars % 2 == 0)
+                                numberOfRegisters = noChars / 2;
+                            else
+                                numberOfRegisters = (noChars / 2) + 1;
+                            endAddress_int = startAddress_int + (numberOfRegisters * intMultiplicationFactor * incrhdr) - 1;
+                            hasIncrext = true;
+                        }
                         else
                         {
                             intMultiplicationFactor = 1;
@@ -1386,6 +1400,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                             startAddress_ext = Convert.ToInt64(((Parameter)rowNew.Value.Parameters["Start"]).XmlInnerText);
                             startAddress_ext = ((startAddress_ext - 1) * incrhdr) + startBit;
                             endAddress_ext = (startAddress_ext + noOfPoints - 1);
+                            hasExtended = true;
+                        }
+                        else if (((Parameter)rowNew.Value.Parameters["OT"]).XmlInnerText == "String")
+                        {
+                            intMultiplicationFactor = 1;
+                            startAddress_ext = Convert.ToInt64(((Parameter)rowNew.Value.Parameters["Start"]).XmlInnerText);
+                            startAddress_ext = (startAddress_ext - 1) * (incrhdr);
+                            int noChars = Convert.ToInt32(((Parameter)rowNew.Value.Parameters["NCHARS"]).XmlInnerText);
+                            int numberOfRegisters = 0;
+                            if (noChars % 2 == 0)
+                                numberOfRegisters = noChars / 2;
+                            else
+                                numberOfRegisters = (noChars / 2) + 1;
+                            endAddress_ext = startAddress_ext + (numberOfRegisters * intMultiplicationFactor * incrhdr) - 1;
                             hasExtended = true;
                         }
                         else
