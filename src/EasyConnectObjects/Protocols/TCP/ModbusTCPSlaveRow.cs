@@ -14,6 +14,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         private int stationNo;
         Station parentStation;
         int mRowNum = 0;
+        List<int> claimedOffsets;
 
         /// <summary>
         /// Builds a profile row, which has no OFFSET column and a BasicType of NULL.
@@ -358,8 +359,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             if (iOffsetVal + Convert.ToInt32(npointsParam.CellValue)-1 <= this.maxOffsetValue)
             {
                 
-                // Offsets are claimed only on first save; a modify re-checks the range above but
-                // never updates the offset table.
+                // Offsets are claimed on first save; a modify re-checks the range above and swaps
+                // this row's earlier offsets for the new range in the offset table.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -436,6 +437,21 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                         }
                         row.offsetValTable[stationNo].AddRange(mappedOffsets);
                     }
+                    claimedOffsets = new List<int>(mappedOffsets);
+                }
+                else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int j = iOffsetVal; j < Convert.ToInt32(npointsParam.CellValue) + iOffsetVal; j++)
+                    {
+                        if (row.offsetValTable[stationNo].Contains(j) && !claimedOffsets.Contains(j))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(j);
+                    }
+                    List<int> oldOffsets = claimedOffsets;
+                    row.offsetValTable[stationNo].RemoveAll(o => oldOffsets.Contains(o));
+                    row.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else
