@@ -552,12 +552,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                     format == "Signed 32 (msw-lsw)" ||
                     format == "Signed 32 (lsw-msw)" ||
                     format == "Unsigned 32 (msw-lsw)" ||
-                    format == "Unsigned 32 (lsw-msw)" ||
-                    format == ModbusTCPSlaveRowDataType.UnsignedSingleRegister)
+                    format == "Unsigned 32 (lsw-msw)")
             {
-                // For example, "Analog Inputs" with "Float" gives 2, and "Analog Inputs" with
-                // "UnSigned Single Register" also gives 2. "Signed Single Register" is not listed
-                // and gives 1.
+                // For example, "Analog Inputs" with "Float" gives 2. "Signed Single Register" and
+                // "Unsigned Single Register" are not listed and give 1.
                 multiplyFactor = 2;
             }
             else if (format == ModbusTCPSlaveRowDataType.Double)
