@@ -596,14 +596,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 {
                     if ((((Parameter)child.Parameters["OT"]).XmlInnerText == "Single Indications" && (typeOfRow == "Single Indications" || typeOfRow == "Double Indications")) || (((Parameter)child.Parameters["OT"]).XmlInnerText == "Single Commands" && (typeOfRow == "Single Commands" || typeOfRow == "Double Commands")))
                     {
-                        // A Force Single Coil or Force Multiple Coils request matches every
-                        // single-width row here, whatever that row's function.
+                        // A Force Single Coil or Force Multiple Coils request matches rows of
+                        // either coil-forcing function, since both write the same coils.
                         if ((((Parameter)child.Parameters["FT"]).XmlInnerText == "Read Coil Status" && firstColValue == "Read Coil Status") ||
                             (((Parameter)child.Parameters["FT"]).XmlInnerText == "Read Discrete Inputs" && firstColValue == "Read Discrete Inputs") ||
-                            (((Parameter)child.Parameters["FT"]).XmlInnerText == "Force Single Coil" && firstColValue == "Force Single Coil") ||
-                            firstColValue == "Force Multiple Coils" ||
-                            (((Parameter)child.Parameters["FT"]).XmlInnerText == "Force Multiple Coils" && firstColValue == "Force Multiple Coils") ||
-                            firstColValue == "Force Single Coil")
+                            (((Parameter)child.Parameters["FT"]).XmlInnerText == "Force Single Coil" && (firstColValue == "Force Single Coil" || firstColValue == "Force Multiple Coils")) ||
+                            (((Parameter)child.Parameters["FT"]).XmlInnerText == "Force Multiple Coils" && (firstColValue == "Force Multiple Coils" || firstColValue == "Force Single Coil")))
                         {
                             factor = 1;
                             start = Convert.ToInt64(((Parameter)child.Parameters["Start"]).XmlInnerText);
