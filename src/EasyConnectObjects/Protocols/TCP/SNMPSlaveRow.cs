@@ -21,6 +21,12 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         private Station parentStation;
 
         /// <summary>
+        /// Offsets this mapped row has claimed in the source row's offsetValTable; null until the
+        /// row has been saved.
+        /// </summary>
+        private List<int> claimedOffsets;
+
+        /// <summary>
         /// Row number used to derive the offset; 0 means none was given, so the next free offset is
         /// chosen instead.
         /// </summary>
@@ -355,6 +361,43 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                     }
                     row.offsetValTable[this.stationNo].AddRange(offsetValues);
                 }
+                this.claimedOffsets = new List<int>();
+                for (int i = offset; i < Convert.ToInt32(npointsParam.CellValue) + offset; i++)
+                {
+                    this.claimedOffsets.Add(i);
+                }
+            }
+            else
+            {
+                // On modify the offsets this row claimed before are released, then the new range
+                // is checked and claimed; on a clash the earlier claim is restored.
+                if (!row.offsetValTable.ContainsKey(this.stationNo))
+                {
+                    row.offsetValTable.Add(this.stationNo, new List<int>());
+                }
+                List<int> claimed = row.offsetValTable[this.stationNo];
+                if (this.claimedOffsets != null)
+                {
+                    foreach (int i in this.claimedOffsets)
+                    {
+                        claimed.Remove(i);
+                    }
+                }
+                List<int> offsetValues = new List<int>();
+                for (int i = offset; i < Convert.ToInt32(npointsParam.CellValue) + offset; i++)
+                {
+                    if (claimed.Contains(i))
+                    {
+                        if (this.claimedOffsets != null)
+                        {
+                            claimed.AddRange(this.claimedOffsets);
+                        }
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    offsetValues.Add(i);
+                }
+                claimed.AddRange(offsetValues);
+                this.claimedOffsets = offsetValues;
             }
         }
 
