@@ -346,7 +346,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
             param.IsCellEnabled = true;
             param.IsHeading = false;
             param.HeaderText = "Connection Type";
-            param.XmlInnerText = string.Empty;
+            param.XmlInnerText = "1";
             param.RowColIndex = rowCol++;
             // No XML index and no hex code, so NTPSERVER directly follows AdminMobileNumber in
             // both sequences.
@@ -482,10 +482,11 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
 
                 // Runs in every mode, including load. A value that is not an IP address shows
                 // "Host Name" in the connection-type cell and switches the server cell to a text
-                // box. The CONNTYPE XmlInnerText is not changed here.
+                // box. The CONNTYPE XmlInnerText is set to "2" to match.
                 if (!GeneralValidation.isValidIPAddress(newXmlValue))
                 {
                     tempParam.CellValue = "Host Name";                  
+                    tempParam.XmlInnerText = "2";
                     param.DisplayControl = GridViewControlType.TEXTBOX;
                     changedParamList.Add(tempParam);
                 }
