@@ -369,6 +369,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
                     {
                         param.CellValue = string.Empty;
                     }
+                    param.XmlInnerText = param.GetXmlValue(param.CellValue);
                     if (pwrRestore != null && pollinv != null )
                     {
                         pwrRestore.CellValue = "Disable";
