@@ -56,5 +56,33 @@ namespace EasyConnect.Tests
                 Assert.Equal(config, reader.dataBuffList.OrderBy(b => b.Key).SelectMany(b => b.Value).ToArray());
             }
         }
+
+        /// <summary>A second download over the same connection ends: its block is acknowledged by
+        /// block number, whatever message ID the connection has reached.</summary>
+        [Fact]
+        public void SecondDownloadOverTheSameConnectionEnds()
+        {
+            int port = freeUdpPort();
+            using (var device = new GatewayDevice("127.0.0.1", 0, 0, port, 0))
+            using (var form = new Veldario_Form_Template())
+            {
+                device.Start();
+                var handle = form.Handle;
+                byte[] first = Enumerable.Range(0, 200).Select(i => (byte)i).ToArray();
+                byte[] second = Enumerable.Range(0, 200).Select(i => (byte)(i * 3)).ToArray();
+
+                var wrapper = new _1811coapWrapper(form, "127.0.0.1", false);
+                wrapper.SetupClient("127.0.0.1", port, false);
+                wrapper.processCoAPRequest(new _1811CoAPCommnSettingsParams(Func_Type.PUT, Operation_Type.DOWNLOAD, "/config", first, null));
+                waitWhile(() => wrapper.isblockExecuting);
+                wrapper.processCoAPRequest(new _1811CoAPCommnSettingsParams(Func_Type.PUT, Operation_Type.DOWNLOAD, "/config", second, null));
+                waitWhile(() => wrapper.isblockExecuting);
+                bool busy = wrapper.isblockExecuting;
+                wrapper._coapClient.Shutdown();
+                Assert.False(busy);
+                Assert.Equal(second, device.CoapResources["/config"]);
+            }
+        }
+
     }
 }
