@@ -305,6 +305,39 @@ namespace EasyConnect.Tests
             Assert.Equal("firmware image", System.Text.Encoding.ASCII.GetString(device.Files["/home/lite/update/gpc/gpc"]));
         }
 
+        /// <summary>A ticked KSGL with its image chosen is ready to update; GPC and DCCP are not asked for.</summary>
+        [Fact]
+        public void FirmwareUpdateOfAKsglTakesItsImageAlone()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                string image = Path.Combine(Path.GetTempPath(), "CommunicationFirmware", "ksgl.img");
+                Directory.CreateDirectory(Path.GetDirectoryName(image));
+                File.WriteAllText(image, "ksgl image");
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.KSGL_S));
+                try
+                {
+                    using (var update = new EasyConnect.Communication.DCCP.Update.fclsUpdateFirmware(conv.Elementkey, ButtonID.VELDARIO_UPDATE))
+                    {
+                        DataGridViewRow row = Field<DataGridView>(update, "dgvSettings").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
+                        row.Cells[0].Value = true;
+                        row.Cells[2].Value = "127.0.0.1";
+                        Field<Control>(update, "textBoxKSGLS").Text = image;
+                        bool ready = false;
+                        List<string> boxes = Answer(update, () => ready = (bool)update.GetType().GetMethod("validateForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(update, null));
+                        return new[] { ready.ToString() }.Concat(boxes).ToArray();
+                    }
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Equal(new[] { "True" }, shown);
+        }
+
         [Fact]
         public void DownloadOffersTheDccpUpgradeAndSendsTheShippedDccp()
         {
