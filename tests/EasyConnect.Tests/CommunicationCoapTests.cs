@@ -1,9 +1,12 @@
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using EasyConnect.AppWrapper.Communication.COAP;
 using EasyConnect.Communication.COAP;
+using EasyConnect.EasyConnectObjects;
 using EasyConnect.GlobalData;
 using EasyConnect.UserInterface;
 using Stubs.Device;
@@ -84,5 +87,34 @@ namespace EasyConnect.Tests
             }
         }
 
+        /// <summary>The RF card's firmware goes down after a parameter was read over the same
+        /// connection, and the upload ends.</summary>
+        [Fact]
+        public void RfFirmwareGoesDownAfterAParameterRead()
+        {
+            int port = freeUdpPort();
+            string image = Path.GetTempFileName();
+            File.WriteAllBytes(image, Enumerable.Range(0, 100).Select(i => (byte)(i * 5)).ToArray());
+            using (var device = new GatewayDevice("127.0.0.1", 0, 0, port, 0))
+            using (var form = new Veldario_Form_Template())
+            {
+                device.Start();
+                var handle = form.Handle;
+                form.statusFunc = (v, m) => { };
+                form.updateDGVFunc = (p, v) => { };
+                Parameter panId = new Parameter { Key = "PANID", HeaderText = "PAN ID" };
+                var wrapper = new coapWrapper(form, "127.0.0.1", false);
+                wrapper.SetupClient("127.0.0.1", port, false);
+                wrapper.get("/RF_CARD_1/NWSettings/PanID", Coap_Func_Type.GETPARAM, panId, 100);
+                waitWhile(() => wrapper.getParamValue);
+                wrapper.put("/FILE_UPLOAD/File_upload", image, Coap_Func_Type.UPDATE);
+                waitWhile(() => wrapper.isblockExecuting);
+                bool busy = wrapper.isblockExecuting;
+                wrapper.terminateProcess();
+                Assert.False(busy);
+                Assert.Equal(File.ReadAllBytes(image), device.CoapResources["/FILE_UPLOAD/File_upload"]);
+            }
+            File.Delete(image);
+        }
     }
 }
