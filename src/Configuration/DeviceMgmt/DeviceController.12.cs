@@ -128,7 +128,8 @@ namespace EasyConnect.Configuration.DeviceMgmt
                 }
                 if (!bNoMatch)
                 {
-                    prm.CellValue = prm.XmlInnerText = ((ComboBoxRange)prm.DisplayList[0]).displayText;
+                    prm.CellValue = ((ComboBoxRange)prm.DisplayList[0]).displayText;
+                    prm.XmlInnerText = "NoChange";
                     devXmlCtrlr.ModifyParameter(mstrStation, prm);
                 }
 
