@@ -273,6 +273,41 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void TeamingClosedWithoutOkKeepsTheNewBondWhenTheSaveQuestionIsAnsweredYes()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                GenericObject lan = device.GetLanSettingsObj();
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings.fclsTeaming(
+                    lan, cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)));
+                form.Show();
+                DataGridView ports = (DataGridView)form.Controls.Find("dgvInterfaces", true)[0];
+                ports.ClearSelection();
+                ports.Rows[0].Selected = ports.Rows[1].Selected = true;
+                ((ToolStripMenuItem)form.GetType().GetField("menuAddTeaming", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                DataGridView bonds = (DataGridView)form.Controls.Find("dgvRedundantInterfaces", true)[0];
+                bonds.Focus();
+                foreach (int column in new[] { 1, 3 })
+                {
+                    bonds.CurrentCell = bonds.Rows[0].Cells[column];
+                    bonds.BeginEdit(true);
+                    bonds.EditingControl.Text = column == 1 ? "10.1.1.5" : "10.1.1.1";
+                    bonds.EndEdit();
+                }
+                string question;
+                DevicesTests.AnswerMessageBox(() => { form.Close(); return true; }, out question, "Yes");
+                string[] result = { question == null ? "not asked" : "asked",
+                    string.Join(",", lan.ChildList.Where(c => c.ElementType == ElementType.Teaming).Select(c => c.Name)) };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "asked", "bond0" }, shown);
+        }
+
+        [Fact]
         public void EditPageRenamesAMainPageInTheWebConfigurationAndItsFiles()
         {
             string[] shown = window.RunJob(() =>
