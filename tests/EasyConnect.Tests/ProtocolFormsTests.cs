@@ -388,6 +388,42 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds CPU Usage and CPU Alarm rows to a new device's Globals Master, then deletes the CPU
+        /// Usage row from the profile page and answers No to the delete question.
+        /// </summary>
+        public string[] CancelDeleteOfCpuUsageRow()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Find(c => c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+                ProtocolConfigCtrlr ctrl = cc.getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsAddRow add = new fclsAddRow(ctrl, station.Elementkey);
+                foreach (string name in new[] { "CPU Usage", "CPU Alarm" })
+                {
+                    SetCell(add, "GNAME", name);
+                    Click(add, "btnSave_Click");
+                }
+                Form profile = ctrl.GetProfileAndMappingForm(station, true);
+                DataGridView rows = (DataGridView)profile.Controls.Find("dgvRows", true)[0];
+                rows.ClearSelection();
+                foreach (DataGridViewRow row in rows.Rows)
+                    row.Selected = ((Parameter)((Row)row.Tag).Parameters["GNAME"]).XmlInnerText == "CPU Usage";
+                string shown;
+                DevicesTests.AnswerMessageBox(() => { Click(profile, "btnDelRow_Click"); return true; }, out shown, "No");
+                List<string> result = new List<string>();
+                foreach (GenericObject child in station.ChildList)
+                    if (child is Row)
+                        result.Add(((Parameter)child.Parameters["GNAME"]).XmlInnerText);
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
+            });
+        }
+
         /// <summary>Adds profile rows of single indications at the given addresses to an IEC 104 master.</summary>
         private static ProtocolConfigCtrlr AddProfileRows(Station master, params string[] addresses)
         {
@@ -1502,6 +1538,14 @@ namespace EasyConnect.Tests
         {
             Assert.Equal(new[] { "GNAME ''", "GNAME 'Channel Healthiness', channels 1",
                 "message: " + Resource.nochannelsexistsinthechannelnamelistfortheselectedvariable }, forms.AddChannelHealthiness());
+        }
+
+        [Fact]
+        public void CpuUsageRowWhoseDeleteIsAnsweredNoKeepsItsCpuAlarmRow()
+        {
+            string[] rows = forms.CancelDeleteOfCpuUsageRow();
+            Assert.Contains("CPU Usage", rows);
+            Assert.Contains("CPU Alarm", rows);
         }
 
         [Fact]
