@@ -166,6 +166,33 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void IpConfigurationForAnOtherDeviceChosenAfterATeamingDeviceAsksBeforeSettingTheAddress()
+        {
+            string shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter plain = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Converter teaming = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S12R2));
+                // As IP Configuration opens it for a device that is not a teaming model.
+                fclsLanSettings form = new fclsLanSettings(plain.Elementkey, ButtonID.VELDARIO_IPCONFIG);
+                form.Show();
+                ComboBox devices = (ComboBox)form.Controls.Find("cmbBxDevices", true)[0];
+                devices.Text = ((Parameter)teaming.Parameters["Name"]).CellValue;
+                devices.Text = Resource.otherdevice;
+                ((ComboBox)form.Controls.Find("cmbBxDevModels", true)[0]).Text = modelVariantMap.getLatestConvName("SYNC221");
+                form.Controls.Find("ipConnect", true)[0].Text = IP;
+                string text;
+                DevicesTests.AnswerMessageBox(() => { ((Button)form.Controls.Find("btnSave", true)[0]).PerformClick(); return true; }, out text, "No");
+                form.Close();
+                cc.DeleteElement(teaming.Elementkey);
+                cc.DeleteElement(plain.Elementkey);
+                return text;
+            });
+
+            Assert.Equal("Lan Settings: " + Resource.thedevicewillgetrestartedaftersettingtheipdoyouwanttocontinue, shown);
+        }
+
+        [Fact]
         public void MrtuGridEditIsKeptOrRefusedAsTheChannelPopUpChecksIt()
         {
             string[] shown = window.RunJob(() =>
