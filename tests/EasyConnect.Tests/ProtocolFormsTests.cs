@@ -827,6 +827,27 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Opens a DNP3 TCP slave as the main window opens it after a master's row was mapped to
+        /// it, so it already holds its Mapping node.
+        /// </summary>
+        public string OpenDnpTcpSlaveHoldingAMapping()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DNP_TCP_Slave", ElementType.SlaveStation, out device);
+                // The Mapping node is made as the first mapped row's save makes it.
+                ConfigurationController.Instance().GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).LoadElement(station, ElementType.Mapping, null, null, 0);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                string result = station.IsChildExists(ElementType.EVENTCONFIGRTN) && Tab<tabDNPSlaveSA>(form) != null ? "opened" : "not opened";
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
         /// Adds a file-transfer tag of an IEC 61850 client, picking the disturbance recorder node of
         /// its SCL file.
         /// </summary>
@@ -1546,6 +1567,12 @@ namespace EasyConnect.Tests
             string[] rows = forms.CancelDeleteOfCpuUsageRow();
             Assert.Contains("CPU Usage", rows);
             Assert.Contains("CPU Alarm", rows);
+        }
+
+        [Fact]
+        public void DnpTcpSlaveHoldingAMappingOpensWithItsAdvancedConfiguration()
+        {
+            Assert.Equal("opened", forms.OpenDnpTcpSlaveHoldingAMapping());
         }
 
         [Fact]
