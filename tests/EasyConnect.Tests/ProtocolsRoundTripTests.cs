@@ -959,6 +959,31 @@ namespace EasyConnect.Tests
             Assert.Equal("192.0.2.5 192.0.2.6", result[4]);
         }
 
+        [Fact]
+        public void HsbTeamingInterfacesRefuseAnAddressAnotherOneUses()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject station = Add(Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).Elementkey, ElementType.MasterStation, protocol);
+                List<GenericObject> bonds = station.ChildList.Where(c => c.ElementType == ElementType.Teaming).ToList();
+                foreach (GenericObject bond in bonds)
+                    Edit(bond, "IPS", "1");
+                return new[] { Edit(bonds[0], "HIA", "192.0.2.5"), Edit(bonds[0], "WIA", "192.0.2.6"), Edit(bonds[1], "HIA", "192.0.2.5"), Edit(bonds[1], "WIA", "192.0.2.6"),
+                    Edit(bonds[1], "HIA", "192.0.2.7"), Edit(bonds[1], "WIA", "192.0.2.8") };
+            });
+            Assert.Equal("192.0.2.5 taken", result[0]);
+            Assert.Equal("192.0.2.6 taken", result[1]);
+            Assert.StartsWith("192.0.2.5 refused: ", result[2]);
+            Assert.EndsWith(Resource.shouldbeuniqueamongtheinterfaces, result[2]);
+            Assert.StartsWith("192.0.2.6 refused: ", result[3]);
+            Assert.Equal("192.0.2.7 taken", result[4]);
+            Assert.Equal("192.0.2.8 taken", result[5]);
+        }
+
         /// <summary>A Modbus TCP master's saved point of four digital inputs, the source that the map dialogs map.</summary>
         private static Row MasterPoint(DeviceController dc, string configKey)
         {
