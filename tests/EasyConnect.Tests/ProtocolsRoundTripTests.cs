@@ -704,6 +704,24 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void LogicEngineWriteVariableTakesAPeriodicUpdate()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == ProtocolList.getProtocol("LogicEngineMaster")).ChildList[0];
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                string read = Edit(row, "ATTRIBUTE", "Read") + " " + P(row, "UPDMETH").IsCellEnabled;
+                string write = Edit(row, "ATTRIBUTE", "Write") + " " + P(row, "UPDMETH").IsCellEnabled + " " + P(row, "UPDRATE").IsCellEnabled;
+                string periodic = Edit(row, "UPDMETH", "1") + " " + P(row, "UPDRATE").IsCellEnabled;
+                return new[] { read, write, periodic };
+            });
+            Assert.Equal(new[] { "Read taken False", "Write taken True False", "1 taken True" }, result);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
