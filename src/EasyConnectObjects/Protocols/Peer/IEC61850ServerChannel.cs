@@ -624,7 +624,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                     gooseintf.DisplayList.Add(new ComboBoxRange(gatewayInterfaceName));
                 }
             }
-            if (!gooseintf.DisplayList.Contains(gooseintf.CellValue))
+            if (!gooseintf.DisplayList.Contains(new ComboBoxRange(gooseintf.CellValue)))
             {
                 return ((ComboBoxRange)gooseintf.DisplayList[0]).displayText;
             }
