@@ -364,6 +364,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 Parameter param_IP = (Parameter)this.Parameters["IP"];
                 Parameter param_PN = (Parameter)this.Parameters["PN"];
                 Parameter param_SELTOUT = (Parameter)this.Parameters["SELTOUT"];
+                bool[] oldEnabled = new bool[] { param_CHMOD.IsCellEnabled, param_PORT.IsCellEnabled, param_PARITY.IsCellEnabled,
+                    param_BAUD.IsCellEnabled, param_DB.IsCellEnabled, param_SB.IsCellEnabled, param_FC.IsCellEnabled,
+                    param_IP.IsCellEnabled, param_PN.IsCellEnabled, param_SELTOUT.IsCellEnabled };
 
                 // Every dependent cell is enabled first and then only the group that does not
                 // apply is disabled. This keeps the result independent of the previous channel
@@ -411,10 +414,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                     // accept only RS485.
                     if (param_PORT.CellValue == "Com9" || param_PORT.CellValue == "Com10" || param_PORT.CellValue == "Com11" || param_PORT.CellValue == "Com12")
                     {
-                        // The enabling pass above has already run, so a rejected change leaves the
-                        // other cells enabled for the rejected value. Listing every dependent
-                        // parameter lets the grid redraw them anyway, and returning false leaves
-                        // CHTYPE's stored value unchanged.
+                        // The enabling pass above has already run, so a rejected change puts the
+                        // cells back as they were. Listing every dependent parameter lets the grid
+                        // redraw them, and returning false leaves CHTYPE's stored value unchanged.
                         if ((param_PORT.IsCellEnabled == true) && newXmlValue != "RS485")
                         {
                             changedParamList.Add(param_CHMOD);
@@ -427,6 +429,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             changedParamList.Add(param_IP);
                             changedParamList.Add(param_PN);
                             changedParamList.Add(param_SELTOUT);
+
+                            for (int i = 0; i < oldEnabled.Length; i++)
+                                changedParamList[i].IsCellEnabled = oldEnabled[i];
 
                             // During LOAD the warning is suppressed so that reading a saved
                             // configuration never opens a dialog. The change is still refused and
@@ -453,6 +458,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             changedParamList.Add(param_IP);
                             changedParamList.Add(param_PN);
                             changedParamList.Add(param_SELTOUT);
+
+                            for (int i = 0; i < oldEnabled.Length; i++)
+                                changedParamList[i].IsCellEnabled = oldEnabled[i];
                             if (mode != UpdateType.LOAD)
                                 MessageBox.Show(Resource.theonlypossiblechanneltypethatcanbeconfiguredforcom5com8isrs232, Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
