@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.GlobalData;
@@ -82,6 +83,36 @@ namespace EasyConnect.Tests
             Assert.Equal(0, profile.getNextOffsetValue(profile, 2));
             profile.offsetValTable[2] = new List<int> { 0, 1, 3 };
             Assert.Equal(2, profile.getNextOffsetValue(profile, 2));
+        }
+
+        [Fact]
+        public void ModbusTcpSlaveMappedRowMovedToAnotherOffsetFreesItsOldOneAndMayNotTakeAUsedOne()
+        {
+            ProtocolController ctl = ProtocolController.Instance();
+            Station master = ctl.CreateStation(null, ElementType.MasterStation, ctl.CreateChannnel(Device(), "DNP_TCP_Master", 1), "DNP_TCP_Master", 1);
+            Row profile = ctl.GetNewProfileRow(master, false, RowType.NORMAL, false);
+            List<Parameter> changed;
+            profile.ModifyParameter(P(profile, "OT"), "Binary Inputs", out changed, UpdateType.MODIFY);
+            P(profile, "NPOINTS").XmlInnerText = "4";
+            profile.Save(master, 1, false);
+            Station slave = ctl.CreateStation(null, ElementType.SlaveStation, ctl.CreateChannnel(Device(), "Modbus_TCP_Slave", 2), "Modbus_TCP_Slave", 1);
+            List<Row> rows = new List<Row>();
+            for (int i = 1; i <= 2; i++)
+            {
+                Row row = ctl.GetNewMappedRow(slave, profile, 0);
+                foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", i.ToString() }, new[] { "NPOINTS", "1" } })
+                    P(row, kv[0]).XmlInnerText = P(row, kv[0]).CellValue = kv[1];
+                row.Save(slave, profile, i, false);
+                rows.Add(row);
+            }
+
+            // As the map dialog does on modify: the first row takes offset 1 of the second, then 2.
+            rows[0].ModifyParameter(P(rows[0], "OFFSET"), "1", out changed, UpdateType.MODIFY);
+            Assert.ThrowsAny<System.Exception>(() => rows[0].Save(slave, profile, 1, true));
+            rows[0].ModifyParameter(P(rows[0], "OFFSET"), "2", out changed, UpdateType.MODIFY);
+            rows[0].Save(slave, profile, 1, true);
+
+            Assert.Equal(new[] { 1, 2 }, profile.offsetValTable[1].OrderBy(o => o));
         }
 
         [Fact]
