@@ -895,6 +895,45 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec61850ClientMapsTwoDigitalInputsOfASlavePointAndOpensThemAsSaved()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                // A Modbus TCP slave's point of single indications; mapped onto a client node it
+                // stays a digital input, which has no profile row offset.
+                string modbus = ProtocolList.getProtocol("Modbus_TCP_Slave");
+                GenericObject slave = Add(Add(config, ElementType.Channel, modbus).Elementkey, ElementType.SlaveStation, modbus);
+                Add(slave.Elementkey, ElementType.Profile, modbus);
+                Row point = dc.CreateNewProfileRow(slave.Elementkey, false);
+                List<Parameter> changed;
+                point.ModifyParameter(P(point, "OT"), "Single Indications", out changed, UpdateType.MODIFY);
+                PickFirst(point, "FT", "FORMAT");
+                point.ModifyParameter(P(point, "Start"), "1", out changed, UpdateType.MODIFY);
+                point.ModifyParameter(P(point, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                dc.SaveProfileRow(slave.Elementkey, point, false);
+
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(config, ElementType.Channel, protocol);
+                Station client = (Station)Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                foreach (string data in new[] { "GGIO1$ST$Ind1$stVal", "GGIO1$ST$Ind2$stVal" })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, client.Elementkey);
+                    row.ModifyParameter(P(row, "DOMAIN"), "LD0", out changed, UpdateType.MODIFY);
+                    row.ModifyParameter(P(row, "DATA"), data, out changed, UpdateType.MODIFY);
+                    dc.SaveMappedRow(client.Elementkey, row, point.Elementkey, false);
+                }
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol);
+                return new[] { point.BasicType + " " + point.MappedRows.Count, saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.Equal("DIGITAL_INPUT 2", result[0]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        [Fact]
         public void ReplacingTheFileThatAChannelOrNodesChildrenCameFromAsksFirst()
         {
             string[] result = app.Run(() =>
