@@ -352,7 +352,7 @@ namespace EasyConnect.GlobalData
         /// Reads codes from the right end of value in row order, which reverses
         /// GetAccessRightTagValue. It removes two characters for an attribute and one for a method.
         /// For example, "11101" gives "01", then "11", then "1". Once value runs out, each
-        /// remaining row gets the tag "00".
+        /// remaining attribute row gets the tag "00" and each method row "0".
         /// </summary>
         internal static Hashtable GetChangedParameterList(List<Parameter> itemList, string value, string objName)
         {
@@ -386,11 +386,10 @@ namespace EasyConnect.GlobalData
                     }
                     else if (param.Format == Method)
                     {
-                        // The empty fallback "00" is two characters, while method codes are one
-                        // character. What GetDisplayValue returns for it depends on Parameter.
+                        // Method codes are one character, so the empty fallback is "0".
                         if (string.IsNullOrEmpty(value))
                         {
-                            tag = "00";
+                            tag = "0";
                         }
                         else
                         {
