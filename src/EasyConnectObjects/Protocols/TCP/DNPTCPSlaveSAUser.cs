@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects;
 using System.Windows.Forms;
@@ -89,14 +90,16 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             Parameters.Add("AUTHUSRNAME", parameter);
 
             parameter = new Parameter();
-            // Both the cell and the XML carry the same space-separated hex text. Edits through
-            // ModifyParameter replace both.
-            parameter.XmlInnerText = "11 22 33 44 55 66 77 88 99 AA BB CC DD EE FF 11";
+            // Both the cell and the XML carry the same space-separated hex text, a random key of
+            // 16 octets for each new user. Edits through ModifyParameter replace both.
+            byte[] keyBytes = new byte[16];
+            RandomNumberGenerator.Create().GetBytes(keyBytes);
+            parameter.XmlInnerText = BitConverter.ToString(keyBytes).Replace("-", " ");
             parameter.DisplayControl = GridViewControlType.TEXTBOX;
             parameter.IsCellEnabled = true;
             parameter.IsHeading = false;
             parameter.HeaderText = "User Update Key";
-            parameter.CellValue = "11 22 33 44 55 66 77 88 99 AA BB CC DD EE FF 11";
+            parameter.CellValue = parameter.XmlInnerText;
             parameter.XmlAttributes.Add("Type", "AUTHUPDTKEY");
             parameter.RowColIndex = rowColIndexTable["AUTHUPDTKEY"];
             parameter.XmlIndex = rowColIndex++;
