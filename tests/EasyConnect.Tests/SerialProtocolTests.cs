@@ -421,6 +421,20 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec101SlaveClassNineUnlocksTheReferenceScanCheck()
+        {
+            Channel channel = NewChannel("IEC_101_Slave");
+            Set(channel, "ENDESA", "1");
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_101_Slave", 1);
+            Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(row, "ASDU", "Integrated totals");
+            Assert.Contains(P(row, "REFSCNCHK"), Set(row, "CMASK", "9"));
+            Assert.True(P(row, "REFSCNCHK").IsCellEnabled);
+            Set(row, "CMASK", "8");
+            Assert.False(P(row, "REFSCNCHK").IsCellEnabled);
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
