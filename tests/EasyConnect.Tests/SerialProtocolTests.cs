@@ -435,6 +435,20 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec101SlaveEndesaOnAgainUnlocksTheDeviceDelays()
+        {
+            Channel channel = NewChannel("IEC_101_Slave");
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_101_Slave", 1);
+            Set(channel, "ENDESA", "1");
+            Set(channel, "ENDESA", "0");
+            Assert.False(P(station, "MITRXRTUDELAY").IsCellEnabled);
+            Set(channel, "ENDESA", "1");
+            Assert.True(P(station, "MITRXRTUDELAY").IsCellEnabled);
+            Assert.True(P(station, "MITEVTOUT").IsCellEnabled);
+            Assert.True(P(station, "MITREFOUT").IsCellEnabled);
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
