@@ -449,6 +449,15 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DnpSerialSlavePersistentEventsReportTheBufferCells()
+        {
+            Station station = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+            List<Parameter> changed = Set(station, "EVTDB", "0");
+            Assert.Contains(P(station, "NBIE"), changed);
+            Assert.Contains(P(station, "DELETEOLD"), changed);
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
