@@ -458,6 +458,28 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DlmsMasterTakesAStringPairAtEachOfTwoAddresses()
+        {
+            Station station = NewStation("DLMSMaster");
+            Func<string, string, Row> clock = (obis, gpc) =>
+            {
+                Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+                Set(row, "IC", "8");
+                Set(row, "ID", "5");
+                Set(row, "GPC", gpc);
+                Set(row, "OBIS", obis);
+                return row;
+            };
+            Row with;
+            station.ChildList.Add(clock("0.0.1.0.0.255", "5"));
+            Row output = clock("0.0.1.0.0.255", "6");
+            Assert.False(station.IsRowOverlapped(output, out with));
+            station.ChildList.Add(output);
+            station.ChildList.Add(clock("0.1.1.0.0.255", "5"));
+            Assert.False(station.IsRowOverlapped(clock("0.1.1.0.0.255", "6"), out with));
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
