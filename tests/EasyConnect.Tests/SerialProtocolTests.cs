@@ -480,6 +480,24 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void CourierCommandOnTheCellOfAnIndicationIsRefused()
+        {
+            Station station = NewStation("Courier_Master");
+            Row indication = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(indication, "OT", "Single Indications");
+            Set(indication, "ROW", "5");
+            Set(indication, "COL", "2");
+            indication.Save(station, 1, false);
+            Row command = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(command, "OT", "Single Commands");
+            Set(command, "DF", "Reset Menu Cell");
+            Set(command, "ROW", "5");
+            Set(command, "COL", "2");
+            Row with;
+            Assert.Throws<Exception>(() => station.IsRowOverlapped(command, out with));
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
