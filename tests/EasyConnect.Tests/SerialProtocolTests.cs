@@ -498,6 +498,17 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec1107LogicStaysOffOnAStringValue()
+        {
+            Row row = Ctl.GetNewProfileRow(NewStation("IEC_1107_Master"), false, RowType.NORMAL, false);
+            Set(row, "OA", "3");
+            List<Parameter> changed;
+            row.ModifyParameter(P(row, "LOGICEN"), "1", out changed, UpdateType.MODIFY);
+            Assert.Equal("0", P(row, "LOGICEN").XmlInnerText);
+            Assert.False(P(row, "LOGICEN").IsCellEnabled);
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
