@@ -509,6 +509,16 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DlmsMasterSheetRowKeepsTheEventsCode()
+        {
+            Row row = Ctl.GetNewProfileRow(NewStation("DLMSMaster"), false, RowType.NORMAL, false);
+            Assert.True(row.FillImportingRowValues(new List<string> { "1", "0.0.96.1.0.255", "Data", "Value(Attribute-2)", "0",
+                "Digital Input", "0", "Enable", "0:1:0:0", "Historic", "0", "30", "Yes", "", "0.0.0.0.0.0" }, row));
+            Assert.Equal("Enable", P(row, "EVENTS").CellValue);
+            Assert.Equal("1", P(row, "EVENTS").XmlInnerText);
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
