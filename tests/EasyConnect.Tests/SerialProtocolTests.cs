@@ -519,6 +519,30 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DnpSerialSlaveMappedRowMovedOntoAnotherOneIsRefused()
+        {
+            Station master = NewStation("DNP_Serial_Master");
+            Row profile = Ctl.GetNewProfileRow(master, false, RowType.NORMAL, false);
+            Set(profile, "OT", DNPSerialMasterRowDataType.BinaryInputs);
+            Set(profile, "NPOINTS", "10");
+            profile.Save(master, 1, false);
+            Station slave = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+            Func<Row> map = () =>
+            {
+                Row mapped = Ctl.GetNewMappedRow(slave, profile, 0);
+                Set(mapped, "OBJTYPE", "Binary Inputs");
+                Set(mapped, "NPOINTS", "2");
+                mapped.Save(slave, profile, slave.GetNextRowNo(false), false);
+                return mapped;
+            };
+            map();
+            Row second = map();
+            Assert.Equal("2", P(second, "OFFSET").XmlInnerText);
+            Set(second, "OFFSET", "1");
+            Assert.Throws<Exception>(() => second.Save(slave, profile, second.RowNumber, true));
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();
