@@ -1219,6 +1219,43 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "Breaker4,20 after Debounce Time(8 - 5000 ms),30", "Breaker4,30", "Breaker4,30", "Breaker4,30" }, result);
         }
 
+        /// <summary>
+        /// Channel 4 of a new DI card made a double indication, which takes channel 5 into the
+        /// pair, and then a single indication again: the saved device file holds channel 5 again.
+        /// </summary>
+        [Fact]
+        public void FrtuChannelPairedAndUnpairedKeepsTheNextChannel()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2111M2);
+                Form form = cc.GetSelectedForm(ElementType.FRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                DataGridView grid = (DataGridView)typeof(fclsFRTU).GetField("dgvRowConf", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Action<string> type = text =>
+                {
+                    string message;
+                    DevicesTests.AnswerMessageBox(() =>
+                    {
+                        grid.CurrentCell = grid.Rows[3].Cells["TYPE"];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = text;
+                        grid.CurrentCell = grid.Rows[0].Cells["TYPE"];
+                        return true;
+                    }, out message, "Yes");
+                };
+                type("Double Indication");
+                type("Single Indication");
+                SaveAndOpen();
+                System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+                xml.Load(DBManagement.ProjectFileController.Instance().WorkingFolder + @"\Devices\Device#1\ProtocolConfiguration\Device#1.xml");
+                return new[] { xml.SelectSingleNode("//*[PNO='4']")["TYPE"].InnerText, xml.SelectNodes("//*[PNO='5']").Count.ToString() };
+            });
+            Assert.Equal(new[] { "Single Indication", "1" }, result);
+        }
+
         [Fact]
         public void MrtuModulesOpenWithTheirOwnPoints()
         {
