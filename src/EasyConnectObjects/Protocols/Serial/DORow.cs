@@ -934,8 +934,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             DORow nextRow = (DORow)Card.ChildList[j];                            
                             Parameter pNext = (Parameter)nextRow.Parameters["PNO"];
                             // The partner's special functions, event and alarm entries, logic
-                            // interface rows, mapped rows and XML node are all removed, and then
-                            // the partner row itself is taken off the card.
+                            // interface rows, mapped rows, XML node and device object are all
+                            // removed, and then the partner row itself is taken off the station.
+                            // The card keeps it, so that it can be saved again as a new row.
                             if (pNext.XmlInnerText == (pno + 1).ToString())
                             {
                                 if (nextRow.ElementType == ElementType.ProfileRow)
@@ -958,6 +959,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                     }
                                 }
                                 devctlr.getDeviceXMLCtrlr().Remove(nextRow);
+                                devctlr.getHTObjects().Remove(nextRow.Elementkey);
                                 Parent.ChildList.Remove(nextRow);
                             }
                         }
