@@ -212,8 +212,8 @@ namespace EasyConnect.DBManagement.DBConversions
                 XmlElement row = add(mapGroup, "Row" + (mapGroup.ChildNodes.Count + 1));
                 addKeyColumns(row, m);
                 addParam(row, "GPC", m["typeID"].ToString());
-                addParam(row, "DBAND", m["description"].ToString());
-                addParam(row, "DESC", string.Empty);
+                addParam(row, "DBAND", string.Empty);
+                addParam(row, "DESC", m["description"].ToString());
                 if (m["selRequired"].ToString() != string.Empty)
                     addParam(row, "SELREQ", m["selRequired"].ToString());
                 if (mapGroup.ChildNodes.Count == 1)
