@@ -895,6 +895,43 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a SYNC2100 S6R1 twice: the board dialog cancelled, then the IO board ticked and
+        /// confirmed. The result: the device names listed after the cancel, the IO board channels
+        /// of the device added, the messages.
+        /// </summary>
+        public string[] AddSync2100WithItsBoards()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                List<string> seen = new List<string>();
+                bool tick = false;
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is SYNC2100))
+                        return false;
+                    f.Controls.OfType<CheckBox>().First(c => c.Text == "I/O board").Checked = tick;
+                    return PressButton(f, tick ? "OK" : "Cancel");
+                });
+                try
+                {
+                    int before = cc.GetAllDevices().Count;
+                    cc.AddConverter(ConverterList.SYNC2100S6R1);
+                    string names = cc.GetAllDeviceNamesAndModels().Count == before ? "listed" : "other";
+                    tick = true;
+                    GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2100S6R1));
+                    int ioBoards = device.GetChild(ElementType.ProtocolConfiguration).ChildList.Count(c => c.ProtocolType == ProtocolList.getProtocol("IOBoard_Master"));
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { names, ioBoards.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
         public string MrtuForm()
         {
             return Run(() =>
@@ -969,6 +1006,12 @@ namespace EasyConnect.Tests
         public void RenamedChannelKeepsItsNameInTheTreeAndTheExportedDeviceFile()
         {
             Assert.Equal(new[] { "Feeder A", "True", "" }, window.RenameChannelAndExport());
+        }
+
+        [Fact]
+        public void Sync2100BoardDialogCancelledAddsNoDeviceAndTheIoBoardTickedAddsItsChannel()
+        {
+            Assert.Equal(new[] { "listed", "1", "" }, window.AddSync2100WithItsBoards());
         }
 
         [Fact]
