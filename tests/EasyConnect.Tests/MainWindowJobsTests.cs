@@ -932,6 +932,46 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Closing with an unsaved device: Yes to saving, a file name with a character that is not
+        /// allowed, then No to giving a valid one. The result: whether the close may go on, the
+        /// file the window keeps, the messages.
+        /// </summary>
+        public string[] CloseDecliningAValidFileName()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                ApplicationData.IsConfigSaved = false;
+                FieldInfo current = typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic);
+                object before = current.GetValue(fclsConfigurator.Instance());
+                current.SetValue(fclsConfigurator.Instance(), string.Empty);
+                string file = Path.Combine(Path.GetTempPath(), "plant%1.ecc");
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!f.GetType().Name.Contains("MessageBox"))
+                        return ChooseFile(f, file);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    return PressButton(f, Convert.ToString(text.GetValue(f)) == Resource.doyouwanttosavetheconfiguration ? "Yes" : "No");
+                });
+                try
+                {
+                    bool canClose = (bool)Call("CanCloseConfiguration");
+                    string kept = Convert.ToString(current.GetValue(fclsConfigurator.Instance()));
+                    return new[] { canClose.ToString(), kept, File.Exists(file).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    current.SetValue(fclsConfigurator.Instance(), before);
+                    cc.DeleteElement(device.Elementkey);
+                    ApplicationData.IsConfigSaved = true;
+                }
+            });
+        }
+
         public string MrtuForm()
         {
             return Run(() =>
@@ -1012,6 +1052,13 @@ namespace EasyConnect.Tests
         public void Sync2100BoardDialogCancelledAddsNoDeviceAndTheIoBoardTickedAddsItsChannel()
         {
             Assert.Equal(new[] { "listed", "1", "" }, window.AddSync2100WithItsBoards());
+        }
+
+        [Fact]
+        public void CloseIsStoppedWhenTheUserDeclinesToGiveAValidFileName()
+        {
+            string[] shown = window.CloseDecliningAValidFileName();
+            Assert.Equal(new[] { "False", "", "False" }, shown.Take(3));
         }
 
         [Fact]
