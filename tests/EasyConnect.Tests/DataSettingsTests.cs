@@ -54,6 +54,7 @@ namespace EasyConnect.Tests
         [InlineData(ConverterList.SYNC211, ElementType.DialinOption, "ClientIP", "10.4.2.9")]
         [InlineData(ConverterList.SYNC211, ElementType.SNMP, "syslocation", "Plant2")]
         [InlineData(ConverterList.SYNC211, ElementType.RALBETOSettings, "MOBNO", "5550100")]
+        [InlineData(ConverterList.SYNC211, ElementType.RALBETOSettings, "MOBNO", "+44 5550100")]
         [InlineData(ConverterList.SYNC1911, ElementType.HMI, "ENWEBSERVR", "1")]
         public void SettingAddedFromTheTreeOpensAgainWithItsValue(ConverterList model, ElementType type, string key, string value)
         {
