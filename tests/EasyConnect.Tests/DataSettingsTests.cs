@@ -115,6 +115,23 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "8081" }, back);
         }
 
+        [Fact]
+        public void SettingsFileCutShortIsNotOverwrittenByTheNextSection()
+        {
+            const string cut = "<Settings><VPNSettings><VPNEnable Value=\"1\" /></VPNSettings><SNMP";
+            string[] back = app.Run(() =>
+            {
+                Converter device = NewDevice(ConverterList.SYNC211);
+                string settings = Path.GetTempFileName();
+                File.WriteAllText(settings, cut);
+                Exception refused = Record.Exception(() => SettingsDBMgmt.AddDeviceInfo(settings, device));
+                string kept = File.ReadAllText(settings);
+                File.Delete(settings);
+                return new[] { (refused != null).ToString(), kept };
+            });
+            Assert.Equal(new[] { "True", cut }, back);
+        }
+
         private static Hashtable Values(params string[] keyValues)
         {
             Hashtable values = new Hashtable();
