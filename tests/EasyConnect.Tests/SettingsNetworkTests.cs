@@ -153,6 +153,51 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void VpnDesignWhoseOnlyRedundantServerIpIsThePlaceholderOpensForEdit()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter server = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                Converter client = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC221));
+                System.Collections.Hashtable[] values = { new System.Collections.Hashtable(), new System.Collections.Hashtable() };
+                foreach (string[] kv in new[] { new[] { "0", "VPNMode", "Server" }, new[] { "0", "Port", "1194" },
+                    new[] { "1", "VPNMode", "Client" }, new[] { "1", "Port", "1194" }, new[] { "1", "ServerIP", "10.0.0.1" }, new[] { "1", "ServerIP1", "0.0.0.0" } })
+                    values[int.Parse(kv[0])].Add(kv[1], new Parameter { Key = kv[1], XmlInnerText = kv[2], CellValue = kv[2] });
+                // As a project opens a stored design whose one redundant server IP is the placeholder.
+                VPNDesign design = cc.CreateVPNDesign(1, KeyGenerator.GetDeviceID(server.Elementkey), values[0],
+                    new Dictionary<string, System.Collections.Hashtable> { { KeyGenerator.GetDeviceID(client.Elementkey), values[1] } }, true);
+                List<string> seen = new List<string>();
+                Timer guard = SettingsCertificatesTests.Answer(seen, form =>
+                {
+                    if (!(form is fclsConfigVPN))
+                        return false;
+                    seen.Add("opened");
+                    form.Close();
+                    return true;
+                });
+                try
+                {
+                    cc.EditVPNDesign();
+                }
+                catch (Exception ex)
+                {
+                    seen.Add(ex.GetType().Name);
+                }
+                finally
+                {
+                    guard.Stop();
+                    cc.DeleteElement(design.Elementkey);
+                    cc.DeleteElement(client.Elementkey);
+                    cc.DeleteElement(server.Elementkey);
+                }
+                return seen.ToArray();
+            });
+
+            Assert.Equal(new[] { "opened" }, shown);
+        }
+
+        [Fact]
         public void CloudTicksSavedForANodeAreShownWhenTheDialogOpensAgain()
         {
             string[] shown = window.RunJob(() =>
