@@ -968,6 +968,58 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds a second association to a DLMS slave, selects it and then the default one, and
+        /// deletes the selection from the tab, answering Yes and OK. The result: the association
+        /// count the station keeps, the rows left, the messages.
+        /// </summary>
+        public string[] DeleteAssociationWithTheDefaultOne()
+        {
+            return (string[])fclsConfigurator.Instance().Invoke((Func<string[]>)(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab tab = Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab>(form);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation dialog =
+                    new EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation(tab, ctrl, station, ElementType.Association);
+                SetCell(dialog, "OBIS", "0.0.40.0.2.255");
+                Click(dialog, "btnOK_Click");
+                dialog.Close();
+                DataGridView grid = (DataGridView)tab.Controls.Find("dgvAssociation", true)[0];
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                grid.Rows[0].Selected = true;
+                List<string> seen = new List<string>();
+                Timer answer = new Timer();
+                answer.Interval = 50;
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    {
+                        if (!box.Visible || !box.GetType().Name.Contains("MessageBox"))
+                            continue;
+                        seen.Add(Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box)));
+                        box.DialogResult = System.Linq.Enumerable.Any(System.Linq.Enumerable.OfType<Button>(box.Controls), b => b.Text.Replace("&", "") == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                    }
+                };
+                answer.Start();
+                try
+                {
+                    Click(tab, "btnDelAssociation_Click");
+                }
+                finally
+                {
+                    answer.Stop();
+                }
+                string[] result = { ((Parameter)station.Parameters["NASCN"]).XmlInnerText, grid.Rows.Count.ToString(), string.Join(" | ", seen) };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                form.Dispose();
+                return result;
+            }));
+        }
+
+        /// <summary>
         /// Adds two objects and an association to a DLMS slave through their dialogs, then changes
         /// the first object's description in its modify dialog.
         /// </summary>
@@ -1609,6 +1661,13 @@ namespace EasyConnect.Tests
         public void AssociationAddedToAStationWithAnObjectGivesTheObjectItsAccessRights()
         {
             Assert.Equal(new[] { "OK", "True", "opens" }, forms.AddAssociationToStationWithObject());
+        }
+
+        [Fact]
+        public void AssociationsDeletedBeforeTheDefaultOneLeaveTheStationCountingTheRest()
+        {
+            string[] shown = forms.DeleteAssociationWithTheDefaultOne();
+            Assert.Equal(new[] { "1", "1" }, new[] { shown[0], shown[1] });
         }
 
         [Fact]
