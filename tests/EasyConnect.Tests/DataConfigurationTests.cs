@@ -245,6 +245,40 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void MappedPointExportedToADatabaseKeepsItsDescription()
+        {
+            string db = Path.Combine(dir, "Mapped.db");
+            string description = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC211);
+                GenericObject converter = cc.GetAllDevices()[0];
+                string protocols = converter.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                string master = ProtocolList.getProtocol("IEC_104_Master"), slave = ProtocolList.getProtocol("IEC_104_Slave");
+                Station masterStation = (Station)cc.GetObject(cc.AddConverterChilds(cc.AddConverterChilds(protocols, ElementType.Channel, master).key, ElementType.MasterStation, master).key);
+                Station slaveStation = (Station)cc.GetObject(cc.AddConverterChilds(cc.AddConverterChilds(protocols, ElementType.Channel, slave).key, ElementType.SlaveStation, slave).key);
+                cc.AddConverterChilds(masterStation.Elementkey, ElementType.Profile, master);
+                // As the profile page's Auto Map does.
+                var ctrl = cc.getProtocolConfigurationCntrlr(masterStation.Elementkey);
+                var map = new EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration.fclsAutoMap(ctrl, masterStation, slaveStation);
+                map.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map, new object[] { null, EventArgs.Empty });
+                // The description typed into the first mapped point, as its grid stores it.
+                GenericObject mapped = slaveStation.GetChild(ElementType.MappedRow);
+                Parameter desc = (Parameter)mapped.Parameters["DESC"];
+                desc.XmlInnerText = desc.CellValue = "Feeder 3 breaker";
+                cc.GetDeviceController(KeyGenerator.GetDeviceID(mapped.Elementkey)).UpdateXMLValue(mapped, desc);
+                cc.ExportDB(converter.Elementkey, db);
+                using (System.Data.SQLite.SQLiteConnection con = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+                {
+                    con.Open();
+                    return Convert.ToString(new System.Data.SQLite.SQLiteCommand("select description from mapTable order by rowid", con).ExecuteScalar());
+                }
+            });
+            Assert.Equal("Feeder 3 breaker", description);
+        }
+
+        [Fact]
         public void ProfileRowsExportToAWorkbookThatImportReadsBackOnlyIntoItsProtocol()
         {
             object[] result = app.Run(() =>
