@@ -422,12 +422,12 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 }
                 else
                 {
-                    DB_SERVER_IP_Param.CellValue = "0.0.0.0.0";
+                    DB_SERVER_IP_Param.CellValue = "0.0.0.0";
                     DB_PORT_NUM_Param.CellValue = String.Empty;
                     DB_USERNAME_Param.CellValue = String.Empty;
                     DB_PASSWORD_Param.CellValue = String.Empty;
 
-                    DB_SERVER_IP_Param.XmlInnerText = "0.0.0.0.0";
+                    DB_SERVER_IP_Param.XmlInnerText = "0.0.0.0";
                     DB_PORT_NUM_Param.XmlInnerText = String.Empty;
                     DB_USERNAME_Param.XmlInnerText = String.Empty;
                     DB_PASSWORD_Param.XmlInnerText = String.Empty;
@@ -449,14 +449,14 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 // The length limit is 10 characters.
                 if (newXmlValue.Length > 10)
                 {
-                    System.Windows.Forms.MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText + " " + Resource.of16characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    System.Windows.Forms.MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText + " " + Resource.of10characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
             }
 
             if (param.Key == CONVERTER_DB_PASSWORD)
             {
-                if (newXmlValue.Length > 10)
+                if (newXmlValue.Length > 16)
                 {
                     System.Windows.Forms.MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText + " " + Resource.of16characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
