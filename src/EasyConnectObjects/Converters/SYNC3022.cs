@@ -387,11 +387,11 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 }
                 else
                 {
-                    ipaddress.CellValue = "0.0.0.0.0";
+                    ipaddress.CellValue = "0.0.0.0";
                     port.CellValue = string.Empty;
                     uname.CellValue = string.Empty;
                     pwd.CellValue = string.Empty;
-                    ipaddress.XmlInnerText = "0.0.0.0.0";
+                    ipaddress.XmlInnerText = "0.0.0.0";
                     port.XmlInnerText = string.Empty;
                     uname.XmlInnerText = string.Empty;
                     pwd.XmlInnerText = string.Empty;
@@ -415,14 +415,14 @@ namespace EasyConnect.EasyConnectObjects.Converters
                 // LOAD.
                 if (newXmlValue.Length  > 10)
                 {
-                    MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText + " " + Resource.of16characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText + " " + Resource.of10characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
             }
 
             if (param.Key == CONVERTER_DB_PASSWORD)
             {
-                if (newXmlValue.Length > 10)
+                if (newXmlValue.Length > 16)
                 {
                     MessageBox.Show(Resource.pleaseentera + " " + param.HeaderText + " " + Resource.of16characters, param.HeaderText, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
