@@ -139,12 +139,12 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
 
         /// <summary>
         /// Turns "eth0,eth2" into the bitmask 1|4 = 5, returned as the 4 bytes of an int in machine
-        /// byte order. An empty string or a name that is not "eth" plus a number makes
+        /// byte order. An empty string gives 0. A name that is not "eth" plus a number makes
         /// Convert.ToInt32 throw. eth31 or higher overflows the int conversion and throws.
         /// </summary>
         public static byte[] setSlaveInterfaces(string value)
         {
-            string[] strArray = value.Split(new char[] { ',' });
+            string[] strArray = value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int num = 0;
             foreach (string str in strArray)
             {
