@@ -180,7 +180,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
         /// </summary>
         public static byte[] setSlaveInterfaces(string value)
         {
-            string[] eArray = value.Split(',');
+            string[] eArray = value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int bitCount = 0;
             bool isSquential = false;
             int prevCount = -1;
