@@ -48,6 +48,23 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void PdcDiagnosticsDatabaseSwitchedOffPutsTheServerAddressBackToItsDefault()
+        {
+            GenericObject devices = NewDevicesNode();
+            List<Parameter> changed;
+            foreach (ConverterList model in new[] { ConverterList.SYNC4000CCG, ConverterList.SYNC4000PDC, ConverterList.SYNC4000Cloud })
+            {
+                Converter device = ObjectController.Instance().CreateConverter("Device#1", devices, model);
+                Assert.True(device.ModifyParameter((Parameter)device.Parameters[Converter.CONVERTER_ENABLE_PDC], "1", out changed, UpdateType.MODIFY));
+                Assert.True(device.ModifyParameter((Parameter)device.Parameters[Converter.CONVERTER_ENABLE_PDC], "0", out changed, UpdateType.MODIFY));
+
+                Assert.Equal("0.0.0.0", Xml(device, Converter.CONVERTER_DB_SERVER_IP));
+                Assert.Equal("0.0.0.0", ((Parameter)device.Parameters[Converter.CONVERTER_DB_SERVER_IP]).CellValue);
+                devices.ChildList.Remove(device);
+            }
+        }
+
+        [Fact]
         public void DeviceNameMustStartWithALetterAndBeFreeAmongItsSiblings()
         {
             GenericObject devices = NewDevicesNode();
