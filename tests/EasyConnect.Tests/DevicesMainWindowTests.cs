@@ -170,6 +170,27 @@ namespace EasyConnect.Tests
             cc.DeleteElement(device.Elementkey);
             return result;
         }
+
+        /// <summary>
+        /// The NTP server of a new cellular gateway, typed at the connection type it starts with,
+        /// and then a host name typed after one was read from a file.
+        /// </summary>
+        public static string[] CellularNtpServerChecks()
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            string devID = null, shown;
+            DevicesTests.AnswerMessageBox(() => (devID = cc.AddConverter(ConverterList.SYNC1811)) != null, out shown, null, "fclsSYNC1811Selector");
+            GenericObject device = cc.GetConverterObj(devID);
+            DeviceController devCtrlr = cc.GetDeviceController(devID);
+            Set(devCtrlr, device, "DEVTYPE", "2");
+            GenericObject cellular = device.GetChild(ElementType.CellularDialUp);
+            string typed = Set(devCtrlr, cellular, "NTPSERVER", "192.0.2.300");
+            List<Parameter> changed;
+            devCtrlr.ModifyParameter(cellular.Elementkey, (Parameter)cellular.Parameters["NTPSERVER"], "time.windows.com", out changed, UpdateType.LOAD);
+            string[] result = { typed, Set(devCtrlr, cellular, "NTPSERVER", "pool.ntp.org") };
+            cc.DeleteElement(device.Elementkey);
+            return result;
+        }
     }
 
     public class DevicesMainWindowTests : IClassFixture<MainWindowFixture>
@@ -210,6 +231,14 @@ namespace EasyConnect.Tests
             Assert.Equal("30", shown[1]);
             Assert.Equal("192.0.2.30", shown[4]);
             Assert.All(new[] { shown[0], shown[2], shown[3], shown[5] }, s => Assert.StartsWith("refused: ", s));
+        }
+
+        [Fact]
+        public void CellularNtpServerIsCheckedAgainstTheConnectionTypeItStartsWith()
+        {
+            string[] shown = window.RunJob(DevicesJobs.CellularNtpServerChecks);
+            Assert.StartsWith("refused: ", shown[0]);
+            Assert.Equal("pool.ntp.org", shown[1]);
         }
 
         [Fact]
