@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
@@ -131,6 +133,37 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// A DLMS API channel set to 3 phase (the question answered Yes), then the file saved and
+        /// opened again: the channel's meter and wire type codes and whether the wire type can be
+        /// picked.
+        /// </summary>
+        public static string[] ThreePhaseMeterApiChannelReopened()
+        {
+            return MeterCatalogueJobs.FromTheProgramStart(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                ApplicationData.IsConfigSaved = true;
+                ProtocolsRoundTripTests.NewConfiguration();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => devCtrlr.ModifyParameter(channelKey, (Parameter)cc.GetObject(channelKey).Parameters["MTRTYPE"], "3", out changed, UpdateType.MODIFY), out shown, "Yes");
+                string file = Path.Combine(Path.GetTempPath(), "meterapi-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                GenericObject api = cc.GetAllDevices()[0].GetChild(ElementType.APPSettings).ChildList[0];
+                Parameter wire = (Parameter)api.Parameters["WIRETYPE"];
+                string[] result = { ((Parameter)api.Parameters["MTRTYPE"]).XmlInnerText, wire.XmlInnerText, wire.IsCellEnabled.ToString() };
+                ApplicationData.IsConfigSaved = true;
+                ProtocolsRoundTripTests.NewConfiguration();
+                return result;
+            });
+        }
+
         private static string Set(DeviceController devCtrlr, GenericObject obj, string key, string value)
         {
             List<Parameter> changed;
@@ -222,6 +255,12 @@ namespace EasyConnect.Tests
                 "Clock,Meter Serial Number,Voltage,Current,Active Power,Active Energy Import,Billing Date,Voltage Limiter,Disconnect Control",
                 "Clock,Meter Serial Number", "Clock,Meter Serial Number,Voltage L1,Voltage L3", "0",
             }, window.RunJob(DevicesJobs.MeterApiChannelAndDataProfile));
+        }
+
+        [Fact]
+        public void ThreePhaseMeterApiChannelOpensAgainWithItsWireTypeCodeAndPickable()
+        {
+            Assert.Equal(new[] { "3", "3", "True" }, window.RunJob(DevicesJobs.ThreePhaseMeterApiChannelReopened));
         }
 
         [Fact]
