@@ -575,7 +575,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                     {
                         Int64 numPoints = 1;
                         if (parameters.ContainsKey("NPOINTS")) numPoints = Convert.ToInt64(((Parameter)parameters["NPOINTS"]).XmlInnerText);
-                        int nextRowNo = ((Converter)(stationObj.Parent.Parent.Parent)).GetNextProfileRowNo(numPoints, false, null);
+                        int nextRowNo = ((Converter)(stationObj.GetParent(ElementType.Converter))).GetNextProfileRowNo(numPoints, false, null);
                         string key = ((Station)stationObj).StationNo + "$" + rowNo;
                         if (loadingRowNumberTable.ContainsKey(key)) loadingRowNumberTable.Remove(key);
                         loadingRowNumberTable.Add(key, nextRowNo);
