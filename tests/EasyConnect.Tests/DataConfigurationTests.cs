@@ -244,6 +244,50 @@ namespace EasyConnect.Tests
             Assert.Equal(states[0], states[1]);
         }
 
+        /// <summary>
+        /// The Globals master station of a new SYNC211, with one profile row added as the add-row
+        /// dialog does: the first name of the row's category picked, then the row saved.
+        /// </summary>
+        private static Station GlobalsMasterWithARow(ConfigurationController cc)
+        {
+            GenericObject converter = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+            DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey));
+            Station station = GlobalsMaster(converter);
+            Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+            Parameter name = (Parameter)row.Parameters[ParameterNames.GNAME];
+            List<Parameter> changed;
+            row.ModifyParameter(name, ((ComboBoxRange)name.DisplayList[0]).xmlText, out changed, UpdateType.MODIFY);
+            dc.SaveProfileRow(station.Elementkey, row, false);
+            return station;
+        }
+
+        private static Station GlobalsMaster(GenericObject converter)
+        {
+            return (Station)converter.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                .Find(c => c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+        }
+
+        /// <summary>
+        /// The profile of a Globals master station exported to a file and imported into the
+        /// Globals master station of another device.
+        /// </summary>
+        [Fact]
+        public void GlobalsMasterProfileExportedImportsIntoAnotherDevice()
+        {
+            string file = Path.Combine(dir, "Globals profile.xml");
+            string rows = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                Station station = GlobalsMasterWithARow(cc);
+                cc.ExportProfile(station.GetChild(ElementType.Profile).Elementkey, file);
+                Station other = GlobalsMaster(cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211)));
+                cc.ImportProfile(other.Elementkey, file);
+                return other.ChildList.OfType<Row>().Count().ToString();
+            });
+            Assert.Equal("1", rows);
+        }
+
         [Fact]
         public void MappedPointExportedToADatabaseKeepsItsDescription()
         {
