@@ -268,6 +268,30 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// A device file of an older version (no COMPATNUM) whose Globals master station has a
+        /// profile row, imported: the row comes in with the station.
+        /// </summary>
+        [Fact]
+        public void OlderDeviceFileWithAGlobalsMasterRowImports()
+        {
+            string[] rows = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                Station station = GlobalsMasterWithARow(cc);
+                GenericObject converter = station.GetParent(ElementType.Converter);
+                XmlDocument doc = (XmlDocument)cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey)).getDeviceXMLCtrlr().getXMLDoc().Clone();
+                XmlNode compat = doc.SelectSingleNode("//GENERAL/" + Converter.CONVERTER_COMPATNUM);
+                compat.ParentNode.RemoveChild(compat);
+                string before = station.ChildList.OfType<Row>().Count().ToString();
+                cc.DeleteElement(converter.Elementkey);
+                cc.ImportDeviceConfigFile(converter.Parent.Elementkey, doc, false, null);
+                return new[] { before, GlobalsMaster(cc.GetAllDevices()[0]).ChildList.OfType<Row>().Count().ToString() };
+            });
+            Assert.Equal(new[] { "1", "1" }, rows);
+        }
+
+        /// <summary>
         /// The profile of a Globals master station exported to a file and imported into the
         /// Globals master station of another device.
         /// </summary>
