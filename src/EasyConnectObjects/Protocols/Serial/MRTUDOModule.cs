@@ -254,7 +254,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             mRTUDORow = this.addDoRow(RowIndex, Pno, UpdateType.LOAD);
                         }
                         //Load Special Function
-                        if (Parameters.ContainsKey("SPLFN"))
+                        if (Pno < 100 && Parameters.ContainsKey("SPLFN"))
                         {
                             Hashtable _ht = new Hashtable();
                             Parameter _Param = (Parameter)Parameters["FUNC_ID"];
@@ -290,6 +290,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 break;
                             }
                         }
+                        // A counter whose linked START matches no channel is skipped.
+                        if (lRow == null)
+                            continue;
                         IOCounter iOCounter = new IOCounter(nodeObj,lRow, RowIndex);
                         
                         foreach (System.Collections.DictionaryEntry parameter in iOCounter.Parameters)
@@ -308,8 +311,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         devctlr.SaveRTUProfileRow(nodeObj.Elementkey, iOCounter, true);
                                 
-                        // If no child START matches, lRow stays null. Each channel gets at most
-                        // one counter entry, and later duplicates are not stored.
+                        // Each channel gets at most one counter entry, and later duplicates are not
+                        // stored.
                         if(!devctlr.addedCounterRows.ContainsKey(lRow.Elementkey))
                            devctlr.addedCounterRows.Add(lRow.Elementkey, iOCounter);
                     }                
