@@ -460,8 +460,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         int pointRow = rowWithPointNo - 100;
                         Row ioCounter = null;
                         // The counter is tied to the channel row already loaded in this pass, so
-                        // its channel must come before it in loadedParameters; otherwise ioCounter
-                        // stays null.
+                        // its channel must come before it in loadedParameters; otherwise the
+                        // counter is skipped.
                         foreach (Row row in this.ChildList)
                         {
                             if (((Parameter)row.Parameters[colRowNo]).XmlInnerText == pointRow.ToString())
@@ -470,6 +470,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 break;
                             }
                         }
+                        if (ioCounter == null)
+                            continue;
 
                         IOCounter cntr = new IOCounter(this.nodeObj, ioCounter, rowToLoadIn);
                         foreach (DictionaryEntry param in cntr.Parameters)
