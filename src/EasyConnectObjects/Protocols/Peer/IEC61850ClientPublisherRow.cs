@@ -284,7 +284,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 numpars = Convert.ToInt32(nparam.CellValue);
 
             }
-            int offset = Convert.ToInt32(offsetParam.CellValue);
+            int offset = offsetParam != null ? Convert.ToInt32(offsetParam.CellValue) : 0;
             // The row's points must fit within the profile, e.g. offset 6 with one point and
             // maxOffsetValue 7 passes, while offset 8 fails.
             if (offset + numpars - 1 <= maxOffsetValue)
