@@ -641,7 +641,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 // value from construction is kept.
                 maxOffsetValue = Convert.ToInt32(((Parameter)this.mapFromRow.Parameters["NPOINTS"]).XmlInnerText) - 1;
             }
-            int intOffset = Convert.ToInt32(offsetParam.CellValue);
+            int intOffset = offsetParam != null ? Convert.ToInt32(offsetParam.CellValue) : 0;
             // The last offset this row covers, offset + NPOINTS - 1, must not pass the limit.
             // Offset 6 with 3 points ends at 8, which fails when the source has 8 points (limit
             // 7). Empty or non-numeric cells throw from Convert before this check.
