@@ -299,5 +299,26 @@ namespace EasyConnect.Tests
             Assert.Equal(r[0], r[3]);
             Assert.Equal("0/0: ", r[4]);
         }
+
+        /// <summary>
+        /// The last point of the MRTU output and input modules has no next point to pair with, so
+        /// its grid refuses a double command or double indication and the point stays single.
+        /// </summary>
+        [Fact]
+        public void MrtuLastPointOfAModuleIsNotMadeDouble()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                ProtocolsRoundTripTests.NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2101M1);
+                Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                IEnumerable<GenericObject> modules = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Values;
+                GenericObject output = modules.First(m => m is MRTUDOModule).ChildList.First(c => Value(c, "PNO") == "6");
+                GenericObject input = modules.First(m => m is MRTUDIModule).ChildList.First(c => Value(c, "PNO") == "8");
+                return new[] { Set(output, "OT", "Double Command"), Value(output, "OT"), Set(input, "OT", "Double Indication"), Value(input, "OT") };
+            });
+            Assert.Equal(new[] { "False", "Single Command", "False", "Single Indication" }, r);
+        }
     }
 }
