@@ -320,5 +320,59 @@ namespace EasyConnect.Tests
             });
             Assert.Equal(new[] { "False", "Single Command", "False", "Single Indication" }, r);
         }
+
+        /// <summary>
+        /// A Modbus RTU slave's mapped row, edited in its map dialog onto the offsets of the
+        /// station's other mapped row of the same point, is refused; moved to a free offset, it
+        /// frees its old ones.
+        /// </summary>
+        [Fact]
+        public void ModbusRtuSlaveMappedRowMovedOntoAnotherIsRefused()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation("Modbus_RTU_Slave", ElementType.SlaveStation);
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(station.Elementkey));
+                // The mapped point: a saved Modbus TCP master row of four points.
+                string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
+                string master = cc.AddConverterChilds(cc.AddConverterChilds(station.Parent.Parent.Elementkey, ElementType.Channel, modbus).key, ElementType.MasterStation, modbus).key;
+                cc.AddConverterChilds(master, ElementType.Profile, modbus);
+                Row point = dc.CreateNewProfileRow(master, false);
+                List<Parameter> changed;
+                // The first choice of each type column, as the add-row and map dialogs offer them.
+                Action<Row, string[]> pickFirst = (row, keys) =>
+                {
+                    foreach (string key in keys.Where(k => ((Parameter)row.Parameters[k]).DisplayList.Count > 0))
+                        row.ModifyParameter((Parameter)row.Parameters[key], ((ComboBoxRange)((Parameter)row.Parameters[key]).DisplayList[0]).xmlText, out changed, UpdateType.MODIFY);
+                };
+                pickFirst(point, new[] { "OT", "FT", "Format" });
+                point.ModifyParameter((Parameter)point.Parameters["NPOINTS"], "4", out changed, UpdateType.MODIFY);
+                point.generateDefLogicName((Station)cc.GetObject(master));
+                dc.SaveProfileRow(master, point, false);
+                // Offsets 0-1 and 2-3 mapped, then the first row moved to 2-3, then to 1 alone.
+                List<Row> rows = new List<Row>();
+                foreach (string offset in new[] { "0", "2" })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, station.Elementkey);
+                    pickFirst(row, new[] { "OT", "FT", "FORMAT" });
+                    row.ModifyParameter((Parameter)row.Parameters["OFFSET"], offset, out changed, UpdateType.MODIFY);
+                    row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], "2", out changed, UpdateType.MODIFY);
+                    dc.SaveMappedRow(station.Elementkey, row, point.Elementkey, false);
+                    rows.Add(row);
+                }
+                List<string> seen = new List<string>();
+                foreach (string offset in new[] { "2", "1" })
+                {
+                    rows[0].ModifyParameter((Parameter)rows[0].Parameters["OFFSET"], offset, out changed, UpdateType.MODIFY);
+                    rows[0].ModifyParameter((Parameter)rows[0].Parameters["NPOINTS"], offset == "1" ? "1" : "2", out changed, UpdateType.MODIFY);
+                    try { dc.SaveMappedRow(station.Elementkey, rows[0], point.Elementkey, true); seen.Add(offset + " taken"); }
+                    catch (Exception e) { seen.Add(offset + " refused: " + e.Message); }
+                }
+                seen.Add(string.Join(",", point.offsetValTable.Values.Single().OrderBy(o => o)));
+                return seen.ToArray();
+            });
+            Assert.Equal(new[] { "2 refused: " + Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue, "1 taken", "1,2,3" }, r);
+        }
     }
 }
