@@ -374,5 +374,26 @@ namespace EasyConnect.Tests
             });
             Assert.Equal(new[] { "2 refused: " + Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue, "1 taken", "1,2,3" }, r);
         }
+
+        /// <summary>
+        /// A Selbevio Modbus master channel switched to RS485 in its grid opens the RS 485 mode;
+        /// switched back to RS232, the mode is locked at half duplex again.
+        /// </summary>
+        [Fact]
+        public void SelbevioChannelOpensItsRs485ModeForRs485Only()
+        {
+            string[] r = app.Run(() =>
+            {
+                GenericObject channel = NewStation("Selbevio_Modbus_Master", ElementType.MasterStation).Parent;
+                Parameter mode = (Parameter)channel.Parameters["CM"];
+                List<string> seen = new List<string>();
+                Set(channel, "CHTYPE", "RS485");
+                seen.Add(mode.IsCellEnabled + " " + Set(channel, "CM", "Full Duplex") + " " + Value(channel, "CM"));
+                Set(channel, "CHTYPE", "RS232");
+                seen.Add(mode.IsCellEnabled + " " + Value(channel, "CM"));
+                return seen.ToArray();
+            });
+            Assert.Equal(new[] { "True True Full Duplex", "False Half Duplex" }, r);
+        }
     }
 }
