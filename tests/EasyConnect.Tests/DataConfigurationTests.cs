@@ -244,6 +244,108 @@ namespace EasyConnect.Tests
             Assert.Equal(states[0], states[1]);
         }
 
+        /// <summary>
+        /// The Globals master station of a new SYNC211, with one profile row added as the add-row
+        /// dialog does: the first name of the row's category picked, then the row saved.
+        /// </summary>
+        private static Station GlobalsMasterWithARow(ConfigurationController cc)
+        {
+            GenericObject converter = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+            DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey));
+            Station station = GlobalsMaster(converter);
+            Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+            Parameter name = (Parameter)row.Parameters[ParameterNames.GNAME];
+            List<Parameter> changed;
+            row.ModifyParameter(name, ((ComboBoxRange)name.DisplayList[0]).xmlText, out changed, UpdateType.MODIFY);
+            dc.SaveProfileRow(station.Elementkey, row, false);
+            return station;
+        }
+
+        private static Station GlobalsMaster(GenericObject converter)
+        {
+            return (Station)converter.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                .Find(c => c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+        }
+
+        /// <summary>
+        /// A device file of an older version (no COMPATNUM) whose Globals master station has a
+        /// profile row, imported: the row comes in with the station.
+        /// </summary>
+        [Fact]
+        public void OlderDeviceFileWithAGlobalsMasterRowImports()
+        {
+            string[] rows = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                Station station = GlobalsMasterWithARow(cc);
+                GenericObject converter = station.GetParent(ElementType.Converter);
+                XmlDocument doc = (XmlDocument)cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey)).getDeviceXMLCtrlr().getXMLDoc().Clone();
+                XmlNode compat = doc.SelectSingleNode("//GENERAL/" + Converter.CONVERTER_COMPATNUM);
+                compat.ParentNode.RemoveChild(compat);
+                string before = station.ChildList.OfType<Row>().Count().ToString();
+                cc.DeleteElement(converter.Elementkey);
+                cc.ImportDeviceConfigFile(converter.Parent.Elementkey, doc, false, null);
+                return new[] { before, GlobalsMaster(cc.GetAllDevices()[0]).ChildList.OfType<Row>().Count().ToString() };
+            });
+            Assert.Equal(new[] { "1", "1" }, rows);
+        }
+
+        /// <summary>
+        /// The profile of a Globals master station exported to a file and imported into the
+        /// Globals master station of another device.
+        /// </summary>
+        [Fact]
+        public void GlobalsMasterProfileExportedImportsIntoAnotherDevice()
+        {
+            string file = Path.Combine(dir, "Globals profile.xml");
+            string rows = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                Station station = GlobalsMasterWithARow(cc);
+                cc.ExportProfile(station.GetChild(ElementType.Profile).Elementkey, file);
+                Station other = GlobalsMaster(cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211)));
+                cc.ImportProfile(other.Elementkey, file);
+                return other.ChildList.OfType<Row>().Count().ToString();
+            });
+            Assert.Equal("1", rows);
+        }
+
+        [Fact]
+        public void MappedPointExportedToADatabaseKeepsItsDescription()
+        {
+            string db = Path.Combine(dir, "Mapped.db");
+            string description = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC211);
+                GenericObject converter = cc.GetAllDevices()[0];
+                string protocols = converter.GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                string master = ProtocolList.getProtocol("IEC_104_Master"), slave = ProtocolList.getProtocol("IEC_104_Slave");
+                Station masterStation = (Station)cc.GetObject(cc.AddConverterChilds(cc.AddConverterChilds(protocols, ElementType.Channel, master).key, ElementType.MasterStation, master).key);
+                Station slaveStation = (Station)cc.GetObject(cc.AddConverterChilds(cc.AddConverterChilds(protocols, ElementType.Channel, slave).key, ElementType.SlaveStation, slave).key);
+                cc.AddConverterChilds(masterStation.Elementkey, ElementType.Profile, master);
+                // As the profile page's Auto Map does.
+                var ctrl = cc.getProtocolConfigurationCntrlr(masterStation.Elementkey);
+                var map = new EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration.fclsAutoMap(ctrl, masterStation, slaveStation);
+                map.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map, new object[] { null, EventArgs.Empty });
+                // The description typed into the first mapped point, as its grid stores it.
+                GenericObject mapped = slaveStation.GetChild(ElementType.MappedRow);
+                Parameter desc = (Parameter)mapped.Parameters["DESC"];
+                desc.XmlInnerText = desc.CellValue = "Feeder 3 breaker";
+                cc.GetDeviceController(KeyGenerator.GetDeviceID(mapped.Elementkey)).UpdateXMLValue(mapped, desc);
+                cc.ExportDB(converter.Elementkey, db);
+                using (System.Data.SQLite.SQLiteConnection con = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+                {
+                    con.Open();
+                    return Convert.ToString(new System.Data.SQLite.SQLiteCommand("select description from mapTable order by rowid", con).ExecuteScalar());
+                }
+            });
+            Assert.Equal("Feeder 3 breaker", description);
+        }
+
         [Fact]
         public void ProfileRowsExportToAWorkbookThatImportReadsBackOnlyIntoItsProtocol()
         {

@@ -54,6 +54,7 @@ namespace EasyConnect.Tests
         [InlineData(ConverterList.SYNC211, ElementType.DialinOption, "ClientIP", "10.4.2.9")]
         [InlineData(ConverterList.SYNC211, ElementType.SNMP, "syslocation", "Plant2")]
         [InlineData(ConverterList.SYNC211, ElementType.RALBETOSettings, "MOBNO", "5550100")]
+        [InlineData(ConverterList.SYNC211, ElementType.RALBETOSettings, "MOBNO", "+44 5550100")]
         [InlineData(ConverterList.SYNC1911, ElementType.HMI, "ENWEBSERVR", "1")]
         public void SettingAddedFromTheTreeOpensAgainWithItsValue(ConverterList model, ElementType type, string key, string value)
         {
@@ -112,6 +113,23 @@ namespace EasyConnect.Tests
                 return ports.ToArray();
             });
             Assert.Equal(new[] { "8081" }, back);
+        }
+
+        [Fact]
+        public void SettingsFileCutShortIsNotOverwrittenByTheNextSection()
+        {
+            const string cut = "<Settings><VPNSettings><VPNEnable Value=\"1\" /></VPNSettings><SNMP";
+            string[] back = app.Run(() =>
+            {
+                Converter device = NewDevice(ConverterList.SYNC211);
+                string settings = Path.GetTempFileName();
+                File.WriteAllText(settings, cut);
+                Exception refused = Record.Exception(() => SettingsDBMgmt.AddDeviceInfo(settings, device));
+                string kept = File.ReadAllText(settings);
+                File.Delete(settings);
+                return new[] { (refused != null).ToString(), kept };
+            });
+            Assert.Equal(new[] { "True", cut }, back);
         }
 
         private static Hashtable Values(params string[] keyValues)

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
@@ -131,6 +133,37 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// A DLMS API channel set to 3 phase (the question answered Yes), then the file saved and
+        /// opened again: the channel's meter and wire type codes and whether the wire type can be
+        /// picked.
+        /// </summary>
+        public static string[] ThreePhaseMeterApiChannelReopened()
+        {
+            return MeterCatalogueJobs.FromTheProgramStart(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                ApplicationData.IsConfigSaved = true;
+                ProtocolsRoundTripTests.NewConfiguration();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+                DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key;
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => devCtrlr.ModifyParameter(channelKey, (Parameter)cc.GetObject(channelKey).Parameters["MTRTYPE"], "3", out changed, UpdateType.MODIFY), out shown, "Yes");
+                string file = Path.Combine(Path.GetTempPath(), "meterapi-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                GenericObject api = cc.GetAllDevices()[0].GetChild(ElementType.APPSettings).ChildList[0];
+                Parameter wire = (Parameter)api.Parameters["WIRETYPE"];
+                string[] result = { ((Parameter)api.Parameters["MTRTYPE"]).XmlInnerText, wire.XmlInnerText, wire.IsCellEnabled.ToString() };
+                ApplicationData.IsConfigSaved = true;
+                ProtocolsRoundTripTests.NewConfiguration();
+                return result;
+            });
+        }
+
         private static string Set(DeviceController devCtrlr, GenericObject obj, string key, string value)
         {
             List<Parameter> changed;
@@ -170,6 +203,27 @@ namespace EasyConnect.Tests
             cc.DeleteElement(device.Elementkey);
             return result;
         }
+
+        /// <summary>
+        /// The NTP server of a new cellular gateway, typed at the connection type it starts with,
+        /// and then a host name typed after one was read from a file.
+        /// </summary>
+        public static string[] CellularNtpServerChecks()
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            string devID = null, shown;
+            DevicesTests.AnswerMessageBox(() => (devID = cc.AddConverter(ConverterList.SYNC1811)) != null, out shown, null, "fclsSYNC1811Selector");
+            GenericObject device = cc.GetConverterObj(devID);
+            DeviceController devCtrlr = cc.GetDeviceController(devID);
+            Set(devCtrlr, device, "DEVTYPE", "2");
+            GenericObject cellular = device.GetChild(ElementType.CellularDialUp);
+            string typed = Set(devCtrlr, cellular, "NTPSERVER", "192.0.2.300");
+            List<Parameter> changed;
+            devCtrlr.ModifyParameter(cellular.Elementkey, (Parameter)cellular.Parameters["NTPSERVER"], "time.windows.com", out changed, UpdateType.LOAD);
+            string[] result = { typed, Set(devCtrlr, cellular, "NTPSERVER", "pool.ntp.org") };
+            cc.DeleteElement(device.Elementkey);
+            return result;
+        }
     }
 
     public class DevicesMainWindowTests : IClassFixture<MainWindowFixture>
@@ -204,12 +258,26 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void ThreePhaseMeterApiChannelOpensAgainWithItsWireTypeCodeAndPickable()
+        {
+            Assert.Equal(new[] { "3", "3", "True" }, window.RunJob(DevicesJobs.ThreePhaseMeterApiChannelReopened));
+        }
+
+        [Fact]
         public void SettingsObjectsRefuseWhatTheirChecksForbid()
         {
             string[] shown = window.RunJob(DevicesJobs.SettingsChecks);
             Assert.Equal("30", shown[1]);
             Assert.Equal("192.0.2.30", shown[4]);
             Assert.All(new[] { shown[0], shown[2], shown[3], shown[5] }, s => Assert.StartsWith("refused: ", s));
+        }
+
+        [Fact]
+        public void CellularNtpServerIsCheckedAgainstTheConnectionTypeItStartsWith()
+        {
+            string[] shown = window.RunJob(DevicesJobs.CellularNtpServerChecks);
+            Assert.StartsWith("refused: ", shown[0]);
+            Assert.Equal("pool.ntp.org", shown[1]);
         }
 
         [Fact]

@@ -895,6 +895,83 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds a SYNC2100 S6R1 twice: the board dialog cancelled, then the IO board ticked and
+        /// confirmed. The result: the device names listed after the cancel, the IO board channels
+        /// of the device added, the messages.
+        /// </summary>
+        public string[] AddSync2100WithItsBoards()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                List<string> seen = new List<string>();
+                bool tick = false;
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!(f is SYNC2100))
+                        return false;
+                    f.Controls.OfType<CheckBox>().First(c => c.Text == "I/O board").Checked = tick;
+                    return PressButton(f, tick ? "OK" : "Cancel");
+                });
+                try
+                {
+                    int before = cc.GetAllDevices().Count;
+                    cc.AddConverter(ConverterList.SYNC2100S6R1);
+                    string names = cc.GetAllDeviceNamesAndModels().Count == before ? "listed" : "other";
+                    tick = true;
+                    GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2100S6R1));
+                    int ioBoards = device.GetChild(ElementType.ProtocolConfiguration).ChildList.Count(c => c.ProtocolType == ProtocolList.getProtocol("IOBoard_Master"));
+                    cc.DeleteElement(device.Elementkey);
+                    return new[] { names, ioBoards.ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Closing with an unsaved device: Yes to saving, a file name with a character that is not
+        /// allowed, then No to giving a valid one. The result: whether the close may go on, the
+        /// file the window keeps, the messages.
+        /// </summary>
+        public string[] CloseDecliningAValidFileName()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC211);
+                ApplicationData.IsConfigSaved = false;
+                FieldInfo current = typeof(fclsConfigurator).GetField("configurationFile", BindingFlags.Instance | BindingFlags.NonPublic);
+                object before = current.GetValue(fclsConfigurator.Instance());
+                current.SetValue(fclsConfigurator.Instance(), string.Empty);
+                string file = Path.Combine(Path.GetTempPath(), "plant%1.ecc");
+                List<string> seen = new List<string>();
+                System.Windows.Forms.Timer guard = Answer(seen, f =>
+                {
+                    if (!f.GetType().Name.Contains("MessageBox"))
+                        return ChooseFile(f, file);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    return PressButton(f, Convert.ToString(text.GetValue(f)) == Resource.doyouwanttosavetheconfiguration ? "Yes" : "No");
+                });
+                try
+                {
+                    bool canClose = (bool)Call("CanCloseConfiguration");
+                    string kept = Convert.ToString(current.GetValue(fclsConfigurator.Instance()));
+                    return new[] { canClose.ToString(), kept, File.Exists(file).ToString(), string.Join("|", seen) };
+                }
+                finally
+                {
+                    guard.Stop();
+                    current.SetValue(fclsConfigurator.Instance(), before);
+                    cc.DeleteElement(device.Elementkey);
+                    ApplicationData.IsConfigSaved = true;
+                }
+            });
+        }
+
         public string MrtuForm()
         {
             return Run(() =>
@@ -969,6 +1046,19 @@ namespace EasyConnect.Tests
         public void RenamedChannelKeepsItsNameInTheTreeAndTheExportedDeviceFile()
         {
             Assert.Equal(new[] { "Feeder A", "True", "" }, window.RenameChannelAndExport());
+        }
+
+        [Fact]
+        public void Sync2100BoardDialogCancelledAddsNoDeviceAndTheIoBoardTickedAddsItsChannel()
+        {
+            Assert.Equal(new[] { "listed", "1", "" }, window.AddSync2100WithItsBoards());
+        }
+
+        [Fact]
+        public void CloseIsStoppedWhenTheUserDeclinesToGiveAValidFileName()
+        {
+            string[] shown = window.CloseDecliningAValidFileName();
+            Assert.Equal(new[] { "False", "", "False" }, shown.Take(3));
         }
 
         [Fact]

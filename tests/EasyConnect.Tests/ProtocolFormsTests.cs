@@ -388,6 +388,42 @@ namespace EasyConnect.Tests
             });
         }
 
+        /// <summary>
+        /// Adds CPU Usage and CPU Alarm rows to a new device's Globals Master, then deletes the CPU
+        /// Usage row from the profile page and answers No to the delete question.
+        /// </summary>
+        public string[] CancelDeleteOfCpuUsageRow()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Find(c => c.ProtocolType == ProtocolList.getProtocol("GlobalMaster")).ChildList[0];
+                ProtocolConfigCtrlr ctrl = cc.getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsAddRow add = new fclsAddRow(ctrl, station.Elementkey);
+                foreach (string name in new[] { "CPU Usage", "CPU Alarm" })
+                {
+                    SetCell(add, "GNAME", name);
+                    Click(add, "btnSave_Click");
+                }
+                Form profile = ctrl.GetProfileAndMappingForm(station, true);
+                DataGridView rows = (DataGridView)profile.Controls.Find("dgvRows", true)[0];
+                rows.ClearSelection();
+                foreach (DataGridViewRow row in rows.Rows)
+                    row.Selected = ((Parameter)((Row)row.Tag).Parameters["GNAME"]).XmlInnerText == "CPU Usage";
+                string shown;
+                DevicesTests.AnswerMessageBox(() => { Click(profile, "btnDelRow_Click"); return true; }, out shown, "No");
+                List<string> result = new List<string>();
+                foreach (GenericObject child in station.ChildList)
+                    if (child is Row)
+                        result.Add(((Parameter)child.Parameters["GNAME"]).XmlInnerText);
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
+            });
+        }
+
         /// <summary>Adds profile rows of single indications at the given addresses to an IEC 104 master.</summary>
         private static ProtocolConfigCtrlr AddProfileRows(Station master, params string[] addresses)
         {
@@ -791,6 +827,27 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Opens a DNP3 TCP slave as the main window opens it after a master's row was mapped to
+        /// it, so it already holds its Mapping node.
+        /// </summary>
+        public string OpenDnpTcpSlaveHoldingAMapping()
+        {
+            return Run(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DNP_TCP_Slave", ElementType.SlaveStation, out device);
+                // The Mapping node is made as the first mapped row's save makes it.
+                ConfigurationController.Instance().GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).LoadElement(station, ElementType.Mapping, null, null, 0);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                string result = station.IsChildExists(ElementType.EVENTCONFIGRTN) && Tab<tabDNPSlaveSA>(form) != null ? "opened" : "not opened";
+                form.Dispose();
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                return result;
+            });
+        }
+
+        /// <summary>
         /// Adds a file-transfer tag of an IEC 61850 client, picking the disturbance recorder node of
         /// its SCL file.
         /// </summary>
@@ -908,6 +965,58 @@ namespace EasyConnect.Tests
                 ConfigurationController.Instance().DeleteElement(device.Elementkey);
                 return result;
             });
+        }
+
+        /// <summary>
+        /// Adds a second association to a DLMS slave, selects it and then the default one, and
+        /// deletes the selection from the tab, answering Yes and OK. The result: the association
+        /// count the station keeps, the rows left, the messages.
+        /// </summary>
+        public string[] DeleteAssociationWithTheDefaultOne()
+        {
+            return (string[])fclsConfigurator.Instance().Invoke((Func<string[]>)(() =>
+            {
+                GenericObject device;
+                Station station = AddStation(ConverterList.SYNC211, "DLMSSlave", ElementType.SlaveStation, out device);
+                ProtocolConfigCtrlr ctrl = ConfigurationController.Instance().getProtocolConfigurationCntrlr(station.Elementkey);
+                Form form = ctrl.GetStationForm(station);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab tab = Tab<EasyConnect.Configuration.ProtocolConfiguration.fclsAssociationTab>(form);
+                EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation dialog =
+                    new EasyConnect.Configuration.ProtocolConfiguration.fclsAssociation(tab, ctrl, station, ElementType.Association);
+                SetCell(dialog, "OBIS", "0.0.40.0.2.255");
+                Click(dialog, "btnOK_Click");
+                dialog.Close();
+                DataGridView grid = (DataGridView)tab.Controls.Find("dgvAssociation", true)[0];
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                grid.Rows[0].Selected = true;
+                List<string> seen = new List<string>();
+                Timer answer = new Timer();
+                answer.Interval = 50;
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    {
+                        if (!box.Visible || !box.GetType().Name.Contains("MessageBox"))
+                            continue;
+                        seen.Add(Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box)));
+                        box.DialogResult = System.Linq.Enumerable.Any(System.Linq.Enumerable.OfType<Button>(box.Controls), b => b.Text.Replace("&", "") == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                    }
+                };
+                answer.Start();
+                try
+                {
+                    Click(tab, "btnDelAssociation_Click");
+                }
+                finally
+                {
+                    answer.Stop();
+                }
+                string[] result = { ((Parameter)station.Parameters["NASCN"]).XmlInnerText, grid.Rows.Count.ToString(), string.Join(" | ", seen) };
+                ConfigurationController.Instance().DeleteElement(device.Elementkey);
+                form.Dispose();
+                return result;
+            }));
         }
 
         /// <summary>
@@ -1505,6 +1614,20 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void CpuUsageRowWhoseDeleteIsAnsweredNoKeepsItsCpuAlarmRow()
+        {
+            string[] rows = forms.CancelDeleteOfCpuUsageRow();
+            Assert.Contains("CPU Usage", rows);
+            Assert.Contains("CPU Alarm", rows);
+        }
+
+        [Fact]
+        public void DnpTcpSlaveHoldingAMappingOpensWithItsAdvancedConfiguration()
+        {
+            Assert.Equal("opened", forms.OpenDnpTcpSlaveHoldingAMapping());
+        }
+
+        [Fact]
         public void RecipientAddedInItsDialogIsSavedUnderTheStation()
         {
             Assert.Equal(new[] { "OK", "Control room", "1" }, forms.AddRecipient());
@@ -1538,6 +1661,13 @@ namespace EasyConnect.Tests
         public void AssociationAddedToAStationWithAnObjectGivesTheObjectItsAccessRights()
         {
             Assert.Equal(new[] { "OK", "True", "opens" }, forms.AddAssociationToStationWithObject());
+        }
+
+        [Fact]
+        public void AssociationsDeletedBeforeTheDefaultOneLeaveTheStationCountingTheRest()
+        {
+            string[] shown = forms.DeleteAssociationWithTheDefaultOne();
+            Assert.Equal(new[] { "1", "1" }, new[] { shown[0], shown[1] });
         }
 
         [Fact]

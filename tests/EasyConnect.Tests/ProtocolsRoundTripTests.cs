@@ -704,6 +704,24 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void LogicEngineWriteVariableTakesAPeriodicUpdate()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                Station station = (Station)device.GetChild(ElementType.ProtocolConfiguration).GetChild(ElementType.Globals).ChildList
+                    .Single(c => c.ElementType == ElementType.Channel && c.ProtocolType == ProtocolList.getProtocol("LogicEngineMaster")).ChildList[0];
+                Row row = dc.CreateNewProfileRow(station.Elementkey, false);
+                string read = Edit(row, "ATTRIBUTE", "Read") + " " + P(row, "UPDMETH").IsCellEnabled;
+                string write = Edit(row, "ATTRIBUTE", "Write") + " " + P(row, "UPDMETH").IsCellEnabled + " " + P(row, "UPDRATE").IsCellEnabled;
+                string periodic = Edit(row, "UPDMETH", "1") + " " + P(row, "UPDRATE").IsCellEnabled;
+                return new[] { read, write, periodic };
+            });
+            Assert.Equal(new[] { "Read taken False", "Write taken True False", "1 taken True" }, result);
+        }
+
+        [Fact]
         public void IccpNodesGeneratedFromTheConfigurationFileOpenAsSaved()
         {
             string[] result = app.Run(() =>
@@ -877,6 +895,45 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec61850ClientMapsTwoDigitalInputsOfASlavePointAndOpensThemAsSaved()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                // A Modbus TCP slave's point of single indications; mapped onto a client node it
+                // stays a digital input, which has no profile row offset.
+                string modbus = ProtocolList.getProtocol("Modbus_TCP_Slave");
+                GenericObject slave = Add(Add(config, ElementType.Channel, modbus).Elementkey, ElementType.SlaveStation, modbus);
+                Add(slave.Elementkey, ElementType.Profile, modbus);
+                Row point = dc.CreateNewProfileRow(slave.Elementkey, false);
+                List<Parameter> changed;
+                point.ModifyParameter(P(point, "OT"), "Single Indications", out changed, UpdateType.MODIFY);
+                PickFirst(point, "FT", "FORMAT");
+                point.ModifyParameter(P(point, "Start"), "1", out changed, UpdateType.MODIFY);
+                point.ModifyParameter(P(point, "NPOINTS"), "2", out changed, UpdateType.MODIFY);
+                dc.SaveProfileRow(slave.Elementkey, point, false);
+
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(config, ElementType.Channel, protocol);
+                Station client = (Station)Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                foreach (string data in new[] { "GGIO1$ST$Ind1$stVal", "GGIO1$ST$Ind2$stVal" })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, client.Elementkey);
+                    row.ModifyParameter(P(row, "DOMAIN"), "LD0", out changed, UpdateType.MODIFY);
+                    row.ModifyParameter(P(row, "DATA"), data, out changed, UpdateType.MODIFY);
+                    dc.SaveMappedRow(client.Elementkey, row, point.Elementkey, false);
+                }
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol);
+                return new[] { point.BasicType + " " + point.MappedRows.Count, saved, string.Join("\n", Describe(opened)) };
+            });
+            Assert.Equal("DIGITAL_INPUT 2", result[0]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        [Fact]
         public void ReplacingTheFileThatAChannelOrNodesChildrenCameFromAsksFirst()
         {
             string[] result = app.Run(() =>
@@ -957,6 +1014,31 @@ namespace EasyConnect.Tests
             Assert.StartsWith("192.0.2.6 refused: ", result[3]);
             Assert.EndsWith(Resource.cannotbethesame, result[3]);
             Assert.Equal("192.0.2.5 192.0.2.6", result[4]);
+        }
+
+        [Fact]
+        public void HsbTeamingInterfacesRefuseAnAddressAnotherOneUses()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S12R4);
+                string protocol = ProtocolList.getProtocol("HSB_Master");
+                GenericObject station = Add(Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).Elementkey, ElementType.MasterStation, protocol);
+                List<GenericObject> bonds = station.ChildList.Where(c => c.ElementType == ElementType.Teaming).ToList();
+                foreach (GenericObject bond in bonds)
+                    Edit(bond, "IPS", "1");
+                return new[] { Edit(bonds[0], "HIA", "192.0.2.5"), Edit(bonds[0], "WIA", "192.0.2.6"), Edit(bonds[1], "HIA", "192.0.2.5"), Edit(bonds[1], "WIA", "192.0.2.6"),
+                    Edit(bonds[1], "HIA", "192.0.2.7"), Edit(bonds[1], "WIA", "192.0.2.8") };
+            });
+            Assert.Equal("192.0.2.5 taken", result[0]);
+            Assert.Equal("192.0.2.6 taken", result[1]);
+            Assert.StartsWith("192.0.2.5 refused: ", result[2]);
+            Assert.EndsWith(Resource.shouldbeuniqueamongtheinterfaces, result[2]);
+            Assert.StartsWith("192.0.2.6 refused: ", result[3]);
+            Assert.Equal("192.0.2.7 taken", result[4]);
+            Assert.Equal("192.0.2.8 taken", result[5]);
         }
 
         /// <summary>A Modbus TCP master's saved point of four digital inputs, the source that the map dialogs map.</summary>
@@ -1135,6 +1217,43 @@ namespace EasyConnect.Tests
                 return new[] { shown, kept, saved["DESC"].InnerText + "," + saved["DBTIME"].InnerText, opened.Cells["DESC"].Value + "," + opened.Cells["DBTIME"].Value };
             });
             Assert.Equal(new[] { "Breaker4,20 after Debounce Time(8 - 5000 ms),30", "Breaker4,30", "Breaker4,30", "Breaker4,30" }, result);
+        }
+
+        /// <summary>
+        /// Channel 4 of a new DI card made a double indication, which takes channel 5 into the
+        /// pair, and then a single indication again: the saved device file holds channel 5 again.
+        /// </summary>
+        [Fact]
+        public void FrtuChannelPairedAndUnpairedKeepsTheNextChannel()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2111M2);
+                Form form = cc.GetSelectedForm(ElementType.FRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                DataGridView grid = (DataGridView)typeof(fclsFRTU).GetField("dgvRowConf", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Action<string> type = text =>
+                {
+                    string message;
+                    DevicesTests.AnswerMessageBox(() =>
+                    {
+                        grid.CurrentCell = grid.Rows[3].Cells["TYPE"];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = text;
+                        grid.CurrentCell = grid.Rows[0].Cells["TYPE"];
+                        return true;
+                    }, out message, "Yes");
+                };
+                type("Double Indication");
+                type("Single Indication");
+                SaveAndOpen();
+                System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+                xml.Load(DBManagement.ProjectFileController.Instance().WorkingFolder + @"\Devices\Device#1\ProtocolConfiguration\Device#1.xml");
+                return new[] { xml.SelectSingleNode("//*[PNO='4']")["TYPE"].InnerText, xml.SelectNodes("//*[PNO='5']").Count.ToString() };
+            });
+            Assert.Equal(new[] { "Single Indication", "1" }, result);
         }
 
         [Fact]

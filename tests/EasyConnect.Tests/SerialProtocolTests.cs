@@ -421,6 +421,128 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void Iec101SlaveClassNineUnlocksTheReferenceScanCheck()
+        {
+            Channel channel = NewChannel("IEC_101_Slave");
+            Set(channel, "ENDESA", "1");
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_101_Slave", 1);
+            Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(row, "ASDU", "Integrated totals");
+            Assert.Contains(P(row, "REFSCNCHK"), Set(row, "CMASK", "9"));
+            Assert.True(P(row, "REFSCNCHK").IsCellEnabled);
+            Set(row, "CMASK", "8");
+            Assert.False(P(row, "REFSCNCHK").IsCellEnabled);
+        }
+
+        [Fact]
+        public void Iec101SlaveEndesaOnAgainUnlocksTheDeviceDelays()
+        {
+            Channel channel = NewChannel("IEC_101_Slave");
+            Station station = Ctl.CreateStation(null, ElementType.SlaveStation, channel, "IEC_101_Slave", 1);
+            Set(channel, "ENDESA", "1");
+            Set(channel, "ENDESA", "0");
+            Assert.False(P(station, "MITRXRTUDELAY").IsCellEnabled);
+            Set(channel, "ENDESA", "1");
+            Assert.True(P(station, "MITRXRTUDELAY").IsCellEnabled);
+            Assert.True(P(station, "MITEVTOUT").IsCellEnabled);
+            Assert.True(P(station, "MITREFOUT").IsCellEnabled);
+        }
+
+        [Fact]
+        public void DnpSerialSlavePersistentEventsReportTheBufferCells()
+        {
+            Station station = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+            List<Parameter> changed = Set(station, "EVTDB", "0");
+            Assert.Contains(P(station, "NBIE"), changed);
+            Assert.Contains(P(station, "DELETEOLD"), changed);
+        }
+
+        [Fact]
+        public void DlmsMasterTakesAStringPairAtEachOfTwoAddresses()
+        {
+            Station station = NewStation("DLMSMaster");
+            Func<string, string, Row> clock = (obis, gpc) =>
+            {
+                Row row = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+                Set(row, "IC", "8");
+                Set(row, "ID", "5");
+                Set(row, "GPC", gpc);
+                Set(row, "OBIS", obis);
+                return row;
+            };
+            Row with;
+            station.ChildList.Add(clock("0.0.1.0.0.255", "5"));
+            Row output = clock("0.0.1.0.0.255", "6");
+            Assert.False(station.IsRowOverlapped(output, out with));
+            station.ChildList.Add(output);
+            station.ChildList.Add(clock("0.1.1.0.0.255", "5"));
+            Assert.False(station.IsRowOverlapped(clock("0.1.1.0.0.255", "6"), out with));
+        }
+
+        [Fact]
+        public void CourierCommandOnTheCellOfAnIndicationIsRefused()
+        {
+            Station station = NewStation("Courier_Master");
+            Row indication = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(indication, "OT", "Single Indications");
+            Set(indication, "ROW", "5");
+            Set(indication, "COL", "2");
+            indication.Save(station, 1, false);
+            Row command = Ctl.GetNewProfileRow(station, false, RowType.NORMAL, false);
+            Set(command, "OT", "Single Commands");
+            Set(command, "DF", "Reset Menu Cell");
+            Set(command, "ROW", "5");
+            Set(command, "COL", "2");
+            Row with;
+            Assert.Throws<Exception>(() => station.IsRowOverlapped(command, out with));
+        }
+
+        [Fact]
+        public void Iec1107LogicStaysOffOnAStringValue()
+        {
+            Row row = Ctl.GetNewProfileRow(NewStation("IEC_1107_Master"), false, RowType.NORMAL, false);
+            Set(row, "OA", "3");
+            List<Parameter> changed;
+            row.ModifyParameter(P(row, "LOGICEN"), "1", out changed, UpdateType.MODIFY);
+            Assert.Equal("0", P(row, "LOGICEN").XmlInnerText);
+            Assert.False(P(row, "LOGICEN").IsCellEnabled);
+        }
+
+        [Fact]
+        public void DlmsMasterSheetRowKeepsTheEventsCode()
+        {
+            Row row = Ctl.GetNewProfileRow(NewStation("DLMSMaster"), false, RowType.NORMAL, false);
+            Assert.True(row.FillImportingRowValues(new List<string> { "1", "0.0.96.1.0.255", "Data", "Value(Attribute-2)", "0",
+                "Digital Input", "0", "Enable", "0:1:0:0", "Historic", "0", "30", "Yes", "", "0.0.0.0.0.0" }, row));
+            Assert.Equal("Enable", P(row, "EVENTS").CellValue);
+            Assert.Equal("1", P(row, "EVENTS").XmlInnerText);
+        }
+
+        [Fact]
+        public void DnpSerialSlaveMappedRowMovedOntoAnotherOneIsRefused()
+        {
+            Station master = NewStation("DNP_Serial_Master");
+            Row profile = Ctl.GetNewProfileRow(master, false, RowType.NORMAL, false);
+            Set(profile, "OT", DNPSerialMasterRowDataType.BinaryInputs);
+            Set(profile, "NPOINTS", "10");
+            profile.Save(master, 1, false);
+            Station slave = NewStation("DNP_Serial_Slave", ElementType.SlaveStation);
+            Func<Row> map = () =>
+            {
+                Row mapped = Ctl.GetNewMappedRow(slave, profile, 0);
+                Set(mapped, "OBJTYPE", "Binary Inputs");
+                Set(mapped, "NPOINTS", "2");
+                mapped.Save(slave, profile, slave.GetNextRowNo(false), false);
+                return mapped;
+            };
+            map();
+            Row second = map();
+            Assert.Equal("2", P(second, "OFFSET").XmlInnerText);
+            Set(second, "OFFSET", "1");
+            Assert.Throws<Exception>(() => second.Save(slave, profile, second.RowNumber, true));
+        }
+
+        [Fact]
         public void PointTypesMapToGroupsAndUnknownNamesAreRejected()
         {
             ProtocolConfiguration();

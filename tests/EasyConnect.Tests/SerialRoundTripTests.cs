@@ -299,5 +299,101 @@ namespace EasyConnect.Tests
             Assert.Equal(r[0], r[3]);
             Assert.Equal("0/0: ", r[4]);
         }
+
+        /// <summary>
+        /// The last point of the MRTU output and input modules has no next point to pair with, so
+        /// its grid refuses a double command or double indication and the point stays single.
+        /// </summary>
+        [Fact]
+        public void MrtuLastPointOfAModuleIsNotMadeDouble()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                ProtocolsRoundTripTests.NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2101M1);
+                Form form = cc.GetSelectedForm(ElementType.MRTUConfiguration, cc.GetAllDevices()[0].Elementkey);
+                IEnumerable<GenericObject> modules = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Values;
+                GenericObject output = modules.First(m => m is MRTUDOModule).ChildList.First(c => Value(c, "PNO") == "6");
+                GenericObject input = modules.First(m => m is MRTUDIModule).ChildList.First(c => Value(c, "PNO") == "8");
+                return new[] { Set(output, "OT", "Double Command"), Value(output, "OT"), Set(input, "OT", "Double Indication"), Value(input, "OT") };
+            });
+            Assert.Equal(new[] { "False", "Single Command", "False", "Single Indication" }, r);
+        }
+
+        /// <summary>
+        /// A Modbus RTU slave's mapped row, edited in its map dialog onto the offsets of the
+        /// station's other mapped row of the same point, is refused; moved to a free offset, it
+        /// frees its old ones.
+        /// </summary>
+        [Fact]
+        public void ModbusRtuSlaveMappedRowMovedOntoAnotherIsRefused()
+        {
+            string[] r = app.Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject station = NewStation("Modbus_RTU_Slave", ElementType.SlaveStation);
+                DeviceController dc = cc.GetDeviceController(KeyGenerator.GetDeviceID(station.Elementkey));
+                // The mapped point: a saved Modbus TCP master row of four points.
+                string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
+                string master = cc.AddConverterChilds(cc.AddConverterChilds(station.Parent.Parent.Elementkey, ElementType.Channel, modbus).key, ElementType.MasterStation, modbus).key;
+                cc.AddConverterChilds(master, ElementType.Profile, modbus);
+                Row point = dc.CreateNewProfileRow(master, false);
+                List<Parameter> changed;
+                // The first choice of each type column, as the add-row and map dialogs offer them.
+                Action<Row, string[]> pickFirst = (row, keys) =>
+                {
+                    foreach (string key in keys.Where(k => ((Parameter)row.Parameters[k]).DisplayList.Count > 0))
+                        row.ModifyParameter((Parameter)row.Parameters[key], ((ComboBoxRange)((Parameter)row.Parameters[key]).DisplayList[0]).xmlText, out changed, UpdateType.MODIFY);
+                };
+                pickFirst(point, new[] { "OT", "FT", "Format" });
+                point.ModifyParameter((Parameter)point.Parameters["NPOINTS"], "4", out changed, UpdateType.MODIFY);
+                point.generateDefLogicName((Station)cc.GetObject(master));
+                dc.SaveProfileRow(master, point, false);
+                // Offsets 0-1 and 2-3 mapped, then the first row moved to 2-3, then to 1 alone.
+                List<Row> rows = new List<Row>();
+                foreach (string offset in new[] { "0", "2" })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, station.Elementkey);
+                    pickFirst(row, new[] { "OT", "FT", "FORMAT" });
+                    row.ModifyParameter((Parameter)row.Parameters["OFFSET"], offset, out changed, UpdateType.MODIFY);
+                    row.ModifyParameter((Parameter)row.Parameters["NPOINTS"], "2", out changed, UpdateType.MODIFY);
+                    dc.SaveMappedRow(station.Elementkey, row, point.Elementkey, false);
+                    rows.Add(row);
+                }
+                List<string> seen = new List<string>();
+                foreach (string offset in new[] { "2", "1" })
+                {
+                    rows[0].ModifyParameter((Parameter)rows[0].Parameters["OFFSET"], offset, out changed, UpdateType.MODIFY);
+                    rows[0].ModifyParameter((Parameter)rows[0].Parameters["NPOINTS"], offset == "1" ? "1" : "2", out changed, UpdateType.MODIFY);
+                    try { dc.SaveMappedRow(station.Elementkey, rows[0], point.Elementkey, true); seen.Add(offset + " taken"); }
+                    catch (Exception e) { seen.Add(offset + " refused: " + e.Message); }
+                }
+                seen.Add(string.Join(",", point.offsetValTable.Values.Single().OrderBy(o => o)));
+                return seen.ToArray();
+            });
+            Assert.Equal(new[] { "2 refused: " + Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue, "1 taken", "1,2,3" }, r);
+        }
+
+        /// <summary>
+        /// A Selbevio Modbus master channel switched to RS485 in its grid opens the RS 485 mode;
+        /// switched back to RS232, the mode is locked at half duplex again.
+        /// </summary>
+        [Fact]
+        public void SelbevioChannelOpensItsRs485ModeForRs485Only()
+        {
+            string[] r = app.Run(() =>
+            {
+                GenericObject channel = NewStation("Selbevio_Modbus_Master", ElementType.MasterStation).Parent;
+                Parameter mode = (Parameter)channel.Parameters["CM"];
+                List<string> seen = new List<string>();
+                Set(channel, "CHTYPE", "RS485");
+                seen.Add(mode.IsCellEnabled + " " + Set(channel, "CM", "Full Duplex") + " " + Value(channel, "CM"));
+                Set(channel, "CHTYPE", "RS232");
+                seen.Add(mode.IsCellEnabled + " " + Value(channel, "CM"));
+                return seen.ToArray();
+            });
+            Assert.Equal(new[] { "True True Full Duplex", "False Half Duplex" }, r);
+        }
     }
 }
