@@ -39,6 +39,19 @@ namespace EasyConnect.Communication.PDCDiagnostics {
         }
 
         /// <summary>
+        /// Reads until the buffer is full: a reply body may come in several segments.
+        /// </summary>
+        private static void ReceiveAll(Socket socket, byte[] buffer) {
+            int received = 0;
+            while (received < buffer.Length) {
+                int count = socket.Receive(buffer, received, buffer.Length - received, SocketFlags.None);
+                if (count == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                received += count;
+            }
+        }
+
+        /// <summary>
         /// Fetch the channels of the PDC
         /// </summary>
         /// <returns>The list of channels</returns>
@@ -266,13 +279,7 @@ namespace EasyConnect.Communication.PDCDiagnostics {
                                 byte[] requestedMsg = new byte[length];
                                 // Requests exactly the body length. The parse below indexes up to
                                 // that length.
-                                int received = 0;
-                                while (received < length) {
-                                    int count = mSocket.Receive(requestedMsg, received, (int)length - received, SocketFlags.None);
-                                    if (count == 0)
-                                        throw new SocketException((int)SocketError.ConnectionReset);
-                                    received += count;
-                                }
+                                ReceiveAll(mSocket, requestedMsg);
                                 int index = 0;
 
                                 // Get Channel ID
@@ -593,13 +600,7 @@ namespace EasyConnect.Communication.PDCDiagnostics {
                             byte[] requestedMsg = new byte[length];
                             // Body layout: 2-byte channel ID, 2-byte PMU ID echoing the request,
                             // then 4-byte entries of PMU ID and PDC ID.
-                            int received = 0;
-                            while (received < length) {
-                                int count = mSocket.Receive(requestedMsg, received, (int)length - received, SocketFlags.None);
-                                if (count == 0)
-                                    throw new SocketException((int)SocketError.ConnectionReset);
-                                received += count;
-                            }
+                            ReceiveAll(mSocket, requestedMsg);
                             int index = 0;
                             
                             // Get Channel ID
