@@ -606,22 +606,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
 
                 if (param.Key == "CMASK")
-                {
-                    Parameter paramReference = (Parameter)this.Parameters["REFSCNCHK"];
-                    // Reference scan check can be edited only for class "9". Any other class
-                    // forces it back to Enabled and locks it.
-                    if (param.XmlInnerText != "9")
-                    {
-                        paramReference.CellValue = "Enabled";
-                        paramReference.XmlInnerText = paramReference.GetXmlValue(paramReference.CellValue);
-                        paramReference.IsCellEnabled = false;
-                    }
-                    else
-                    {
-                        paramReference.IsCellEnabled = true;
-                    }
-                    changedParamList.Add(paramReference);
-                }
+                    this.updateReferenceScanCheck(param, changedParamList);
 
                 if (param.Key == "GIMASK")
                 {
