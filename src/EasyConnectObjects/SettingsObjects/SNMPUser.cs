@@ -3,6 +3,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
     using EasyConnect.GlobalData;
     using System;
     using System.Collections.Generic;
+    using System.Security.Cryptography;
     using System.Windows.Forms;
 
     /// <summary>
@@ -252,9 +253,9 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
 
                 if (param_PWORD.IsCellEnabled && string.IsNullOrEmpty(param_PWORD.XmlInnerText))
                 {
-                    // The stored password becomes the literal placeholder text; the shown cell
+                    // The stored password becomes a randomly generated value; the shown cell
                     // gets GetDisplayValue's rendering of it.
-                    param_PWORD.XmlInnerText = "passwordplaceholder";
+                    param_PWORD.XmlInnerText = GenerateDefaultPassword();
                     param_PWORD.CellValue = param_PWORD.GetDisplayValue(param_PWORD.XmlInnerText);
                 }
 
@@ -265,7 +266,7 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
 
                 if (param_PPWORD.IsCellEnabled && string.IsNullOrEmpty(param_PPWORD.XmlInnerText))
                 {
-                    param_PPWORD.XmlInnerText = "passwordplaceholder";
+                    param_PPWORD.XmlInnerText = GenerateDefaultPassword();
                     param_PPWORD.CellValue = param_PPWORD.GetDisplayValue(param_PPWORD.XmlInnerText);
                 }
                     changedParamList.Add(param_AP);
@@ -289,6 +290,23 @@ namespace EasyConnect.EasyConnectObjects.SettingsObjects
 
 
 
+
+        /// <summary>
+        /// Builds a random alphanumeric password of 16 characters, within the 8 to 25 length rule.
+        /// </summary>
+        private static string GenerateDefaultPassword()
+        {
+            const string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
+            byte[] data = new byte[16];
+            using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+            {
+                rng.GetBytes(data);
+            }
+            char[] result = new char[data.Length];
+            for (int i = 0; i < data.Length; i++)
+                result[i] = chars[data[i] % chars.Length];
+            return new string(result);
+        }
 
         /// <summary>
         /// Accepts only characters whose code is 0 to 255; no method shown here calls it.
