@@ -277,13 +277,15 @@ namespace EasyConnect.EasyConnect_Objects.Protocols
         public override void Save(GenericObject parent, int rowNo, bool isModify)
         {
             // When there are mapped rows, the basic type cannot be modified
-            if (isModify && this.MappedRows.Count > 0 && this.BasicType != C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText))
+            if (isModify && this.MappedRows.Count > 0 && Parameters.Contains("GPC") && this.BasicType != C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText))
             {
                 throw new Exception(Resource.youcantchangethebasictypebecauseitisconfiguredinthemapping);
             }
             
-            // BasicType is derived again on every save, for new rows and modified rows alike.
-            BasicType = C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText);
+            // BasicType is derived again on every save when a GPC parameter exists, for new rows and
+            // modified rows alike.
+            if (Parameters.Contains("GPC"))
+                BasicType = C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText);
 
             // A key, a parent link and a place in the parent's ChildList are set up only on the
             // first save, so repeated modify saves do not add the row again.
@@ -304,7 +306,8 @@ namespace EasyConnect.EasyConnect_Objects.Protocols
         // Override save with a map from row
         public override void Save(GenericObject parent, Row mapFromRow, int rowNo, bool isModify)
         {
-            BasicType = C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText);
+            if (Parameters.Contains("GPC"))
+                BasicType = C37118MasterRowDataType.GetBasicType(((Parameter)Parameters["GPC"]).XmlInnerText);
 
             // Unlike the other Save, the row number and name are set only when the row is first
             // created. The row is also linked both ways to its source: MapFrom here and the
