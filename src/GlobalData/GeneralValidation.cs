@@ -655,10 +655,12 @@ namespace EasyConnect.GlobalData
             string subString = string.Empty;
             bool flag = true;
             bool flag1 = true;
+            if (updateKey.Length % 2 != 0)
+                return false;
             for (int i = 0; i < updateKey.Length; i += 2)
             {
-                // Reads the key as two-character pairs; an odd length makes the last Substring
-                // throw ArgumentOutOfRangeException rather than return false. Null also throws.
+                // Reads the key as two-character pairs; an odd length has already returned
+                // false before the loop. Null also throws.
                 subString = updateKey.Substring(i, 2);
                 if (subString != "00")
                     flag = false;
