@@ -616,6 +616,7 @@ namespace EasyConnect.GlobalData
             catch (Exception)
             {
                 db_Connection.Close();
+                throw;
             }
             finally
             {

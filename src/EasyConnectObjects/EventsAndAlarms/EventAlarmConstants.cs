@@ -650,7 +650,13 @@ namespace EasyConnect.EasyConnectObjects.EventsAndAlarms
                 DBqrieshash.Add("update DeviceInfo set HASHKEY='" + devClr.GetHashValue() + "'");
                 DBqrieshash.Add("end transaction");
                 System.Collections.Generic.List<System.Data.SQLite.SQLiteCommand> DBCommandgrp = new System.Collections.Generic.List<System.Data.SQLite.SQLiteCommand>();
-                EasyConnect.GlobalData.GenericFunctions.insertValuesAtOnce(DBConnec, DBqrieshash, DBCommandgrp);
+                // A database that createDB has just made empty, as for an imported device, has no
+                // DeviceInfo table yet; the save goes on without the hash.
+                try
+                {
+                    EasyConnect.GlobalData.GenericFunctions.insertValuesAtOnce(DBConnec, DBqrieshash, DBCommandgrp);
+                }
+                catch (System.Exception) { }
             }
         }
     }
