@@ -292,7 +292,7 @@ namespace EasyConnect.GlobalData
             {
                 string fc;
                 // Other element names, such as DAI or Private, leave xPath empty; any that reach
-                // the lookup below throw a KeyNotFoundException.
+                // the lookup below are skipped.
                 switch (xmlNode.Name)
                 {
                     case "DO":    
@@ -325,6 +325,8 @@ namespace EasyConnect.GlobalData
             // other bType ends the path.
             if (xmlNode.Name != "Private" && (bType == string.Empty || bType == "Struct") && xmlNode.NodeType != XmlNodeType.Comment)
             {
+                if (!xmlNodeDict.ContainsKey(xPath))
+                    return;
                 // A linear scan of the cached types; the first id that matches the type attribute
                 // wins and later duplicates are ignored.
                 foreach (XmlNode slNode in xmlNodeDict[xPath])
