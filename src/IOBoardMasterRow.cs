@@ -849,6 +849,11 @@ namespace EasyConnect
                         // The Start and NPOINTS choices depend on the object type, so they are
                         // rebuilt for the new type.
                         FillParameterDisplayList(start);
+
+                        int startVal;
+                        if (mode != GlobalData.UpdateType.LOAD && int.TryParse(start.XmlInnerText, out startVal) && startVal > start.DisplayList.Count)
+                            start.CellValue = start.XmlInnerText = "1";
+
                         FillParameterDisplayList(npoints);
 
                         // For input types, SELREQ is forced back to False even during LOAD. The
