@@ -27,6 +27,11 @@ namespace EasyConnect.SupportControls
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             ctl.Format = DateTimePickerFormat.Custom;
             ctl.CustomFormat = this.Style.Format;
+            // An empty value (such as a new row) leaves nothing to parse.
+            if (string.IsNullOrWhiteSpace(Convert.ToString(initialFormattedValue)))
+            {
+                return;
+            }
             // This format is parsed by hand, splitting on the space, then on '/' and ':'. A
             // malformed value throws from Convert.ToInt32 or the DateTime constructor.
             if (this.Style.Format == "dd/MM/yyyy H:m:s")
