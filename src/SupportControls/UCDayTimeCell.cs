@@ -27,9 +27,12 @@ namespace EasyConnect.SupportControls
                 if (value.Contains(":"))
                 {
                     string[] strs = value.Split(':');
-                    if (strs.Length == 3)
+                    if (strs.Length == 4)
                     {
                         cmbFirst.Text = strs[0];
+                        cmbSecond.Text = strs[1];
+                        cmbthird.Text = strs[2];
+                        cmbFourth.Text = strs[3];
                     }
 
                 }
