@@ -453,9 +453,22 @@ namespace EasyConnect.UserInterface.APIConfiguration
             param.XmlNodeName = "P1";
             param.Key = "NODENO";
             defaultParams[ObjectType.MasterStation].Add(param);
-            // The same Parameter instance goes into both the master and the slave lists, so a
-            // change made through one list shows in the other.
-            defaultParams[ObjectType.SlaveStation].Add(param);
+            // The slave list gets its own NODENO instance with the same settings, so a change
+            // made through one list does not show in the other.
+            Parameter slaveNodeNo = new Parameter();
+            slaveNodeNo.CellValue = string.Empty;
+            slaveNodeNo.DisplayControl = GridViewControlType.TEXTBOX;
+            slaveNodeNo.DisplayList.Add(new StringRange(100));
+            slaveNodeNo.IsCellEnabled = false;
+            slaveNodeNo.IsHeading = false;
+            slaveNodeNo.HeaderText = "Node Number";
+            slaveNodeNo.XmlInnerText = string.Empty;
+            slaveNodeNo.XmlAttributes.Add("Type", "NODENO");
+            slaveNodeNo.RowColIndex = param.RowColIndex;
+            slaveNodeNo.XmlIndex = param.XmlIndex;
+            slaveNodeNo.XmlNodeName = "P1";
+            slaveNodeNo.Key = "NODENO";
+            defaultParams[ObjectType.SlaveStation].Add(slaveNodeNo);
 
             param = new Parameter();
             param.CellValue = string.Empty;
@@ -1870,7 +1883,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
 
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
-                            FileStream fs = new FileStream(dlg.FileName, FileMode.Open);
+                            FileStream fs = new FileStream(dlg.FileName, FileMode.Open, FileAccess.Read);
                             // The whole file is read into memory and stored with the firmware
                             // entry.
                             byte[] file = new byte[fs.Length];
@@ -2263,13 +2276,14 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         {
                             for (int i = 0; i < dgvParams.Columns.Count; i++)
                             {
-                                // Cell values and Tags are swapped, but the lists in defaultParams
-                                // keep their order.
+                                // Cell values are swapped here; the Tags and the lists in
+                                // defaultParams are swapped below.
                                 object val = dgvParams[i, dgvParams.SelectedRows[0].Index].Value;
                                 dgvParams[i, dgvParams.SelectedRows[0].Index].Value = dgvParams[i, dgvParams.SelectedRows[0].Index - 1].Value;
                                 dgvParams[i, dgvParams.SelectedRows[0].Index - 1].Value = val;
                             }
 
+                            defaultParams[selectedObjectType].Reverse(dgvParams.SelectedRows[0].Index - 1, 2);
                             object param1Tag = dgvParams.Rows[dgvParams.SelectedRows[0].Index].Tag;
                             dgvParams.Rows[dgvParams.SelectedRows[0].Index].Tag = dgvParams.Rows[dgvParams.SelectedRows[0].Index - 1].Tag;
                             dgvParams.Rows[dgvParams.SelectedRows[0].Index - 1].Tag = param1Tag;
@@ -2322,6 +2336,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                                 dgvParams[i, dgvParams.SelectedRows[0].Index + 1].Value = val;
 
                             }
+                            defaultParams[selectedObjectType].Reverse(dgvParams.SelectedRows[0].Index, 2);
                             object param1Tag = dgvParams.Rows[dgvParams.SelectedRows[0].Index].Tag;
                             dgvParams.Rows[dgvParams.SelectedRows[0].Index].Tag = dgvParams.Rows[dgvParams.SelectedRows[0].Index + 1].Tag;
                             dgvParams.Rows[dgvParams.SelectedRows[0].Index + 1].Tag = param1Tag;
@@ -2620,6 +2635,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                                 return;
                         }
                         protocol.protocolName = name;
+                        protocol.GUID = guid;
                         protocolList.Add(guid, protocol);
                         listProtocols.Items.Add(name);
 
@@ -2758,6 +2774,13 @@ namespace EasyConnect.UserInterface.APIConfiguration
             else
             {
                 workerArgs result = (workerArgs)args.Result;
+                if (!result.result)
+                {
+                    EasyConnect.UserInterface.GeneralForms.fclsCircleLoadingbar.CloseProgressBarForm();
+                    this.btnCancel.Enabled = true;
+                    isSaveListClicked = false;
+                    MessageBox.Show(EasyConnect.Resource.operationfailed, EasyConnect.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 if (result.result)
                 {
                     switch (result.EventType)
@@ -2765,6 +2788,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         case Action.Save:
                             EasyConnect.UserInterface.GeneralForms.fclsCircleLoadingbar.CloseProgressBarForm();
                             this.btnCancel.Enabled = true;
+                            isSaveListClicked = false;
                             break;
                         case Action.FormClose:
                             EasyConnect.UserInterface.GeneralForms.fclsCircleLoadingbar.CloseProgressBarForm();
