@@ -83,10 +83,12 @@ namespace EasyConnect.UserInterface.APIConfiguration
                 if (!isDelete)
                 {
                     object lastValue = null;
+                    typeRow = null;
                     foreach (DataGridViewRow SelectedRow in dgvCmbBox.Rows)
                     {
                         lastValue = SelectedRow.Cells[0].Value;
-                        typeRow = SelectedRow;
+                        if (lastValue != null && lastValue.ToString() == "Type")
+                            typeRow = SelectedRow;
                         // Only the "Type" row matters here, and only when its value is blank. A
                         // missing or blank name is skipped here and reported by the name checks
                         // further down.
@@ -97,10 +99,10 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         }
                     }
 
-                    // typeRow is now the last grid row, not necessarily the "Type" row. Its value
+                    // typeRow is now the "Type" row, if the grid has one. Its value
                     // is compared against every other default parameter's Key, so it has to differ
                     // from each of them.
-                    if (lastValue != null && typeRow != null && typeRow.Cells[1].Value != null)
+                    if (typeRow != null && typeRow.Cells[1].Value != null)
                     {
                         foreach (Parameter par in apiConfig.getdefaultParamVals()[objtype])
                         {
