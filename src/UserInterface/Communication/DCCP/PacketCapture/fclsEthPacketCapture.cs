@@ -513,7 +513,6 @@ namespace EasyConnect.UserInterface.Communication.DCCP.PacketCapture
 			{
                 if (dccpCtrlr != null && conSett != null)
                     dccpCtrlr.DisConnect(conSett);
-                dccpCtrlr.DisConnect(conSett);
 
                 // Code 107 is checked only here, for the retrieve action, and maps to a missing
                 // file on the device.
