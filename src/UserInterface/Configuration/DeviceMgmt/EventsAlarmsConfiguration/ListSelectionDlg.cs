@@ -383,7 +383,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.EventsAlarmsConfigu
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
@@ -635,9 +635,10 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.EventsAlarmsConfigu
                 }
                 this.DialogResult = DialogResult.OK;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.DialogResult = DialogResult.None;
             }
         }
 
