@@ -741,7 +741,10 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfigurati
                     fclsAuthenticate authfrm = new fclsAuthenticate(conn);
                     // If sign-in is cancelled or fails, nothing is sent and the dialog stays open.
                     if (authfrm.ShowDialog() != DialogResult.OK)
+                    {
                         flag = false;
+                        dccpCtrlr.DisConnect(conn);
+                    }
 
                 }
                 if (flag)
