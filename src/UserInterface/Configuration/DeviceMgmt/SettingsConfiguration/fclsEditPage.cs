@@ -177,7 +177,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfigurati
                 }
 
                 // Config entries are rewritten before the files are renamed; an exception in
-                // either step is swallowed, so the dialog stays open with the OK result unset and
+                // either step is reported, and the dialog stays open with the OK result unset and
                 // any earlier step left in place.
                 renameFiles();
 
@@ -188,8 +188,9 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.SettingsConfigurati
 
                 DialogResult = DialogResult.OK;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
