@@ -78,9 +78,9 @@ namespace EasyConnect.UserInterface.Configuration.ParamAndTabForm
                 // OK is returned even when the label matches no table and nothing was inserted.
                 this.DialogResult = DialogResult.OK;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // do nothing;
+                MessageBox.Show(ex.Message, Resource.warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             
         }
@@ -175,7 +175,7 @@ namespace EasyConnect.UserInterface.Configuration.ParamAndTabForm
             catch (Exception)
             {
 
-                // do nothing
+                throw;
             }
         }
 
