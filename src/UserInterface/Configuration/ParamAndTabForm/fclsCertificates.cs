@@ -34,15 +34,15 @@ namespace EasyConnect.UserInterface.Configuration.ParamAndTabForm
         private static fclsCertificates instance;
         /// <summary>
         /// Keeps one form per parent object and returns the cached form on later calls, ignoring
-        /// the new arguments. The entry is never removed, so a form that has been closed and
-        /// disposed stays cached.
+        /// the new arguments. A cached form that has been closed and disposed is replaced by a
+        /// new one.
         /// </summary>
         public static fclsCertificates Instance(Hashtable param, string protocolName, string stationNo, string chnlNo, GenericObject Parent, DeviceController devctlr)
         {
-            if (!listInstances.ContainsKey(Parent))
+            if (!listInstances.ContainsKey(Parent) || listInstances[Parent].IsDisposed)
             {
                 instance = new fclsCertificates(param, protocolName, stationNo, chnlNo, Parent, devctlr);
-                listInstances.Add(Parent, instance);
+                listInstances[Parent] = instance;
                 return instance;
             }
             else
