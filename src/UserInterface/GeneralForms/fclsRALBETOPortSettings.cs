@@ -193,11 +193,31 @@ namespace EasyConnect.UserInterface.GeneralForms
         #region --Events--
 
         /// <summary>
+        /// The stop or data bits box is blank when the saved setting is none of its items; the
+        /// user is asked to select it.
+        /// </summary>
+        private bool bitsSelected()
+        {
+            Label blank = string.IsNullOrEmpty(this.cmbSB.Text) ? this.lblSB : string.IsNullOrEmpty(this.cmbDB.Text) ? this.lblDB : null;
+            if (blank != null)
+            {
+                global::System.Windows.Forms.MessageBox.Show(global::EasyConnect.Resource.pleaseselect + " " + blank.Text, this.Text,
+                    global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Information);
+            }
+            return blank == null;
+        }
+
+        /// <summary>
         /// Builds a new RALBETO engine from the selection, tests it, then persists each value. The
         /// settings are written only after TestPort returns without throwing.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (!bitsSelected())
+            {
+                return;
+            }
+
             // If the text matches none of the three resource strings, parity stays None.
             System.IO.Ports.Parity par_it = Parity.None;
 
