@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using Microsoft.Win32;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace EasyConnect.UserInterface.GeneralForms
@@ -17,6 +19,17 @@ namespace EasyConnect.UserInterface.GeneralForms
         private Button btnSelect;
         private TextBox textBox1;
         private IContainer components = null;
+
+        private const string EnvironmentKeyPath = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
+
+        [DllImport("user32.dll", SetLastError = true, CharSet = CharSet.Auto)]
+        private static extern IntPtr SendMessageTimeout(IntPtr hWnd, uint Msg, UIntPtr wParam, string lParam, uint fuFlags, uint uTimeout, out UIntPtr lpdwResult);
+
+        private static void BroadcastEnvironmentChange()
+        {
+            UIntPtr result;
+            SendMessageTimeout(new IntPtr(0xffff), 0x001A, UIntPtr.Zero, "Environment", 0x0002, 1000, out result);
+        }
 
         public fclsToolChainPath()
         {
@@ -36,7 +49,11 @@ namespace EasyConnect.UserInterface.GeneralForms
                     {
                         // Reads the Machine target, not the process PATH, so the running process
                         // keeps its old PATH until restarted.
-                        string CurrntPath = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine);
+                        string CurrntPath;
+                        using (RegistryKey readKey = Registry.LocalMachine.OpenSubKey(EnvironmentKeyPath, false))
+                        {
+                            CurrntPath = (string)readKey.GetValue("PATH", null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                        }
                         string[] pathArray = CurrntPath.Split(';');
                         // Case-insensitive match against each entry keeps the same folder from
                         // being added twice; an entry with a trailing backslash still counts as
@@ -46,7 +63,11 @@ namespace EasyConnect.UserInterface.GeneralForms
                             CurrntPath = CurrntPath + ";" + fBrowser.SelectedPath;
                             // Writing the Machine target needs administrator rights; a denial
                             // lands in the catch below and is shown as a message.
-                            Environment.SetEnvironmentVariable("PATH", CurrntPath, EnvironmentVariableTarget.Machine);
+                            using (RegistryKey writeKey = Registry.LocalMachine.OpenSubKey(EnvironmentKeyPath, true))
+                            {
+                                writeKey.SetValue("PATH", CurrntPath, RegistryValueKind.ExpandString);
+                            }
+                            BroadcastEnvironmentChange();
                             MessageBox.Show("Please restart application.");
                         }
                     }
