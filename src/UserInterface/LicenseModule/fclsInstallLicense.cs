@@ -288,8 +288,14 @@ namespace EasyConnect.UserInterface.LicenseModule
 
                 string devName = cmbDeviceName.Text;
                 // newConvList only holds configured devices, so choosing the "other device" entry
-                // has no key here and the indexer throws KeyNotFoundException before anything is
+                // has no key here and the user is asked to select a device before anything is
                 // sent.
+                if (!newConvList.ContainsKey(devName))
+                {
+                    MessageBox.Show(Resource.pleaseselectadevice, Resource.download,
+                                      MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 string devID = KeyGenerator.GetDeviceID(newConvList[devName]);
                 // The model combo shows a display name; ApplicationData.updatedConvList maps it to
                 // the ConverterList member name that Enum.Parse needs. A model missing from that
