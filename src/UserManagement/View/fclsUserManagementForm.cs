@@ -422,6 +422,8 @@ namespace EasyConnect.UserManagement.View
 
         private void conMenuDeleteUser_Click(object sender, EventArgs e)
         {
+            if (this.treeViewUser.SelectedNode.Tag == null)
+                return;
             // User ID 1 is the admin user and cannot be deleted. Confirmation is asked for only
             // for other users.
             if (int.Parse(this.treeViewUser.SelectedNode.Name) == 1)
@@ -439,6 +441,8 @@ namespace EasyConnect.UserManagement.View
 
         private void conMenuDeleteRole_Click(object sender, EventArgs e)
         {
+            if (this.treeViewRoles.SelectedNode.Tag == null)
+                return;
             // Role ID 1 is the admin role, the same one left out of the role tree.
             if (int.Parse(this.treeViewRoles.SelectedNode.Name) == 1)
             {
