@@ -160,9 +160,10 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                         DialogResult result = folderdlg.ShowDialog();
                         if (result.Equals(DialogResult.OK))
                         {
-                            // The chosen folder is only put into the cell. It is saved when
-                            // CellValueChanged or CellLeave runs modifyParameter.
+                            // The chosen folder is put into the cell and saved here through
+                            // modifyParameter, as a value set in code leaves the cell clean.
                             dgvparametrs.CurrentCell.Value = folderdlg.SelectedPath;
+                            this.modifyParameter(true);
                         }
                     }
                 }
