@@ -1865,6 +1865,31 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DataConcentratorBuildsTheClientRowsOfAnIedWhoseDataTypeHoldsAProtocolNamespace()
+        {
+            string scd = Path.Combine(Path.GetTempPath(), "protforms-dc-" + Guid.NewGuid() + ".scd");
+            File.WriteAllText(scd,
+                "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Communication><SubNetwork name=\"S1\">" +
+                "<ConnectedAP iedName=\"IED1\" apName=\"AP1\"><Address><P type=\"IP\">127.0.0.1</P></Address></ConnectedAP></SubNetwork></Communication>" +
+                "<IED name=\"IED1\"><AccessPoint name=\"AP1\"><Server><LDevice inst=\"CTRL\"><LN0 lnClass=\"LLN0\" inst=\"\" lnType=\"LLN0_T\"/>" +
+                "<LN prefix=\"\" lnClass=\"XCBR\" inst=\"1\" lnType=\"XCBR_T\"/></LDevice></Server></AccessPoint></IED>" +
+                "<DataTypeTemplates><LNodeType id=\"LLN0_T\" lnClass=\"LLN0\"/><LNodeType id=\"XCBR_T\" lnClass=\"XCBR\"><DO name=\"Pos\" type=\"DPC_T\"/></LNodeType>" +
+                "<DOType id=\"DPC_T\" cdc=\"DPC\"><DA name=\"stVal\" fc=\"ST\" bType=\"Dbpos\"/><DA name=\"Oper\" fc=\"CO\" bType=\"Struct\" type=\"Oper_T\"/></DOType>" +
+                "<DAType id=\"Oper_T\"><BDA name=\"ctlVal\" bType=\"BOOLEAN\"/><ProtNs type=\"8-MMS\">IEC 61850-8-1:2003</ProtNs></DAType>" +
+                "</DataTypeTemplates></SCL>");
+            try
+            {
+                // An Edition 2 data type holds a ProtNs element beside its BDAs.
+                Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL XCBR1$CO$Pos$Oper$ctlVal GPC 9", "server SS1SYNC3000S16R2",
+                    "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped XCBR1$CO$Pos$Oper$ctlVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Fact]
         public void SubscriberGooseControlBlockTakesTheRowTagChosenInItsDatasetDialog()
         {
             Assert.Equal(new[] { "IED1LD0/LLN0$GO$gcb01 LLN0$Trips", "BrkPos", "1" }, forms.AddSubscriberGcb());
