@@ -499,5 +499,69 @@ namespace EasyConnect.Tests
             Assert.True((bool)result[5]);
             Assert.True((bool)result[6]);
         }
+
+        /// <summary>
+        /// Answers each modal dialog of the API form: a file dialog takes the file and opens it,
+        /// a message box gets Yes or OK.
+        /// </summary>
+        private static Timer AnswerApiDialogs(string file)
+        {
+            List<Form> handled = new List<Form>();
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                {
+                    handled.Add(dialog);
+                    List<Button> buttons = AllControls(dialog).OfType<Button>().ToList();
+                    if (buttons.Any(b => b.Text.Replace("&", "") == "Open"))
+                    {
+                        AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        Press(dialog, "Open");
+                    }
+                    else
+                        Press(dialog, buttons.Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK");
+                }
+            };
+            answer.Start();
+            return answer;
+        }
+
+        [Fact]
+        public void ApiProtocolImportedTwiceAndSavedKeepsBothProtocols()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "FormsApiImport" + Guid.NewGuid().ToString("N") + ".api");
+            try
+            {
+                string[] names = app.Run(() =>
+                {
+                    using (fclsAPIConfig api = new fclsAPIConfig())
+                    using (AnswerApiDialogs(file))
+                    {
+                        // The second import of the same file meets its GUID and its name in the list.
+                        // Saved from the firmware tab, which has no Type attribute to check.
+                        Click(api, "linkAdd_LinkClicked");
+                        CustomProcotocolDetails protocol = new CustomProcotocolDetails { protocolName = "Imported meters", type = ChannelType.Master,
+                            ObjDetails = api.getdefaultParamVals().Select(kv => new ObjectDetails { objType = kv.Key, paramlist = kv.Value }).ToList(),
+                            firmDetails = new List<FirmwareDetails>() };
+                        ProtocolDBController.Instance().insertValuesFromConf(new Dictionary<string, CustomProcotocolDetails> { { Guid.NewGuid().ToString(), protocol } }, file);
+                        Click(api, "importToolStripMenuItem_Click");
+                        Click(api, "importToolStripMenuItem_Click");
+                        Field<TabControl>(api, "tabPages").SelectedTab = Field<TabPage>(api, "tabFirmware");
+                        Click(api, "btnSave_Click");
+                        return Field<Dictionary<string, CustomProcotocolDetails>>(api, "protocolList").Values.Select(p => p.protocolName).ToArray();
+                    }
+                });
+
+                Assert.Contains("Imported meters", names);
+                Assert.Equal(names.Length, names.Distinct().Count());
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
+            }
+        }
+
     }
 }
