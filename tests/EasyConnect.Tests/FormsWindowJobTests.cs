@@ -504,7 +504,7 @@ namespace EasyConnect.Tests
         /// Answers each modal dialog of the API form: a file dialog takes the file and opens it,
         /// a message box gets Yes or OK.
         /// </summary>
-        private static Timer AnswerApiDialogs(string file)
+        private static Timer AnswerApiDialogs(string file, List<string> seen = null)
         {
             List<Form> handled = new List<Form>();
             Timer answer = new Timer { Interval = 100 };
@@ -513,6 +513,8 @@ namespace EasyConnect.Tests
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                 {
                     handled.Add(dialog);
+                    if (seen != null)
+                        seen.Add(dialog.Text);
                     List<Button> buttons = AllControls(dialog).OfType<Button>().ToList();
                     if (buttons.Any(b => b.Text.Replace("&", "") == "Open"))
                     {
@@ -561,6 +563,30 @@ namespace EasyConnect.Tests
                 SQLiteConnection.ClearAllPools();
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void ApiFormEditedAfterSavingTheListFromTheMenuAsksBeforeClosing()
+        {
+            string[] asked = app.Run(() =>
+            {
+                List<string> seen = new List<string>();
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (AnswerApiDialogs(null, seen))
+                {
+                    api.Show();
+                    Click(api, "saveToolStripMenuItem_Click");
+                    while (!Field<Button>(api, "btnCancel").Enabled)
+                        Application.DoEvents();
+                    ComboBox type = Field<ComboBox>(api, "cmbProtType");
+                    type.SelectedIndex = 1 - type.SelectedIndex;
+                    seen.Clear();
+                    api.Close();
+                    return seen.ToArray();
+                }
+            });
+
+            Assert.Equal(new[] { Resource.error }, asked);
         }
 
     }
