@@ -589,5 +589,26 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { Resource.error }, asked);
         }
 
+        [Fact]
+        public void ApiTypeAttributeIsCheckedWhenAnotherAttributeFollowsIt()
+        {
+            object[] result = app.Run(() =>
+            {
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (AnswerApiDialogs(null))
+                {
+                    // The second attribute's value is the key of another channel parameter.
+                    Parameter param = new Parameter { Key = "SPEED" };
+                    param.XmlAttributes.Add("Type", "SPEED");
+                    param.XmlAttributes.Add("Unit", "BAUD");
+                    fclsXmlAttribs attribs = new fclsXmlAttribs(param, api, ObjectType.Channel, true);
+                    Click(attribs, "btnSave_Click");
+                    return new object[] { api.currentParam != null, attribs.IsDisposed };
+                }
+            });
+
+            Assert.True((bool)result[0]);
+            Assert.True((bool)result[1]);
+        }
     }
 }
