@@ -226,8 +226,10 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.DNSConfigur
                 dccpCtrlr.Connect(connSett);
                 if (connSett.IsSecureCommn && connSett.ChkAuthentication) {
                     fclsAuthenticate fclsAuthenticate_Obj = new fclsAuthenticate(connSett);
-                    if (fclsAuthenticate_Obj.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    if (fclsAuthenticate_Obj.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
                         res = false;
+                        dccpCtrlr.DisConnect(connSett);
+                    }
                 }
 
                 // Reading starts only after the connection is made and, when the connection asks
