@@ -168,7 +168,10 @@ namespace EasyConnect.UserInterface.Communication.DCCP.PacketCapture
                         DialogResult result = authfrm.ShowDialog();
 
                         if (result != DialogResult.OK)
+                        {
                             isConnected = false;
+                            dccpCtrlr.DisConnect(conSett);
+                        }
 
                     }
                     if (isConnected)
