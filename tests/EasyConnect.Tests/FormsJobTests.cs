@@ -157,6 +157,27 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DeleteOnTheTopNodesOfTheUserAndRoleListsRemovesNothing()
+        {
+            ApplicationData.usrMgmtController = new UserManagementContoller();
+            int users = UserManagementContoller.userCollectionList.Count;
+            int roles = UserManagementContoller.roleCollectionList.Count;
+            using (fclsUserManagementForm management = new fclsUserManagementForm())
+            {
+                // Both lists open with their top node selected.
+                List<string> shown = CloseMessageBoxes(() =>
+                {
+                    Click(management, "conMenuDeleteUser_Click");
+                    Click(management, "conMenuDeleteRole_Click");
+                });
+
+                Assert.Empty(shown);
+                Assert.Equal(users, UserManagementContoller.userCollectionList.Count);
+                Assert.Equal(roles, UserManagementContoller.roleCollectionList.Count);
+            }
+        }
+
+        [Fact]
         public void AdvancedQueryShowsTheAuditRowsOfOneUser()
         {
             string db = Path.Combine(Path.GetTempPath(), "FormsAudit" + Guid.NewGuid().ToString("N") + ".db");
