@@ -344,6 +344,38 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void LicenceInstallToTheOtherDeviceEntryAsksForADevice()
+        {
+            object[] result = app.Run(() =>
+            {
+                NewDevice();
+                List<string> shown = new List<string>();
+                using (fclsInstallLicense install = new fclsInstallLicense(InstallLicenseType.DeviceLicense, string.Empty, "licence.zip", "SYNC211-0001"))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            shown.Add(box.Text);
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    IntPtr handle = install.Handle;
+                    Field<ComboBox>(install, "cmbDeviceModel").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
+                    string device = Field<ComboBox>(install, "cmbDeviceName").Text;
+                    Click(install, "btnOk_Click");
+                    return new object[] { device, shown.ToArray(), install.DialogResult };
+                }
+            });
+
+            Assert.Equal(Resource.otherdevice, result[0]);
+            Assert.Equal(new[] { Resource.download }, (string[])result[1]);
+            Assert.NotEqual(DialogResult.OK, result[2]);
+        }
+
+        [Fact]
         public void RalbetoPortSettingsAreSavedThoughNoSerialPortAnswers()
         {
             EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
