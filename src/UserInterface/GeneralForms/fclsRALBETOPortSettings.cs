@@ -306,6 +306,11 @@ namespace EasyConnect.UserInterface.GeneralForms
         /// </summary>
         private void btnTest_Click(object sender, EventArgs e)
         {
+            if (!bitsSelected())
+            {
+                return;
+            }
+
             System.IO.Ports.Parity par_it = Parity.None;
 
             if (this.cmbParity.Text == resManager.GetString("cmbParity1"))
