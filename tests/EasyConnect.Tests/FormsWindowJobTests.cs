@@ -415,6 +415,42 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void RalbetoPortSaveWithStoredDataBitsNotOfferedAsksForThemAndStaysOpen()
+        {
+            EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+            string before = settings.RALBETOPortDB;
+            try
+            {
+                settings.RALBETOPortDB = "6";
+                object[] result = app.Run(() =>
+                {
+                    int shown = 0;
+                    using (EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings ports = new EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings(NewDevice().Elementkey))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        answer.Tick += delegate
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            {
+                                shown++;
+                                box.Close();
+                            }
+                        };
+                        answer.Start();
+                        Click(ports, "btnSave_Click");
+                        return new object[] { ports.DialogResult, shown };
+                    }
+                });
+
+                Assert.Equal(new object[] { DialogResult.None, 1 }, result);
+            }
+            finally
+            {
+                settings.RALBETOPortDB = before;
+            }
+        }
+
+        [Fact]
         public void StationCopiedAndPastedTwiceGivesTheChannelThreeStations()
         {
             object[] result = app.Run(() =>
