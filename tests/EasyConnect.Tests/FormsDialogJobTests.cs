@@ -122,6 +122,27 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void EventStateThatCannotBeStoredIsReportedAndTheDialogStaysOpen()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "FormsEventState" + Guid.NewGuid().ToString("N") + ".db");
+            try
+            {
+                using (SQLiteConnection con = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+                using (fclsAddEventState add = new fclsAddEventState(new[] { "Open" }, con, "Event State"))
+                {
+                    Field<TextBox>(add, "txtState").Text = "Tripped";
+                    Assert.Single(CloseMessageBoxes(() => Click(add, "btnAdd_Click")));
+                    Assert.NotEqual(DialogResult.OK, add.DialogResult);
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(db);
+            }
+        }
+
+        [Fact]
         public void HsbAuthenticationSignsInWithTheDevicesCredentialsAndLogsARefusal()
         {
             using (GatewayDevice device = new GatewayDevice("127.0.0.1", 2500, 2501, 15683, 14712))
