@@ -149,6 +149,21 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void SnmpUsersAtAPrivateLevelGetDifferentDefaultPasswords()
+        {
+            Converter device = ObjectController.Instance().CreateConverter("Device#1", NewDevicesNode(), ConverterList.SYNC2000S4R2);
+            SNMPUser first = new SNMPUser(device), second = new SNMPUser(device);
+            List<Parameter> changed;
+
+            Assert.True(first.ModifyParameter((Parameter)first.Parameters["SLEVEL"], "priv", out changed, UpdateType.MODIFY));
+            Assert.True(second.ModifyParameter((Parameter)second.Parameters["SLEVEL"], "priv", out changed, UpdateType.MODIFY));
+
+            Assert.NotEqual(Xml(first, "PWORD"), Xml(second, "PWORD"));
+            Assert.NotEqual(Xml(first, "PWORD"), Xml(first, "PPWORD"));
+            Assert.True(first.ModifyParameter((Parameter)first.Parameters["PWORD"], Xml(first, "PWORD"), out changed, UpdateType.MODIFY));
+        }
+
+        [Fact]
         public void DlmsTunnelPasswordFollowsTheAuthenticationMechanism()
         {
             Converter device = ObjectController.Instance().CreateConverter("Device#1", NewDevicesNode(), ConverterList.SYNC2000S4R2);
