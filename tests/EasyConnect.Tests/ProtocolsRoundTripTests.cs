@@ -1275,6 +1275,32 @@ namespace EasyConnect.Tests
             Assert.Equal(result[0], result[1]);
         }
 
+        /// <summary>
+        /// An IO board input row at Start 12 turned into a single command, whose board has 8
+        /// outputs, starts again at 1 with a point count to choose from.
+        /// </summary>
+        [Fact]
+        public void IoBoardRowTurnedIntoACommandStartsWithinTheOutputs()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC3000S16R2);
+                GenericObject device = cc.GetAllDevices()[0];
+                string protocol = ProtocolList.getProtocol("IOBoard_Master");
+                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key);
+                GenericObject station = cc.GetObject(cc.AddConverterChilds(channel.Elementkey, ElementType.MasterStation, protocol).key);
+                cc.AddConverterChilds(station.Elementkey, ElementType.Profile, protocol);
+                Row row = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey)).CreateNewProfileRow(station.Elementkey, false);
+                List<Parameter> changed;
+                row.ModifyParameter((Parameter)row.Parameters["Start"], "12", out changed, UpdateType.MODIFY);
+                row.ModifyParameter((Parameter)row.Parameters["OT"], "Digital Output, Single Command", out changed, UpdateType.MODIFY);
+                return new[] { ((Parameter)row.Parameters["Start"]).XmlInnerText, ((Parameter)row.Parameters["NPOINTS"]).DisplayList.Count.ToString() };
+            });
+            Assert.Equal(new[] { "1", "8" }, result);
+        }
+
         /// <summary>Each module tab with the rows of its module, in tab order.</summary>
         internal static string Modules(Form form)
         {
