@@ -344,6 +344,38 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void LicenceInstallToTheOtherDeviceEntryAsksForADevice()
+        {
+            object[] result = app.Run(() =>
+            {
+                NewDevice();
+                List<string> shown = new List<string>();
+                using (fclsInstallLicense install = new fclsInstallLicense(InstallLicenseType.DeviceLicense, string.Empty, "licence.zip", "SYNC211-0001"))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            shown.Add(box.Text);
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    IntPtr handle = install.Handle;
+                    Field<ComboBox>(install, "cmbDeviceModel").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
+                    string device = Field<ComboBox>(install, "cmbDeviceName").Text;
+                    Click(install, "btnOk_Click");
+                    return new object[] { device, shown.ToArray(), install.DialogResult };
+                }
+            });
+
+            Assert.Equal(Resource.otherdevice, result[0]);
+            Assert.Equal(new[] { Resource.download }, (string[])result[1]);
+            Assert.NotEqual(DialogResult.OK, result[2]);
+        }
+
+        [Fact]
         public void RalbetoPortSettingsAreSavedThoughNoSerialPortAnswers()
         {
             EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
@@ -379,6 +411,42 @@ namespace EasyConnect.Tests
                 settings.RALBETOPortDB = before[2];
                 settings.RALBETOPortSB = before[3];
                 settings.Save();
+            }
+        }
+
+        [Fact]
+        public void RalbetoPortSaveWithStoredDataBitsNotOfferedAsksForThemAndStaysOpen()
+        {
+            EasyConnect.Properties.Settings settings = EasyConnect.Properties.Settings.Default;
+            string before = settings.RALBETOPortDB;
+            try
+            {
+                settings.RALBETOPortDB = "6";
+                object[] result = app.Run(() =>
+                {
+                    int shown = 0;
+                    using (EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings ports = new EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings(NewDevice().Elementkey))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        answer.Tick += delegate
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            {
+                                shown++;
+                                box.Close();
+                            }
+                        };
+                        answer.Start();
+                        Click(ports, "btnSave_Click");
+                        return new object[] { ports.DialogResult, shown };
+                    }
+                });
+
+                Assert.Equal(new object[] { DialogResult.None, 1 }, result);
+            }
+            finally
+            {
+                settings.RALBETOPortDB = before;
             }
         }
 
@@ -498,6 +566,117 @@ namespace EasyConnect.Tests
             Assert.Equal("SPEED", result[4]);
             Assert.True((bool)result[5]);
             Assert.True((bool)result[6]);
+        }
+
+        /// <summary>
+        /// Answers each modal dialog of the API form: a file dialog takes the file and opens it,
+        /// a message box gets Yes or OK.
+        /// </summary>
+        private static Timer AnswerApiDialogs(string file, List<string> seen = null)
+        {
+            List<Form> handled = new List<Form>();
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                {
+                    handled.Add(dialog);
+                    if (seen != null)
+                        seen.Add(dialog.Text);
+                    List<Button> buttons = AllControls(dialog).OfType<Button>().ToList();
+                    if (buttons.Any(b => b.Text.Replace("&", "") == "Open"))
+                    {
+                        AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        Press(dialog, "Open");
+                    }
+                    else
+                        Press(dialog, buttons.Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK");
+                }
+            };
+            answer.Start();
+            return answer;
+        }
+
+        [Fact]
+        public void ApiProtocolImportedTwiceAndSavedKeepsBothProtocols()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "FormsApiImport" + Guid.NewGuid().ToString("N") + ".api");
+            try
+            {
+                string[] names = app.Run(() =>
+                {
+                    using (fclsAPIConfig api = new fclsAPIConfig())
+                    using (AnswerApiDialogs(file))
+                    {
+                        // The second import of the same file meets its GUID and its name in the list.
+                        // Saved from the firmware tab, which has no Type attribute to check.
+                        Click(api, "linkAdd_LinkClicked");
+                        CustomProcotocolDetails protocol = new CustomProcotocolDetails { protocolName = "Imported meters", type = ChannelType.Master,
+                            ObjDetails = api.getdefaultParamVals().Select(kv => new ObjectDetails { objType = kv.Key, paramlist = kv.Value }).ToList(),
+                            firmDetails = new List<FirmwareDetails>() };
+                        ProtocolDBController.Instance().insertValuesFromConf(new Dictionary<string, CustomProcotocolDetails> { { Guid.NewGuid().ToString(), protocol } }, file);
+                        Click(api, "importToolStripMenuItem_Click");
+                        Click(api, "importToolStripMenuItem_Click");
+                        Field<TabControl>(api, "tabPages").SelectedTab = Field<TabPage>(api, "tabFirmware");
+                        Click(api, "btnSave_Click");
+                        return Field<Dictionary<string, CustomProcotocolDetails>>(api, "protocolList").Values.Select(p => p.protocolName).ToArray();
+                    }
+                });
+
+                Assert.Contains("Imported meters", names);
+                Assert.Equal(names.Length, names.Distinct().Count());
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ApiFormEditedAfterSavingTheListFromTheMenuAsksBeforeClosing()
+        {
+            string[] asked = app.Run(() =>
+            {
+                List<string> seen = new List<string>();
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (AnswerApiDialogs(null, seen))
+                {
+                    api.Show();
+                    Click(api, "saveToolStripMenuItem_Click");
+                    while (!Field<Button>(api, "btnCancel").Enabled)
+                        Application.DoEvents();
+                    ComboBox type = Field<ComboBox>(api, "cmbProtType");
+                    type.SelectedIndex = 1 - type.SelectedIndex;
+                    seen.Clear();
+                    api.Close();
+                    return seen.ToArray();
+                }
+            });
+
+            Assert.Equal(new[] { Resource.error }, asked);
+        }
+
+        [Fact]
+        public void ApiTypeAttributeIsCheckedWhenAnotherAttributeFollowsIt()
+        {
+            object[] result = app.Run(() =>
+            {
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (AnswerApiDialogs(null))
+                {
+                    // The second attribute's value is the key of another channel parameter.
+                    Parameter param = new Parameter { Key = "SPEED" };
+                    param.XmlAttributes.Add("Type", "SPEED");
+                    param.XmlAttributes.Add("Unit", "BAUD");
+                    fclsXmlAttribs attribs = new fclsXmlAttribs(param, api, ObjectType.Channel, true);
+                    Click(attribs, "btnSave_Click");
+                    return new object[] { api.currentParam != null, attribs.IsDisposed };
+                }
+            });
+
+            Assert.True((bool)result[0]);
+            Assert.True((bool)result[1]);
         }
     }
 }

@@ -168,7 +168,10 @@ namespace EasyConnect.UserInterface.Communication.DCCP.PacketCapture
                         DialogResult result = authfrm.ShowDialog();
 
                         if (result != DialogResult.OK)
+                        {
                             isConnected = false;
+                            dccpCtrlr.DisConnect(conSett);
+                        }
 
                     }
                     if (isConnected)
@@ -513,7 +516,6 @@ namespace EasyConnect.UserInterface.Communication.DCCP.PacketCapture
 			{
                 if (dccpCtrlr != null && conSett != null)
                     dccpCtrlr.DisConnect(conSett);
-                dccpCtrlr.DisConnect(conSett);
 
                 // Code 107 is checked only here, for the retrieve action, and maps to a missing
                 // file on the device.
