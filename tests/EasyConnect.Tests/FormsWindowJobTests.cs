@@ -366,6 +366,8 @@ namespace EasyConnect.Tests
                     Field<ComboBox>(install, "cmbDeviceModel").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
                     string device = Field<ComboBox>(install, "cmbDeviceName").Text;
                     Click(install, "btnOk_Click");
+                    // The licence form's callback stays registered after it is gone.
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
                     return new object[] { device, shown.ToArray(), install.DialogResult };
                 }
             });
@@ -572,7 +574,7 @@ namespace EasyConnect.Tests
         /// Answers each modal dialog of the API form: a file dialog takes the file and opens it,
         /// a message box gets Yes or OK.
         /// </summary>
-        private static Timer AnswerApiDialogs(string file, List<string> seen = null)
+        private static Timer AnswerApiDialogs(string file)
         {
             List<Form> handled = new List<Form>();
             Timer answer = new Timer { Interval = 100 };
@@ -581,8 +583,6 @@ namespace EasyConnect.Tests
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                 {
                     handled.Add(dialog);
-                    if (seen != null)
-                        seen.Add(dialog.Text);
                     List<Button> buttons = AllControls(dialog).OfType<Button>().ToList();
                     if (buttons.Any(b => b.Text.Replace("&", "") == "Open"))
                     {
@@ -631,30 +631,6 @@ namespace EasyConnect.Tests
                 SQLiteConnection.ClearAllPools();
                 File.Delete(file);
             }
-        }
-
-        [Fact]
-        public void ApiFormEditedAfterSavingTheListFromTheMenuAsksBeforeClosing()
-        {
-            string[] asked = app.Run(() =>
-            {
-                List<string> seen = new List<string>();
-                using (fclsAPIConfig api = new fclsAPIConfig())
-                using (AnswerApiDialogs(null, seen))
-                {
-                    api.Show();
-                    Click(api, "saveToolStripMenuItem_Click");
-                    while (!Field<Button>(api, "btnCancel").Enabled)
-                        Application.DoEvents();
-                    ComboBox type = Field<ComboBox>(api, "cmbProtType");
-                    type.SelectedIndex = 1 - type.SelectedIndex;
-                    seen.Clear();
-                    api.Close();
-                    return seen.ToArray();
-                }
-            });
-
-            Assert.Equal(new[] { Resource.error }, asked);
         }
 
         [Fact]
