@@ -453,21 +453,11 @@ namespace EasyConnect.UserInterface.APIConfiguration
             param.XmlNodeName = "P1";
             param.Key = "NODENO";
             defaultParams[ObjectType.MasterStation].Add(param);
-            // The slave list gets its own NODENO instance with the same settings, so a change
-            // made through one list does not show in the other.
-            Parameter slaveNodeNo = new Parameter();
-            slaveNodeNo.CellValue = string.Empty;
-            slaveNodeNo.DisplayControl = GridViewControlType.TEXTBOX;
-            slaveNodeNo.DisplayList.Add(new StringRange(100));
-            slaveNodeNo.IsCellEnabled = false;
-            slaveNodeNo.IsHeading = false;
-            slaveNodeNo.HeaderText = "Node Number";
-            slaveNodeNo.XmlInnerText = string.Empty;
-            slaveNodeNo.XmlAttributes.Add("Type", "NODENO");
-            slaveNodeNo.RowColIndex = param.RowColIndex;
-            slaveNodeNo.XmlIndex = param.XmlIndex;
-            slaveNodeNo.XmlNodeName = "P1";
-            slaveNodeNo.Key = "NODENO";
+            // The slave list gets its own NODENO, with its own attributes and value range, so the
+            // Peer "Type2" marker or an edit made through one list does not show in the other.
+            Parameter slaveNodeNo = new Parameter(param);
+            slaveNodeNo.XmlAttributes = new Dictionary<string, string>(param.XmlAttributes);
+            slaveNodeNo.DisplayList = new System.Collections.ArrayList(param.DisplayList);
             defaultParams[ObjectType.SlaveStation].Add(slaveNodeNo);
 
             param = new Parameter();
@@ -1039,7 +1029,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
             {
                 pNodeNo = defaultParams[ObjectType.MasterStation].Find(x => x.Key == "NODENO");
                 // Each guard prevents a second Add of the "Type2" key, which Dictionary.Add would
-                // reject with an exception. Both node lists can hold the same NODENO instance.
+                // reject with an exception.
                 if (!pNodeNo.XmlAttributes.ContainsKey("Type2"))
                     pNodeNo.XmlAttributes.Add("Type2", "Master");
                 pNodeNo = defaultParams[ObjectType.SlaveStation].Find(x => x.Key == "NODENO");
