@@ -47,7 +47,7 @@ namespace EasyConnect.Tests
         /// <summary>
         /// Runs the action, closing each message box it opens; returns their captions.
         /// </summary>
-        private static List<string> CloseMessageBoxes(Action action)
+        internal static List<string> CloseMessageBoxes(Action action)
         {
             List<string> captions = new List<string>();
             using (Timer timer = new Timer { Interval = 100 })

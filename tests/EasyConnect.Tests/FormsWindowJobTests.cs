@@ -349,23 +349,12 @@ namespace EasyConnect.Tests
             object[] result = app.Run(() =>
             {
                 NewDevice();
-                List<string> shown = new List<string>();
                 using (fclsInstallLicense install = new fclsInstallLicense(InstallLicenseType.DeviceLicense, string.Empty, "licence.zip", "SYNC211-0001"))
-                using (Timer answer = new Timer { Interval = 100 })
                 {
-                    answer.Tick += delegate
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        {
-                            shown.Add(box.Text);
-                            box.Close();
-                        }
-                    };
-                    answer.Start();
                     IntPtr handle = install.Handle;
                     Field<ComboBox>(install, "cmbDeviceModel").SelectedItem = ApplicationData.updatedConvList.First(m => m.Value.ToString() == "SYNC211").Key;
                     string device = Field<ComboBox>(install, "cmbDeviceName").Text;
-                    Click(install, "btnOk_Click");
+                    List<string> shown = FormsJobTests.CloseMessageBoxes(() => Click(install, "btnOk_Click"));
                     // The licence form's callback stays registered after it is gone.
                     EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
                     return new object[] { device, shown.ToArray(), install.DialogResult };
@@ -426,20 +415,9 @@ namespace EasyConnect.Tests
                 settings.RALBETOPortDB = "6";
                 object[] result = app.Run(() =>
                 {
-                    int shown = 0;
                     using (EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings ports = new EasyConnect.UserInterface.GeneralForms.fclsRALBETOPortSettings(NewDevice().Elementkey))
-                    using (Timer answer = new Timer { Interval = 100 })
                     {
-                        answer.Tick += delegate
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                            {
-                                shown++;
-                                box.Close();
-                            }
-                        };
-                        answer.Start();
-                        Click(ports, "btnSave_Click");
+                        int shown = FormsJobTests.CloseMessageBoxes(() => Click(ports, "btnSave_Click")).Count;
                         return new object[] { ports.DialogResult, shown };
                     }
                 });
