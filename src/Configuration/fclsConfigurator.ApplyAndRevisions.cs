@@ -764,7 +764,7 @@ namespace EasyConnect.Configuration
                 GenericObject protocols = null;
                 GenericObject obj = null;
                 string deviceID = KeyGenerator.GetDeviceID(key);
-                Converter converterObj = (Converter)configCtlr.GetConverterObj(deviceID);
+                Converter converterObj = configCtlr.GetConverterObj(deviceID);
                 // Only the first ProtocolConfiguration child is used. If there is none, or it has
                 // no Globals child, the web server is added without events and alarms.
                 foreach (GenericObject child in converterObj.ChildList)

@@ -438,7 +438,7 @@ namespace EasyConnect.Configuration
             configCtlr.OpenConfiguration(configurationFile);
             // The loaded tree must have a root with at least one child; otherwise this throws into
             // the caller's catch.
-            TreeNode firstnode = (TreeNode)MainTree.Nodes[0].Nodes[0];
+            TreeNode firstnode = MainTree.Nodes[0].Nodes[0];
             MainTree.SelectedNode = firstnode;
             firstnode.Expand();
             this.Text = "EasyConnect - " + Path.GetFileName(configurationFile);

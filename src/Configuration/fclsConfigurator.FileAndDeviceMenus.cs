@@ -180,7 +180,7 @@ namespace EasyConnect.Configuration
                     // The Configuration menu reuses the context menu built for the selected node,
                     // so both menus always offer the same commands. When nothing is selected, the
                     // drop-down is left as it was.
-                    this.mnuConfiguration.DropDown = (ToolStripDropDown)getContextMenu(MainTree.SelectedNode);
+                    this.mnuConfiguration.DropDown = getContextMenu(MainTree.SelectedNode);
                 }
             }
             catch (Exception ex)
