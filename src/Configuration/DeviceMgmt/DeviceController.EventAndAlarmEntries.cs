@@ -274,7 +274,7 @@ namespace EasyConnect.Configuration.DeviceMgmt
                             {
                                 // The delete range is based on oldRowNum, as the tree removal
                                 // above is.
-                                EventAndAlarmDB.deleteRows((long)oldRowNum, (int)oldRowNum + prevNpnts - 1, "DataLogConfig", devID);
+                                EventAndAlarmDB.deleteRows(oldRowNum, (int)oldRowNum + prevNpnts - 1, "DataLogConfig", devID);
                             }
                         }
                         break;
