@@ -260,8 +260,8 @@ namespace EasyConnect.DBManagement.XMLManagement
                 uint ascNo = Convert.ToUInt32(asscNode.Name.Replace("Association", string.Empty));
                 string name = "Association" + ascNo;
                 ElementType meterType = ElementType.MC_Association;
-                Hashtable parameters = getParameters(asscNode, meterType, (string)protocolType);
-                GenericObject mc_assObj = deviceCtrlr.LoadElement(channelObj, meterType, protocolType, parameters, (uint)ascNo);
+                Hashtable parameters = getParameters(asscNode, meterType, protocolType);
+                GenericObject mc_assObj = deviceCtrlr.LoadElement(channelObj, meterType, protocolType, parameters, ascNo);
                 // The object is marked modified, so the loaded association is treated as changed
                 // data.
                 mc_assObj.isModified = true;
@@ -290,10 +290,10 @@ namespace EasyConnect.DBManagement.XMLManagement
             {
                 // The OBIS attribute must be present, or this line throws. Its value is not used
                 // afterwards.
-                string obis = (string)meterNode.Attributes["OBIS"].Value.Trim();
+                string obis = meterNode.Attributes["OBIS"].Value.Trim();
  
                     ElementType meterType = ElementType.MeterObj;
-                    Hashtable parameters = getParameters(meterNode, meterType, (string)protocolType);
+                    Hashtable parameters = getParameters(meterNode, meterType, protocolType);
                     GenericObject meterObj = deviceCtrlr.LoadElement(dataObj, meterType, protocolType, parameters, 0);
                     if (meterObj != null)
                     {

@@ -326,16 +326,16 @@ namespace EasyConnect.DBManagement.XMLManagement
                     {
                         // Data sets are replaced the same way. The old node is removed before the
                         // current one is written, so repeated inserts do not duplicate it.
-                        removeExistingDataSetFrmXML((Station)parent, (GenericObject)genObject);
-                        insertPDCDataSet((Station)parent, (GenericObject)genObject);
+                        removeExistingDataSetFrmXML((Station)parent, genObject);
+                        insertPDCDataSet((Station)parent, genObject);
                         break;
                     }
 
                 case GlobalData.ElementType.MasterDataSet:
 
                     {
-                        removeExistingDataSetFrmXML((Station)parent, (GenericObject)genObject);
-                        insertPDCDataSet((Station)parent, (GenericObject)genObject);
+                        removeExistingDataSetFrmXML((Station)parent, genObject);
+                        insertPDCDataSet((Station)parent, genObject);
                         break;
                     }
             }

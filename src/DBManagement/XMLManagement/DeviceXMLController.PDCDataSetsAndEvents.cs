@@ -28,8 +28,8 @@ namespace EasyConnect.DBManagement.XMLManagement
         {
             // The "//" XPath searches the whole document, so station numbers must be unique across
             // channels or the first match wins.
-            stationNode = (XmlNode)configNode.SelectSingleNode("//Node_" + station.StationNo);
-            XmlNode datasetNode = (XmlNode)
+            stationNode = configNode.SelectSingleNode("//Node_" + station.StationNo);
+            XmlNode datasetNode =
                 configNode.SelectSingleNode(
                     "//Node_" + station.StationNo + "Dataset"
                 );
@@ -76,12 +76,12 @@ namespace EasyConnect.DBManagement.XMLManagement
 
                 appendChildNode(superNode, pmuNode, 7);
 
-                XmlNode pdcGeneral = (XmlNode)xmlDoc.CreateElement("PDCGENERAL");
+                XmlNode pdcGeneral = xmlDoc.CreateElement("PDCGENERAL");
                 appendChildNode(pmuNode, pdcGeneral, 8);
                 insertParameters(pdcGeneral, measurementObj.Parameters, 9);
                 appendChildNode(pdcGeneral, xmlDoc.CreateTextNode(""), 8);
 
-                XmlNode phasorHolder = (XmlNode)xmlDoc.CreateElement("PHCHANNELS");
+                XmlNode phasorHolder = xmlDoc.CreateElement("PHCHANNELS");
                 appendChildNode(pmuNode, phasorHolder, 8);
 
                 foreach (C37118MasterPhasor phasor in measurementObj.c37PhasorObjList)
@@ -105,7 +105,7 @@ namespace EasyConnect.DBManagement.XMLManagement
 
                 appendChildNode(phasorHolder, xmlDoc.CreateTextNode(""), 8);
 
-                XmlNode analogHolder = (XmlNode)xmlDoc.CreateElement("ANLGCHANNELS");
+                XmlNode analogHolder = xmlDoc.CreateElement("ANLGCHANNELS");
                 appendChildNode(pmuNode, analogHolder, 8);
 
                 foreach (C37118MasterAnalog analog in measurementObj.c37AnalogObjList)
@@ -127,7 +127,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                 }
                 appendChildNode(analogHolder, xmlDoc.CreateTextNode(""), 8);
 
-                XmlNode digitalHolder = (XmlNode)xmlDoc.CreateElement("DIGCHANNELS");
+                XmlNode digitalHolder = xmlDoc.CreateElement("DIGCHANNELS");
                 appendChildNode(pmuNode, digitalHolder, 8);
 
                 // Digital channels in the super block are all written with no Status check,
@@ -178,12 +178,12 @@ namespace EasyConnect.DBManagement.XMLManagement
 
                         appendChildNode(tempDataSet, pmuNode, 6);
 
-                        XmlNode pdcGeneral = (XmlNode)xmlDoc.CreateElement("PDCGENERAL");
+                        XmlNode pdcGeneral = xmlDoc.CreateElement("PDCGENERAL");
                         appendChildNode(pmuNode, pdcGeneral, 7);
                         insertParameters(pdcGeneral, measurementObj.Parameters, 8);
                         appendChildNode(pdcGeneral, xmlDoc.CreateTextNode(""), 7);
 
-                        XmlNode phasorHolder = (XmlNode)xmlDoc.CreateElement("PHCHANNELS");
+                        XmlNode phasorHolder = xmlDoc.CreateElement("PHCHANNELS");
                         appendChildNode(pmuNode, phasorHolder, 7);
 
                         foreach (C37118MasterPhasor phasor in measurementObj.c37PhasorObjList)
@@ -205,7 +205,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                         }
                         appendChildNode(phasorHolder, xmlDoc.CreateTextNode(""), 7);
 
-                        XmlNode analogHolder = (XmlNode)xmlDoc.CreateElement("ANLGCHANNELS");
+                        XmlNode analogHolder = xmlDoc.CreateElement("ANLGCHANNELS");
                         appendChildNode(pmuNode, analogHolder, 7);
 
                         foreach (C37118MasterAnalog analog in measurementObj.c37AnalogObjList)
@@ -227,7 +227,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                         }
                         appendChildNode(analogHolder, xmlDoc.CreateTextNode(""), 7);
 
-                        XmlNode digitalHolder = (XmlNode)xmlDoc.CreateElement("DIGCHANNELS");
+                        XmlNode digitalHolder = xmlDoc.CreateElement("DIGCHANNELS");
                         appendChildNode(pmuNode, digitalHolder, 7);
 
                         foreach (C37118MasterDigital dig in measurementObj.c37DigObjList)
@@ -268,7 +268,7 @@ namespace EasyConnect.DBManagement.XMLManagement
             {
                 XmlNode eventNode = null;
 
-                stationNode = (XmlNode)configNode.SelectSingleNode("//Node_" + station.StationNo);
+                stationNode = configNode.SelectSingleNode("//Node_" + station.StationNo);
                 // Despite being called on stationNode, the "//" path searches the whole document,
                 // so an events holder under another station with the same number would be matched.
                 eventNode = stationNode.SelectSingleNode("//Node_" + station.StationNo + "Events");
@@ -414,14 +414,14 @@ namespace EasyConnect.DBManagement.XMLManagement
             // nodeData.Parent must be a Station and its node must already exist, otherwise the
             // cast or the append target fails.
             Station station = (Station)nodeData.Parent;
-            XmlNode node = (XmlNode)configNode.SelectSingleNode("//Node_" + station.StationNo);
-            XmlNode dataNode = (XmlNode)xmlDoc.CreateElement("Data");
+            XmlNode node = configNode.SelectSingleNode("//Node_" + station.StationNo);
+            XmlNode dataNode = xmlDoc.CreateElement("Data");
             appendChildNode(node, dataNode, 4);
             // Setting InnerText here replaces content added so far; the SNPRM holder is appended
             // after it so it is kept.
             dataNode.InnerText = "Data";
 
-            XmlNode lnprmHolder = (XmlNode)xmlDoc.CreateElement("SNPRM");
+            XmlNode lnprmHolder = xmlDoc.CreateElement("SNPRM");
             appendChildNode(dataNode, lnprmHolder, 5);
 
             insertParameters(lnprmHolder, nodeData.Parameters, 6);
@@ -442,7 +442,7 @@ namespace EasyConnect.DBManagement.XMLManagement
 
             // The text node label sits inside the station element ahead of NPRM, e.g. station 5
             // gives "Server_Node_5".
-            XmlNode nameHolder = (XmlNode)xmlDoc.CreateTextNode("Server_Node_" + station.StationNo);
+            XmlNode nameHolder = xmlDoc.CreateTextNode("Server_Node_" + station.StationNo);
             XmlNode tcpServerNode = xmlDoc.CreateElement("NPRM");
             appendChildNode(serverNode, nameHolder, 3);
             appendChildNode(serverNode, tcpServerNode, 4);
@@ -464,7 +464,7 @@ namespace EasyConnect.DBManagement.XMLManagement
 
             appendChildNode(channelHolder, clientNode, 3);
 
-            XmlNode nameHolder = (XmlNode)xmlDoc.CreateTextNode("Client_Node_" + station.StationNo);
+            XmlNode nameHolder = xmlDoc.CreateTextNode("Client_Node_" + station.StationNo);
             XmlNode tcpClientNode = xmlDoc.CreateElement("NPRM");
             appendChildNode(clientNode, nameHolder, 3);
             appendChildNode(clientNode, tcpClientNode, 4);

@@ -100,7 +100,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                                                     // number, so "012" would not match 12.
                                                     if (item.InnerText == StationNoList[i].ToString())
                                                     {
-                                                        XmlNode datanode = (XmlNode)item.ParentNode.ParentNode;
+                                                        XmlNode datanode = item.ParentNode.ParentNode;
                                                         // Indented XML keeps a whitespace text node before
                                                         // each element. Removing it together with the
                                                         // element stops blank lines from piling up.
@@ -239,7 +239,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                                                 // match for each SNODENO list.
                                                 if (item.InnerText == st.StationNo.ToString())
                                                 {
-                                                    XmlNode datanode = (XmlNode)item.ParentNode.ParentNode;
+                                                    XmlNode datanode = item.ParentNode.ParentNode;
                                                     if (datanode.PreviousSibling.NodeType == XmlNodeType.Text)
                                                     {
                                                         childnodes.RemoveChild(datanode.PreviousSibling);
@@ -524,7 +524,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                         {
                             if (item.InnerText == ((Parameter)NodeData.Parameters["SNODENO"]).XmlInnerText)
                             {
-                                XmlNode datanode = (XmlNode)item.ParentNode.ParentNode;
+                                XmlNode datanode = item.ParentNode.ParentNode;
                                 selectedStationNode.RemoveChild(datanode);
                                 break;
                             }
@@ -973,7 +973,7 @@ namespace EasyConnect.DBManagement.XMLManagement
                         // whitespace node is not removed.
                         foreach (GenericObject go in genObj.ChildList)
                         {
-                            switch ((string)go.ProtocolType)
+                            switch (go.ProtocolType)
                             {
                                 case "LogicEngineMaster":
                                 case "GlobalMaster":
