@@ -236,10 +236,9 @@ namespace EasyConnect.DBManagement.XMLManagement
                         int dPNo = 1;
                         foreach (XmlNode node in digitalPointConfig)
                         {
-                            XmlNode childNode = (XmlNode)node;
-                            if (childNode.Name.StartsWith("DIGI"))
+                            if (node.Name.StartsWith("DIGI"))
                             {
-                                Hashtable parameters = getDigitalPointParameters(childNode);
+                                Hashtable parameters = getDigitalPointParameters(node);
                                 deviceCtrlr.LoadElement(stationObj, ElementType.DIGITALPOINT, protocolType, parameters, (uint)dPNo);
                                 dPNo++;
                             }
@@ -252,10 +251,9 @@ namespace EasyConnect.DBManagement.XMLManagement
                         int aPNo = 1;
                         foreach (XmlNode node in analogPointConfig)
                         {
-                            XmlNode childNode = (XmlNode)node;
-                            if (childNode.Name.StartsWith("ANLG"))
+                            if (node.Name.StartsWith("ANLG"))
                             {
-                                Hashtable parameters = getAnalogPointParameters(childNode);
+                                Hashtable parameters = getAnalogPointParameters(node);
                                 deviceCtrlr.LoadElement(stationObj, ElementType.ANALOGPOINT, protocolType, parameters, (uint)aPNo);
                                 aPNo++;
                             }
