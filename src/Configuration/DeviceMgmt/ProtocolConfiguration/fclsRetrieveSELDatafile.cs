@@ -120,7 +120,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration {
                 }
                 // The list shows the display names of updatedConvList, mapped back through it; a
                 // name not in it throws, and the outer catch shows that error as a message.
-                ConverterList cnvType = (ConverterList)Enum.Parse(typeof(ConverterList), ApplicationData.updatedConvList[cmbBxDevModels.Text].ToString());
+                ConverterList cnvType = ApplicationData.updatedConvList[cmbBxDevModels.Text];
                 ConnectionSettings connSettings = new ConnectionSettings(ipAddr.Text, true, true, true,
                                                                 cnvType);
                 DCCPCommnController client = new DCCPCommnController();
