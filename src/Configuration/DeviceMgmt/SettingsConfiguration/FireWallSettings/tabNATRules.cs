@@ -46,9 +46,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
             FlowLayoutPanel pnlBtns = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 35 };
-            pnlBtns.Controls.Add(Button("Add Rule", btnAddRule_Click));
-            pnlBtns.Controls.Add(Button("Modify Rule", btnModifyRule_Click));
-            pnlBtns.Controls.Add(Button("Delete Rule", btnDeleteRule_Click));
+            pnlBtns.Controls.Add(NewButton("Add Rule", btnAddRule_Click));
+            pnlBtns.Controls.Add(NewButton("Modify Rule", btnModifyRule_Click));
+            pnlBtns.Controls.Add(NewButton("Delete Rule", btnDeleteRule_Click));
             Controls.Add(dgvRules);
             Controls.Add(pnlBtns);
             DisplayRules();
@@ -88,7 +88,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.FireWallSet
             }
         }
 
-        private static Button Button(string text, EventHandler click)
+        private static Button NewButton(string text, EventHandler click)
         {
             KryptonButton btn = new KryptonButton { Text = text, Width = 120 };
             btn.Click += click;
