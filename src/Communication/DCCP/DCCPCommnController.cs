@@ -493,10 +493,11 @@ namespace EasyConnect.Communication.DCCP
         {
             byte[] reply = SendCommand(consett, command, null);
             teamingList = new List<DCCPCommnDefinitions.ReduntantIPInf>();
-            for (int pos = 0; pos + 66 <= reply.Length; pos += 66)
+            DCCPCommnDefinitions.ReduntantIPInf inf = new DCCPCommnDefinitions.ReduntantIPInf();
+            for (int pos = 0; pos + inf.TotalLength <= reply.Length; pos += inf.TotalLength)
             {
-                byte[] block = new byte[66];
-                Array.Copy(reply, pos, block, 0, 66);
+                byte[] block = new byte[inf.TotalLength];
+                Array.Copy(reply, pos, block, 0, inf.TotalLength);
                 teamingList.Add(new DCCPCommnDefinitions.ReduntantIPInf(block));
             }
         }
