@@ -455,11 +455,11 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfigurati
             this.lstPMU.Width = 120;
 
             // Phasor columns 2 to 8 are those that C37118MasterPhasor.getParamKey names.
-            C37118MasterPhasor headers = new C37118MasterPhasor(new GenericObject(), string.Empty);
+            C37118MasterPhasor blankPhasor = new C37118MasterPhasor(new GenericObject(), string.Empty);
             List<string> phasorHeaders = new List<string>();
             phasorHeaders.Add("Index");
             for (int col = 2; col <= 8; col++)
-                phasorHeaders.Add(((Parameter)headers.Parameters[headers.getParamKey(col)]).HeaderText);
+                phasorHeaders.Add(((Parameter)blankPhasor.Parameters[blankPhasor.getParamKey(col)]).HeaderText);
             this.dgvPMU = NewGrid("dgvPMU", false, new DataGridViewCellEventHandler(this.dgvPMU_CellValueChanged), Resource.name, "Value");
             this.dgvPMU.Columns[0].ReadOnly = true;
             this.dgvPMU.Columns[1].MinimumWidth = 120;
@@ -471,7 +471,7 @@ namespace EasyConnect.UserInterface.Configuration.DeviceMgmt.ProtocolConfigurati
                 DataGridViewComboBoxColumn colCombo = new DataGridViewComboBoxColumn();
                 colCombo.Name = this.dgvPhasors.Columns[col].Name;
                 colCombo.HeaderText = this.dgvPhasors.Columns[col].HeaderText;
-                foreach (ComboBoxRange range in ((Parameter)headers.Parameters[headers.getParamKey(col)]).DisplayList)
+                foreach (ComboBoxRange range in ((Parameter)blankPhasor.Parameters[blankPhasor.getParamKey(col)]).DisplayList)
                     colCombo.Items.Add(range.displayText);
                 this.dgvPhasors.Columns.RemoveAt(col);
                 this.dgvPhasors.Columns.Insert(col, colCombo);
