@@ -109,7 +109,7 @@ namespace EasyConnect.DBManagement.DBConversions
             XmlElement node = add(channel, prefix);
             addParams(add(node, "NPRM"), read("select attrName, attrValue from " + table(5) + " where nodeID = @p0 order by paramNo", nodeID));
 
-            DataTable profiles = read("select * from " + table(6) + " where nodeID = @p0 order by gpID", nodeID);
+            DataTable profiles = read("select * from " + table((int)Constants.NODE_TYPE.PROFILE) + " where nodeID = @p0 order by gpID", nodeID);
             if (profiles.Rows.Count > 0)
             {
                 XmlElement profileNode = add(node, prefix + "Profile");
@@ -121,7 +121,7 @@ namespace EasyConnect.DBManagement.DBConversions
                     addParam(row, "DIAG", pr["isDiag"].ToString());
                     addParam(row, "DBAND", pr["deadBand"].ToString());
                     addParam(row, "DESC", pr["description"].ToString());
-                    addParams(row, read("select attrName, attrValue from " + table(7) + " where gpID = @p0", pr["gpID"]));
+                    addParams(row, read("select attrName, attrValue from " + table((int)Constants.NODE_TYPE.PROFILE_ATTRIBUTE) + " where gpID = @p0", pr["gpID"]));
                     // NCHARS and SELREQ also stay among the attributes unless a whitelist dropped them.
                     if (pr["nChars"].ToString() != string.Empty && row["NCHARS"] == null)
                         addParam(row, "NCHARS", pr["nChars"].ToString());
@@ -130,25 +130,25 @@ namespace EasyConnect.DBManagement.DBConversions
                 }
             }
 
-            DataTable assocs = read("select distinct associationID from " + table(8) + " where nodeID = @p0 order by associationID", nodeID);
+            DataTable assocs = read("select distinct associationID from " + table((int)Constants.NODE_TYPE.ASSOCIATION) + " where nodeID = @p0 order by associationID", nodeID);
             if (assocs.Rows.Count > 0)
             {
                 XmlElement assocNode = add(node, prefix + "Association");
                 foreach (DataRow a in assocs.Rows)
-                    addParams(add(assocNode, "Association" + a[0]), read("select attrName, attrValue from " + table(8) + " where nodeID = @p0 and associationID = @p1", nodeID, a[0]));
+                    addParams(add(assocNode, "Association" + a[0]), read("select attrName, attrValue from " + table((int)Constants.NODE_TYPE.ASSOCIATION) + " where nodeID = @p0 and associationID = @p1", nodeID, a[0]));
             }
 
-            DataTable objects = read("select ObjectId from " + table(9) + " where nodeID = @p0 union select ObjectId from " + table(10) +
-                " where nodeID = @p0 union select ObjectId from " + table(11) + " where nodeID = @p0 order by ObjectId", nodeID);
+            DataTable objects = read("select ObjectId from " + table((int)Constants.NODE_TYPE.MODEL_OBJECT) + " where nodeID = @p0 union select ObjectId from " + table((int)Constants.NODE_TYPE.CAPTURE_OBJECT) +
+                " where nodeID = @p0 union select ObjectId from " + table((int)Constants.NODE_TYPE.SAP) + " where nodeID = @p0 order by ObjectId", nodeID);
             if (objects.Rows.Count > 0)
             {
                 XmlElement objectNode = add(node, prefix + "Object");
                 foreach (DataRow o in objects.Rows)
                 {
                     XmlElement obj = add(objectNode, "Object" + o[0]);
-                    addParams(add(obj, "OBJPRM"), read("select attrName, attrValue from " + table(9) + " where nodeID = @p0 and ObjectId = @p1", nodeID, o[0]));
-                    writeSubObjects(obj, "Capture_Objects", "C_Object", table(10), "captureObjectID", nodeID, o[0]);
-                    writeSubObjects(obj, "SAP_List", "SAP_", table(11), "sapObjectID", nodeID, o[0]);
+                    addParams(add(obj, "OBJPRM"), read("select attrName, attrValue from " + table((int)Constants.NODE_TYPE.MODEL_OBJECT) + " where nodeID = @p0 and ObjectId = @p1", nodeID, o[0]));
+                    writeSubObjects(obj, "Capture_Objects", "C_Object", table((int)Constants.NODE_TYPE.CAPTURE_OBJECT), "captureObjectID", nodeID, o[0]);
+                    writeSubObjects(obj, "SAP_List", "SAP_", table((int)Constants.NODE_TYPE.SAP), "sapObjectID", nodeID, o[0]);
                 }
             }
         }

@@ -75,13 +75,13 @@ namespace EasyConnect.DBManagement.DBConversions
             sql.Add("CREATE TABLE " + table(3) + " (chID INTEGER, paramNo INTEGER, " + attr + ")");
             sql.Add("CREATE TABLE " + table(4) + " (nodeID INTEGER PRIMARY KEY, chID INTEGER, nodeType INTEGER)");
             sql.Add("CREATE TABLE " + table(5) + " (nodeID INTEGER, paramNo INTEGER, " + attr + ")");
-            sql.Add("CREATE TABLE " + table(6) + " (gpID INTEGER, nodeID INTEGER, chID INTEGER, nodeType INTEGER, typeID INTEGER, " + keys +
+            sql.Add("CREATE TABLE " + table((int)Constants.NODE_TYPE.PROFILE) + " (gpID INTEGER, nodeID INTEGER, chID INTEGER, nodeType INTEGER, typeID INTEGER, " + keys +
                 ", isDiag TEXT, nChars TEXT, deadBand TEXT, description TEXT, selRequired TEXT)");
-            sql.Add("CREATE TABLE " + table(7) + " (gpID INTEGER, " + attr + ")");
-            sql.Add("CREATE TABLE " + table(8) + " (nodeID INTEGER, associationID INTEGER, " + attr + ")");
-            sql.Add("CREATE TABLE " + table(9) + " (nodeID INTEGER, ObjectId INTEGER, " + attr + ")");
-            sql.Add("CREATE TABLE " + table(10) + " (nodeID INTEGER, ObjectId INTEGER, captureObjectID INTEGER, " + attr + ")");
-            sql.Add("CREATE TABLE " + table(11) + " (nodeID INTEGER, ObjectId INTEGER, sapObjectID INTEGER, " + attr + ")");
+            sql.Add("CREATE TABLE " + table((int)Constants.NODE_TYPE.PROFILE_ATTRIBUTE) + " (gpID INTEGER, " + attr + ")");
+            sql.Add("CREATE TABLE " + table((int)Constants.NODE_TYPE.ASSOCIATION) + " (nodeID INTEGER, associationID INTEGER, " + attr + ")");
+            sql.Add("CREATE TABLE " + table((int)Constants.NODE_TYPE.MODEL_OBJECT) + " (nodeID INTEGER, ObjectId INTEGER, " + attr + ")");
+            sql.Add("CREATE TABLE " + table((int)Constants.NODE_TYPE.CAPTURE_OBJECT) + " (nodeID INTEGER, ObjectId INTEGER, captureObjectID INTEGER, " + attr + ")");
+            sql.Add("CREATE TABLE " + table((int)Constants.NODE_TYPE.SAP) + " (nodeID INTEGER, ObjectId INTEGER, sapObjectID INTEGER, " + attr + ")");
             sql.Add("CREATE TABLE mapTable (gpID INTEGER, srcNodeID INTEGER, srcNodeType INTEGER, destNodeID INTEGER, destNodeType INTEGER, " +
                 "srcChID INTEGER, destChID INTEGER, " + keys + ", typeID TEXT, description TEXT, selRequired TEXT)");
             sql.Add("CREATE TABLE mapAttrTable (gpID INTEGER, destNodeID INTEGER, " + attr + ")");
