@@ -448,8 +448,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                             throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
                         newOffsets.Add(j);
                     }
-                    List<int> oldOffsets = claimedOffsets;
-                    row.offsetValTable[stationNo].RemoveAll(o => oldOffsets.Contains(o));
+                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
                     row.offsetValTable[stationNo].AddRange(newOffsets);
                     claimedOffsets = newOffsets;
                 }
