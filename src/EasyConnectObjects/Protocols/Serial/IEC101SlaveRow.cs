@@ -69,7 +69,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             int index = 0;
             // ENDESA is read from the station's parent. It decides whether CMDINV and GIMASK are
             // editable and which CMASK classes are offered.
-            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
+            Parameter paramEndesa = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
 
             Parameter param = new Parameter();
             param.Key = "ASDU";
@@ -187,7 +187,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enabled", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disabled", "0"));
-            param.IsCellEnabled = paramValbeza.CellValue == "Enable";
+            param.IsCellEnabled = paramEndesa.CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "Command Inversion";
             param.XmlInnerText = string.Empty;
@@ -219,7 +219,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayControl = GridViewControlType.COMBOBOX;
             param.DisplayList.Add(new ComboBoxRange("Enabled", "1"));
             param.DisplayList.Add(new ComboBoxRange("Disabled", "0"));
-            param.IsCellEnabled = paramValbeza.CellValue == "Enable";
+            param.IsCellEnabled = paramEndesa.CellValue == "Enable";
             param.IsHeading = false;
             param.HeaderText = "GI Mask";
             param.XmlInnerText = string.Empty;
@@ -259,7 +259,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             param.DisplayList.Add(new ComboBoxRange("Cyclic Segment 2", "6"));
             // The three extra cyclic and integrated-total classes are offered only when ENDESA
             // is "Enable".
-            if (paramValbeza.CellValue == "Enable")
+            if (paramEndesa.CellValue == "Enable")
             {
                 param.DisplayList.Add(new ComboBoxRange("Cyclic Step Position", "7"));
                 param.DisplayList.Add(new ComboBoxRange("Cyclic Integrated Totals", "8"));
@@ -515,7 +515,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 /* update parameter value */
                 param.CellValue = param.GetDisplayValue(newXmlValue);
                 param.XmlInnerText = newXmlValue;
-                Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
+                Parameter paramEndesa = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
 
                 if (param.Key == "ASDU")
                 {
@@ -630,7 +630,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
                 // With ENDESA "Disable", every edit clears and locks CMDINV and GIMASK and
                 // rebuilds the CMASK choices. This overrides whatever the branches above set.
-                if (paramValbeza.CellValue == "Disable")
+                if (paramEndesa.CellValue == "Disable")
                 {
                     Parameter paramCmask = (Parameter)this.Parameters["CMASK"];
                     Parameter paramGIMask = (Parameter)this.Parameters["GIMASK"];
@@ -668,7 +668,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         public void fillParameterDisplayList(Parameter param, string asdu)
         {
-            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
+            Parameter paramEndesa = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
             // Strips every CMASK choice after the first two, so the fixed "1" and "2" entries stay
             // and only the ASDU-specific cyclic entries are rebuilt. Calling this twice never
             // duplicates entries.
@@ -676,7 +676,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             {
                 param.DisplayList.RemoveAt(i);
             }
-            if (paramValbeza.CellValue == "Enable")
+            if (paramEndesa.CellValue == "Enable")
             {
                 if (asdu == "Measured Value(S)")
                 {
@@ -799,10 +799,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 paramCmdInv.CellValue = "Disabled";
                 paramCmdInv.XmlInnerText = paramCmdInv.GetXmlValue(paramCmdInv.CellValue);
             }
-            Parameter paramValbeza = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
+            Parameter paramEndesa = (Parameter)this.parentStation.Parent.Parameters["ENDESA"];
             // With ENDESA "Disable", GIMASK is fixed to Enabled and locked, CMDINV is cleared,
             // and CMASK loses the extra cyclic classes.
-            if (paramValbeza.CellValue == "Disable")
+            if (paramEndesa.CellValue == "Disable")
             {
 
                 paramCmdInv.CellValue = string.Empty; paramCmdInv.IsCellEnabled = false;

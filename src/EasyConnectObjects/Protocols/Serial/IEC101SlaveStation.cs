@@ -885,14 +885,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// </summary>
         public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode)
         {
-            Parameter valbezaParam = (Parameter)this.Parent.Parameters["ENDESA"];
+            Parameter endesaParam = (Parameter)this.Parent.Parameters["ENDESA"];
             changedParamList = new List<Parameter>();
             // The display text is derived from the XML value, so a value missing from a combo list
             // depends on how GetDisplayValue handles it.
             param.CellValue = param.GetDisplayValue(newXmlValue);
             param.XmlInnerText = newXmlValue;
             // While ENDESA is enabled, only a change to MITEVT updates other parameters.
-            if (valbezaParam.CellValue == "Enable")
+            if (endesaParam.CellValue == "Enable")
             {
                 if (param.Key == "MITEVT") // Enable Integrated Totals Event Scan
                 {
