@@ -11,11 +11,11 @@ namespace EasyConnect.Tests
     /// GENERAL node also holds IEEE 1588 parameters, is saved and opened again.
     /// </summary>
     [Collection("Data")]
-    public class Issue27TimeSyncReloadTests
+    public class TimeSyncReloadTests
     {
         private readonly DataMainWindow app;
 
-        public Issue27TimeSyncReloadTests(DataMainWindow app)
+        public TimeSyncReloadTests(DataMainWindow app)
         {
             this.app = app;
         }
@@ -23,7 +23,7 @@ namespace EasyConnect.Tests
         [Fact]
         public void ClockValidPeriodOfASync3000S12R2OpensAgain()
         {
-            string file = Path.Combine(Path.GetTempPath(), "Issue27TimeSync.ecc");
+            string file = Path.Combine(Path.GetTempPath(), "TimeSyncReload.ecc");
             string back = app.Run(() =>
             {
                 app.NewConfiguration();
