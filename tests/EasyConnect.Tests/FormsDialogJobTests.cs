@@ -23,7 +23,7 @@ using Xunit;
 namespace EasyConnect.Tests
 {
     /// <summary>
-    /// The smaller dialogs of the part: change password, add event state, HSB authentication.
+    /// The smaller dialogs: change password, add event state, HSB authentication.
     /// </summary>
     [Collection("Forms")]
     public class FormsDialogJobTests

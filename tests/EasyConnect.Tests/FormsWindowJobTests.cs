@@ -21,7 +21,7 @@ using Xunit;
 namespace EasyConnect.Tests
 {
     /// <summary>
-    /// The part's dialogs that work on the open configuration, run on the main window's thread.
+    /// The dialogs that work on the open configuration, run on the main window's thread.
     /// </summary>
     [Collection("Data")]
     public class FormsWindowJobTests
