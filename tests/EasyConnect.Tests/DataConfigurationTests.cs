@@ -195,7 +195,7 @@ namespace EasyConnect.Tests
                 foreach (GenericObject channel in device.GetChild(ElementType.ProtocolConfiguration).ChildList)
                     if (channel.ElementType == ElementType.Channel)
                         parts.Add(channel.ProtocolType + "/" + channel.ChildList.Count);
-                parts.Add(Value(((GenericObject)((Converter)device).GetLanSettingsObj()).ChildList[0], "Ip"));
+                parts.Add(Value(((Converter)device).GetLanSettingsObj().ChildList[0], "Ip"));
             }
             return string.Join(" ", parts);
         }
@@ -209,7 +209,7 @@ namespace EasyConnect.Tests
                 ConfigurationController cc = app.Controller;
                 app.NewDeviceWithStation();
                 Converter converter = (Converter)cc.GetAllDevices()[0];
-                Parameter ip = (Parameter)((GenericObject)converter.GetLanSettingsObj()).ChildList[0].Parameters["Ip"];
+                Parameter ip = (Parameter)converter.GetLanSettingsObj().ChildList[0].Parameters["Ip"];
                 ip.XmlInnerText = ip.CellValue = "127.0.0.7";
                 cc.GetDeviceController(KeyGenerator.GetDeviceID(converter.Elementkey)).SaveLanSettingsFile();
                 string saved = Describe(cc);

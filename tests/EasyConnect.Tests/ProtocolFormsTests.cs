@@ -1139,7 +1139,7 @@ namespace EasyConnect.Tests
             {
                 GenericObject device;
                 SELMasterStation station = (SELMasterStation)AddStation(ConverterList.SYNC211, "SEL_Master", ElementType.MasterStation, out device);
-                Parameter lanIp = (Parameter)((GenericObject)((EasyConnect.EasyConnectObjects.Converters.Converter)device).GetLanSettingsObj()).ChildList[0].Parameters["Ip"];
+                Parameter lanIp = (Parameter)((EasyConnect.EasyConnectObjects.Converters.Converter)device).GetLanSettingsObj().ChildList[0].Parameters["Ip"];
                 lanIp.XmlInnerText = lanIp.CellValue = ip;
                 string pressed = "not shown";
                 Timer press = Answer<fclsRetrieveSELDatafile>(dialog =>

@@ -91,7 +91,7 @@ namespace EasyConnect.Tests
         {
             return Value(station, "NOOFDIGI") + "/" + Value(station, "NOOFANLG") + ": " + string.Join(",", station.ChildList
                 .Where(c => c.ElementType == ElementType.DIGITALPOINT || c.ElementType == ElementType.ANALOGPOINT)
-                .Select(c => ((Parameter)c.Parameters.Values.Cast<Parameter>().First(p => p.RowColIndex == 0)).CellValue));
+                .Select(c => c.Parameters.Values.Cast<Parameter>().First(p => p.RowColIndex == 0).CellValue));
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace EasyConnect.Tests
                     VPNDesign design = cc.GetVPNDesignObj();
                     VPNServer vpnServer = design.VpnServerObj;
                     string serDir = VPNSettingsDBMgmt.DIR_Device_VPN(KeyGenerator.GetDeviceID(vpnServer.Elementkey), vpnServer.VPNNumber) + "\\";
-                    VPNClient vpnClient = (VPNClient)design.VpnClientList[0];
+                    VPNClient vpnClient = design.VpnClientList[0];
                     string cliDir = VPNSettingsDBMgmt.DIR_Device_VPN(KeyGenerator.GetDeviceID(vpnClient.Elementkey), vpnClient.VPNNumber) + "\\";
                     string conf = File.ReadAllText(serDir + "server.conf");
                     X509Certificate2 serverCert = new X509Certificate2(serDir + serverFile + ".crt");
