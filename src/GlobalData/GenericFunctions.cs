@@ -740,6 +740,33 @@ namespace EasyConnect.GlobalData
             return strBuilder.ToString();
         }
 
+        /// <summary>
+        /// Salted PBKDF2 (HMAC-SHA256) hash of a password, kept as "PBKDF2$salt$hash" in Base64
+        /// (77 characters); the salt is random, or the one given.
+        /// </summary>
+        internal static string PasswordHash(string text, byte[] salt = null)
+        {
+            if (salt == null)
+            {
+                salt = new byte[16];
+                new RNGCryptoServiceProvider().GetBytes(salt);
+            }
+            byte[] hash = new Rfc2898DeriveBytes(text, salt, 100000, HashAlgorithmName.SHA256).GetBytes(32);
+            return "PBKDF2$" + Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(hash);
+        }
+
+        /// <summary>
+        /// True when the password gives the stored hash: the salted form of PasswordHash, or the
+        /// unsalted MD5Hash that users saved before it still hold.
+        /// </summary>
+        internal static bool VerifyPasswordHash(string text, string stored)
+        {
+            string[] parts = stored.Split('$');
+            if (parts.Length != 3 || parts[0] != "PBKDF2")
+                return stored == MD5Hash(text);
+            return stored == PasswordHash(text, Convert.FromBase64String(parts[1]));
+        }
+
         #endregion
 
         /// <summary>

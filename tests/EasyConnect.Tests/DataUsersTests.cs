@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using EasyConnect.GlobalData;
@@ -60,6 +61,49 @@ namespace EasyConnect.Tests
             {
                 UserMgmtDBController.deleteObject(user);
                 UserMgmtDBController.deleteObject(role);
+            }
+        }
+
+        [Fact]
+        public void PasswordsAreStoredSaltedAndUsersSavedWithTheUnsaltedHashStillSignIn()
+        {
+            UserManagementContoller controller = new UserManagementContoller();
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
+            RoleClass role = UserMgmtDBController.getRole(1);
+            UserClass first = new UserClass("a" + suffix, "same", role, "");
+            UserClass second = new UserClass("b" + suffix, "same", role, "");
+            controller.SaveNewUser(first, false);
+            controller.SaveNewUser(second, false);
+            try
+            {
+                string query = "select " + UserMgmtConstants.Password + " from " + UserMgmtConstants.UserTable + " where " + UserMgmtConstants.User_ID + " = ";
+                string firstHash = Convert.ToString(UserMgmtDBController.readTable(query + first.UserID).Rows[0][0]);
+                string secondHash = Convert.ToString(UserMgmtDBController.readTable(query + second.UserID).Rows[0][0]);
+                Assert.NotEqual(firstHash, secondHash);
+                Assert.NotEqual(GenericFunctions.MD5Hash("same"), firstHash);
+                Assert.True(controller.userLogIn(first.UserName, "same"));
+
+                // A database written before holds the unsalted MD5 hash.
+                UserMgmtDBController.db_Connection.Open();
+                try
+                {
+                    SQLiteCommand cmd = new SQLiteCommand("update " + UserMgmtConstants.UserTable + " set " + UserMgmtConstants.Password + " = @hash where " +
+                        UserMgmtConstants.User_ID + " = @id", UserMgmtDBController.db_Connection);
+                    cmd.Parameters.AddWithValue("@hash", GenericFunctions.MD5Hash("same"));
+                    cmd.Parameters.AddWithValue("@id", second.UserID);
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    UserMgmtDBController.db_Connection.Close();
+                }
+                Assert.True(controller.userLogIn(second.UserName, "same"));
+                Assert.False(controller.userLogIn(second.UserName, "other"));
+            }
+            finally
+            {
+                UserMgmtDBController.deleteObject(first);
+                UserMgmtDBController.deleteObject(second);
             }
         }
 

@@ -70,7 +70,7 @@ namespace EasyConnect.UserManagement.Controller
         }
 
         /// <summary>
-        /// True when the user exists and the MD5 hash of the password matches the stored one; the
+        /// True when the user exists and the password matches the stored hash; the
         /// user then becomes the signed-in user and the session's start time is taken.
         /// </summary>
         public bool userLogIn(string userName, string password)
@@ -80,13 +80,15 @@ namespace EasyConnect.UserManagement.Controller
             try
             {
                 cnn.Open();
-                SQLiteCommand cmd = new SQLiteCommand("select " + UserMgmtConstants.User_ID + " from " + UserMgmtConstants.UserTable +
-                    " where " + UserMgmtConstants.User_Name + " = @name and " + UserMgmtConstants.Password + " = @password", cnn);
+                SQLiteCommand cmd = new SQLiteCommand("select " + UserMgmtConstants.User_ID + ", " + UserMgmtConstants.Password + " from " + UserMgmtConstants.UserTable +
+                    " where " + UserMgmtConstants.User_Name + " = @name", cnn);
                 cmd.Parameters.AddWithValue("@name", userName ?? string.Empty);
-                cmd.Parameters.AddWithValue("@password", GenericFunctions.MD5Hash(password ?? string.Empty));
                 SQLiteDataReader reader = cmd.ExecuteReader();
                 dt.Load(reader);
                 reader.Close();
+                foreach (DataRow row in dt.Select())
+                    if (!GenericFunctions.VerifyPasswordHash(password ?? string.Empty, Convert.ToString(row[1])))
+                        dt.Rows.Remove(row);
             }
             finally
             {

@@ -252,7 +252,7 @@ namespace EasyConnect.UserManagement.DBMgmt
 
               if (userCls.changePassword)
               {
-                  String password = GenericFunctions.MD5Hash(userCls.Password);
+                  String password = GenericFunctions.PasswordHash(userCls.Password);
                   listOfQuery.Add("update " + UserMgmtConstants.UserTable + " set " +
                   UserMgmtConstants.User_Name + " = '" + escapeSqlValue(userCls.UserName) + "'," +
                   UserMgmtConstants.User_Role_ID + " = " + userCls.UserRole.RoleID + "," +
@@ -405,7 +405,7 @@ namespace EasyConnect.UserManagement.DBMgmt
             {
                 UserClass usrCls = (UserClass)objToInsert;
                 //Hash the password
-                String password = GenericFunctions.MD5Hash(usrCls.Password);
+                String password = GenericFunctions.PasswordHash(usrCls.Password);
 
                 usrCls.UserID = getLastInsertedID(UserMgmtConstants.UserTable) + 1;
                 listOfQuery.Add("insert into " + UserMgmtConstants.UserTable + " (USERID,ROLEID,USERNAME,PASSWORD,DESC) values ( NULL ," +
