@@ -352,8 +352,11 @@ namespace EasyConnect.EasyConnectObjects.TLSObjects
                 info = new ProcessStartInfo();
                 info.FileName = exePath;
                 info.CreateNoWindow = true;
-                // -days decides the expiry of the CA, which is 3650 days as of now.
-                info.Arguments = "req -days 3650 -new -passout pass:" + CA_KEY_PASSWORD + " -x509 -keyout Certificates//ca.key -out " +
+                // -days decides the expiry of the CA, which is 3650 days as of now. The CA key
+                // passphrase goes through the environment, as the device key password does.
+                info.UseShellExecute = false;
+                info.EnvironmentVariables[KEY_PASSWORD_ENV] = CA_KEY_PASSWORD;
+                info.Arguments = "req -days 3650 -new -passout env:" + KEY_PASSWORD_ENV + " -x509 -keyout Certificates//ca.key -out " +
                     "Certificates//ObmelinCA.crt" + " -config  openssl.config";
                 info.WindowStyle = ProcessWindowStyle.Hidden;
                 info.WorkingDirectory = appDir;
@@ -547,7 +550,9 @@ namespace EasyConnect.EasyConnectObjects.TLSObjects
             info = new ProcessStartInfo();
             info.FileName = exePath;
             info.ErrorDialog = true;
-            info.Arguments = "ca -passin pass:" + CA_KEY_PASSWORD + " -batch -config openssl.config -policy policy_anything -days 3650 -out " +
+            info.UseShellExecute = false;
+            info.EnvironmentVariables[KEY_PASSWORD_ENV] = CA_KEY_PASSWORD;
+            info.Arguments = "ca -passin env:" + KEY_PASSWORD_ENV + " -batch -config openssl.config -policy policy_anything -days 3650 -out " +
                 relativeDir + "\\" + certName + ".crt -infiles " + csrFile;
             info.CreateNoWindow = true;
             info.WindowStyle = ProcessWindowStyle.Hidden;
