@@ -137,6 +137,30 @@ namespace EasyConnect.Tests
             Assert.Equal(5, shown.Length);
         }
 
+        [Fact]
+        public void ExportedEasyConnectCertificateSetLeavesTheCaKeyBehind()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                List<string> copy = CopyOpensslFolder();
+                string target = Path.Combine(Path.GetTempPath(), "ECCerts" + Guid.NewGuid().ToString("N"));
+                try
+                {
+                    VPNSettingsDBMgmt.CreateCommonCertFiles("DE", "Bavaria", "Munich", "Grid Works", "vpn@example.com");
+                    ConfigurationController.Instance().ExportECCertFiles(target);
+                    return Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+                }
+                finally
+                {
+                    RemoveCopy(copy);
+                    if (Directory.Exists(target))
+                        Directory.Delete(target, true);
+                }
+            });
+
+            Assert.Equal(new[] { "EasyConnect.crt", "EasyConnect.key", "ca.crt", "dh1024.pem" }, shown);
+        }
+
         internal static Control Find(Form form, string name)
         {
             return form.Controls.Find(name, true).Single();

@@ -967,9 +967,8 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
             File.Copy(keysPath + "\\" + certName + ".key", saveToDir + "\\" + certName + ".key", true);
             File.Copy(keysPath + "\\" + certName + ".crt", saveToDir + "\\" + certName + ".crt", true);
 
-            // The export also includes ca.key, so the target directory holds everything needed to
-            // sign further certificates.
-            File.Copy(keysPath + "\\ca.key", saveToDir + "\\ca.key", true);
+            // The CA key stays behind: the exported set (own key and certificate, ca.crt, dh1024.pem)
+            // is what a VPN end needs, and signing further certificates is left to this program.
             File.Copy(keysPath + "\\ca.crt", saveToDir + "\\ca.crt", true);
             File.Copy(keysPath + "\\dh1024.pem", saveToDir + "\\dh1024.pem", true);
         }
