@@ -568,24 +568,42 @@ namespace EasyConnect.Tests
             Assert.StartsWith("08:45:00,", shown[4]);
         }
 
-        /// <summary>The time zone form's Time tab: a manual date and time set on the gateway stand-in.</summary>
+        /// <summary>
+        /// The time zone form's Time tab: a manual date and time set on the gateway stand-in. The
+        /// picker holds the PC's local time (here UTC+05:30); the device takes it in UTC, as the
+        /// system time is sent.
+        /// </summary>
         [Fact]
         public void ManualTimeOfThePickerIsSetOnTheDevice()
         {
-            string shown = window.RunJob(() => OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+            string shown = window.RunJob(() =>
             {
-                Field<Control>(form, "ipConnect").Text = "127.0.0.1";
-                Field<RadioButton>(form, "rdBtnManualSetings").Checked = true;
-                Field<DateTimePicker>(form, "dtPicker").Value = new DateTime(2023, 1, 14, 15, 9, 26);
-                string boxes = string.Join(" / ", Click(form, "btnSetSettings_Click"));
-                // A KSGL S shows the other picker.
-                Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("KSGL_S");
-                DateTimePicker ksgl = Field<DateTimePicker>(form, "dtPickerKSGLS");
-                ksgl.Value = new DateTime(2023, 1, 14, 15, 9, 26);
-                return ksgl.Text + " / " + boxes;
-            }));
+                string zone = Environment.GetEnvironmentVariable("TZ");
+                Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+                TimeZoneInfo.ClearCachedData();
+                try
+                {
+                    return OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+                    {
+                        Field<Control>(form, "ipConnect").Text = "127.0.0.1";
+                        Field<RadioButton>(form, "rdBtnManualSetings").Checked = true;
+                        Field<DateTimePicker>(form, "dtPicker").Value = new DateTime(2023, 1, 14, 15, 9, 26);
+                        string boxes = string.Join(" / ", Click(form, "btnSetSettings_Click"));
+                        // A KSGL S shows the other picker.
+                        Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("KSGL_S");
+                        DateTimePicker ksgl = Field<DateTimePicker>(form, "dtPickerKSGLS");
+                        ksgl.Value = new DateTime(2023, 1, 14, 15, 9, 26);
+                        return ksgl.Text + " / " + boxes;
+                    });
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("TZ", zone);
+                    TimeZoneInfo.ClearCachedData();
+                }
+            });
 
-            Assert.True(device.Clock == new DateTime(2023, 1, 14, 15, 9, 26), shown + " / " + device.Clock);
+            Assert.True(device.Clock == new DateTime(2023, 1, 14, 9, 39, 26), shown + " / " + device.Clock);
             Assert.StartsWith("2023-01-14 15:09:26 / ", shown);
         }
 

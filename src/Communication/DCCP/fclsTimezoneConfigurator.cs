@@ -426,10 +426,9 @@ namespace EasyConnect.Communication.DCCP
         {
             long UnixTime = 0;
             TimeSpan DeviceTime = new TimeSpan();
-            // Unix has Kind Unspecified. In the system-clock branch it is subtracted from UtcNow
-            // as-is. In the picker branch ToUniversalTime treats it as local time, so both
-            // operands are shifted by the PC's offset.
-            DateTime Unix = new DateTime(1970, 1, 1, 0, 0, 0);
+            // Unix has Kind Utc, so ToUniversalTime in the picker branch leaves it as it is and
+            // only the picker's local time is shifted to UTC, as UtcNow is in the system branch.
+            DateTime Unix = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             DateTime picker = new DateTime();
             if (isThreadXBoards(devModel))
             {
