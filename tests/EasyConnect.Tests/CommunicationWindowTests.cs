@@ -667,6 +667,43 @@ namespace EasyConnect.Tests
             Assert.Equal("SYNC211 255.0.0.0", added);
         }
 
+        /// <summary>Upload opened on the whole network, to update a device picked in the list: that device takes the upload.</summary>
+        [Fact]
+        public void UploadUpdatesTheDevicePickedInTheList()
+        {
+            device.Files[DCCPCommnWrapper.REMOTE_CONFIG_FILE] = System.Text.Encoding.UTF8.GetBytes(window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                string file = Path.GetTempFileName();
+                cc.ExportDeviceConfigFile(conv.Elementkey, file);
+                cc.DeleteElement(conv.Elementkey);
+                return File.ReadAllText(file);
+            }));
+            string subnet = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                try
+                {
+                    string shown = Opened<fclsUploadFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_UPLOAD), form =>
+                    {
+                        Field<RadioButton>(form, "rdBtnAppendToDev").Checked = true;
+                        Field<ComboBox>(form, "cmbDeviceName").SelectedItem = ((Parameter)conv.Parameters["Name"]).CellValue;
+                        Field<Control>(form, "ipAddrConnect").Text = "127.0.0.1";
+                        return string.Join(" / ", Click(form, "btnUpload_Click"));
+                    });
+                    return ((Parameter)conv.GetLanSettingsObj().ChildList[0].Parameters["Subnet"]).CellValue + " " + shown;
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.StartsWith("255.0.0.0 ", subnet);
+        }
+
         [Fact]
         public void ScanListsTheDeviceFoundOnTheNetwork()
         {

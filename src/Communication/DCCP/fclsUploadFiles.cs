@@ -450,14 +450,14 @@ namespace EasyConnect.Communication.DCCP
                     values.Add("ipAddress", ipAddrConnect.Text);
                     values.Add("devicetoUpdate", cmbDeviceName.Text);
                     string devModel = "";
-                    // Device ID and model are sent only when updating an existing device. deviceID
-                    // is the one found at construction, not necessarily the entry chosen in the
-                    // combo box.
+                    // Device ID and model are sent only when updating an existing device: the
+                    // one chosen in the combo box.
                     if (rdBtnAppendToDev.Checked)
                     {
-                        Converter conv = configCtrlr.GetConverterObj(deviceID);
+                        string devID = GlobalData.KeyGenerator.GetDeviceID(converterList[cmbDeviceName.Text]);
+                        Converter conv = configCtrlr.GetConverterObj(devID);
                         devModel = GlobalData.modelVariantMap.getLatestConvName(Convert.ToString(conv.converterType));
-                        values.Add("deviceID", deviceID);
+                        values.Add("deviceID", devID);
                     }
                     values.Add("deviceModel", devModel);
                     EasyConnect.GlobalData.UploadParams uploadParams = new GlobalData.UploadParams();
