@@ -338,6 +338,45 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "True" }, shown);
         }
 
+        /// <summary>Update on a ticked device that does not answer: its row shows why, written on the form's thread.</summary>
+        [Fact]
+        public void FirmwareUpdateOfATickedDeviceShowsItsStatusFromTheFormsThread()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                string gpc = Path.Combine(Path.GetTempPath(), "CommunicationFirmware", "gpc");
+                Directory.CreateDirectory(Path.GetDirectoryName(gpc));
+                File.WriteAllText(gpc, "firmware image");
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                try
+                {
+                    using (var update = new EasyConnect.Communication.DCCP.Update.fclsUpdateFirmware(conv.Elementkey, ButtonID.VELDARIO_UPDATE))
+                    {
+                        update.Show();
+                        DataGridView grid = Field<DataGridView>(update, "dgvSettings");
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
+                        row.Cells[0].Value = true;
+                        // Nothing listens there: the connection is refused.
+                        row.Cells[2].Value = "127.0.0.3";
+                        Field<CheckBox>(update, "checkBoxGPC").Checked = true;
+                        Field<Control>(update, "textBoxGPC").Text = gpc;
+                        List<int> threads = new List<int>();
+                        grid.CellValueChanged += (s, e) => { if (e.ColumnIndex == 3) threads.Add(Thread.CurrentThread.ManagedThreadId); };
+                        Click(update, "btnUpdate_Click");
+                        PumpUntil(() => Convert.ToString(row.Cells[3].Value) != Resource.ready);
+                        return new[] { Convert.ToString(row.Cells[3].Value), string.Join(",", threads.Distinct().Where(t => t != Thread.CurrentThread.ManagedThreadId)) };
+                    }
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Equal(new[] { Resource.operationnotsupportedincipenableddeviceperformtheoperationindividually, "" }, shown);
+        }
+
         [Fact]
         public void DownloadOffersTheDccpUpgradeAndSendsTheShippedDccp()
         {

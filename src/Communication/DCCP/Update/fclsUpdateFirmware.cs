@@ -285,8 +285,12 @@ namespace EasyConnect.Communication.DCCP.Update
                 if (validateForm())
                 {
                     dccpController.Connect(connSettings);
-                    dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.ready;
-                    dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Yellow;
+                    // The grid is changed on the UI thread, once the click handler's join has ended.
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.ready;
+                        dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Yellow;
+                    }));
                     if (connected)
                     {
                         if (connSettings.DccpVersion > 1)
@@ -350,16 +354,19 @@ namespace EasyConnect.Communication.DCCP.Update
                 // When secure communication and authentication are both on, the row shows "not
                 // supported" in yellow rather than "failed" in red. The finally block keys off
                 // both texts.
-                if (connSettings.IsSecureCommn && connSettings.ChkAuthentication)
+                BeginInvoke(new MethodInvoker(() =>
                 {
-                    dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.operationnotsupportedincipenableddeviceperformtheoperationindividually;
-                    dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Yellow;
-                }
-                else
-                {
-                    dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.failed;
-                    dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Red;
-                }
+                    if (connSettings.IsSecureCommn && connSettings.ChkAuthentication)
+                    {
+                        dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.operationnotsupportedincipenableddeviceperformtheoperationindividually;
+                        dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Yellow;
+                    }
+                    else
+                    {
+                        dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.failed;
+                        dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Red;
+                    }
+                }));
                 dccpController.DisConnect(connSettings);
                 dccpController.loggingFirmware(Resource.failedtoupdateconfigurationfrom + " " + connSettings.SelectedDev + " : " + connSettings.IPAddress);
             }
@@ -370,11 +377,14 @@ namespace EasyConnect.Communication.DCCP.Update
                 // not-supported resource string. Those two texts are the only markers it checks,
                 // so any new failure message must contain one of them or it will be shown as
                 // completed.
-                if (!dgvSettings.Rows[rowIndx].Cells[3].Value.ToString().Contains(Resource.failed) && !dgvSettings.Rows[rowIndx].Cells[3].Value.ToString().Contains(Resource.operationnotsupported))
+                BeginInvoke(new MethodInvoker(() =>
                 {
-                    dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.completed;
-                    dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Green;
-                }
+                    if (!dgvSettings.Rows[rowIndx].Cells[3].Value.ToString().Contains(Resource.failed) && !dgvSettings.Rows[rowIndx].Cells[3].Value.ToString().Contains(Resource.operationnotsupported))
+                    {
+                        dgvSettings.Rows[rowIndx].Cells[3].Value = Resource.completed;
+                        dgvSettings.Rows[rowIndx].Cells[3].Style.BackColor = System.Drawing.Color.Green;
+                    }
+                }));
             }
             dccpController.DisConnect(connSettings);
         }
