@@ -451,6 +451,36 @@ namespace EasyConnect.Tests
             Assert.Equal(shown[3], shown[4]);
         }
 
+        [Fact]
+        public void SavedLanInterfacesBesideATeamAreAllLoadedBack()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S12R4F1));
+                var devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                GenericObject lan = device.GetLanSettingsObj();
+                int before = lan.ChildList.Count;
+                // Two more interfaces and a bond, each with its own address, as a device that has
+                // more ports saves them.
+                var added = new List<GenericObject> { devCtrlr.CreateLanInterface(lan, "lan" + before), devCtrlr.CreateLanInterface(lan, "lan" + (before + 1)),
+                    new EasyConnect.EasyConnectObjects.SettingsObjects.TeamingInterface(lan, "bond0") };
+                List<Parameter> changed;
+                for (int i = 0; i < lan.ChildList.Count; i++)
+                    lan.ChildList[i].ModifyParameter((Parameter)lan.ChildList[i].Parameters["Ip"], "10.0.0." + (i + 1), out changed, UpdateType.LOAD);
+                var mgmt = new EasyConnect.DBManagement.SettingsDBMgmt.LanSettDBMgmt(devCtrlr);
+                mgmt.SaveLanSettings(lan);
+                lan.ChildList.RemoveAll(added.Contains);
+                mgmt.LoadLanSettings(lan);
+                string[] result = { string.Join(",", Enumerable.Range(1, before + 2).Select(i => "10.0.0." + i)),
+                    string.Join(",", lan.ChildList.Where(c => c.ElementType == ElementType.LanIterface).Select(c => ((Parameter)c.Parameters["Ip"]).CellValue)) };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(shown[0], shown[1]);
+        }
+
         private static GenericObject Descendant(GenericObject parent, ElementType type)
         {
             foreach (GenericObject child in parent.ChildList)

@@ -244,7 +244,7 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
             // For these types a count mismatch is handled by creating the missing interfaces; the
             // two SYNC3000S12 models that also appear in the list above reach this too.
             if (lanSettObj != null && lanIntfcNodes != null
-                && lanIntfcNodes.Count != lanSettObj.ChildList.Count
+                && lanIntfcNodes.Count != lanSettObj.ChildList.OfType<LanInterface>().Count()
                 && (deviceCtrlr.ConverterObj.converterType == ConverterList.SYNC4000CCG || deviceCtrlr.ConverterObj.converterType == ConverterList.SYNC4000PDC
                 || deviceCtrlr.ConverterObj.converterType == ConverterList.SYNC4000Cloud || deviceCtrlr.ConverterObj.converterType == ConverterList.SYNC4021M2MGateway
                 || deviceCtrlr.ConverterObj.converterType == ConverterList.SYNC3000S12R4F1
@@ -254,13 +254,13 @@ namespace EasyConnect.DBManagement.SettingsDBMgmt
                 {
                     // The missing interface is named lan plus its index; e.g. with 2 children and
                     // 4 saved elements, lan2 and lan3 are created.
-                    if (lanIntfcNoder >= lanSettObj.ChildList.Count)
+                    if (lanIntfcNoder >= lanSettObj.ChildList.OfType<LanInterface>().Count())
                     {
                         deviceCtrlr.CreateLanInterface(lanSettObj, "lan" + lanIntfcNoder);
                     }
-                    // Children that are not LanInterface, such as teaming entries, are skipped,
-                    // and their paired element is left unread.
-                    GenericObject intfc = lanSettObj.ChildList[lanIntfcNoder];
+                    // Elements are paired with the LanInterface children only, so teaming, HSR and
+                    // PRP children in between do not shift the pairing.
+                    GenericObject intfc = lanSettObj.ChildList.OfType<LanInterface>().ElementAt(lanIntfcNoder);
                     if (intfc is LanInterface)
                     {
                         XmlElement lanIntfcElem = (XmlElement)lanIntfcNodes[lanIntfcNoder];
