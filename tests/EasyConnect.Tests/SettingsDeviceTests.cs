@@ -105,6 +105,43 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void LanSettingsFormGivenOnlyTheDeviceKeyReadsTheDevicesInterfaces()
+        {
+            device.Model = "SYNC261";
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC261));
+                getLanSettings form = new getLanSettings(conv.Elementkey);
+                form.Controls.Find("ipConnect", true)[0].Text = IP;
+                Timer signIn = new Timer { Interval = 100 };
+                signIn.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (open is fclsAuthenticateRoute)
+                        {
+                            open.Controls.Find("txtBxUserName", true)[0].Text = "admin";
+                            open.Controls.Find("txtBxPassword", true)[0].Text = "secret";
+                            ((Button)open.Controls.Find("btnOK", true)[0]).PerformClick();
+                        }
+                        else if (open.GetType().Name.Contains("MessageBox"))
+                            open.Close();   // an error box fails the job instead of hanging it
+                    }
+                };
+                signIn.Start();
+                form.btnOk_Click(null, null);
+                signIn.Stop();
+                GenericObject lan = conv.GetLanSettingsObj();
+                string[] result = { form.DialogResult.ToString(), string.Join(",", lan.ChildList.Select(c => ((Parameter)c.Parameters["Name"]).CellValue + "=" + ((Parameter)c.Parameters["Ip"]).CellValue)) };
+                cc.DeleteElement(conv.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "OK", "eth0=" + IP }, shown);
+        }
+
+        [Fact]
         public void RoutingTableIsReadFromTheDeviceAndADeletedRouteIsRemovedOnSave()
         {
             device.Routes.Add(new GatewayRoute { Device = "eth0", Gateway = "192.0.2.254" });

@@ -58,7 +58,7 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
             // The InitializeComponent() call is required for Windows Forms designer support.
             InitializeComponent();
             appWrapperObj = ECWrapper.Instance();
-
+            devCntlr = ConfigurationController.Instance().GetDeviceController(KeyGenerator.GetDeviceID(elementKey));
             InitDeviceDetails(elementKey);
 
             //Added on 09-10-2013 - Center the screen
