@@ -1089,7 +1089,7 @@ namespace EasyConnect.Configuration
                         parameter.DisplayControl == GridViewControlType.MACADDR ||
                         parameter.DisplayControl == GridViewControlType.MACADDRESS)
                     {
-                        if (!isValidOT(dgvParameters.CurrentCell.EditedFormattedValue.ToString()))
+                        if (parameter.Key == "OT" && !isValidOT(dgvParameters.CurrentCell.EditedFormattedValue.ToString()))
                         {
                             dgvParameters.CancelEdit();
                             return;
