@@ -24,6 +24,8 @@ namespace EasyConnect.Configuration
         private bool isModify = false;
         //used to delete the routing object if this popup handled to modify an existing row
         private RoutingObject routeBeforeModify = null;
+        //the caller's route, which takes the edited parameters only when OK is pressed
+        private RoutingObject routeToModify = null;
         private GridCellEdit cellEdit = new GridCellEdit();
 
         public fclsRoutingPopUp(User_Interface.Configuration.DeviceMgmt.SettingsConfiguration.RoutingConfig.fclsRoutingTable tableInstance)
@@ -55,10 +57,13 @@ namespace EasyConnect.Configuration
             configCtrl = ConfigurationController.Instance();
             Hashtable tempParameters = new Hashtable();
 
-            // In edit mode routeObj is the caller's own object, passed by ref, so grid edits
-            // applied through ModifyParameter change the caller's route while the dialog is still
-            // open.
-            routeObj = routeobj;
+            // In edit mode routeObj holds copies of the caller's parameters, so grid edits applied
+            // through ModifyParameter reach the caller's route only when OK is pressed, and Close
+            // discards them.
+            routeToModify = routeobj;
+            routeObj = new RoutingObject(tableInstance.devModel);
+            foreach (EasyConnectObjects.Parameter parameter in routeobj.Parameters.Values)
+                routeObj.Parameters[parameter.Key] = new EasyConnectObjects.Parameter(parameter);
             EasyConnectObjects.Parameter tempParam;
             foreach (object parameter in routeObj.Parameters.Values)
             {
@@ -344,6 +349,7 @@ namespace EasyConnect.Configuration
                 }
                 if (isModify)//delete and add the modified row
                 {
+                    routeToModify.Parameters = routeObj.Parameters;
                     ((EasyConnectObjects.Parameter)routeObj.Parameters["Status"]).CellValue = "Modified";
                     EasyConnectObjects.Parameter temp = (EasyConnectObjects.Parameter)routeBeforeModify.Parameters["Status"];
                     temp.CellValue = "Deleted";
