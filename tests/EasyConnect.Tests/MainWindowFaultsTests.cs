@@ -248,6 +248,93 @@ namespace EasyConnect.Tests
                 }
             });
         }
+
+        /// <summary>
+        /// Opens the routing table of the gateway stand-in on 127.0.0.95 (one route, metric 0) as
+        /// the connect form does, selects the route, Modify, types metric 7 in the pop-up and
+        /// leaves it with Close. The result: the route's metric afterwards, the messages.
+        /// </summary>
+        public string[] RouteModifiedAndClosed()
+        {
+            return Run(() =>
+            {
+                GatewayDevice device = new GatewayDevice("127.0.0.95", 2500, 2501, 25683, 24712) { UserName = "admin", Password = "secret" };
+                device.Routes.Add(new GatewayRoute { Device = "eth1", IP = "203.0.113.9", Host = true });
+                device.Start();
+                bool typed = false;
+                try
+                {
+                    return Answered(f =>
+                    {
+                        if (!(f is fclsRoutingPopUp) || typed)
+                            return f is fclsRoutingPopUp;
+                        typed = true;
+                        DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                        Func<string, int> row = key => grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == key).Index;
+                        Later(f, () => Type(grid, row("Gateway"), row("Metric"), "7"));
+                        Press((Button)f.Controls.Find("btnClose", true)[0]);
+                        return true;
+                    }, () =>
+                    {
+                        fclsRoutingTable table = new fclsRoutingTable(null, ConverterList.SYNC211, "127.0.0.95", true, "admin", "secret");
+                        table.Show();
+                        DataGridView routes = (DataGridView)table.Controls.Find("dgvRoutes", true)[0];
+                        routes.Rows[0].Selected = true;
+                        ((Button)table.Controls.Find("btnModify", true)[0]).PerformClick();
+                        string metric = ((Parameter)((EasyConnect.EasyConnectObjects.SettingsObjects.RoutingObject)routes.Rows[0].Tag).Parameters["Metric"]).CellValue;
+                        table.Close();
+                        return new[] { typed ? "typed" : "no pop-up", metric };
+                    });
+                }
+                finally
+                {
+                    device.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Makes point 2 of the 8 DI module of a new SYNC2101's MRTU view a double indication
+        /// (answering Yes), double-clicks point 1, types the description "Breaker1" in its pop-up,
+        /// presses OK and Close. The result: point 2's type, point 1's description, the messages.
+        /// </summary>
+        public string[] RtuPopUpDescriptionBeforeADoublePoint()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                GenericObject module = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.First(m => m is EasyConnect.EasyConnectObjects.Protocols.Serial.MRTUDIModule);
+                Func<string, string, Parameter> param = (pno, key) => (Parameter)module.ChildList.First(c => c.Parameters.ContainsKey("PNO") && ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno).Parameters[key];
+                bool typed = false;
+                return Answered(f =>
+                {
+                    // The pairing asks whether the next point's events may be deleted: Yes.
+                    if (f.GetType().Name.Contains("MessageBox"))
+                        return PressButton(f, "Yes");
+                    if (!(f is fclsRTUPopUp) || typed)
+                        return f is fclsRTUPopUp;
+                    typed = true;
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                    int desc = grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == "DESC").Index;
+                    Later(f, () => Type(grid, desc == 0 ? 1 : 0, desc, "Breaker1"));
+                    Press((Button)f.Controls.Find("btnOK", true)[0]);
+                    Press((Button)f.Controls.Find("btnClose", true)[0]);
+                    return true;
+                }, () =>
+                {
+                    List<Parameter> changed;
+                    GenericObject second = module.ChildList.First(c => c.Parameters.ContainsKey("PNO") && ((Parameter)c.Parameters["PNO"]).XmlInnerText == "2");
+                    cc.ModifyParameter(second.Elementkey, param("2", "OT"), "Double Indication", out changed, UpdateType.MODIFY);
+                    typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    string[] result = { param("2", "OT").XmlInnerText, param("1", "DESC").XmlInnerText };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
     }
 
     public class MainWindowFaultsTests : IClassFixture<MainWindowFixture>
@@ -284,6 +371,18 @@ namespace EasyConnect.Tests
             Assert.Matches("^CH1N1PR\\d+(:CH1N1PR\\d+){4}$", names[0]);
             Assert.All(names[1].Split('/'), n => Assert.Matches("^CH1N2PR\\d+(:CH1N2PR\\d+)*$", n));
             Assert.Equal("", names[2]);
+        }
+
+        [Fact]
+        public void RouteEditsAreDiscardedWhenThePopUpIsClosed()
+        {
+            Assert.Equal(new[] { "typed", "0", "" }, window.RouteModifiedAndClosed());
+        }
+
+        [Fact]
+        public void RtuPopUpDescriptionIsStoredBeforeADoubleIndication()
+        {
+            Assert.Equal(new[] { "Double Indication", "Breaker1", "" }, window.RtuPopUpDescriptionBeforeADoublePoint());
         }
 
         [Fact]
