@@ -750,9 +750,10 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     int pno = Convert.ToInt16(((Parameter)Parameters["PNO"]).XmlInnerText);
                     if (newXmlValue == "Double Command")
                     { //Double Command                        
-                        // A double command also uses channel pno+1. Channel 16 and above has no
-                        // partner on the card, so the change is refused.
-                        if (pno >= 16)
+                        // A double command also uses channel pno+1. Channel 16 and above, or a
+                        // channel whose next row is missing, has no partner on the card, so the
+                        // change is refused before anything is changed.
+                        if (pno >= 16 || getRowAt(pno + 1) == null)
                         {
                             MessageBox.Show(Resource.thispointcannotbesetasdoublecommandasthereisnonextpointinthemodule, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
@@ -964,8 +965,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             }
                         }
 
-                        // nextDoRow is read here without a null check, so a missing partner throws
-                        // at this point. checkpointAvail is not used.
+                        // nextDoRow is never null here, since a missing partner is refused at the
+                        // start. checkpointAvail is not used.
                         string checkpointAvail = cardNo.ToString() + "." + ((Parameter)nextDoRow.Parameters["PNO"]).XmlInnerText.ToString();
                         if (devctlr.addedDIPoints.Contains(((Parameter)nextDoRow.Parameters["FBADDR"]).XmlInnerText))
                         {
