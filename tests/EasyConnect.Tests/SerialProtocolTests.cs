@@ -366,6 +366,8 @@ namespace EasyConnect.Tests
             List<Parameter> changed;
             Exception e = Assert.Throws<Exception>(() => station.ModifyParameter(P(station, "SNDRID"), new string('x', 21), out changed, UpdateType.MODIFY));
             Assert.Contains("20", e.Message);
+            Assert.Equal("GATEWAY1", P(station, "SNDRID").XmlInnerText);
+            Assert.Equal("GATEWAY1", P(station, "SNDRID").CellValue);
         }
 
         [Fact]

@@ -206,14 +206,14 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         public override bool ModifyParameter(Parameter param, string newXmlValue, out List<Parameter> changedParamList, UpdateType mode)
         {
             changedParamList = new List<Parameter>();
-            // The value is stored before the SNDRID length check, so an over-long sender ID stays
-            // in the parameter even though the exception is thrown.
-            param.CellValue = param.GetDisplayValue(newXmlValue);
-            param.XmlInnerText = newXmlValue;
+            // The SNDRID length is checked before the value is stored, so an over-long sender ID
+            // leaves the parameter as it was.
             if (param.Key == "SNDRID")
             {
                 if (newXmlValue.Length > 20) throw new Exception(Resource.maximumnumberofcharacterspossiblefor + " " + param.HeaderText + " " + Resource.is1 + " 20");
             }
+            param.CellValue = param.GetDisplayValue(newXmlValue);
+            param.XmlInnerText = newXmlValue;
             return true;
         }
 
