@@ -654,6 +654,29 @@ namespace EasyConnect.Tests
             Assert.Equal("DIAGNOSTIC,DISTRBNCEPOINT 0", result[2]);
         }
 
+        [Fact]
+        public void Iec61850ClientLoopImpedancePointsOpenAsTheirOwnLoopType()
+        {
+            string result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC2000S6R1);
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(cc.GetAllDevices()[0].GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject station = Add(channel.Elementkey, ElementType.MasterStation, protocol);
+                cc.GetSelectedForm(ElementType.MasterStation, station.Elementkey).Dispose();
+                GenericObject zloop = station.GetChild(ElementType.ZLOOP);
+                List<Parameter> changed;
+                cc.ModifyParameter(zloop.Elementkey, P(zloop, "ZLOOP"), "1", out changed, UpdateType.MODIFY);
+                Add(station.Elementkey, ElementType.Profile, protocol);
+                GenericObject opened = SaveAndOpen(protocol).ChildList.OfType<Station>().Single();
+                return string.Join(",", opened.ChildList.OfType<Row>().Where(r => P(r, "DATA").XmlInnerText.StartsWith("ZLOOP"))
+                    .Select(r => P(r, "DATA").XmlInnerText + "=" + r.rowType));
+            });
+            Assert.Equal("ZLOOP R=ZLOOPR,ZLOOP X=ZLOOPX", result);
+        }
+
         [Theory]
         [InlineData("DNP_TCP_Master", "OT", "PNO")]
         [InlineData("IEC_104_Master", "ASDU", "ADDRESS")]

@@ -284,9 +284,9 @@ namespace EasyConnect.DBManagement.XMLManagement
                     rowtype = RowType.SENDREQSTCNTR;
                 else if (parameters.ContainsKey("DATA") && ((Parameter)parameters["DATA"]).XmlInnerText == "Failed Response Counter")
                     rowtype = RowType.FAILEDRESPONSECNTR;
-                else if (parameters.ContainsKey("DATA") && ((Parameter)parameters["DATA"]).XmlInnerText == "ZLOOPX")
+                else if (parameters.ContainsKey("DATA") && ((Parameter)parameters["DATA"]).XmlInnerText == "ZLOOP R")
                     rowtype = RowType.ZLOOPR;
-                else if (parameters.ContainsKey("DATA") && ((Parameter)parameters["DATA"]).XmlInnerText == "ZLOOPR")
+                else if (parameters.ContainsKey("DATA") && ((Parameter)parameters["DATA"]).XmlInnerText == "ZLOOP X")
                     rowtype = RowType.ZLOOPX;
 
             }
