@@ -677,6 +677,26 @@ namespace EasyConnect.Tests
             Assert.Equal("ZLOOP R=ZLOOPR,ZLOOP X=ZLOOPX", result);
         }
 
+        [Fact]
+        public void Iec104SlaveRedundantChannelKeepsItsLastSpareAddress()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string protocol = ProtocolList.getProtocol("IEC_104_Slave");
+                GenericObject channel = Add(NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol);
+                GenericObject redundant = Add(channel.Elementkey, ElementType.RChannel, protocol);
+                Edit(redundant, "RCHNLCOUNT", "10");
+                Edit(redundant, "REDIPADDR11", "10.0.0.11");
+                GenericObject opened = SaveAndOpen(protocol).ChildList.Single(c => c.ElementType == ElementType.RChannel);
+                System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+                xml.Load(DBManagement.ProjectFileController.Instance().WorkingFolder + @"\Devices\Device#1\ProtocolConfiguration\Device#1.xml");
+                return new[] { P(opened, "REDIPADDR11").XmlInnerText, P(opened, "PID").XmlInnerText,
+                    string.Join(",", xml.SelectNodes("//REDPRM/*[@Type='REDIPADDR11' or @Type='PID']").Cast<System.Xml.XmlNode>().Select(n => n.Name + "=" + n.InnerText)) };
+            });
+            Assert.Equal(new[] { "10.0.0.11", "2", "P24=10.0.0.11,P25=2" }, result);
+        }
+
         [Theory]
         [InlineData("DNP_TCP_Master", "OT", "PNO")]
         [InlineData("IEC_104_Master", "ASDU", "ADDRESS")]

@@ -538,8 +538,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP.IEC104Slave {
             param.XmlInnerText = "2";
             param.XmlAttributes.Add("Type", "PID");
             param.RowColIndex = rowColIndexTable["PID"];
-            param.XmlIndex = 23;
-            param.XmlNodeName = "P24";
+            param.XmlIndex = 24;
+            param.XmlNodeName = "P25";
             param.Key = "PID";
             Parameters.Add("PID", param);
 
@@ -554,8 +554,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP.IEC104Slave {
             param.XmlInnerText = RChannelNo.ToString();
             param.XmlAttributes.Add("Type", "RCHNO");
             param.RowColIndex = rowColIndexTable["RCHNO"];
-            param.XmlIndex = 24;
-            param.XmlNodeName = "P25";
+            param.XmlIndex = 25;
+            param.XmlNodeName = "P26";
             param.Key = "RCHNO";
             Parameters.Add("RCHNO", param);
         }
