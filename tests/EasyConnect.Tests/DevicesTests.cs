@@ -48,6 +48,21 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DeviceKeyAndNameNameTheModelItsCodeStandsFor()
+        {
+            GenericObject devices = NewDevicesNode();
+            foreach (Converter device in new Converter[] { new ConverterKSGLS16F2(devices, "Device#1"), new ConverterKSGLS4R1OEM(devices, "Device#2"),
+                new ConverterKSGLS4R2(devices, "Device#3"), new ConverterKSGLS6R1(devices, "Device#4"), new ConverterKSGLS8R2(devices, "Device#5"),
+                new ConverterKSGLP16R2(devices, "Device#6"), new ConverterKSGLP16R4(devices, "Device#7") })
+            {
+                ConverterList model = XmlConstants.GetConverterType(Xml(device, Converter.CONVERTER_MODEL));
+
+                Assert.Equal(model, KeyGenerator.GetConverter(device.Elementkey));
+                Assert.Equal(Xml(device, Converter.CONVERTER_NAME) + " : " + model, device.Name);
+            }
+        }
+
+        [Fact]
         public void PdcDiagnosticsDatabaseSwitchedOffPutsTheServerAddressBackToItsDefault()
         {
             GenericObject devices = NewDevicesNode();

@@ -15,7 +15,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
     {
         public ConverterKSGLP16R2(GenericObject parent, string deviceID)
         {
-            // The key depends on converterType as it stands at this point.
+            // Set before the key is built, since the key and the name read it; model code "7" is
+            // this type.
+            converterType = ConverterList.SYNC3000S16R2;
             Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
 
             this.Parent = parent;

@@ -15,7 +15,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
     {
         public ConverterKSGLP16R4(GenericObject parent, string deviceID)
         {
-            // The key uses converterType as it stands when the constructor runs.
+            // Set before the key is built, since the key and the name read it; model code "9" is
+            // this type.
+            converterType = ConverterList.SYNC3000S16R4;
             Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
 
             this.Parent = parent;

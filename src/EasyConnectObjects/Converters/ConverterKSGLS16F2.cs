@@ -26,8 +26,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
         /// <param name="deviceID">Device ID</param>
         public ConverterKSGLS16F2(GenericObject parent, string deviceID)
         {
-            // converterType is not assigned in this constructor, so the key uses whatever value
-            // the field already holds.
+            // converterType must be set before the key is created and the name is built, since
+            // both read it; model code "12" is this type.
+            this.converterType = ConverterList.SYNC3000S16F2;
             this.Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
             this.Parent = parent;
             this.Parent.ChildList.Add(this);

@@ -20,6 +20,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
         /// </summary>
         public ConverterKSGLS4R1OEM(GenericObject parent, string deviceID)
         {
+            // Set before the key is created, since the key and the name read it; model code "15"
+            // is this type.
+            converterType = ConverterList.SYNC241;
             Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
 
             this.Parent = parent;

@@ -16,7 +16,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
 
         public ConverterKSGLS4R2(GenericObject parent, string deviceID)
         {
-            // The key is built from converterType as it stands when the constructor runs.
+            // Set before the key is built, since the key and the name read it; model code "8" is
+            // this type.
+            converterType = ConverterList.SYNC2000S4R2;
             Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
 
             this.Parent = parent;

@@ -13,8 +13,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
     {
         public ConverterKSGLS6R1(GenericObject parent, string deviceID)
         {
-            // converterType is not assigned in this constructor, so the key is built from whatever
-            // value it already holds.
+            // Set before the key is built, since the key and the name read it; model code "10" is
+            // this type.
+            converterType = ConverterList.SYNC2000S6R1;
             Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
             Parent = parent;
             Parent.ChildList.Add(this);

@@ -12,8 +12,9 @@ namespace EasyConnect.EasyConnectObjects.Converters
     {
         public ConverterKSGLS8R2(GenericObject parent, string deviceID)
         {
-            // The key is built before InitializeParameters runs, from whatever converterType holds
-            // at this point, since this constructor never assigns it.
+            // Set before the key is built, since the key and the name read it; model code "2" is
+            // this type.
+            converterType = ConverterList.SYNC3000S8R2;
             Elementkey = KeyGenerator.CreateKey(ElementType, converterType, deviceID);
             Parent = parent;
             // The converter registers itself with its parent before its parameters exist, so the
