@@ -6,8 +6,15 @@ using Xunit;
 
 namespace EasyConnect.Tests
 {
-    public class CommunicationMeterApiTests
+    public class CommunicationMeterApiTests : IClassFixture<MainWindowFixture>
     {
+        private readonly MainWindowHost window;
+
+        public CommunicationMeterApiTests(MainWindowFixture fixture)
+        {
+            window = fixture.Host;
+        }
+
         [Fact]
         public void MeterCatalogLoadsObjectsFromCsvAndListsThemByMeterType()
         {
@@ -28,6 +35,12 @@ namespace EasyConnect.Tests
                 Assert.Contains(types.Rows.Cast<System.Data.DataRow>(), r => r["ID"].ToString() == MC_Constants.DTYPE_FLOAT.ToString() && r["ValSize"].ToString() == "4");
                 return true;
             });
+        }
+
+        [Fact]
+        public void OpeningASavedConfigurationRebuildsItsAssociations()
+        {
+            Assert.Equal(new[] { "True", "1=32: Clock", "2=48: Clock" }, window.RunJob(MeterCatalogueJobs.AssociationsOfAnOpenedConfiguration));
         }
     }
 }

@@ -1,15 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using EasyConnect.Communication.MeterAPI;
 using EasyConnect.Configuration;
 using EasyConnect.Configuration.DeviceMgmt;
 using EasyConnect.Configuration.DeviceMgmt.ConverterConfiguration;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.MeterAPIObjects;
 using EasyConnect.GlobalData;
+using EasyConnect.GlobalData.MeterAPI;
 using Xunit;
 
 namespace EasyConnect.Tests
@@ -150,6 +153,42 @@ namespace EasyConnect.Tests
                 string[] result = { asked, Shown(page), Delete(page, "Voltage"), Delete(page, "Voltage Limiter"), Delete(page, "Voltage"), Shown(page) };
                 ProtocolsRoundTripTests.NewConfiguration();
                 return result;
+            });
+        }
+
+        /// <summary>
+        /// Two associations of a DLMS API channel saved in a meter configuration that also holds
+        /// the Clock where opening reads the objects; the first association's client ID changed
+        /// after the save, then the configuration opened: each association's number and client
+        /// ID, and the objects each one holds.
+        /// </summary>
+        public static string[] AssociationsOfAnOpenedConfiguration()
+        {
+            return FromTheProgramStart(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC941));
+                GenericObject channel = cc.GetObject(cc.AddConverterChilds(device.GetChild(ElementType.APPSettings).Elementkey, ElementType.Channel, ProtocolList.getProtocol("DLMS_API")).key);
+                MC_UI_Controller ui = new MC_UI_Controller();
+                ui.updateAssociationList(new List<MC_Association>
+                {
+                    new MC_Association(channel, 1, new Dictionary<string, string> { { "CLIENTID", "32" } }, 2),
+                    new MC_Association(channel, 2, new Dictionary<string, string> { { "CLIENTID", "48" } }, 2),
+                });
+                string file = Path.Combine(Path.GetTempPath(), "meterconf-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".db");
+                ui.saveConfDB(file);
+                using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file + ";Version=3;"))
+                {
+                    connection.Open();
+                    new SQLiteCommand("INSERT INTO " + MC_Constants.baseTableName + " VALUES (0, 'Clock', 'CLOCK', 'Data', '0.0.1.0.0.255', '', '', '', '0', '0', '8', '0', '1', '0', '', 'Data')", connection).ExecuteNonQuery();
+                }
+                List<Parameter> changed;
+                ui.associationList[0].ModifyParameter((Parameter)ui.associationList[0].Parameters["CLIENTID"], "40", out changed, UpdateType.MODIFY);
+                List<string> result = new List<string> { ui.openConfDB(file).ToString() };
+                File.Delete(file);
+                result.AddRange(ui.associationList.Select(a => a.AssociatnNo + "=" + ((Parameter)a.Parameters["CLIENTID"]).XmlInnerText + ": " + string.Join(",", a.ChildList.Select(o => o.displayName))));
+                cc.DeleteElement(device.Elementkey);
+                return result.ToArray();
             });
         }
     }

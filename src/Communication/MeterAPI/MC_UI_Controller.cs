@@ -915,6 +915,12 @@ namespace EasyConnect.Communication.MeterAPI
 					foreach (Dictionary<string,string> obj in assocDetails)
 					{
 						int num  = Convert.ToInt32(obj["Number"]);
+						// Values are saved by their place in asscParamKeys, and each association is
+						// rebuilt under the parent of the associations it replaces.
+						Dictionary<string,string> assocDic = new Dictionary<string,string>();
+						foreach (KeyValuePair<string,string> kvp in obj)
+							assocDic[kvp.Key == "Number" ? kvp.Key : asscParamKeys[Convert.ToInt32(kvp.Key)]] = kvp.Value;
+						associationList.Add(new MC_Association(tempAssocList[0].Parent, num, assocDic, assocDetails.Count));
 					}
 				}
 
