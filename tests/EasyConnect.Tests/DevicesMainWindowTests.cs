@@ -85,6 +85,46 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Two one-point profile rows of a Modbus master station, numbered one after the other,
+        /// the first named with two names; the cloud points then built: gpID and tag of each from
+        /// the first of these rows on.
+        /// </summary>
+        public static string[] CloudPointsOfRowsInSequence()
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+            string protocol = ProtocolList.getProtocol("Modbus_RTU_Master");
+            string channelKey = cc.AddConverterChilds(device.GetChild(ElementType.ProtocolConfiguration).Elementkey, ElementType.Channel, protocol).key;
+            string stationKey = cc.AddConverterChilds(channelKey, ElementType.MasterStation, protocol).key;
+            cc.AddConverterChilds(stationKey, ElementType.Profile, protocol);
+            List<int> rowNumbers = new List<int>();
+            foreach (string name in new[] { "Breaker:Isolator", "Feeder" })
+            {
+                EasyConnect.EasyConnectObjects.Protocols.Row row = devCtrlr.CreateNewProfileRow(stationKey, false);
+                foreach (string[] kv in new[] { new[] { "OT", "Single Indications" }, new[] { "FT", "Read Coil Status" }, new[] { "Start", "10" }, new[] { "NPOINTS", "1" }, new[] { "NAME", name } })
+                    ((Parameter)row.Parameters[kv[0]]).XmlInnerText = ((Parameter)row.Parameters[kv[0]]).CellValue = kv[1];
+                devCtrlr.SaveProfileRow(stationKey, row, false);
+                rowNumbers.Add(row.RowNumber);
+            }
+            GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+            cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+            CloudConfigDBHandler handler = new CloudConfigDBHandler(devCtrlr, (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB));
+            List<string> result = new List<string> { string.Join(",", rowNumbers) };
+            try
+            {
+                handler.createCloudPointCollection();
+                result.AddRange(handler.loadAllPoints().Where(p => p.gpID >= rowNumbers[0]).Select(p => p.gpID + "=" + p.tagname));
+            }
+            catch (Exception ex)
+            {
+                result.Add(ex.GetType().Name);
+            }
+            cc.DeleteElement(device.Elementkey);
+            return result.ToArray();
+        }
+
+        /// <summary>
         /// Fills the certificate form with a three-letter country code and presses Generate; the
         /// form's check refuses it under the country label, and the form stays open.
         /// </summary>
@@ -245,6 +285,14 @@ namespace EasyConnect.Tests
         public void CloudSettingsOfAPointAreSavedAndReadBack()
         {
             Assert.Equal(new[] { "5", "Feeder 'B' current", "4", "0", "1" }, window.RunJob(DevicesJobs.CloudConfiguration));
+        }
+
+        [Fact]
+        public void CloudPointsOfRowsNumberedInSequenceKeepTheirOwnIds()
+        {
+            string[] shown = window.RunJob(DevicesJobs.CloudPointsOfRowsInSequence);
+            string[] rows = shown[0].Split(',');
+            Assert.Equal(new[] { shown[0], rows[0] + "=Breaker", rows[1] + "=Feeder" }, shown);
         }
 
         [Fact]

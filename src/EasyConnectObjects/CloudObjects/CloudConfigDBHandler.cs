@@ -194,12 +194,13 @@ namespace EasyConnect.EasyConnectObjects.CloudObjects
         }
 
         /// <summary>
-        /// Expands one row into one point per ':'-separated name in its NAME parameter. Grandparent
-        /// is the channel and parent is the node.
+        /// Expands one row into one point per ':'-separated name in its NAME parameter, up to the
+        /// row's NPOINTS (1 without it). Grandparent is the channel and parent is the node.
         /// </summary>
         private void mapDataRowtoStruct(GenericObject row, Dictionary<int, CloudConfigConstants.cloudPointStruct> storedCloudPointsDB)
         {
             Parameter nameParam = (Parameter)row.Parameters["NAME"];
+            Parameter nPointsParam = (Parameter)row.Parameters["NPOINTS"];
 
             //Get Channel Name From Hirarchy
             string channelName = row.Parent.Parent.displayName;
@@ -212,11 +213,12 @@ namespace EasyConnect.EasyConnectObjects.CloudObjects
 
             if (nameParam != null && channelName != null && nodeName != null)
             {
-                string[] activeChildren = nameParam.XmlInnerText.Split(':');
+                // A row holds the gateway point IDs from its row number for its NPOINTS points, so
+                // names beyond its points get no ID of their own.
+                string[] activeChildren = nameParam.XmlInnerText.Split(':').Take(nPointsParam == null ? 1 : Convert.ToInt32(nPointsParam.XmlInnerText)).ToArray();
 
-                // gpIDs run in sequence from the row number. For RowNumber 10 and NAME "a:b:c"
-                // they are 10, 11 and 12. These can clash with a later row's numbers, and Add
-                // would then throw.
+                // gpIDs run in sequence from the row number. For RowNumber 10, NPOINTS 3 and NAME
+                // "a:b:c" they are 10, 11 and 12, the numbers the row holds.
                 globalPrintCalcOffset = globalPrintCalcOffset + gpID;
 
                 foreach (string child in activeChildren)
