@@ -86,8 +86,8 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// Two one-point profile rows of a Modbus master station, numbered one after the other,
-        /// the first named with two names; the cloud points then built: gpID and tag of each from
-        /// the first of these rows on.
+        /// the first named with two names; the rows of the events page's data logging, and the
+        /// cloud points then built: gpID and tag of each from the first of these rows on.
         /// </summary>
         public static string[] CloudPointsOfRowsInSequence()
         {
@@ -108,9 +108,12 @@ namespace EasyConnect.Tests
                 rowNumbers.Add(row.RowNumber);
             }
             GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
-            cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+            Form page = cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+            ((EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration.fclsEventsAndAlarms)page).displayDataLogging();
+            DataGridView logging = (DataGridView)page.Controls.Find("dgvDataLogging", true)[0];
+            string shownTags = string.Join(",", logging.Rows.Cast<DataGridViewRow>().Select(r => ((DataLoggngRow)r.Tag).logData.gpID + "=" + ((DataLoggngRow)r.Tag).logData.tagname).Where(t => int.Parse(t.Split('=')[0]) >= rowNumbers[0]));
             CloudConfigDBHandler handler = new CloudConfigDBHandler(devCtrlr, (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB));
-            List<string> result = new List<string> { string.Join(",", rowNumbers) };
+            List<string> result = new List<string> { string.Join(",", rowNumbers), shownTags };
             try
             {
                 handler.createCloudPointCollection();
@@ -292,7 +295,7 @@ namespace EasyConnect.Tests
         {
             string[] shown = window.RunJob(DevicesJobs.CloudPointsOfRowsInSequence);
             string[] rows = shown[0].Split(',');
-            Assert.Equal(new[] { shown[0], rows[0] + "=Breaker", rows[1] + "=Feeder" }, shown);
+            Assert.Equal(new[] { shown[0], rows[0] + "=Breaker," + rows[1] + "=Feeder", rows[0] + "=Breaker", rows[1] + "=Feeder" }, shown);
         }
 
         [Fact]

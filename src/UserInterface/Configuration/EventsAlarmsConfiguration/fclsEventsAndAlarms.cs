@@ -218,8 +218,8 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
         }
 
         /// <summary>
-        /// One DataLoggngRow a tag of each input and output profile row of the master stations,
-        /// numbered on from the row number, made once with what the database holds for it.
+        /// One DataLoggngRow a tag of each input and output profile row of the master stations, up
+        /// to the row's points, numbered on from the row number, made once with what the database holds for it.
         /// </summary>
         private List<DataLoggngRow> getDataLoggingRows()
         {
@@ -238,7 +238,9 @@ namespace EasyConnect.UserInterface.Configuration.EventsAlarmsConfiguration
                         || row.BasicType == BasicTypes.DIGITAL_OUTPUT || row.BasicType == BasicTypes.ANALOG_OUTPUT))
                         continue;
                     Parameter nameParam = (Parameter)row.Parameters["NAME"];
-                    string[] tags = nameParam == null ? new string[0] : nameParam.XmlInnerText.Split(':');
+                    Parameter nPointsParam = (Parameter)row.Parameters["NPOINTS"];
+                    // A row holds the numbers from its row number for its NPOINTS points (1 without it).
+                    string[] tags = nameParam == null ? new string[0] : nameParam.XmlInnerText.Split(':').Take(nPointsParam == null ? 1 : Convert.ToInt32(nPointsParam.XmlInnerText)).ToArray();
                     for (int i = 0; i < tags.Length; i++)
                     {
                         int gpID = row.RowNumber + i;
