@@ -737,6 +737,9 @@ namespace EasyConnect.Tests
                 finally
                 {
                     cc.DeleteElement(conv.Elementkey);
+                    // The upload form's callbacks stay registered after it is gone.
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
                 }
             });
 
