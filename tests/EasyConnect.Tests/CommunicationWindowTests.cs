@@ -338,6 +338,45 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "True" }, shown);
         }
 
+        /// <summary>Update on a ticked device that does not answer: its row shows why, written on the form's thread.</summary>
+        [Fact]
+        public void FirmwareUpdateOfATickedDeviceShowsItsStatusFromTheFormsThread()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                string gpc = Path.Combine(Path.GetTempPath(), "CommunicationFirmware", "gpc");
+                Directory.CreateDirectory(Path.GetDirectoryName(gpc));
+                File.WriteAllText(gpc, "firmware image");
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                try
+                {
+                    using (var update = new EasyConnect.Communication.DCCP.Update.fclsUpdateFirmware(conv.Elementkey, ButtonID.VELDARIO_UPDATE))
+                    {
+                        update.Show();
+                        DataGridView grid = Field<DataGridView>(update, "dgvSettings");
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == ((Parameter)conv.Parameters["Name"]).CellValue);
+                        row.Cells[0].Value = true;
+                        // Nothing listens there: the connection is refused.
+                        row.Cells[2].Value = "127.0.0.3";
+                        Field<CheckBox>(update, "checkBoxGPC").Checked = true;
+                        Field<Control>(update, "textBoxGPC").Text = gpc;
+                        List<int> threads = new List<int>();
+                        grid.CellValueChanged += (s, e) => { if (e.ColumnIndex == 3) threads.Add(Thread.CurrentThread.ManagedThreadId); };
+                        Click(update, "btnUpdate_Click");
+                        PumpUntil(() => Convert.ToString(row.Cells[3].Value) != Resource.ready);
+                        return new[] { Convert.ToString(row.Cells[3].Value), string.Join(",", threads.Distinct().Where(t => t != Thread.CurrentThread.ManagedThreadId)) };
+                    }
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Equal(new[] { Resource.operationnotsupportedincipenableddeviceperformtheoperationindividually, "" }, shown);
+        }
+
         [Fact]
         public void DownloadOffersTheDccpUpgradeAndSendsTheShippedDccp()
         {
@@ -568,24 +607,42 @@ namespace EasyConnect.Tests
             Assert.StartsWith("08:45:00,", shown[4]);
         }
 
-        /// <summary>The time zone form's Time tab: a manual date and time set on the gateway stand-in.</summary>
+        /// <summary>
+        /// The time zone form's Time tab: a manual date and time set on the gateway stand-in. The
+        /// picker holds the PC's local time (here UTC+05:30); the device takes it in UTC, as the
+        /// system time is sent.
+        /// </summary>
         [Fact]
         public void ManualTimeOfThePickerIsSetOnTheDevice()
         {
-            string shown = window.RunJob(() => OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+            string shown = window.RunJob(() =>
             {
-                Field<Control>(form, "ipConnect").Text = "127.0.0.1";
-                Field<RadioButton>(form, "rdBtnManualSetings").Checked = true;
-                Field<DateTimePicker>(form, "dtPicker").Value = new DateTime(2023, 1, 14, 15, 9, 26);
-                string boxes = string.Join(" / ", Click(form, "btnSetSettings_Click"));
-                // A KSGL S shows the other picker.
-                Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("KSGL_S");
-                DateTimePicker ksgl = Field<DateTimePicker>(form, "dtPickerKSGLS");
-                ksgl.Value = new DateTime(2023, 1, 14, 15, 9, 26);
-                return ksgl.Text + " / " + boxes;
-            }));
+                string zone = Environment.GetEnvironmentVariable("TZ");
+                Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+                TimeZoneInfo.ClearCachedData();
+                try
+                {
+                    return OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
+                    {
+                        Field<Control>(form, "ipConnect").Text = "127.0.0.1";
+                        Field<RadioButton>(form, "rdBtnManualSetings").Checked = true;
+                        Field<DateTimePicker>(form, "dtPicker").Value = new DateTime(2023, 1, 14, 15, 9, 26);
+                        string boxes = string.Join(" / ", Click(form, "btnSetSettings_Click"));
+                        // A KSGL S shows the other picker.
+                        Field<ComboBox>(form, "cmbBxDevModels").SelectedItem = modelVariantMap.getLatestConvName("KSGL_S");
+                        DateTimePicker ksgl = Field<DateTimePicker>(form, "dtPickerKSGLS");
+                        ksgl.Value = new DateTime(2023, 1, 14, 15, 9, 26);
+                        return ksgl.Text + " / " + boxes;
+                    });
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("TZ", zone);
+                    TimeZoneInfo.ClearCachedData();
+                }
+            });
 
-            Assert.True(device.Clock == new DateTime(2023, 1, 14, 15, 9, 26), shown + " / " + device.Clock);
+            Assert.True(device.Clock == new DateTime(2023, 1, 14, 9, 39, 26), shown + " / " + device.Clock);
             Assert.StartsWith("2023-01-14 15:09:26 / ", shown);
         }
 
@@ -647,6 +704,46 @@ namespace EasyConnect.Tests
             });
 
             Assert.Equal("SYNC211 255.0.0.0", added);
+        }
+
+        /// <summary>Upload opened on the whole network, to update a device picked in the list: that device takes the upload.</summary>
+        [Fact]
+        public void UploadUpdatesTheDevicePickedInTheList()
+        {
+            device.Files[DCCPCommnWrapper.REMOTE_CONFIG_FILE] = System.Text.Encoding.UTF8.GetBytes(window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                string file = Path.GetTempFileName();
+                cc.ExportDeviceConfigFile(conv.Elementkey, file);
+                cc.DeleteElement(conv.Elementkey);
+                return File.ReadAllText(file);
+            }));
+            string subnet = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter conv = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC211));
+                try
+                {
+                    string shown = Opened<fclsUploadFiles>(() => cc.Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_UPLOAD), form =>
+                    {
+                        Field<RadioButton>(form, "rdBtnAppendToDev").Checked = true;
+                        Field<ComboBox>(form, "cmbDeviceName").SelectedItem = ((Parameter)conv.Parameters["Name"]).CellValue;
+                        Field<Control>(form, "ipAddrConnect").Text = "127.0.0.1";
+                        return string.Join(" / ", Click(form, "btnUpload_Click"));
+                    });
+                    return ((Parameter)conv.GetLanSettingsObj().ChildList[0].Parameters["Subnet"]).CellValue + " " + shown;
+                }
+                finally
+                {
+                    cc.DeleteElement(conv.Elementkey);
+                    // The upload form's callbacks stay registered after it is gone.
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                }
+            });
+
+            Assert.StartsWith("255.0.0.0 ", subnet);
         }
 
         [Fact]
