@@ -116,6 +116,17 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void ModbusTcpSlaveChannelWithoutStationsOpensNumberOfConnectionsForStaticType()
+        {
+            Channel channel = ProtocolController.Instance().CreateChannnel(Device(), "Modbus_TCP_Slave", 1);
+            List<Parameter> changed;
+            channel.ModifyParameter(P(channel, "ACCTMULCONNS"), "2", out changed, UpdateType.MODIFY);
+
+            Assert.True(P(channel, "NOOFCON").IsCellEnabled);
+            Assert.Equal(new[] { P(channel, "NOOFCON") }, changed);
+        }
+
+        [Fact]
         public void Iec104SlaveChannelValbezaOffRestoresOriginatorAddress()
         {
             Channel channel = ProtocolController.Instance().CreateChannnel(Device(), "IEC_104_Slave", 1);

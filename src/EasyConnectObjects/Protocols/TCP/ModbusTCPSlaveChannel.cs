@@ -433,21 +433,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                                 emba.IsCellEnabled = (event_param.XmlInnerText == "1") ? true : false;
                                 eba.IsCellEnabled = (event_param.XmlInnerText == "1") ? true : false;
                             }
-                            // This runs once per matching station. If there are no such stations,
-                            // NOOFCON keeps its current enabled state and is not reported. If
-                            // there are several, it is added to the list once for each station.
-                            if (newXmlValue == "2")
-                            {
-                                noOfCon.IsCellEnabled = true;
-                            }
-                            else
-                            {
-                                noOfCon.IsCellEnabled = false;
-                            }
-                            changedParamList.Add(noOfCon);
                         }
                     }
                 }
+                // NOOFCON is editable only for the Static type ("2"), whether or not the channel
+                // has stations yet.
+                if (newXmlValue == "2")
+                {
+                    noOfCon.IsCellEnabled = true;
+                }
+                else
+                {
+                    noOfCon.IsCellEnabled = false;
+                }
+                changedParamList.Add(noOfCon);
             }
             // Encryption changes report the cipher suite row so the caller redraws it alongside
             // ENENCPT.
