@@ -65,6 +65,37 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// The user form built while no roles exist, then a role there again and the form
+        /// refreshed as the user list's top node does. The result: the roles it lists, the
+        /// messages closed on the way.
+        /// </summary>
+        public string[] UserFormBuiltWithoutRoles()
+        {
+            return Run(() =>
+            {
+                RoleClass[] roles = UserManagementContoller.roleCollectionList.Values.ToArray();
+                return Answered(f => false, () =>
+                {
+                    UserManagementContoller.roleCollectionList.Clear();
+                    try
+                    {
+                        using (UserMgmtFrm form = new UserMgmtFrm(ApplicationData.usrMgmtController, null))
+                        {
+                            UserManagementContoller.roleCollectionList.Add(roles[0].RoleID, roles[0]);
+                            form.updateForm();
+                            return new[] { string.Join(",", ((ComboBox)form.Controls.Find("cmbBxRoles", true)[0]).Items.Cast<string>()) };
+                        }
+                    }
+                    finally
+                    {
+                        foreach (RoleClass role in roles)
+                            UserManagementContoller.roleCollectionList[role.RoleID] = role;
+                    }
+                });
+            });
+        }
+
+        /// <summary>
         /// Preferences/Cloud Settings with a SYNC2111-M2's events page built: address 127.0.0.9
         /// and port 4712 with OK. The result: the cloud address and port on the events page.
         /// </summary>
@@ -141,6 +172,13 @@ namespace EasyConnect.Tests
         public void UserAddedInManageUsersIsListedAndSignsIn()
         {
             Assert.Equal(new[] { "listed", "signs in", "Confirm password does not match the password." }, window.ManageUsers());
+        }
+
+        [Fact]
+        public void UserFormBuiltWithoutRolesListsARoleAddedLater()
+        {
+            string role = window.RunJob(() => UserManagementContoller.roleCollectionList.Values.First().RoleName);
+            Assert.Equal(new[] { role, "Please add a role before adding users." }, window.UserFormBuiltWithoutRoles());
         }
 
         [Fact]

@@ -34,27 +34,24 @@ namespace EasyConnect.UserManagement.View
 		/// <param name="userMgm"> The user management class object.</param>
 		public UserMgmtFrm(UserManagementContoller userMgm, fclsUserManagementForm fclsUsrMgmtFrm)
 		{
-            // The role check runs before InitializeComponent, so when no roles exist the form is
-            // built with no controls and every later call that touches a control will fail.
+            // With no roles the message is shown, and the form is still built in add mode with an
+            // empty role list; updateForm fills the list once a role has been added.
             resManager = new System.Resources.ResourceManager("EasyConnect.UserManagement.View.UserMgmtFrm", typeof(UserMgmtFrm).Assembly);
 			if(UserManagementContoller.roleCollectionList.Count == 0)
 				showMessage(resManager .GetString("addRole"));
-			else
-			{
-				InitializeComponent();
-				fclsUsrMgmtForm = fclsUsrMgmtFrm;
-				isModify = false;
-				userMgmCntrlr = userMgm;
+			InitializeComponent();
+			fclsUsrMgmtForm = fclsUsrMgmtFrm;
+			isModify = false;
+			userMgmCntrlr = userMgm;
 
-				// Add mode hides Edit and Delete; updateForm(UserClass) shows them again for an
-				// existing user.
-				btnEdit.Visible = false;
-				btnDelUser.Visible = false;
-				btnSave.Text = resManager .GetString("AddUser");
-				//Initializing role combobox with role names
-                foreach (KeyValuePair<int, RoleClass> kpRole in UserManagementContoller.roleCollectionList)
-                    cmbBxRoles.Items.Add(kpRole.Value.RoleName);
-			}
+			// Add mode hides Edit and Delete; updateForm(UserClass) shows them again for an
+			// existing user.
+			btnEdit.Visible = false;
+			btnDelUser.Visible = false;
+			btnSave.Text = resManager .GetString("AddUser");
+			//Initializing role combobox with role names
+            foreach (KeyValuePair<int, RoleClass> kpRole in UserManagementContoller.roleCollectionList)
+                cmbBxRoles.Items.Add(kpRole.Value.RoleName);
 		}
 
         #region Event Handler Region
