@@ -71,7 +71,15 @@ namespace EasyConnect.Configuration
                 MessageBox.Show("A revision with this tag name already exists.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            RevisionController.tagDevice(deviceID, tagName);
+            try
+            {
+                RevisionController.tagDevice(deviceID, tagName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             this.DialogResult = DialogResult.OK;
         }
     }

@@ -177,6 +177,7 @@ namespace EasyConnect.FileVersioning
             {
                 if (db_Connection != null)
                     db_Connection.Close();
+                throw;
             }
         }
         #endregion

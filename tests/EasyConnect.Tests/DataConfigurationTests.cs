@@ -428,6 +428,31 @@ namespace EasyConnect.Tests
             Assert.Equal(states[1], states[3]);
         }
 
+        /// <summary>
+        /// A saved SYNC941 keeps no protocol configuration folder, so its revision cannot be
+        /// zipped: the revision dialog's Save tells so and stays open, and no revision is listed.
+        /// </summary>
+        [Fact]
+        public void RevisionThatCannotBeStoredIsReportedAndNotTakenAsSaved()
+        {
+            string[] states = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                app.NewConfiguration();
+                cc.AddConverter(ConverterList.SYNC941);
+                string devID = KeyGenerator.GetDeviceID(cc.GetAllDevices()[0].Elementkey);
+                cc.SaveConfiguration(Path.Combine(dir, "Meter.ecc"));
+                using (fclsRevisionConfig form = new fclsRevisionConfig(devID))
+                {
+                    form.Controls.OfType<TextBox>().Single().Text = "first";
+                    List<string> shown = FormsJobTests.CloseMessageBoxes(() => typeof(fclsRevisionConfig).GetMethod("btnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty }));
+                    Revision revisions = RevisionController.listAllRevisons(devID);
+                    return new[] { string.Join(",", shown), form.DialogResult.ToString(), revisions == null ? "" : string.Join(",", revisions.RevisionsCollection.Keys) };
+                }
+            });
+            Assert.Equal(new[] { "Save Revision", "None", "" }, states);
+        }
+
         [Fact]
         public void ProjectSavedIntoTheMySqlDatabaseLoadsBackFromIt()
         {
