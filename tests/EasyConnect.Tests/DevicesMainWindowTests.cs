@@ -85,6 +85,39 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// The cloud configuration dialog with a point numbered 40000 in its grid: a click on the
+        /// point's ticked cloud box, as the grid raises it. The result: the point's stored flags.
+        /// </summary>
+        public static string[] CloudTickOfAPointNumberedPast32767()
+        {
+            ConfigurationController cc = ConfigurationController.Instance();
+            GenericObject device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2000S4R2));
+            DeviceController devCtrlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+            GenericObject events = device.GetChild(ElementType.EventsAndAlarms);
+            cc.GetSelectedForm(ElementType.EventsAndAlarms, events.Elementkey);
+            CloudConfigDBHandler handler = new CloudConfigDBHandler(devCtrlr, (EventAndAlarmDB)events.GetChild(ElementType.EventsAndAlarmDB));
+            try
+            {
+                using (EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfiguration.fclsCloudConfig form = new EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfiguration.fclsCloudConfig(handler))
+                {
+                    handler.storedCloudPointsConfig[40000] = new CloudConfigConstants.cloudPointStruct { gpID = 40000, tagname = "Feeder" };
+                    DataGridView grid = (DataGridView)form.Controls.Find("dgvPointList", true)[0];
+                    int row = grid.Rows.Add();
+                    grid.Rows[row].Cells["colGPId"].Value = 40000;
+                    grid.Rows[row].Cells["colEnableCloud"].Value = true;
+                    grid.Rows[row].Cells["colEnableEvent"].Value = false;
+                    typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["colEnableCloud"].Index, row) });
+                    return new[] { handler.storedCloudPointsConfig[40000].prepareForCloud.ToString(), handler.storedCloudPointsConfig[40000].enableEvent.ToString() };
+                }
+            }
+            finally
+            {
+                cc.DeleteElement(device.Elementkey);
+            }
+        }
+
+        /// <summary>
         /// Two one-point profile rows of a Modbus master station, numbered one after the other,
         /// the first named with two names; the rows of the events page's data logging, and the
         /// cloud points then built: gpID and tag of each from the first of these rows on.
@@ -288,6 +321,12 @@ namespace EasyConnect.Tests
         public void CloudSettingsOfAPointAreSavedAndReadBack()
         {
             Assert.Equal(new[] { "5", "Feeder 'B' current", "4", "0", "1" }, window.RunJob(DevicesJobs.CloudConfiguration));
+        }
+
+        [Fact]
+        public void CloudTickOfAPointNumberedPast32767IsStored()
+        {
+            Assert.Equal(new[] { "1", "0" }, window.RunJob(DevicesJobs.CloudTickOfAPointNumberedPast32767));
         }
 
         [Fact]

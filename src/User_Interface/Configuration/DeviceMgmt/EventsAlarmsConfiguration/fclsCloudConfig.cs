@@ -254,9 +254,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
 
                     if (cellDataObject != null)
                     {
-                        // Convert.ToInt16 throws OverflowException for ids above 32767, while the
-                        // header handlers read the same column with Convert.ToInt32.
-                        int gpId = Convert.ToInt16(dgvPointList.Rows[rowIndex].Cells[colGPId.Index].Value);                        
+                        int gpId = Convert.ToInt32(dgvPointList.Rows[rowIndex].Cells[colGPId.Index].Value);                        
                         string chkValue = cellDataObject.ToString();
                         switch (chkValue)
                         {
@@ -279,7 +277,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
 
                     if (cellDataObject != null)
                     {
-                        int gpId = Convert.ToInt16(dgvPointList.Rows[rowIndex].Cells[colGPId.Index].Value);                        
+                        int gpId = Convert.ToInt32(dgvPointList.Rows[rowIndex].Cells[colGPId.Index].Value);                        
                         string chkValue = cellDataObject.ToString();
                         switch (chkValue)
                         {
