@@ -159,8 +159,8 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
         }
 
         /// <summary>
-        /// The form is closed whether or not the save succeeds, and an exception from the save is
-        /// not reported. Under Mono a modal dialog disposed outright leaves the events page disabled.
+        /// The form is closed once the save succeeds; an exception from the save is shown and the
+        /// form stays open. Under Mono a modal dialog disposed outright leaves the events page disabled.
         /// </summary>
         private void buttonSave_Click(object sender, EventArgs e)
         {
@@ -168,9 +168,10 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.EventsAlarmsConfig
             {
                 cloudDBHandler.saveCloudPointsToDB();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message, Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
             Close();
         }
