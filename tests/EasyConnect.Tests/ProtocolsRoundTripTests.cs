@@ -977,6 +977,34 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void GoosePublisherDoubleBinaryRowOpensWithItsDataType()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                Row point = MasterPoint(dc, config);
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(config, ElementType.Channel, protocol);
+                Station publisher = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                // As the grid does: the data type and tag number make the tag "dbi3".
+                Row row = dc.CreateNewMappedRow(point.Elementkey, publisher.Elementkey);
+                List<Parameter> changed;
+                row.ModifyParameter(P(row, "DATATYPE"), "dbi", out changed, UpdateType.MODIFY);
+                row.ModifyParameter(P(row, "TAGNUM"), "3", out changed, UpdateType.MODIFY);
+                dc.SaveMappedRow(publisher.Elementkey, row, point.Elementkey, false);
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol);
+                // Each station with mapped rows has an empty Mapping node; it is left out of the comparison.
+                return new[] { point.BasicType + " " + P(row, "TAG1").XmlInnerText, saved, string.Join("\n", Describe(opened)) }
+                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
+            });
+            Assert.Equal("DIGITAL_INPUT dbi3", result[0]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        [Fact]
         public void ReplacingTheFileThatAChannelOrNodesChildrenCameFromAsksFirst()
         {
             string[] result = app.Run(() =>

@@ -452,12 +452,18 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 Parameter tagnum = (Parameter)Parameters["TAGNUM"];
 
                 // This is the reverse of the TAG1 build. A tag that matches no prefix still adds
-                // DATATYPE and TAGNUM to the changed list unchanged. "dbi" is not parsed here.
+                // DATATYPE and TAGNUM to the changed list unchanged.
                 if (param.XmlInnerText.StartsWith("bin"))
                 {
                     datat.CellValue = "Binary";
                     datat.XmlInnerText = "bin";
                     tagnum.XmlInnerText = tagnum.CellValue = param.XmlInnerText.Replace("bin", string.Empty);
+                }
+                if (param.XmlInnerText.StartsWith("dbi"))
+                {
+                    datat.CellValue = "Double Binary";
+                    datat.XmlInnerText = "dbi";
+                    tagnum.XmlInnerText = tagnum.CellValue = param.XmlInnerText.Replace("dbi", string.Empty);
                 }
                 if (param.XmlInnerText.StartsWith("int"))
                 {

@@ -22,8 +22,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         // Constants used in XML
         internal const string XmlTAGBinary = "bin";
         /// <summary>
-        /// The XML tag is the prefix of TAG1. ModifyParameter parses back only "bin", "int" and
-        /// "float".
+        /// The XML tag is the prefix of TAG1, which ModifyParameter parses back.
         /// </summary>
         internal const string XmlTAGDoubleBinary = "dbi";
         internal const string XmlTAGInteger = "int";
