@@ -794,11 +794,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         {
                             foreach (XmlNode valueNode in daiNode.ChildNodes)
                             {
-                                // A DAI is queued once for each empty Val child, so one DAI can
-                                // appear more than once in the list.
+                                // A DAI with several empty Val children is queued only once,
+                                // so it is removed only once.
                                 if (valueNode.Name.StartsWith(VALUE_NODENAME))
                                 {
-                                    if (string.IsNullOrEmpty(valueNode.InnerText))
+                                    if (string.IsNullOrEmpty(valueNode.InnerText) && !dataAttribute_Empty.Contains(daiNode))
                                         dataAttribute_Empty.Add(daiNode);
                                 }
                             }
