@@ -463,6 +463,40 @@ namespace EasyConnect.Tests
             Assert.Equal("Bay1", result[2]);
         }
 
+        [Fact]
+        public void Iec61850ServerSclImportRemovesANodeQueuedTwiceOnce()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                IEC61850ServerChannel channel = (IEC61850ServerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey,
+                    ElementType.Channel, ProtocolList.getProtocol("IEC61850_Server"));
+                // A DAI with two empty values, and an FCDA with fc GS that reads the private LN ZPRV.
+                Directory.CreateDirectory(channel.SCLFileDir);
+                File.WriteAllText(channel.SCLFileDir + "\\bay.icd", @"<SCL xmlns=""http://www.iec.ch/61850/2003/SCL"">
+  <IED name=""Bay1""><AccessPoint name=""AP1""><Server><LDevice inst=""CTRL"">
+    <LN0 lnClass=""LLN0"" inst="""" prefix="""" lnType=""LLN0_T"">
+      <DataSet name=""Own""><FCDA ldInst=""CTRL"" prefix="""" lnClass=""XCBR"" lnInst=""1"" doName=""Pos"" fc=""ST""/>
+        <FCDA ldInst=""CTRL"" prefix="""" lnClass=""ZPRV"" lnInst=""1"" doName=""Pos"" fc=""GS""/></DataSet>
+    </LN0>
+    <LN lnClass=""XCBR"" inst=""1"" prefix="""" lnType=""XCBR_T""><DOI name=""Pos""><DAI name=""ctlModel""><Val/><Val/></DAI><DAI name=""d""><Val>Breaker</Val></DAI></DOI></LN>
+    <LN lnClass=""ZPRV"" inst=""1"" prefix="""" lnType=""ZPRV_T""/>
+  </LDevice></Server></AccessPoint></IED>
+  <DataTypeTemplates><LNodeType id=""LLN0_T"" lnClass=""LLN0""/><LNodeType id=""XCBR_T"" lnClass=""XCBR""/><LNodeType id=""ZPRV_T"" lnClass=""ZPRV""/></DataTypeTemplates>
+</SCL>");
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => app.Controller.ModifyParameter(channel.Elementkey, P(channel, "SCLFILE"), "bay.icd", out changed, UpdateType.MODIFY), out shown, "OK");
+                System.Xml.XmlDocument scl = new System.Xml.XmlDocument();
+                scl.Load(channel.SclFile);
+                return new[] { string.Join(",", scl.SelectNodes("//*[@name]").Cast<System.Xml.XmlNode>().Select(n => n.Name + ":" + n.Attributes["name"].Value)),
+                    P(channel, "IEDNAME").DisplayList.Cast<ComboBoxRange>().Single().xmlText };
+            });
+            Assert.Equal("IED:Bay1,AccessPoint:AP1,DataSet:Own,DOI:Pos,DAI:d", result[0]);
+            Assert.Equal("Bay1", result[1]);
+        }
+
         [Theory]
         [InlineData("IEC_104_Slave", "NSPE")]
         [InlineData("DNP_TCP_Slave", "NBIE")]

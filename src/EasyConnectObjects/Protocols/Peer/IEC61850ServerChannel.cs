@@ -945,6 +945,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                                     }
                                     else
                                         tempNode.RemoveChild(dataSetNode);
+                                    // An FCDA removed here is not removed again as a GS FCDA.
+                                    validFCDAGsFC.Remove(dataSetNode);
                                 }
 
                                 if (lNode.Attributes["lnType"] != null && lNode.Attributes["lnType"].InnerText != String.Empty)
