@@ -308,6 +308,35 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void TeamingClosedWithoutOkBringsBackARemovedBondWhenTheSaveQuestionIsAnsweredNo()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                GenericObject lan = device.GetLanSettingsObj();
+                var devCtlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                GenericObject saved = devCtlr.CreatebondInterface(lan, "bond0");
+                List<Parameter> changed;
+                saved.ModifyParameter((Parameter)saved.Parameters["SlaveInterfaces"], "eth0,eth1", out changed, UpdateType.MODIFY);
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings.fclsTeaming(lan, devCtlr);
+                form.Show();
+                DataGridView bonds = (DataGridView)form.Controls.Find("dgvRedundantInterfaces", true)[0];
+                bonds.ClearSelection();
+                bonds.Rows[0].Selected = true;
+                ((ToolStripMenuItem)form.GetType().GetField("menuRemove", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                string question;
+                DevicesTests.AnswerMessageBox(() => { form.Close(); return true; }, out question, "No");
+                string[] result = { question == null ? "not asked" : "asked",
+                    string.Join(";", lan.ChildList.Where(c => c.ElementType == ElementType.Teaming).Select(c => c.Name + ":" + ((Parameter)c.Parameters["SlaveInterfaces"]).CellValue)) };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "asked", "bond0:eth0,eth1" }, shown);
+        }
+
+        [Fact]
         public void EditPageRenamesAMainPageInTheWebConfigurationAndItsFiles()
         {
             string[] shown = window.RunJob(() =>

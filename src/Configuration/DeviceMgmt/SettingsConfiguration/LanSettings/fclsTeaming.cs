@@ -685,9 +685,20 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings
 
                                 }
                             }
+                            // Groups in the snapshot that were removed in this session are
+                            // created again under their names.
+                            foreach (string name in bondingInformation.Keys)
+                                if (!lanSettObj.ChildList.Exists(c => c.ElementType == ElementType.Teaming && c.Name == name))
+                                    devCntrlr.CreatebondInterface(lanSettObj, name);
+                            foreach (string name in hsrInformation.Keys)
+                                if (!lanSettObj.ChildList.Exists(c => c.ElementType == ElementType.HSRInterface && c.Name == name))
+                                    devCntrlr.createHSRInterface(lanSettObj, name);
+                            foreach (string name in prpInformation.Keys)
+                                if (!lanSettObj.ChildList.Exists(c => c.ElementType == ElementType.PRPInterface && c.Name == name))
+                                    devCntrlr.createPRPInterface(lanSettObj, name);
                             List<Parameter> paramList = new List<Parameter>();
-                            // Every remaining group that existed at open gets each snapshot value
-                            // written back through ModifyParameter.
+                            // Every group that existed at open gets each snapshot value written
+                            // back through ModifyParameter.
                             for (int i = lanSettObj.ChildList.Count - 1; i >= 0; i--)
                             {
                                 GenericObject obj = lanSettObj.ChildList[i];
