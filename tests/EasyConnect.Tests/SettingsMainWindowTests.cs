@@ -167,6 +167,32 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void PortForwardingPageStaysTheDevicesOwnAfterARuleIsDeletedWhileAnotherDevicesPageIsOpen()
+        {
+            bool[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter first = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                Converter second = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                GenericObject table = Descendant(first, ElementType.PORTFORWARDTABLE);
+                cc.GetDeviceController(KeyGenerator.GetDeviceID(first.Elementkey)).AddElement(table.Elementkey, ElementType.PORTFORWARD);
+                Form page = cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, table.Elementkey);
+                Form other = cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, Descendant(second, ElementType.PORTFORWARDTABLE).Elementkey);
+                DataGridView grid = page.Controls.Find("dgvInterfaces", true).OfType<DataGridView>().Single();
+                page.Show();
+                grid.Rows[0].Selected = true;
+                ((Button)page.Controls.Find("btnDeleteRule", true)[0]).PerformClick();
+                page.Hide();
+                bool[] result = { grid.Rows.Count == 0 && page != other, cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, table.Elementkey) == page };
+                cc.DeleteElement(second.Elementkey);
+                cc.DeleteElement(first.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { true, true }, shown);
+        }
+
+        [Fact]
         public void PortForwardingRuleDialogKeepsTheTypedListenPortNormalisedOnOk()
         {
             string[] shown = window.RunJob(() =>

@@ -200,10 +200,9 @@ namespace EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.PortForward
                     devCtlr.DeleteElement(pfObj.Elementkey);
                     dgvInterfaces.Rows.Remove(dgvInterfaces.Rows[rowIndex]);
 
-                    // Resets the cache entry to whichever form Instance returned last, not
-                    // necessarily this one.
+                    // Resets the cache entry to this form.
                     if (listTabPFs.ContainsKey(devId))
-                        listTabPFs[devId] = instance;
+                        listTabPFs[devId] = this;
                 }
             }
         }
