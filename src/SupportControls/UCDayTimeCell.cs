@@ -39,7 +39,7 @@ namespace EasyConnect.SupportControls
             }
         }
         /// <summary>
-        /// Assigning a new list does not by itself refill the drop-downs; only FillCmbDay reads it.
+        /// Assigning a new list refills the drop-downs from it through FillCmbDay.
         /// </summary>
         public ArrayList SelectedValues
         {
@@ -50,6 +50,7 @@ namespace EasyConnect.SupportControls
             set
             {
                 values = value;
+                FillCmbDay();
             }
         }
         public UCDayTimeCell(string[] values)
@@ -71,6 +72,9 @@ namespace EasyConnect.SupportControls
         private void FillCmbDay()
         {
             this.cmbFirst.Items.Clear();
+            this.cmbSecond.Items.Clear();
+            this.cmbthird.Items.Clear();
+            this.cmbFourth.Items.Clear();
             for (int i=0;i<SelectedValues.Count;i++)
             {
                 if (i == 0)

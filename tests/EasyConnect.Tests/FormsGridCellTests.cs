@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using EasyConnect.SupportControls;
 using Xunit;
@@ -110,6 +111,20 @@ namespace EasyConnect.Tests
                 Assert.True(grid.EndEdit());
 
                 Assert.Equal("DI, AI, DO", grid.Rows[0].Cells[0].Value);
+            }
+        }
+
+        [Fact]
+        public void DayTimeEditorOffersTheDaysAndHoursOfTheRangesEachEditHandsIt()
+        {
+            using (DayTimeEditingControl editor = new DayTimeEditingControl())
+            {
+                // As DGVDayTimeCell hands the cell's ranges to the editor each time an edit starts.
+                foreach (int edit in new[] { 1, 2 })
+                {
+                    editor.SelectedValues = new System.Collections.ArrayList { new EasyConnect.GlobalData.TextBoxRange(1, 7), new EasyConnect.GlobalData.TextBoxRange(0, 23) };
+                    Assert.Equal(new[] { 7, 24, 0, 0 }, editor.Controls.OfType<ComboBox>().OrderBy(c => c.Left).Select(c => c.Items.Count));
+                }
             }
         }
     }
