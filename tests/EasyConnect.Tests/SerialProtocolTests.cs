@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using EasyConnect.EasyConnectObjects;
 using EasyConnect.EasyConnectObjects.Protocols;
 using EasyConnect.EasyConnectObjects.Protocols.Serial;
@@ -542,6 +543,38 @@ namespace EasyConnect.Tests
             Assert.Equal("2", P(second, "OFFSET").XmlInnerText);
             Set(second, "OFFSET", "1");
             Assert.Throws<Exception>(() => second.Save(slave, profile, second.RowNumber, true));
+        }
+
+        [Theory]
+        [InlineData("RALBETO_Slave", ElementType.SlaveStation)]
+        public void MappedRowMovedToAnotherOffsetFreesItsOldOneAndMayNotTakeAUsedOne(string protocol, ElementType stationType)
+        {
+            Station master = NewStation("DNP_Serial_Master");
+            Row profile = Ctl.GetNewProfileRow(master, false, RowType.NORMAL, false);
+            Set(profile, "OT", DNPSerialMasterRowDataType.BinaryInputs);
+            Set(profile, "NPOINTS", "4");
+            profile.Save(master, 1, false);
+            Station station = NewStation(protocol, stationType);
+            List<Row> rows = new List<Row>();
+            for (int i = 0; i < 2; i++)
+            {
+                Row row = Ctl.GetNewMappedRow(station, profile, 0);
+                List<Parameter> changed;
+                foreach (Parameter p in row.Parameters.Values.Cast<Parameter>().OrderBy(p => p.XmlIndex))
+                    if (string.IsNullOrEmpty(p.XmlInnerText) && p.DisplayList.Count > 0 && p.DisplayList[0] is ComboBoxRange)
+                        row.ModifyParameter(p, ((ComboBoxRange)p.DisplayList[0]).displayText, out changed, UpdateType.INSERT);
+                if (row.Parameters.Contains("NPOINTS"))
+                    P(row, "NPOINTS").XmlInnerText = P(row, "NPOINTS").CellValue = "1";
+                row.Save(station, profile, station.GetNextRowNo(false), false);
+                rows.Add(row);
+            }
+
+            P(rows[0], "OFFSET").XmlInnerText = P(rows[0], "OFFSET").CellValue = "1";
+            Assert.Throws<Exception>(() => rows[0].Save(station, profile, rows[0].RowNumber, true));
+            P(rows[0], "OFFSET").XmlInnerText = P(rows[0], "OFFSET").CellValue = "2";
+            rows[0].Save(station, profile, rows[0].RowNumber, true);
+
+            Assert.Equal(new[] { 1, 2 }, profile.offsetValTable.Values.Single().OrderBy(o => o));
         }
 
         [Fact]

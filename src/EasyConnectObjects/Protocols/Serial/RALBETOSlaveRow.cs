@@ -27,6 +27,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private int maxOffsetValue;
         private int stationNo;
         private Station parentStation;
+        private List<int> claimedOffsets;
         #endregion 
 
         #region Constructor
@@ -266,9 +267,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         #region Overridden Methods
          /// <summary>
-         /// Checks that offset plus point count stays inside the profile row, then, only when the
-         /// row is new, attaches it to its parent and claims its offsets in the profile row's
-         /// offsetValTable for this station.
+         /// Checks that offset plus point count stays inside the profile row, then, when the row
+         /// is new, attaches it to its parent and claims its offsets in the profile row's
+         /// offsetValTable for this station; a modify swaps its earlier offsets for the new range.
          /// </summary>
          public override void Save(GenericObject parent, Row row, int rowNo, bool isModify)
          {
@@ -289,8 +290,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
              // 5..7, which fits a profile of 8 points (max offset 7).
              if (((offSetParamValue + Convert.ToInt32(npointsParam.CellValue)) - 1) <= maxOffsetValue)
              {
-                 // When modifying, nothing is re-registered, so offsets claimed at the first save
-                 // stay in offsetValTable as they were.
+                 // Offsets are claimed on first save; a modify checks the new range and swaps this
+                 // row's earlier offsets for it in offsetValTable.
                  if (!isModify)
                  {
                      this.RowNumber = rowNo;
@@ -354,6 +355,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                          }
                          row.offsetValTable[stationNo].AddRange(list);
                      }
+                     claimedOffsets = Enumerable.Range(offSetParamValue, Convert.ToInt32(npointsParam.CellValue)).ToList();
+                 }
+                 else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+                 {
+                     List<int> list = new List<int>();
+                     for (int i = offSetParamValue; i < (Convert.ToInt32(npointsParam.CellValue) + offSetParamValue); i++)
+                     {
+                         if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                             throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                         list.Add(i);
+                     }
+                     row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                     row.offsetValTable[stationNo].AddRange(list);
+                     claimedOffsets = list;
                  }
              }
              else { throw new Exception(Resource.thenumberofpointsexceedsthelimit); }
