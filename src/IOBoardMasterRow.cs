@@ -39,6 +39,7 @@ namespace EasyConnect
                 /// </summary>
                 private int stationNo;
                 private Station parentStation;
+                private List<int> claimedOffsets;
 
                 /// <summary>
                 /// Absolute row number requested for a mapped row. Zero means none was given, and
@@ -619,8 +620,8 @@ namespace EasyConnect
                     // throws.
                     if (!(Convert.ToInt32(offset) + nofPoints - 1 > maxOffsetValue))
                     {
-                        // On a modify, only the bounds check applies. Offsets already recorded in
-                        // offsetValTable are left as they are.
+                        // Offsets are recorded on first save; a modify checks the new range and
+                        // swaps this row's earlier offsets for it in offsetValTable.
                         if (!isModify)
                         {
                             this.RowNumber = rowNo;
@@ -704,6 +705,20 @@ namespace EasyConnect
 
                                 mapFromRow.offsetValTable[stationNo].AddRange(offsetValList);
                             }
+                            claimedOffsets = new List<int>(offsetValList);
+                        }
+                        else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                        {
+                            List<int> offsetValList = new List<int>();
+                            for (int j = offset; j < nofPoints + offset; j++)
+                            {
+                                if (mapFromRow.offsetValTable[stationNo].Contains(j) && !claimedOffsets.Contains(j))
+                                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                                offsetValList.Add(j);
+                            }
+                            mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                            mapFromRow.offsetValTable[stationNo].AddRange(offsetValList);
+                            claimedOffsets = offsetValList;
                         }
                     }
                     else

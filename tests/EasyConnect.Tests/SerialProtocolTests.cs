@@ -547,6 +547,7 @@ namespace EasyConnect.Tests
 
         [Theory]
         [InlineData("RALBETO_Slave", ElementType.SlaveStation)]
+        [InlineData("IOBoard_Master", ElementType.MasterStation)]
         public void MappedRowMovedToAnotherOffsetFreesItsOldOneAndMayNotTakeAUsedOne(string protocol, ElementType stationType)
         {
             Station master = NewStation("DNP_Serial_Master");
