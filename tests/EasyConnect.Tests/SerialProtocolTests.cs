@@ -548,6 +548,18 @@ namespace EasyConnect.Tests
         [Theory]
         [InlineData("RALBETO_Slave", ElementType.SlaveStation)]
         [InlineData("IOBoard_Master", ElementType.MasterStation)]
+        [InlineData("Courier_Master", ElementType.MasterStation)]
+        [InlineData("DLMSSlave", ElementType.SlaveStation)]
+        [InlineData("DNP_Serial_Master", ElementType.MasterStation)]
+        [InlineData("IEC_101_Master", ElementType.MasterStation)]
+        [InlineData("IEC_101_Slave", ElementType.SlaveStation)]
+        [InlineData("IEC_103_Master", ElementType.MasterStation)]
+        [InlineData("IEC_103_Slave", ElementType.SlaveStation)]
+        [InlineData("Modbus_RTU_Master", ElementType.MasterStation)]
+        [InlineData("RTK_Master", ElementType.MasterStation)]
+        [InlineData("SEPAM_Modbus_Master", ElementType.MasterStation)]
+        [InlineData("SPA_Master", ElementType.MasterStation)]
+        [InlineData("SPORT_Master", ElementType.MasterStation)]
         public void MappedRowMovedToAnotherOffsetFreesItsOldOneAndMayNotTakeAUsedOne(string protocol, ElementType stationType)
         {
             Station master = NewStation("DNP_Serial_Master");

@@ -18,6 +18,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// </summary>
         Dictionary<string, int> rowColIndexTable; 
         private int mRowNum = 0, stationNo;
+        private List<int> claimedOffsets;
         Row mapFromRow;
         int  maxOffsetValue;
         Station parentStation;
@@ -726,8 +727,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
              if (!((mapFromOffsetValue + npoints - 1) > maxOffsetValue))
              {
                                    
-                    // When modifying, nothing is registered, and the offsets are not checked
-                    // against the table again.
+                    // When modifying, nothing is registered; the new offsets are checked against
+                    // the table and swapped for this row's earlier ones.
                     if (!isModify)
                     {
                         //Update the row number
@@ -799,6 +800,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                             }
                             mapFromRow.offsetValTable[stationNo].AddRange(offsetTable);
                         }
+                        claimedOffsets = new List<int>();
+                        for (int i = mapFromOffsetValue; i < (npoints + mapFromOffsetValue); i++)
+                            claimedOffsets.Add(i);
+                    }
+                    else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                    {
+                        List<int> newOffsets = new List<int>();
+                        for (int i = mapFromOffsetValue; i < (npoints + mapFromOffsetValue); i++)
+                        {
+                            if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                                throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                            newOffsets.Add(i);
+                        }
+                        mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                        mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                        claimedOffsets = newOffsets;
                     }
                    
                 }

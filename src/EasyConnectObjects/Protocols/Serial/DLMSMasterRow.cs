@@ -24,6 +24,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         Row mapFromRow;
         int maxOffsetValue;
         int stationNo;
+        List<int> claimedOffsets;
         Station parentStation;
         int mRowNum = 0;
         int diagNo = 0;
@@ -862,6 +863,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     offsetval.Add(offsetVal);
                     mapFromRow.offsetValTable[stationNo].AddRange(offsetval);
                 }
+                claimedOffsets = new List<int> { offsetVal };
+            }
+            else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+            {
+                List<int> newOffsets = new List<int>();
+                if (mapFromRow.offsetValTable[stationNo].Contains(offsetVal) && !claimedOffsets.Contains(offsetVal))
+                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                newOffsets.Add(offsetVal);
+                mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                claimedOffsets = newOffsets;
             }
         }
 

@@ -14,6 +14,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         Row mapFromRow;
         int maxOffsetValue;
         int stationNo;
+        List<int> claimedOffsets;
         Station parentStation;
         int mRowNum = 0;
         #region construtor
@@ -370,7 +371,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // touched.
             int v = Convert.ToInt32(p1.CellValue);
 
-            // On modify the offset is neither rechecked nor re-registered.
+            // On modify the offset is rechecked and swapped for this row's earlier one.
             if (!isModify)
             {
                 RowNumber = rowNo;
@@ -422,6 +423,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     li.Add(v);
                     mapFromRow.offsetValTable[stationNo].AddRange(li.ToArray());
                 }
+                claimedOffsets = new List<int> { v };
+            }
+            else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+            {
+                List<int> newOffsets = new List<int>();
+                if (mapFromRow.offsetValTable[stationNo].Contains(v) && !claimedOffsets.Contains(v))
+                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                newOffsets.Add(v);
+                mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                claimedOffsets = newOffsets;
             }
         }
 

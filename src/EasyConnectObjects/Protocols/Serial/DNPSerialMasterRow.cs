@@ -17,6 +17,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         int maxOffsetValue;
         int mRowNum = 0;
         int stationNo;
+        List<int> claimedOffsets;
         Station parentStation;
         private bool isDcmEnabled;
 
@@ -476,8 +477,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // 3 points reaches offset 4, which is accepted when the limit is 7 (NPOINTS 8).
             if ((offsetVal + Convert.ToInt32(npoints.CellValue) - 1) <= maxOffsetValue)
             {
-                // Offset bookkeeping happens only when the row is inserted. A modify save passes
-                // the range check and changes nothing else.
+                // The row is attached when inserted. A modify save checks the new offsets and
+                // swaps this row's earlier ones for them.
                 if (!isModify)
                 {
                     RowNumber = rowNo;
@@ -545,6 +546,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetVals);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offsetVal; i < Convert.ToInt32(npoints.CellValue) + offsetVal; i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offsetVal; i < Convert.ToInt32(npoints.CellValue) + offsetVal; i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

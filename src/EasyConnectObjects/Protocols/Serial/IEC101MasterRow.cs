@@ -16,6 +16,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// Number of the Station
         /// </summary>
         private int stationNo;
+        private List<int> claimedOffsets;
         /// <summary>
         /// Reference of the parent station
         /// </summary>
@@ -412,8 +413,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // ends at 7 and passes, but offset 4 ends at 8 and is rejected.
             if ((offsetValue + Convert.ToInt32(npointsParam.CellValue) - 1) <= this.maxOffsetValue)
             {
-                // In modify mode, only the range limit is checked. The row is not registered again
-                // and its offsets are not recorded a second time.
+                // In modify mode the row is not registered again; its new offsets are checked and
+                // replace the ones it recorded before.
                 if (!isModify)
                 {
                     RowNumber = rowNo;
@@ -485,6 +486,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[this.stationNo].AddRange(offsetTableList);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offsetValue; i < (Convert.ToInt32(npointsParam.CellValue) + offsetValue); i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(this.stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offsetValue; i < (Convert.ToInt32(npointsParam.CellValue) + offsetValue); i++)
+                    {
+                        if (mapFromRow.offsetValTable[this.stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[this.stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[this.stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

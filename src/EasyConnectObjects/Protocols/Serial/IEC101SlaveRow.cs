@@ -12,6 +12,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         Station parentStation;
         Row mapFromRow;
         int stationNo;
+        List<int> claimedOffsets;
         int maxOffsetValue;
         int mRowNum = 0;
 
@@ -427,6 +428,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         row.offsetValTable[this.stationNo].AddRange(offset);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = mappingOffsetValue; i < Convert.ToInt32(paramNPoints.CellValue) + mappingOffsetValue; i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && row.offsetValTable.ContainsKey(this.stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = mappingOffsetValue; i < Convert.ToInt32(paramNPoints.CellValue) + mappingOffsetValue; i++)
+                    {
+                        if (row.offsetValTable[this.stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    row.offsetValTable[this.stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    row.offsetValTable[this.stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
         }

@@ -17,6 +17,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private Row mapFromRow;
         private int maxOffsetValue;
         private int stationNo;
+        private List<int> claimedOffsets;
         private Station parentStation;
         private int mRowNum = 0;
 
@@ -520,8 +521,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
         /// <summary>
         /// Saves a mapped row. It does the same derivations, then checks that the offset range fits
-        /// inside the profile row and claims those offsets for this station. Nothing is registered
-        /// on modify.
+        /// inside the profile row and claims those offsets for this station. On modify the row's
+        /// earlier offsets are swapped for the new ones.
         /// </summary>
         public override void Save(GenericObject parent,Row mapFromRow, int rowNo, bool isModify)
         {
@@ -630,6 +631,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetVal);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = OffSetVal; i < (Convert.ToInt32(NPOINT.CellValue) + OffSetVal); i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = OffSetVal; i < (Convert.ToInt32(NPOINT.CellValue) + OffSetVal); i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

@@ -16,6 +16,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         Row mapFromRow;
         int mRowNum = 0,maxOffsetValue;
         int stationNo;
+        List<int> claimedOffsets;
         Station parentStation;
 
         /// <summary>
@@ -419,6 +420,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     }
                     row.offsetValTable[ stationNo ].AddRange( tempList );
                 }
+                claimedOffsets = new List<int>();
+                for ( int i = offset; i < Convert.ToInt32( npointParam.CellValue ) + offset; i++ )
+                    claimedOffsets.Add(i);
+            }
+            else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+            {
+                List<int> newOffsets = new List<int>();
+                for ( int i = offset; i < Convert.ToInt32( npointParam.CellValue ) + offset; i++ )
+                {
+                    if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    newOffsets.Add(i);
+                }
+                row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                row.offsetValTable[stationNo].AddRange(newOffsets);
+                claimedOffsets = newOffsets;
             }
 
         }

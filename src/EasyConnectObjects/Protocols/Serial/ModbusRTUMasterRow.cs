@@ -30,6 +30,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// Used as the key into mapFromRow.offsetValTable, so offsets are tracked per station.
         /// </summary>
         int stationNo;              //Station number
+        List<int> claimedOffsets;
         Station parentStation;      //Station which holds this Row
 
         #endregion Class Fields
@@ -879,6 +880,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetValues);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offsetValue; i < (Convert.ToInt32(npointsParam.CellValue) + offsetValue); i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offsetValue; i < (Convert.ToInt32(npointsParam.CellValue) + offsetValue); i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

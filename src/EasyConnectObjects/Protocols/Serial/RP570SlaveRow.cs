@@ -27,6 +27,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// </summary>
         private int maxOffsetValue = 0;
         private int stationNo;
+        private List<int> claimedOffsets;
         private Station parentStation = null;
         /// <summary>
         /// Absolute row number of the profile signal being mapped. A value of 0 means no signal was
@@ -377,8 +378,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // accepted. NPOINTS 4 gives 8, which is rejected.
             if ((offsetVal + Convert.ToInt32(nptsParam.CellValue) - 1) <= maxOffsetValue)
             {
-                // Attaching and claiming offsets only happen for new rows. A modified row does not
-                // re-check overlap here.
+                // Attaching happens only for new rows. A modified row re-checks overlap and swaps
+                // its earlier offsets for the new ones.
                 if (!isModify)
                 {
                     RowNumber = rowNo;
@@ -449,6 +450,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
 
                         row.offsetValTable[stationNo].AddRange(offsetList);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offsetVal; i < Convert.ToInt32(nptsParam.CellValue) + offsetVal; i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offsetVal; i < Convert.ToInt32(nptsParam.CellValue) + offsetVal; i++)
+                    {
+                        if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    row.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

@@ -27,6 +27,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// </summary>
         private int maxOffsetValue;
         private int stationNo;
+        private List<int> claimedOffsets;
         /// <summary>
         /// mRowNum is zero unless a mapped row was created with an explicit row number.
         /// </summary>
@@ -418,8 +419,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // and is accepted, while offset 6 with NPOINTS 3 ends at 8 and throws.
             if ((offsetVal + Convert.ToInt32(param4.CellValue) - 1) <= maxOffsetValue)
             {
-                // A modify passes the range check above but skips the attachment and the offset
-                // bookkeeping below.
+                // A modify passes the range check above but skips the attachment below; its
+                // offsets are checked and swapped after it.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -430,8 +431,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     parent.ChildList.Add(this);
                     MapFrom = mapFromRow;
                     // offsetValTable holds, for each station number, every source-row offset
-                    // already taken by a mapped row. Only new rows register their offsets here, so
-                    // a modify never adds to or checks this table.
+                    // already taken by a mapped row. New rows register their offsets here; a
+                    // modify swaps its own after this block.
                     if (!mapFromRow.MappedRows.Contains(this))
                     {
                         mapFromRow.MappedRows.Add(this);
@@ -488,6 +489,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetVals);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offsetVal; i < (Convert.ToInt32(param4.CellValue) + offsetVal); i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offsetVal; i < (Convert.ToInt32(param4.CellValue) + offsetVal); i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

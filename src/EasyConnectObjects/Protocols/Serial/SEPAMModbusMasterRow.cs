@@ -31,6 +31,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// the OFFSET parameter is built.
         /// </summary>
         int stationNo;
+        List<int> claimedOffsets;
 
         Station parentStation;
         /// <summary>
@@ -505,8 +506,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // 4 points ends at 8 and is rejected.
             if ((offset + Convert.ToInt32(paramNoPoints.CellValue) - 1) <= maxOffsetValue)
             {
-                // Offsets are reserved only when the row is first saved. A modify does not
-                // re-check or re-reserve them.
+                // Offsets are reserved when the row is first saved. A modify re-checks them and
+                // swaps its earlier ones for the new range.
                 if (!isModify)
                 {
                     this.RowNumber = rowNo;
@@ -578,6 +579,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(mOffList);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offset; i < Convert.ToInt32(paramNoPoints.CellValue) + offset; i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offset; i < Convert.ToInt32(paramNoPoints.CellValue) + offset; i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

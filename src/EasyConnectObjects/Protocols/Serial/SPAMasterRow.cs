@@ -17,6 +17,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private Row mapFromRow;
         private int maxOffsetValue;
         private int stationNo;
+        private List<int> claimedOffsets;
         private Station parentStation;
         private int mRowNum = 0;
 
@@ -841,8 +842,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // was set together with the XmlInnerText above.
             if (offSetVal + System.Convert.ToInt32(numOfPointsParam.CellValue) - 1 <= maxOffsetValue)
             {
-                // On modify none of the key, parent, MapFrom or offset bookkeeping is touched.
-                // Only GPC, NPOINTS and BasicType are refreshed.
+                // On modify none of the key, parent or MapFrom is touched; GPC, NPOINTS and
+                // BasicType are refreshed and the row's offsets are swapped for the new range.
                 if (!isModify)
                 {   // This condition is not executed if row is being modified, only executed for new map
                     RowNumber = rowNo;
@@ -933,6 +934,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         // collision check reads, so any later mapping will see them.
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetValues);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offSetVal; i < System.Convert.ToInt32(numOfPointsParam.CellValue) + offSetVal; ++i)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offSetVal; i < System.Convert.ToInt32(numOfPointsParam.CellValue) + offSetVal; ++i)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else

@@ -457,8 +457,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 List<int> offsetValueList;
 
 
-                // Offsets are recorded only on a first save. A modify leaves the offset table as
-                // it stands.
+                // Offsets are recorded on a first save. A modify checks the new range and swaps
+                // this row's earlier offsets for it.
                 if (!isModify)
                 {
 
@@ -518,6 +518,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(offsetValueList);
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = offset; i < (Convert.ToInt32(npointsParam.CellValue) + offset); i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newOffsets = new List<int>();
+                    for (int i = offset; i < (Convert.ToInt32(npointsParam.CellValue) + offset); i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newOffsets.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
+                    claimedOffsets = newOffsets;
                 }
             }
             else
@@ -748,6 +764,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         private int maxOffsetValue;
 
         private int stationNo;
+        private List<int> claimedOffsets;
         #endregion
 
         private int mRowNum = 0;
