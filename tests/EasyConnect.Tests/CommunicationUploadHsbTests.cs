@@ -127,6 +127,40 @@ namespace EasyConnect.Tests
             Assert.Equal(new[] { "Use WAN IP True", "fits True" }, shown);
         }
 
+        /// <summary>Upload over WAN to an address no device answers, the form closed while it waits.</summary>
+        [Fact]
+        public void ClosingTheUploadFormStopsItsRunningSync1811Transfer()
+        {
+            string shown = window.RunJob(() =>
+            {
+                try
+                {
+                    return Opened<fclsUploadFiles>(() => ConfigurationController.Instance().Communicate(ElementType.Devices.ToString(), ButtonID.VELDARIO_UPLOAD), form =>
+                    {
+                        form.cmbUploadType.SelectedIndex = 1;
+                        fclsSYNC1800Upload coap = Field<fclsSYNC1800Upload>(form, "sync1811UploadForm");
+                        Field<Control>(coap, "ipAddrConnect").Text = "127.0.0.3";
+                        DateTime closed = DateTime.MaxValue;
+                        using (Timer close = new Timer { Interval = 1500 })
+                        {
+                            close.Tick += delegate { close.Stop(); closed = DateTime.Now; form.Close(); };
+                            close.Start();
+                            clickOn(form, coap, "btnUpload_Click");
+                        }
+                        // The request is otherwise sent again for some 20 s.
+                        return (DateTime.Now - closed).TotalSeconds < 5 ? "stopped" : "still running";
+                    });
+                }
+                finally
+                {
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                }
+            });
+
+            Assert.Equal("stopped", shown);
+        }
+
         [Fact]
         public void HotStandbyPairIsSignedInTogetherAndRefusesAWrongUser()
         {

@@ -1353,6 +1353,7 @@ namespace EasyConnect.Communication.DCCP
             this.MinimizeBox = false;
             this.Name = "fclsUploadFiles";
             this.Load += new System.EventHandler(this.fclsUploadFiles_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.fclsUploadFiles_FormClosing);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.topPanel.ResumeLayout(false);
