@@ -576,14 +576,18 @@ namespace EasyConnect.Tests
 
         /// <summary>
         /// The time zone form's Get Settings: the device's time, date and zone (a Windows zone id, found in
-        /// the TZDIR stand-in), and its time in the local zone picked in the grid.
+        /// the TZDIR stand-in), and its time in the local zone picked in the grid. Sydney's zone is
+        /// its own (UTC+11 in January), and Chihuahua's index has a zone too.
         /// </summary>
-        [Fact]
-        public void GetSettingsShowsTheDevicesTimeAndZoneInThePickedLocalZone()
+        [Theory]
+        [InlineData(60, "(GMT+09:00)Osaka, Sapporo, Tokyo", "08:45:00,")]
+        [InlineData(66, "(GMT+10:00)Canberra, Melbourne, Sydney", "06:45:00,")]
+        [InlineData(6, "(GMT-07:00)Chihuahua, La Paz, Mazatlan", "00:45:00,")]
+        public void GetSettingsShowsTheDevicesTimeAndZoneInThePickedLocalZone(int zoneIndex, string zone, string localTime)
         {
             device.Model = "SYNC221";
             device.Clock = new DateTime(2023, 1, 14, 12, 0, 0);
-            device.TimeZone[16] = 60;
+            device.TimeZone[16] = (byte)zoneIndex;
             string[] shown = (window.RunJob(() => OpenedOnNewDevice<fclsTimezoneConfigurator>(ButtonID.VELDARIO_TIMEZONE_GET, false, null, (form, conv) =>
             {
                 Field<Control>(form, "ipConnect").Text = "127.0.0.1";
@@ -603,8 +607,8 @@ namespace EasyConnect.Tests
             }))).Split('\n');
 
             Assert.True(shown.Length == 6, string.Join(" | ", shown));
-            Assert.Equal(new[] { "12:00 :00 : 000", "14 / 01 / 2023", "(GMT+09:00)Osaka, Sapporo, Tokyo" }, shown.Take(3));
-            Assert.StartsWith("08:45:00,", shown[4]);
+            Assert.Equal(new[] { "12:00 :00 : 000", "14 / 01 / 2023", zone }, shown.Take(3));
+            Assert.StartsWith(localTime, shown[4]);
         }
 
         /// <summary>

@@ -1466,9 +1466,8 @@ namespace EasyConnect.Communication.DCCP
                     // month 13, throws and is reported by the catch.
                     DateTimeOffset parsedTime = DateTimeOffset.ParseExact(datetime, "dd/MM/yyyy HH:mm:ss.fff", CultureInfo.InvariantCulture);
 
-                    // Maps the device zone index to a Windows zone Id. Indexes with no case (6,
-                    // 21, 30, 73) leave the string empty, and FindSystemTimeZoneById then throws.
-                    // Indexes 16 and 20 share an Id, as do 5 and 7, and 24 and 25.
+                    // Maps the device zone index to the Windows zone Id of the places that
+                    // getTimeZoneName names for it. Indexes 27 and 29 share an Id.
                     string timeZone_index = string.Empty;
                     switch (timeZone.timezone_index)
                     {
@@ -1496,8 +1495,12 @@ namespace EasyConnect.Communication.DCCP
                             timeZone_index = "US Mountain Standard Time";
                             break;
 
+                        case 6:
+                            timeZone_index = "Mountain Standard Time (Mexico)";
+                            break;
+
                         case 7:
-                            timeZone_index = "US Mountain Standard Time";
+                            timeZone_index = "Mountain Standard Time";
                             break;
 
                         case 8:
@@ -1549,7 +1552,11 @@ namespace EasyConnect.Communication.DCCP
                             break;
 
                         case 20:
-                            timeZone_index = "SA Western Standard Time";
+                            timeZone_index = "SA Eastern Standard Time";
+                            break;
+
+                        case 21:
+                            timeZone_index = "UTC-02";
                             break;
 
                         case 22:
@@ -1561,7 +1568,7 @@ namespace EasyConnect.Communication.DCCP
                             break;
 
                         case 24:
-                            timeZone_index = "GMT Standard Time";
+                            timeZone_index = "Greenwich Standard Time";
                             break;
 
                         case 25:
@@ -1582,6 +1589,10 @@ namespace EasyConnect.Communication.DCCP
 
                         case 29:
                             timeZone_index = "Central European Standard Time";
+                            break;
+
+                        case 30:
+                            timeZone_index = "W. Central Africa Standard Time";
                             break;
 
                         case 31:
@@ -1725,7 +1736,7 @@ namespace EasyConnect.Communication.DCCP
                             break;
 
                         case 66:
-                            timeZone_index = "Cen. Australia Standard Time";
+                            timeZone_index = "AUS Eastern Standard Time";
                             break;
 
                         case 67:
@@ -1750,6 +1761,10 @@ namespace EasyConnect.Communication.DCCP
 
                         case 72:
                             timeZone_index = "Fiji Standard Time";
+                            break;
+
+                        case 73:
+                            timeZone_index = "Tonga Standard Time";
                             break;
 
                         case 74:
@@ -2679,7 +2694,7 @@ namespace EasyConnect.Communication.DCCP
                     break;
 
                 case 7:
-                    tz_index = "US Mountain Standard Time";
+                    tz_index = "Mountain Standard Time";
                     break;
 
                 case 8:
@@ -2711,7 +2726,7 @@ namespace EasyConnect.Communication.DCCP
                     break;
 
                 case 24:
-                    tz_index = "GMT Standard Time";
+                    tz_index = "Greenwich Standard Time";
                     break;
 
                 case 25:
