@@ -971,6 +971,43 @@ namespace EasyConnect.Tests
             Assert.Matches("^free \\| refused: .+ \\| free$", result);
         }
 
+        [Theory]
+        [InlineData("DNP_TCP_Slave", "SlaveStation")]
+        public void MappedRowMovedOntoAnotherIsRefusedAndMovedToAFreeOffsetFreesItsOldOne(string protocolType, string stationType)
+        {
+            string result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                Row point = MasterPoint(dc, config, "Analog Inputs");
+                string protocol = ProtocolList.getProtocol(protocolType);
+                Station station = (Station)Add(Add(config, ElementType.Channel, protocol).Elementkey, (ElementType)Enum.Parse(typeof(ElementType), stationType), protocol);
+                // As the map dialog does: offsets 0 and 1 mapped, then the first row moved to 1, then to 2.
+                List<Row> rows = new List<Row>();
+                List<Parameter> changed;
+                foreach (string offset in new[] { "0", "1" })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, station.Elementkey);
+                    PickFirst(row, new[] { "ASDU", "OT", "FT", "Format", "FORMAT", "OBJTYPE" }.Where(k => row.Parameters.Contains(k)).ToArray());
+                    row.ModifyParameter(P(row, "OFFSET"), offset, out changed, UpdateType.MODIFY);
+                    if (row.Parameters.Contains("NPOINTS"))
+                        row.ModifyParameter(P(row, "NPOINTS"), "1", out changed, UpdateType.MODIFY);
+                    dc.SaveMappedRow(station.Elementkey, row, point.Elementkey, false);
+                    rows.Add(row);
+                }
+                List<string> seen = new List<string>();
+                foreach (string offset in new[] { "1", "2" })
+                {
+                    rows[0].ModifyParameter(P(rows[0], "OFFSET"), offset, out changed, UpdateType.MODIFY);
+                    try { dc.SaveMappedRow(station.Elementkey, rows[0], point.Elementkey, true); seen.Add(offset + " taken"); }
+                    catch (Exception e) { seen.Add(offset + " refused: " + e.Message); }
+                }
+                seen.Add(string.Join(",", point.offsetValTable.Values.Single().OrderBy(o => o)));
+                return string.Join(" | ", seen);
+            });
+            Assert.Equal("1 refused: " + Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue + " | 2 taken | 1,2", result);
+        }
+
         [Fact]
         public void Iec61850ClientMapsTwoDigitalInputsOfASlavePointAndOpensThemAsSaved()
         {
@@ -1147,14 +1184,18 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>A Modbus TCP master's saved point of four digital inputs, the source that the map dialogs map.</summary>
-        private static Row MasterPoint(DeviceController dc, string configKey)
+        private static Row MasterPoint(DeviceController dc, string configKey, string type = null)
         {
             string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
             GenericObject master = Add(Add(configKey, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
             Add(master.Elementkey, ElementType.Profile, modbus);
             Row point = dc.CreateNewProfileRow(master.Elementkey, false);
-            PickFirst(point, "OT", "FT", "Format");
             List<Parameter> changed;
+            if (type != null)
+                point.ModifyParameter(P(point, "OT"), type, out changed, UpdateType.MODIFY);
+            else
+                PickFirst(point, "OT");
+            PickFirst(point, "FT", "Format");
             point.ModifyParameter(P(point, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
             point.generateDefLogicName((Station)master);
             dc.SaveProfileRow(master.Elementkey, point, false);

@@ -12,6 +12,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         private int stationNo;
         Station parentStation;
         private int mRowNum = 0;
+        private List<int> claimedOffsets;
 
         /// <summary>
         /// Profile row: a standalone data point definition with no OFFSET column. BasicType stays
@@ -305,8 +306,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             // NPOINTS of at least 8 (max offset 7). One more point fails with the limit message.
             if ((offSetValue + Convert.ToInt32(paramNPOINTS.CellValue) - 1) <= maxOffsetValue)
             {
-                // Offsets are reserved only on insert. In modify mode, only the range check above
-                // applies.
+                // Offsets are reserved on insert; a modify swaps this row's earlier offsets for the
+                // new block, which must not overlap offsets of other rows.
                 if (isModify == false) //Insert mode
                 {
                     RowNumber = rowNo;
@@ -378,6 +379,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                         }
                         row.offsetValTable[stationNo].AddRange(list);
                     }
+                    claimedOffsets = Enumerable.Range(offSetValue, Convert.ToInt32(paramNPOINTS.CellValue)).ToList();
+                }
+                else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> list = new List<int>();
+                    for (int i = offSetValue; i < Convert.ToInt32(paramNPOINTS.CellValue) + offSetValue; i++)
+                    {
+                        if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        list.Add(i);
+                    }
+                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    row.offsetValTable[stationNo].AddRange(list);
+                    claimedOffsets = list;
                 }
             }
             else
