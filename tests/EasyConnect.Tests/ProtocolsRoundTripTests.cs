@@ -973,6 +973,7 @@ namespace EasyConnect.Tests
 
         [Theory]
         [InlineData("DNP_TCP_Slave", "SlaveStation")]
+        [InlineData("RP570_Master", "MasterStation")]
         public void MappedRowMovedOntoAnotherIsRefusedAndMovedToAFreeOffsetFreesItsOldOne(string protocolType, string stationType)
         {
             string result = app.Run(() =>

@@ -31,6 +31,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
         /// come from getNextOffsetValue instead.
         /// </summary>
         private int mRowNum = 0;
+        private List<int> claimedOffsets;
 
         /// <summary>
         /// Profile-row constructor. BasicType stays NULL, so the OFFSET column and parameter are
@@ -447,8 +448,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             // 10 (limit 9), offset 8 and NPOINTS 2 covers 8..9 and passes; NPOINTS 3 fails.
             if (offset + Convert.ToInt32(pNoOfPointparam.CellValue) - 1 <= maxOffsetValue)
             {
-                // When modifying, nothing runs after the range check: offsets already recorded are
-                // not updated.
+                // When modifying, the new range must not overlap other rows' offsets and replaces
+                // the offsets this row recorded before.
                 if (!isModify)
                 {
 
@@ -516,7 +517,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(newList);
                     }
-
+                    claimedOffsets = new List<int>();
+                    for (int i = offset; i < Convert.ToInt32(pNoOfPointparam.CellValue) + offset; i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> newList = new List<int>();
+                    for (int i = offset; i < Convert.ToInt32(pNoOfPointparam.CellValue) + offset; i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        newList.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(newList);
+                    claimedOffsets = newList;
                 }
             }
             else
