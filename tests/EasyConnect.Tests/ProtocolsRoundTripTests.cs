@@ -973,6 +973,13 @@ namespace EasyConnect.Tests
 
         [Theory]
         [InlineData("DNP_TCP_Slave", "SlaveStation")]
+        [InlineData("IEC_104_Slave", "SlaveStation")]
+        [InlineData("IEC_104_Master", "MasterStation")]
+        [InlineData("Modbus_TCP_Master", "MasterStation")]
+        [InlineData("C_37118_Master", "MasterStation")]
+        [InlineData("ICCP_Peer", "MasterStation")]
+        [InlineData("IEC61850_Client", "MasterStation")]
+        [InlineData("IEC61850_Client", "SlaveStation")]
         [InlineData("RP570_Master", "MasterStation")]
         public void MappedRowMovedOntoAnotherIsRefusedAndMovedToAFreeOffsetFreesItsOldOne(string protocolType, string stationType)
         {

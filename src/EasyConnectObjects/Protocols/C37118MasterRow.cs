@@ -23,6 +23,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
         /// Temporary row number
         /// </summary>
         int mRowNum = 0;
+        int registeredOffset = -1;
         /// <summary>
         /// Parent Station
         /// </summary>
@@ -477,6 +478,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                             mapFromRow.offsetValTable[stationNo].AddRange(offsetValList);
                         }
                     }
+                    registeredOffset = offSet;
+                }
+                else if (registeredOffset >= 0 && offSet != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    if (mapFromRow.offsetValTable[stationNo].Contains(offSet))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
+                    mapFromRow.offsetValTable[stationNo].Add(offSet);
+                    registeredOffset = offSet;
                 }
             }
             else

@@ -18,6 +18,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         private Dictionary<string, Int32> rowColIndexTable;
         private Row mapFromRow;
         private int mRowNum = 0;
+        private int registeredOffset = -1;
         private int maxOffsetValue;
         private int stationNo;
         private Station parentStation;
@@ -338,6 +339,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         mapFromRow.offsetValTable[this.stationNo].AddRange(os);
 
                     }
+                    registeredOffset = profileRowOffset;
+                }
+                else if (registeredOffset >= 0 && profileRowOffset != registeredOffset && mapFromRow.offsetValTable.ContainsKey(this.stationNo))
+                {
+                    if (mapFromRow.offsetValTable[this.stationNo].Contains(profileRowOffset))
+                    {
+                        throw new System.Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[this.stationNo].Remove(registeredOffset);
+                    mapFromRow.offsetValTable[this.stationNo].Add(profileRowOffset);
+                    registeredOffset = profileRowOffset;
                 }
             }
         }

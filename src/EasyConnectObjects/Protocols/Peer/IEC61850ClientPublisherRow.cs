@@ -26,6 +26,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         /// chosen automatically in InitializeParameters.
         /// </summary>
         private int mRowNum = 0;
+        private int registeredOffset = -1;
 
         /// <summary>
         /// Constructor
@@ -292,8 +293,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 // save only if not in modify mode
                 if (!isModify)
                 {
-                    // Attach and key assignment happen only on creation; modify mode changes
-                    // nothing here.
+                    // Attach and key assignment happen only on creation; modify mode only moves
+                    // the registered offset.
                     RowNumber = rowNo;
 
                     // set basic core attributes
@@ -357,6 +358,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         offset_list.Add(offset);
                         mapFromRow.offsetValTable[stationNo].AddRange(offset_list);
                     }
+                    registeredOffset = offset;
+                }
+                else if (registeredOffset >= 0 && offset != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    if (mapFromRow.offsetValTable[stationNo].Contains(offset))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
+                    mapFromRow.offsetValTable[stationNo].Add(offset);
+                    registeredOffset = offset;
                 }
             }
 

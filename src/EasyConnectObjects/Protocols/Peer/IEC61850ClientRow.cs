@@ -22,6 +22,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         private Row mapFromRow;
         private int maxOffsetValue = 0;
         private int mRowNum = 0;
+        private int registeredOffset = -1;
         private int stationNo = 0;
         private Station parentStation;
         private Converter conv = null;
@@ -436,8 +437,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
             // last point is 7 and is accepted. Offset 7 with 2 points reaches 8 and is rejected.
             if (!(((offsetval + (npointsVal - 1)) > maxOffsetValue)))
             {
-                // Offsets are registered only for new rows. A modified row keeps its registered
-                // offset.
+                // Offsets are registered for new rows. A modified row moves its registered offset
+                // to a changed one that no other row holds.
                 if (!isModify)
                 {
                     RowNumber = rowNo;
@@ -498,6 +499,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                             mapFromRow.offsetValTable[stationNo].AddRange(offsetTable);
                         }
                     }
+                    registeredOffset = offsetval;
+                }
+                else if (registeredOffset >= 0 && offsetval != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    if (mapFromRow.offsetValTable[stationNo].Contains(offsetval))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
+                    mapFromRow.offsetValTable[stationNo].Add(offsetval);
+                    registeredOffset = offsetval;
                 }
             }
             else

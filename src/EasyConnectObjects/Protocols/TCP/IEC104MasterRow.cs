@@ -36,6 +36,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         /// absolute row number used to derive the offset.
         /// </summary>
         int mRowNum = 0;
+        List<int> claimedOffsets;
         #endregion
 
         #region Constructors
@@ -392,7 +393,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
 
         /// <summary>
         /// Mapped-row save. It checks that the offset window fits inside the source row and claims
-        /// those offsets for this station. When isModify is true, only the range check runs.
+        /// those offsets for this station. When isModify is true, the new window replaces the
+        /// offsets this row claimed before.
         /// </summary>
         public override void Save(GenericObject parent, Row mapFromRow, int rowNo, bool isModify)
         {
@@ -486,6 +488,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                         }
                         mapFromRow.offsetValTable[stationNo].AddRange(list);
                     }
+                    claimedOffsets = new List<int>(list);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    list = new List<int>();
+                    for (int j = offValue; j < Convert.ToInt32(param_npoints.CellValue) + offValue; j++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(j) && !claimedOffsets.Contains(j))
+                            throw new System.Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        list.Add(j);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(list);
+                    claimedOffsets = list;
                 }
             }
             else

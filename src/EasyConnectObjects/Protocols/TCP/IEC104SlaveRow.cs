@@ -19,6 +19,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
         private int stationNo;
         private Station parentStation;
         int mRowNum = 0;
+        List<int> claimedOffsets;
 
         /// <summary>
         /// Builds a profile row. Every ASDU type is offered.
@@ -416,6 +417,20 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                         }
                         row.offsetValTable[stationNo].AddRange(noOfPointsMapped);
                     }
+                    claimedOffsets = Enumerable.Range(offSetValue, Convert.ToInt32(nPointsParam.CellValue)).ToList();
+                }
+                else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<Int32> noOfPointsMapped = new List<int>();
+                    for (Int32 i = offSetValue; i < Convert.ToInt32(nPointsParam.CellValue) + offSetValue; i++)
+                    {
+                        if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        noOfPointsMapped.Add(i);
+                    }
+                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    row.offsetValTable[stationNo].AddRange(noOfPointsMapped);
+                    claimedOffsets = noOfPointsMapped;
                 }
             }
             else

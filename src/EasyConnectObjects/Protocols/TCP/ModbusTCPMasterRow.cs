@@ -25,6 +25,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
 
         // to store physical row No in the case of mapped rows e.g gpc points.
         private int mRowNum = 0;
+        private List<int> claimedOffsets;
 
         // Constructor which accepts the parent station, row type and whether it is diagonistic point.
         // normally called in case when the row is a profile row or row of type diagnostic or distribution point.
@@ -647,8 +648,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
             // 7). Empty or non-numeric cells throw from Convert before this check.
             if ((intOffset + Convert.ToInt32(npointsParam.CellValue) - 1) <= maxOffsetValue)
             {
-                // On modify, only the range check above runs. Offsets already recorded in
-                // offsetValTable are neither re-checked nor replaced.
+                // On modify, the new range is checked against the other rows' offsets and
+                // replaces the offsets this row recorded in offsetValTable before.
                 if (!isModify)
                 {
                     RowNumber = rowNo;
@@ -722,6 +723,22 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                         mapFromRow.offsetValTable[stationNo].AddRange(tempList);
                         
                     }
+                    claimedOffsets = new List<int>();
+                    for (int i = intOffset; i < (Convert.ToInt32(npointsParam.CellValue) + intOffset); i++)
+                        claimedOffsets.Add(i);
+                }
+                else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    List<int> tempList = new List<int>();
+                    for (int i = intOffset; i < (Convert.ToInt32(npointsParam.CellValue) + intOffset); i++)
+                    {
+                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                        tempList.Add(i);
+                    }
+                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+                    mapFromRow.offsetValTable[stationNo].AddRange(tempList);
+                    claimedOffsets = tempList;
                 }
             }
             else
