@@ -39,19 +39,21 @@ namespace EasyConnect.UserManagement.View
             resManager = new System.Resources.ResourceManager("EasyConnect.UserManagement.View.UserMgmtFrm", typeof(UserMgmtFrm).Assembly);
 			if(UserManagementContoller.roleCollectionList.Count == 0)
 				showMessage(resManager .GetString("addRole"));
-			InitializeComponent();
-			fclsUsrMgmtForm = fclsUsrMgmtFrm;
-			isModify = false;
-			userMgmCntrlr = userMgm;
+			{
+				InitializeComponent();
+				fclsUsrMgmtForm = fclsUsrMgmtFrm;
+				isModify = false;
+				userMgmCntrlr = userMgm;
 
-			// Add mode hides Edit and Delete; updateForm(UserClass) shows them again for an
-			// existing user.
-			btnEdit.Visible = false;
-			btnDelUser.Visible = false;
-			btnSave.Text = resManager .GetString("AddUser");
-			//Initializing role combobox with role names
-            foreach (KeyValuePair<int, RoleClass> kpRole in UserManagementContoller.roleCollectionList)
-                cmbBxRoles.Items.Add(kpRole.Value.RoleName);
+				// Add mode hides Edit and Delete; updateForm(UserClass) shows them again for an
+				// existing user.
+				btnEdit.Visible = false;
+				btnDelUser.Visible = false;
+				btnSave.Text = resManager .GetString("AddUser");
+				//Initializing role combobox with role names
+                foreach (KeyValuePair<int, RoleClass> kpRole in UserManagementContoller.roleCollectionList)
+                    cmbBxRoles.Items.Add(kpRole.Value.RoleName);
+			}
 		}
 
         #region Event Handler Region
