@@ -335,6 +335,34 @@ namespace EasyConnect.Tests
                 });
             });
         }
+
+        /// <summary>
+        /// Makes point 1 of the DI module of a new SYNC2101's MRTU view a double indication
+        /// (answering Yes) and then a single indication again. The result: whether point 2 is
+        /// under the station again, the messages.
+        /// </summary>
+        public string[] RtuDoubleIndicationUndone()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                GenericObject module = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.First(m => m is EasyConnect.EasyConnectObjects.Protocols.Serial.MRTUDIModule);
+                Func<string, GenericObject> point = pno => module.ChildList.First(c => ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno);
+                return Answered(f => f.GetType().Name.Contains("MessageBox") && PressButton(f, "Yes"), () =>
+                {
+                    GenericObject first = point("1");
+                    List<Parameter> changed;
+                    cc.ModifyParameter(first.Elementkey, (Parameter)first.Parameters["OT"], "Double Indication", out changed, UpdateType.MODIFY);
+                    cc.ModifyParameter(first.Elementkey, (Parameter)first.Parameters["OT"], "Single Indication", out changed, UpdateType.MODIFY);
+                    string[] result = { first.Parent.ChildList.Contains(point("2")) ? "point 2 kept" : "point 2 lost" };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
     }
 
     public class MainWindowFaultsTests : IClassFixture<MainWindowFixture>
@@ -383,6 +411,12 @@ namespace EasyConnect.Tests
         public void RtuPopUpDescriptionIsStoredBeforeADoubleIndication()
         {
             Assert.Equal(new[] { "Double Indication", "Breaker1", "" }, window.RtuPopUpDescriptionBeforeADoublePoint());
+        }
+
+        [Fact]
+        public void RtuDoubleIndicationMadeSingleAgainGivesBackTheNextPoint()
+        {
+            Assert.Equal(new[] { "point 2 kept", "" }, window.RtuDoubleIndicationUndone());
         }
 
         [Fact]

@@ -1041,13 +1041,16 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                                 }
 
                                 // The card re-creates the row for the next point, which was
-                                // removed when the pair was formed.
+                                // removed when the pair was formed. Its leftover record is dropped
+                                // first, so the card saves it under the station as a new row.
                                 foreach (GenericObject childRow in this.Card.ChildList)
                                 {
                                     Parameter pno = (Parameter)childRow.Parameters["PNO"];
                                     int pointNo = Convert.ToInt16(((Parameter)this.Parameters["PNO"]).XmlInnerText);
                                     if (pno.XmlInnerText == (pointNo + 1).ToString())
                                     {
+                                        if (!((MRTUDIModule)Card).nodeObj.ChildList.Contains(childRow))
+                                            devctlr.getHTObjects().Remove(childRow.Elementkey);
                                         ((MRTUDIModule)Card).addRow(pointNo, false);
                                     }
                                 }
