@@ -821,11 +821,11 @@ namespace EasyConnect.Configuration
             }
 
             // The point number is moved to the next point. For example, PNO 3 checks the row with
-            // PNO 4 in Module.
+            // PNO 4 in Module. Only a double choice takes the next point, so only it can clash.
             count++;
             foreach (GenericObject temp in Module.ChildList)
             {
-                if (temp.Parameters.ContainsKey("PNO"))
+                if ((value == "Double Indication" || value == "Double Command") && temp.Parameters.ContainsKey("PNO"))
                 {
                     if (((Parameter)temp.Parameters["PNO"]).XmlInnerText == count.ToString())
                     {

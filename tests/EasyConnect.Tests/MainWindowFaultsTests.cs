@@ -337,6 +337,49 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Makes point 2 of the 8 DI module of a new SYNC2101's MRTU view a double indication
+        /// (answering Yes), double-clicks point 1 and picks Single Indication as its object type
+        /// in its pop-up, then Close. The result: point 1's type, the messages.
+        /// </summary>
+        public string[] RtuPopUpSingleBeforeADoublePoint()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                GenericObject module = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.First(m => m is EasyConnect.EasyConnectObjects.Protocols.Serial.MRTUDIModule);
+                Func<string, GenericObject> point = pno => module.ChildList.First(c => ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno);
+                bool picked = false;
+                return Answered(f =>
+                {
+                    if (f.GetType().Name.Contains("MessageBox"))
+                        return PressButton(f, "Yes");
+                    if (!(f is fclsRTUPopUp) || picked)
+                        return f is fclsRTUPopUp;
+                    picked = true;
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                    Later(f, () =>
+                    {
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == "OT").Cells[1];
+                        typeof(fclsRTUPopUp).GetMethod("dgvComboBox_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                        Press((Button)f.Controls.Find("btnClose", true)[0]);
+                    });
+                    return true;
+                }, () =>
+                {
+                    List<Parameter> changed;
+                    cc.ModifyParameter(point("2").Elementkey, (Parameter)point("2").Parameters["OT"], "Double Indication", out changed, UpdateType.MODIFY);
+                    typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    string[] result = { ((Parameter)point("1").Parameters["OT"]).XmlInnerText };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
+
+        /// <summary>
         /// Makes point 1 of the DI module of a new SYNC2101's MRTU view a double indication
         /// (answering Yes) and then a single indication again. The result: whether point 2 is
         /// under the station again, the messages.
@@ -411,6 +454,12 @@ namespace EasyConnect.Tests
         public void RtuPopUpDescriptionIsStoredBeforeADoubleIndication()
         {
             Assert.Equal(new[] { "Double Indication", "Breaker1", "" }, window.RtuPopUpDescriptionBeforeADoublePoint());
+        }
+
+        [Fact]
+        public void RtuPopUpTakesASingleIndicationBeforeADoublePoint()
+        {
+            Assert.Equal(new[] { "Single Indication", "" }, window.RtuPopUpSingleBeforeADoublePoint());
         }
 
         [Fact]
