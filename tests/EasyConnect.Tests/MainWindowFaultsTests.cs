@@ -380,6 +380,43 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds a DI and a DO card to a new SYNC2111's FRTU view and gives DO points 1 and 2 the
+        /// feedback addresses of DI points 1 and 2; then tries DI point 1 on DO point 2 and DI
+        /// point 2 on DO point 3. The result: whether each try was taken, the messages.
+        /// </summary>
+        public string[] FrtuFeedbackAddressTakenTwice()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2111M2);
+                fclsFRTU view = (fclsFRTU)cc.GetSelectedForm(ElementType.FRTUConfiguration, device.Elementkey);
+                ComboBox type = (ComboBox)typeof(fclsFRTU).GetField("cmbModuleType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                foreach (string card in new[] { "DI Module", "DO Module" })
+                {
+                    type.SelectedItem = card;
+                    typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                }
+                GenericObject module = ((Dictionary<Button, object>)typeof(fclsFRTU).GetField("listModules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.OfType<EasyConnect.EasyConnectObjects.Protocols.Serial.DOModule>().First();
+                return Answered(f => false, () =>
+                {
+                    Func<string, int, string> feedback = (pno, di) =>
+                    {
+                        EasyConnect.EasyConnectObjects.Protocols.Serial.DORow row = module.ChildList.OfType<EasyConnect.EasyConnectObjects.Protocols.Serial.DORow>().First(c => ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno);
+                        row.updateParameters(view.getDiPoints());
+                        Parameter address = (Parameter)row.Parameters["FBADDR"];
+                        List<Parameter> changed;
+                        return cc.ModifyParameter(row.Elementkey, address, ((ComboBoxRange)address.DisplayList[di]).xmlText, out changed, UpdateType.MODIFY) ? "taken" : "refused";
+                    };
+                    string[] result = { feedback("1", 1), feedback("2", 2), feedback("2", 1), feedback("3", 2) };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
+
+        /// <summary>
         /// Makes point 1 of the DI module of a new SYNC2101's MRTU view a double indication
         /// (answering Yes) and then a single indication again. The result: whether point 2 is
         /// under the station again, the messages.
@@ -460,6 +497,14 @@ namespace EasyConnect.Tests
         public void RtuPopUpTakesASingleIndicationBeforeADoublePoint()
         {
             Assert.Equal(new[] { "Single Indication", "" }, window.RtuPopUpSingleBeforeADoublePoint());
+        }
+
+        [Fact]
+        public void FrtuFeedbackAddressRefusedKeepsTheOldOneTaken()
+        {
+            string[] r = window.FrtuFeedbackAddressTakenTwice();
+            Assert.Equal(new[] { "taken", "taken", "refused", "refused" }, r.Take(4));
+            Assert.Equal(2, r[4].Split('|').Length);
         }
 
         [Fact]

@@ -1143,8 +1143,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             {
                 Parameter paramEnfb = (Parameter)Parameters["ENFB"];
                 // param still holds the old address here, so the old address is released before
-                // the new one is checked. Picking a value that clashes still leaves the old
-                // address released.
+                // the new one is checked. Picking a value that clashes registers the old address
+                // again.
                 if (param.XmlInnerText != "Select")
                 {
                     if (devctlr.addedDIPoints.Contains(param.XmlInnerText))
@@ -1169,6 +1169,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         aliasNaming = exists.Split('.');
                         MessageBox.Show(Resource.thisvalueisalreadyconfiguredinpoint + " " + aliasNaming[1].ToString() + " " + Resource.ofmodule + " " + aliasNaming[0].ToString() + ".",
                             Resource.error);
+                        if (param.XmlInnerText != "Select")
+                        {
+                            devctlr.confDIPoints[cardNo.ToString() + "." + ((Parameter)Parameters["PNO"]).XmlInnerText.ToString()] = param.XmlInnerText;
+                            devctlr.addedDIPoints.Add(param.XmlInnerText);
+                        }
                         return false;
                     }
                     // Any entry for this channel is removed first, so the Add below cannot hit a
