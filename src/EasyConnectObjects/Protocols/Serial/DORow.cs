@@ -1379,10 +1379,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 {
                     if (rowIndex != 0)
                     {
-                        // This compares the cell's object with a string using ==, which is
-                        // reference equality. It only matches when the cell holds that same string
-                        // instance. The TAGNAME branch uses Contains instead.
-                        if (dgv.Rows[rowIndex - 1].Cells[3].Value == "Double Command")
+                        // The cell's text is compared, as the TAGNAME branch does.
+                        if (Convert.ToString(dgv.Rows[rowIndex - 1].Cells[3].Value) == "Double Command")
                         {
                             string newDesc = string.Empty;
                             if (dgv.Rows[rowIndex].Cells[2].Value != null)
