@@ -335,6 +335,114 @@ namespace EasyConnect.Tests
                 });
             });
         }
+
+        /// <summary>
+        /// Makes point 2 of the 8 DI module of a new SYNC2101's MRTU view a double indication
+        /// (answering Yes), double-clicks point 1 and picks Single Indication as its object type
+        /// in its pop-up, then Close. The result: point 1's type, the messages.
+        /// </summary>
+        public string[] RtuPopUpSingleBeforeADoublePoint()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                GenericObject module = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.First(m => m is EasyConnect.EasyConnectObjects.Protocols.Serial.MRTUDIModule);
+                Func<string, GenericObject> point = pno => module.ChildList.First(c => ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno);
+                bool picked = false;
+                return Answered(f =>
+                {
+                    if (f.GetType().Name.Contains("MessageBox"))
+                        return PressButton(f, "Yes");
+                    if (!(f is fclsRTUPopUp) || picked)
+                        return f is fclsRTUPopUp;
+                    picked = true;
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgvParameters", true)[0];
+                    Later(f, () =>
+                    {
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((Parameter)r.Tag).Key == "OT").Cells[1];
+                        typeof(fclsRTUPopUp).GetMethod("dgvComboBox_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                        Press((Button)f.Controls.Find("btnClose", true)[0]);
+                    });
+                    return true;
+                }, () =>
+                {
+                    List<Parameter> changed;
+                    cc.ModifyParameter(point("2").Elementkey, (Parameter)point("2").Parameters["OT"], "Double Indication", out changed, UpdateType.MODIFY);
+                    typeof(fclsMRTU).GetMethod("dgvRow_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    string[] result = { ((Parameter)point("1").Parameters["OT"]).XmlInnerText };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
+
+        /// <summary>
+        /// Adds a DI and a DO card to a new SYNC2111's FRTU view and gives DO points 1 and 2 the
+        /// feedback addresses of DI points 1 and 2; then tries DI point 1 on DO point 2 and DI
+        /// point 2 on DO point 3. The result: whether each try was taken, the messages.
+        /// </summary>
+        public string[] FrtuFeedbackAddressTakenTwice()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2111M2);
+                fclsFRTU view = (fclsFRTU)cc.GetSelectedForm(ElementType.FRTUConfiguration, device.Elementkey);
+                ComboBox type = (ComboBox)typeof(fclsFRTU).GetField("cmbModuleType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                foreach (string card in new[] { "DI Module", "DO Module" })
+                {
+                    type.SelectedItem = card;
+                    typeof(fclsFRTU).GetMethod("btnAddCard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                }
+                GenericObject module = ((Dictionary<Button, object>)typeof(fclsFRTU).GetField("listModules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.OfType<EasyConnect.EasyConnectObjects.Protocols.Serial.DOModule>().First();
+                return Answered(f => false, () =>
+                {
+                    Func<string, int, string> feedback = (pno, di) =>
+                    {
+                        EasyConnect.EasyConnectObjects.Protocols.Serial.DORow row = module.ChildList.OfType<EasyConnect.EasyConnectObjects.Protocols.Serial.DORow>().First(c => ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno);
+                        row.updateParameters(view.getDiPoints());
+                        Parameter address = (Parameter)row.Parameters["FBADDR"];
+                        List<Parameter> changed;
+                        return cc.ModifyParameter(row.Elementkey, address, ((ComboBoxRange)address.DisplayList[di]).xmlText, out changed, UpdateType.MODIFY) ? "taken" : "refused";
+                    };
+                    string[] result = { feedback("1", 1), feedback("2", 2), feedback("2", 1), feedback("3", 2) };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
+
+        /// <summary>
+        /// Makes point 1 of the DI module of a new SYNC2101's MRTU view a double indication
+        /// (answering Yes) and then a single indication again. The result: whether point 2 is
+        /// under the station again, the messages.
+        /// </summary>
+        public string[] RtuDoubleIndicationUndone()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device = AddDevice(ConverterList.SYNC2101M1);
+                Form view = cc.GetSelectedForm(ElementType.MRTUConfiguration, device.Elementkey);
+                GenericObject module = ((IDictionary<TabPage, GenericObject>)typeof(fclsMRTU).GetField("modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+                    .Values.First(m => m is EasyConnect.EasyConnectObjects.Protocols.Serial.MRTUDIModule);
+                Func<string, GenericObject> point = pno => module.ChildList.First(c => ((Parameter)c.Parameters["PNO"]).XmlInnerText == pno);
+                return Answered(f => f.GetType().Name.Contains("MessageBox") && PressButton(f, "Yes"), () =>
+                {
+                    GenericObject first = point("1");
+                    List<Parameter> changed;
+                    cc.ModifyParameter(first.Elementkey, (Parameter)first.Parameters["OT"], "Double Indication", out changed, UpdateType.MODIFY);
+                    cc.ModifyParameter(first.Elementkey, (Parameter)first.Parameters["OT"], "Single Indication", out changed, UpdateType.MODIFY);
+                    string[] result = { first.Parent.ChildList.Contains(point("2")) ? "point 2 kept" : "point 2 lost" };
+                    cc.DeleteElement(device.Elementkey);
+                    return result;
+                });
+            });
+        }
     }
 
     public class MainWindowFaultsTests : IClassFixture<MainWindowFixture>
@@ -383,6 +491,26 @@ namespace EasyConnect.Tests
         public void RtuPopUpDescriptionIsStoredBeforeADoubleIndication()
         {
             Assert.Equal(new[] { "Double Indication", "Breaker1", "" }, window.RtuPopUpDescriptionBeforeADoublePoint());
+        }
+
+        [Fact]
+        public void RtuPopUpTakesASingleIndicationBeforeADoublePoint()
+        {
+            Assert.Equal(new[] { "Single Indication", "" }, window.RtuPopUpSingleBeforeADoublePoint());
+        }
+
+        [Fact]
+        public void FrtuFeedbackAddressRefusedKeepsTheOldOneTaken()
+        {
+            string[] r = window.FrtuFeedbackAddressTakenTwice();
+            Assert.Equal(new[] { "taken", "taken", "refused", "refused" }, r.Take(4));
+            Assert.Equal(2, r[4].Split('|').Length);
+        }
+
+        [Fact]
+        public void RtuDoubleIndicationMadeSingleAgainGivesBackTheNextPoint()
+        {
+            Assert.Equal(new[] { "point 2 kept", "" }, window.RtuDoubleIndicationUndone());
         }
 
         [Fact]

@@ -463,6 +463,40 @@ namespace EasyConnect.Tests
             Assert.Equal("Bay1", result[2]);
         }
 
+        [Fact]
+        public void Iec61850ServerSclImportRemovesANodeQueuedTwiceOnce()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                IEC61850ServerChannel channel = (IEC61850ServerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey,
+                    ElementType.Channel, ProtocolList.getProtocol("IEC61850_Server"));
+                // A DAI with two empty values, and an FCDA with fc GS that reads the private LN ZPRV.
+                Directory.CreateDirectory(channel.SCLFileDir);
+                File.WriteAllText(channel.SCLFileDir + "\\bay.icd", @"<SCL xmlns=""http://www.iec.ch/61850/2003/SCL"">
+  <IED name=""Bay1""><AccessPoint name=""AP1""><Server><LDevice inst=""CTRL"">
+    <LN0 lnClass=""LLN0"" inst="""" prefix="""" lnType=""LLN0_T"">
+      <DataSet name=""Own""><FCDA ldInst=""CTRL"" prefix="""" lnClass=""XCBR"" lnInst=""1"" doName=""Pos"" fc=""ST""/>
+        <FCDA ldInst=""CTRL"" prefix="""" lnClass=""ZPRV"" lnInst=""1"" doName=""Pos"" fc=""GS""/></DataSet>
+    </LN0>
+    <LN lnClass=""XCBR"" inst=""1"" prefix="""" lnType=""XCBR_T""><DOI name=""Pos""><DAI name=""ctlModel""><Val/><Val/></DAI><DAI name=""d""><Val>Breaker</Val></DAI></DOI></LN>
+    <LN lnClass=""ZPRV"" inst=""1"" prefix="""" lnType=""ZPRV_T""/>
+  </LDevice></Server></AccessPoint></IED>
+  <DataTypeTemplates><LNodeType id=""LLN0_T"" lnClass=""LLN0""/><LNodeType id=""XCBR_T"" lnClass=""XCBR""/><LNodeType id=""ZPRV_T"" lnClass=""ZPRV""/></DataTypeTemplates>
+</SCL>");
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => app.Controller.ModifyParameter(channel.Elementkey, P(channel, "SCLFILE"), "bay.icd", out changed, UpdateType.MODIFY), out shown, "OK");
+                System.Xml.XmlDocument scl = new System.Xml.XmlDocument();
+                scl.Load(channel.SclFile);
+                return new[] { string.Join(",", scl.SelectNodes("//*[@name]").Cast<System.Xml.XmlNode>().Select(n => n.Name + ":" + n.Attributes["name"].Value)),
+                    P(channel, "IEDNAME").DisplayList.Cast<ComboBoxRange>().Single().xmlText };
+            });
+            Assert.Equal("IED:Bay1,AccessPoint:AP1,DataSet:Own,DOI:Pos,DAI:d", result[0]);
+            Assert.Equal("Bay1", result[1]);
+        }
+
         [Theory]
         [InlineData("IEC_104_Slave", "NSPE")]
         [InlineData("DNP_TCP_Slave", "NBIE")]
@@ -937,6 +971,51 @@ namespace EasyConnect.Tests
             Assert.Matches("^free \\| refused: .+ \\| free$", result);
         }
 
+        [Theory]
+        [InlineData("DNP_TCP_Slave", "SlaveStation")]
+        [InlineData("IEC_104_Slave", "SlaveStation")]
+        [InlineData("IEC_104_Master", "MasterStation")]
+        [InlineData("Modbus_TCP_Master", "MasterStation")]
+        [InlineData("C_37118_Master", "MasterStation")]
+        [InlineData("ICCP_Peer", "MasterStation")]
+        [InlineData("IEC61850_Client", "MasterStation")]
+        [InlineData("IEC61850_Client", "SlaveStation")]
+        [InlineData("RP570_Master", "MasterStation")]
+        public void MappedRowMovedOntoAnotherIsRefusedAndMovedToAFreeOffsetFreesItsOldOne(string protocolType, string stationType)
+        {
+            string result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                Row point = MasterPoint(dc, config, "Analog Inputs");
+                string protocol = ProtocolList.getProtocol(protocolType);
+                Station station = (Station)Add(Add(config, ElementType.Channel, protocol).Elementkey, (ElementType)Enum.Parse(typeof(ElementType), stationType), protocol);
+                // As the map dialog does: offsets 0 and 1 mapped, then the first row moved to 1, then to 2.
+                List<Row> rows = new List<Row>();
+                List<Parameter> changed;
+                foreach (string offset in new[] { "0", "1" })
+                {
+                    Row row = dc.CreateNewMappedRow(point.Elementkey, station.Elementkey);
+                    PickFirst(row, new[] { "ASDU", "OT", "FT", "Format", "FORMAT", "OBJTYPE" }.Where(k => row.Parameters.Contains(k)).ToArray());
+                    row.ModifyParameter(P(row, "OFFSET"), offset, out changed, UpdateType.MODIFY);
+                    if (row.Parameters.Contains("NPOINTS"))
+                        row.ModifyParameter(P(row, "NPOINTS"), "1", out changed, UpdateType.MODIFY);
+                    dc.SaveMappedRow(station.Elementkey, row, point.Elementkey, false);
+                    rows.Add(row);
+                }
+                List<string> seen = new List<string>();
+                foreach (string offset in new[] { "1", "2" })
+                {
+                    rows[0].ModifyParameter(P(rows[0], "OFFSET"), offset, out changed, UpdateType.MODIFY);
+                    try { dc.SaveMappedRow(station.Elementkey, rows[0], point.Elementkey, true); seen.Add(offset + " taken"); }
+                    catch (Exception e) { seen.Add(offset + " refused: " + e.Message); }
+                }
+                seen.Add(string.Join(",", point.offsetValTable.Values.Single().OrderBy(o => o)));
+                return string.Join(" | ", seen);
+            });
+            Assert.Equal("1 refused: " + Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue + " | 2 taken | 1,2", result);
+        }
+
         [Fact]
         public void Iec61850ClientMapsTwoDigitalInputsOfASlavePointAndOpensThemAsSaved()
         {
@@ -973,6 +1052,34 @@ namespace EasyConnect.Tests
                 return new[] { point.BasicType + " " + point.MappedRows.Count, saved, string.Join("\n", Describe(opened)) };
             });
             Assert.Equal("DIGITAL_INPUT 2", result[0]);
+            Assert.Equal(result[1], result[2]);
+        }
+
+        [Fact]
+        public void GoosePublisherDoubleBinaryRowOpensWithItsDataType()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                string config = NewDevice(out dc).GetChild(ElementType.ProtocolConfiguration).Elementkey;
+                Row point = MasterPoint(dc, config);
+                string protocol = ProtocolList.getProtocol("IEC61850_Client");
+                GenericObject channel = Add(config, ElementType.Channel, protocol);
+                Station publisher = (Station)Add(channel.Elementkey, ElementType.SlaveStation, protocol);
+                // As the grid does: the data type and tag number make the tag "dbi3".
+                Row row = dc.CreateNewMappedRow(point.Elementkey, publisher.Elementkey);
+                List<Parameter> changed;
+                row.ModifyParameter(P(row, "DATATYPE"), "dbi", out changed, UpdateType.MODIFY);
+                row.ModifyParameter(P(row, "TAGNUM"), "3", out changed, UpdateType.MODIFY);
+                dc.SaveMappedRow(publisher.Elementkey, row, point.Elementkey, false);
+                string saved = string.Join("\n", Describe(channel));
+
+                GenericObject opened = SaveAndOpen(protocol);
+                // Each station with mapped rows has an empty Mapping node; it is left out of the comparison.
+                return new[] { point.BasicType + " " + P(row, "TAG1").XmlInnerText, saved, string.Join("\n", Describe(opened)) }
+                    .Select(d => d.Replace("\nMapping Mapping:", string.Empty)).ToArray();
+            });
+            Assert.Equal("DIGITAL_INPUT dbi3", result[0]);
             Assert.Equal(result[1], result[2]);
         }
 
@@ -1085,14 +1192,18 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>A Modbus TCP master's saved point of four digital inputs, the source that the map dialogs map.</summary>
-        private static Row MasterPoint(DeviceController dc, string configKey)
+        private static Row MasterPoint(DeviceController dc, string configKey, string type = null)
         {
             string modbus = ProtocolList.getProtocol("Modbus_TCP_Master");
             GenericObject master = Add(Add(configKey, ElementType.Channel, modbus).Elementkey, ElementType.MasterStation, modbus);
             Add(master.Elementkey, ElementType.Profile, modbus);
             Row point = dc.CreateNewProfileRow(master.Elementkey, false);
-            PickFirst(point, "OT", "FT", "Format");
             List<Parameter> changed;
+            if (type != null)
+                point.ModifyParameter(P(point, "OT"), type, out changed, UpdateType.MODIFY);
+            else
+                PickFirst(point, "OT");
+            PickFirst(point, "FT", "Format");
             point.ModifyParameter(P(point, "NPOINTS"), "4", out changed, UpdateType.MODIFY);
             point.generateDefLogicName((Station)master);
             dc.SaveProfileRow(master.Elementkey, point, false);

@@ -167,6 +167,32 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void PortForwardingPageStaysTheDevicesOwnAfterARuleIsDeletedWhileAnotherDevicesPageIsOpen()
+        {
+            bool[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter first = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                Converter second = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC2101M1));
+                GenericObject table = Descendant(first, ElementType.PORTFORWARDTABLE);
+                cc.GetDeviceController(KeyGenerator.GetDeviceID(first.Elementkey)).AddElement(table.Elementkey, ElementType.PORTFORWARD);
+                Form page = cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, table.Elementkey);
+                Form other = cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, Descendant(second, ElementType.PORTFORWARDTABLE).Elementkey);
+                DataGridView grid = page.Controls.Find("dgvInterfaces", true).OfType<DataGridView>().Single();
+                page.Show();
+                grid.Rows[0].Selected = true;
+                ((Button)page.Controls.Find("btnDeleteRule", true)[0]).PerformClick();
+                page.Hide();
+                bool[] result = { grid.Rows.Count == 0 && page != other, cc.GetSelectedForm(ElementType.PORTFORWARDTABLE, table.Elementkey) == page };
+                cc.DeleteElement(second.Elementkey);
+                cc.DeleteElement(first.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { true, true }, shown);
+        }
+
+        [Fact]
         public void PortForwardingRuleDialogKeepsTheTypedListenPortNormalisedOnOk()
         {
             string[] shown = window.RunJob(() =>
@@ -305,6 +331,35 @@ namespace EasyConnect.Tests
             });
 
             Assert.Equal(new[] { "asked", "bond0" }, shown);
+        }
+
+        [Fact]
+        public void TeamingClosedWithoutOkBringsBackARemovedBondWhenTheSaveQuestionIsAnsweredNo()
+        {
+            string[] shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                Converter device = cc.GetConverterObj(cc.AddConverter(ConverterList.SYNC3000S16R2));
+                GenericObject lan = device.GetLanSettingsObj();
+                var devCtlr = cc.GetDeviceController(KeyGenerator.GetDeviceID(device.Elementkey));
+                GenericObject saved = devCtlr.CreatebondInterface(lan, "bond0");
+                List<Parameter> changed;
+                saved.ModifyParameter((Parameter)saved.Parameters["SlaveInterfaces"], "eth0,eth1", out changed, UpdateType.MODIFY);
+                var form = new EasyConnect.Configuration.DeviceMgmt.SettingsConfiguration.LanSettings.fclsTeaming(lan, devCtlr);
+                form.Show();
+                DataGridView bonds = (DataGridView)form.Controls.Find("dgvRedundantInterfaces", true)[0];
+                bonds.ClearSelection();
+                bonds.Rows[0].Selected = true;
+                ((ToolStripMenuItem)form.GetType().GetField("menuRemove", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                string question;
+                DevicesTests.AnswerMessageBox(() => { form.Close(); return true; }, out question, "No");
+                string[] result = { question == null ? "not asked" : "asked",
+                    string.Join(";", lan.ChildList.Where(c => c.ElementType == ElementType.Teaming).Select(c => c.Name + ":" + ((Parameter)c.Parameters["SlaveInterfaces"]).CellValue)) };
+                cc.DeleteElement(device.Elementkey);
+                return result;
+            });
+
+            Assert.Equal(new[] { "asked", "bond0:eth0,eth1" }, shown);
         }
 
         [Fact]

@@ -26,6 +26,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         /// chosen automatically in InitializeParameters.
         /// </summary>
         private int mRowNum = 0;
+        private int registeredOffset = -1;
 
         /// <summary>
         /// Constructor
@@ -292,8 +293,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 // save only if not in modify mode
                 if (!isModify)
                 {
-                    // Attach and key assignment happen only on creation; modify mode changes
-                    // nothing here.
+                    // Attach and key assignment happen only on creation; modify mode only moves
+                    // the registered offset.
                     RowNumber = rowNo;
 
                     // set basic core attributes
@@ -357,6 +358,17 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         offset_list.Add(offset);
                         mapFromRow.offsetValTable[stationNo].AddRange(offset_list);
                     }
+                    registeredOffset = offset;
+                }
+                else if (registeredOffset >= 0 && offset != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
+                {
+                    if (mapFromRow.offsetValTable[stationNo].Contains(offset))
+                    {
+                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                    }
+                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
+                    mapFromRow.offsetValTable[stationNo].Add(offset);
+                    registeredOffset = offset;
                 }
             }
 
@@ -452,12 +464,18 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 Parameter tagnum = (Parameter)Parameters["TAGNUM"];
 
                 // This is the reverse of the TAG1 build. A tag that matches no prefix still adds
-                // DATATYPE and TAGNUM to the changed list unchanged. "dbi" is not parsed here.
+                // DATATYPE and TAGNUM to the changed list unchanged.
                 if (param.XmlInnerText.StartsWith("bin"))
                 {
                     datat.CellValue = "Binary";
                     datat.XmlInnerText = "bin";
                     tagnum.XmlInnerText = tagnum.CellValue = param.XmlInnerText.Replace("bin", string.Empty);
+                }
+                if (param.XmlInnerText.StartsWith("dbi"))
+                {
+                    datat.CellValue = "Double Binary";
+                    datat.XmlInnerText = "dbi";
+                    tagnum.XmlInnerText = tagnum.CellValue = param.XmlInnerText.Replace("dbi", string.Empty);
                 }
                 if (param.XmlInnerText.StartsWith("int"))
                 {

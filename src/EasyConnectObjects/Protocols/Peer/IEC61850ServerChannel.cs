@@ -794,11 +794,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         {
                             foreach (XmlNode valueNode in daiNode.ChildNodes)
                             {
-                                // A DAI is queued once for each empty Val child, so one DAI can
-                                // appear more than once in the list.
+                                // A DAI with several empty Val children is queued only once,
+                                // so it is removed only once.
                                 if (valueNode.Name.StartsWith(VALUE_NODENAME))
                                 {
-                                    if (string.IsNullOrEmpty(valueNode.InnerText))
+                                    if (string.IsNullOrEmpty(valueNode.InnerText) && !dataAttribute_Empty.Contains(daiNode))
                                         dataAttribute_Empty.Add(daiNode);
                                 }
                             }
@@ -945,6 +945,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                                     }
                                     else
                                         tempNode.RemoveChild(dataSetNode);
+                                    // An FCDA removed here is not removed again as a GS FCDA.
+                                    validFCDAGsFC.Remove(dataSetNode);
                                 }
 
                                 if (lNode.Attributes["lnType"] != null && lNode.Attributes["lnType"].InnerText != String.Empty)

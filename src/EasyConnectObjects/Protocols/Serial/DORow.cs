@@ -1143,8 +1143,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             {
                 Parameter paramEnfb = (Parameter)Parameters["ENFB"];
                 // param still holds the old address here, so the old address is released before
-                // the new one is checked. Picking a value that clashes still leaves the old
-                // address released.
+                // the new one is checked. Picking a value that clashes registers the old address
+                // again.
                 if (param.XmlInnerText != "Select")
                 {
                     if (devctlr.addedDIPoints.Contains(param.XmlInnerText))
@@ -1169,6 +1169,11 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                         aliasNaming = exists.Split('.');
                         MessageBox.Show(Resource.thisvalueisalreadyconfiguredinpoint + " " + aliasNaming[1].ToString() + " " + Resource.ofmodule + " " + aliasNaming[0].ToString() + ".",
                             Resource.error);
+                        if (param.XmlInnerText != "Select")
+                        {
+                            devctlr.confDIPoints[cardNo.ToString() + "." + ((Parameter)Parameters["PNO"]).XmlInnerText.ToString()] = param.XmlInnerText;
+                            devctlr.addedDIPoints.Add(param.XmlInnerText);
+                        }
                         return false;
                     }
                     // Any entry for this channel is removed first, so the Add below cannot hit a
@@ -1374,10 +1379,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 {
                     if (rowIndex != 0)
                     {
-                        // This compares the cell's object with a string using ==, which is
-                        // reference equality. It only matches when the cell holds that same string
-                        // instance. The TAGNAME branch uses Contains instead.
-                        if (dgv.Rows[rowIndex - 1].Cells[3].Value == "Double Command")
+                        // The cell's text is compared, as the TAGNAME branch does.
+                        if (Convert.ToString(dgv.Rows[rowIndex - 1].Cells[3].Value) == "Double Command")
                         {
                             string newDesc = string.Empty;
                             if (dgv.Rows[rowIndex].Cells[2].Value != null)
