@@ -709,16 +709,7 @@ namespace EasyConnect
                         }
                         else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                         {
-                            List<int> offsetValList = new List<int>();
-                            for (int j = offset; j < nofPoints + offset; j++)
-                            {
-                                if (mapFromRow.offsetValTable[stationNo].Contains(j) && !claimedOffsets.Contains(j))
-                                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                                offsetValList.Add(j);
-                            }
-                            mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                            mapFromRow.offsetValTable[stationNo].AddRange(offsetValList);
-                            claimedOffsets = offsetValList;
+                            claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, offset, nofPoints + offset);
                         }
                     }
                     else

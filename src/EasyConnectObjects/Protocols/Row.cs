@@ -328,6 +328,25 @@ namespace EasyConnect.EasyConnectObjects.Protocols
             return 0;
         }
 
+        /// <summary>
+        /// A modified mapped row's move on this source row: its claimed offsets on the station give
+        /// way to first..end-1. An offset that another mapped row holds throws, and nothing changes.
+        /// Returns the new claim.
+        /// </summary>
+        public List<int> MoveMappedOffsets(int stationNo, List<int> claimedOffsets, int first, int end)
+        {
+            List<int> newOffsets = new List<int>();
+            for (int i = first; i < end; i++)
+            {
+                if (offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
+                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
+                newOffsets.Add(i);
+            }
+            offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
+            offsetValTable[stationNo].AddRange(newOffsets);
+            return newOffsets;
+        }
+
 
 
         /// <summary>

@@ -806,16 +806,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     }
                     else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                     {
-                        List<int> newOffsets = new List<int>();
-                        for (int i = mapFromOffsetValue; i < (npoints + mapFromOffsetValue); i++)
-                        {
-                            if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                                throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                            newOffsets.Add(i);
-                        }
-                        mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                        mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
-                        claimedOffsets = newOffsets;
+                        claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, mapFromOffsetValue, (npoints + mapFromOffsetValue));
                     }
                    
                 }

@@ -867,13 +867,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
             else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
             {
-                List<int> newOffsets = new List<int>();
-                if (mapFromRow.offsetValTable[stationNo].Contains(offsetVal) && !claimedOffsets.Contains(offsetVal))
-                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                newOffsets.Add(offsetVal);
-                mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
-                claimedOffsets = newOffsets;
+                claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, offsetVal, offsetVal + 1);
             }
         }
 

@@ -427,13 +427,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
             }
             else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
             {
-                List<int> newOffsets = new List<int>();
-                if (mapFromRow.offsetValTable[stationNo].Contains(v) && !claimedOffsets.Contains(v))
-                    throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                newOffsets.Add(v);
-                mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
-                claimedOffsets = newOffsets;
+                claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, v, v + 1);
             }
         }
 

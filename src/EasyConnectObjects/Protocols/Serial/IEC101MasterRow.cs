@@ -492,16 +492,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(this.stationNo))
                 {
-                    List<int> newOffsets = new List<int>();
-                    for (int i = offsetValue; i < (Convert.ToInt32(npointsParam.CellValue) + offsetValue); i++)
-                    {
-                        if (mapFromRow.offsetValTable[this.stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newOffsets.Add(i);
-                    }
-                    mapFromRow.offsetValTable[this.stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    mapFromRow.offsetValTable[this.stationNo].AddRange(newOffsets);
-                    claimedOffsets = newOffsets;
+                    claimedOffsets = mapFromRow.MoveMappedOffsets(this.stationNo, claimedOffsets, offsetValue, (Convert.ToInt32(npointsParam.CellValue) + offsetValue));
                 }
             }
             else

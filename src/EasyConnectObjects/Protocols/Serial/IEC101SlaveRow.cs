@@ -434,16 +434,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else if (claimedOffsets != null && row.offsetValTable.ContainsKey(this.stationNo))
                 {
-                    List<int> newOffsets = new List<int>();
-                    for (int i = mappingOffsetValue; i < Convert.ToInt32(paramNPoints.CellValue) + mappingOffsetValue; i++)
-                    {
-                        if (row.offsetValTable[this.stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newOffsets.Add(i);
-                    }
-                    row.offsetValTable[this.stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    row.offsetValTable[this.stationNo].AddRange(newOffsets);
-                    claimedOffsets = newOffsets;
+                    claimedOffsets = row.MoveMappedOffsets(this.stationNo, claimedOffsets, mappingOffsetValue, Convert.ToInt32(paramNPoints.CellValue) + mappingOffsetValue);
                 }
             }
         }

@@ -637,16 +637,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> newOffsets = new List<int>();
-                    for (int i = OffSetVal; i < (Convert.ToInt32(NPOINT.CellValue) + OffSetVal); i++)
-                    {
-                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newOffsets.Add(i);
-                    }
-                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
-                    claimedOffsets = newOffsets;
+                    claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, OffSetVal, (Convert.ToInt32(NPOINT.CellValue) + OffSetVal));
                 }
             }
             else

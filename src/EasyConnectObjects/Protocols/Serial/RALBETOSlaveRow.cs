@@ -359,16 +359,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                  }
                  else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
                  {
-                     List<int> list = new List<int>();
-                     for (int i = offSetParamValue; i < (Convert.ToInt32(npointsParam.CellValue) + offSetParamValue); i++)
-                     {
-                         if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                             throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                         list.Add(i);
-                     }
-                     row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                     row.offsetValTable[stationNo].AddRange(list);
-                     claimedOffsets = list;
+                     claimedOffsets = row.MoveMappedOffsets(stationNo, claimedOffsets, offSetParamValue, (Convert.ToInt32(npointsParam.CellValue) + offSetParamValue));
                  }
              }
              else { throw new Exception(Resource.thenumberofpointsexceedsthelimit); }

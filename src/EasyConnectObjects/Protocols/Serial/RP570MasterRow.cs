@@ -523,16 +523,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> newList = new List<int>();
-                    for (int i = offset; i < Convert.ToInt32(pNoOfPointparam.CellValue) + offset; i++)
-                    {
-                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newList.Add(i);
-                    }
-                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    mapFromRow.offsetValTable[stationNo].AddRange(newList);
-                    claimedOffsets = newList;
+                    claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, offset, Convert.ToInt32(pNoOfPointparam.CellValue) + offset);
                 }
             }
             else

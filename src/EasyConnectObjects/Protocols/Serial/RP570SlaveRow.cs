@@ -456,16 +456,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> newOffsets = new List<int>();
-                    for (int i = offsetVal; i < Convert.ToInt32(nptsParam.CellValue) + offsetVal; i++)
-                    {
-                        if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newOffsets.Add(i);
-                    }
-                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    row.offsetValTable[stationNo].AddRange(newOffsets);
-                    claimedOffsets = newOffsets;
+                    claimedOffsets = row.MoveMappedOffsets(stationNo, claimedOffsets, offsetVal, Convert.ToInt32(nptsParam.CellValue) + offsetVal);
                 }
             }
             else

@@ -585,16 +585,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                 }
                 else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> newOffsets = new List<int>();
-                    for (int i = offset; i < Convert.ToInt32(paramNoPoints.CellValue) + offset; i++)
-                    {
-                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newOffsets.Add(i);
-                    }
-                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    mapFromRow.offsetValTable[stationNo].AddRange(newOffsets);
-                    claimedOffsets = newOffsets;
+                    claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, offset, Convert.ToInt32(paramNoPoints.CellValue) + offset);
                 }
             }
             else

@@ -383,16 +383,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 }
                 else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> list = new List<int>();
-                    for (int i = offSetValue; i < Convert.ToInt32(paramNPOINTS.CellValue) + offSetValue; i++)
-                    {
-                        if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        list.Add(i);
-                    }
-                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    row.offsetValTable[stationNo].AddRange(list);
-                    claimedOffsets = list;
+                    claimedOffsets = row.MoveMappedOffsets(stationNo, claimedOffsets, offSetValue, Convert.ToInt32(paramNPOINTS.CellValue) + offSetValue);
                 }
             }
             else

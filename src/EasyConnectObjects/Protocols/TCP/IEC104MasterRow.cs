@@ -492,16 +492,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 }
                 else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    list = new List<int>();
-                    for (int j = offValue; j < Convert.ToInt32(param_npoints.CellValue) + offValue; j++)
-                    {
-                        if (mapFromRow.offsetValTable[stationNo].Contains(j) && !claimedOffsets.Contains(j))
-                            throw new System.Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        list.Add(j);
-                    }
-                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    mapFromRow.offsetValTable[stationNo].AddRange(list);
-                    claimedOffsets = list;
+                    claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, offValue, Convert.ToInt32(param_npoints.CellValue) + offValue);
                 }
             }
             else

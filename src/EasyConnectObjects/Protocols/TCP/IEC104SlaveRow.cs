@@ -421,16 +421,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 }
                 else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<Int32> noOfPointsMapped = new List<int>();
-                    for (Int32 i = offSetValue; i < Convert.ToInt32(nPointsParam.CellValue) + offSetValue; i++)
-                    {
-                        if (row.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        noOfPointsMapped.Add(i);
-                    }
-                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    row.offsetValTable[stationNo].AddRange(noOfPointsMapped);
-                    claimedOffsets = noOfPointsMapped;
+                    claimedOffsets = row.MoveMappedOffsets(stationNo, claimedOffsets, offSetValue, Convert.ToInt32(nPointsParam.CellValue) + offSetValue);
                 }
             }
             else

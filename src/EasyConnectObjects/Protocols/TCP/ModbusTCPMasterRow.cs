@@ -729,16 +729,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 }
                 else if (claimedOffsets != null && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> tempList = new List<int>();
-                    for (int i = intOffset; i < (Convert.ToInt32(npointsParam.CellValue) + intOffset); i++)
-                    {
-                        if (mapFromRow.offsetValTable[stationNo].Contains(i) && !claimedOffsets.Contains(i))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        tempList.Add(i);
-                    }
-                    mapFromRow.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    mapFromRow.offsetValTable[stationNo].AddRange(tempList);
-                    claimedOffsets = tempList;
+                    claimedOffsets = mapFromRow.MoveMappedOffsets(stationNo, claimedOffsets, intOffset, (Convert.ToInt32(npointsParam.CellValue) + intOffset));
                 }
             }
             else

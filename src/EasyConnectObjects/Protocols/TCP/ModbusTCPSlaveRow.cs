@@ -441,16 +441,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.TCP
                 }
                 else if (claimedOffsets != null && row.offsetValTable.ContainsKey(stationNo))
                 {
-                    List<int> newOffsets = new List<int>();
-                    for (int j = iOffsetVal; j < Convert.ToInt32(npointsParam.CellValue) + iOffsetVal; j++)
-                    {
-                        if (row.offsetValTable[stationNo].Contains(j) && !claimedOffsets.Contains(j))
-                            throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                        newOffsets.Add(j);
-                    }
-                    row.offsetValTable[stationNo].RemoveAll(o => claimedOffsets.Contains(o));
-                    row.offsetValTable[stationNo].AddRange(newOffsets);
-                    claimedOffsets = newOffsets;
+                    claimedOffsets = row.MoveMappedOffsets(stationNo, claimedOffsets, iOffsetVal, Convert.ToInt32(npointsParam.CellValue) + iOffsetVal);
                 }
             }
             else
