@@ -482,12 +482,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols
                 }
                 else if (registeredOffset >= 0 && offSet != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    if (mapFromRow.offsetValTable[stationNo].Contains(offSet))
-                    {
-                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                    }
-                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
-                    mapFromRow.offsetValTable[stationNo].Add(offSet);
+                    mapFromRow.MoveMappedOffsets(stationNo, new List<int> { registeredOffset }, offSet, offSet + 1);
                     registeredOffset = offSet;
                 }
             }

@@ -343,12 +343,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 }
                 else if (registeredOffset >= 0 && profileRowOffset != registeredOffset && mapFromRow.offsetValTable.ContainsKey(this.stationNo))
                 {
-                    if (mapFromRow.offsetValTable[this.stationNo].Contains(profileRowOffset))
-                    {
-                        throw new System.Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                    }
-                    mapFromRow.offsetValTable[this.stationNo].Remove(registeredOffset);
-                    mapFromRow.offsetValTable[this.stationNo].Add(profileRowOffset);
+                    mapFromRow.MoveMappedOffsets(this.stationNo, new List<int> { registeredOffset }, profileRowOffset, profileRowOffset + 1);
                     registeredOffset = profileRowOffset;
                 }
             }

@@ -351,12 +351,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 }
                 else if (registeredOffset >= 0 && offsetVal != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    if (mapFromRow.offsetValTable[stationNo].Contains(offsetVal))
-                    {
-                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                    }
-                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
-                    mapFromRow.offsetValTable[stationNo].Add(offsetVal);
+                    mapFromRow.MoveMappedOffsets(stationNo, new List<int> { registeredOffset }, offsetVal, offsetVal + 1);
                     registeredOffset = offsetVal;
                 }
             }

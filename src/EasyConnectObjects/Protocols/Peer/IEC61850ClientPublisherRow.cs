@@ -362,12 +362,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 }
                 else if (registeredOffset >= 0 && offset != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    if (mapFromRow.offsetValTable[stationNo].Contains(offset))
-                    {
-                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                    }
-                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
-                    mapFromRow.offsetValTable[stationNo].Add(offset);
+                    mapFromRow.MoveMappedOffsets(stationNo, new List<int> { registeredOffset }, offset, offset + 1);
                     registeredOffset = offset;
                 }
             }

@@ -503,12 +503,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                 }
                 else if (registeredOffset >= 0 && offsetval != registeredOffset && mapFromRow.offsetValTable.ContainsKey(stationNo))
                 {
-                    if (mapFromRow.offsetValTable[stationNo].Contains(offsetval))
-                    {
-                        throw new Exception(Resource.apointwiththesameprofilerowoffsethasalreadybeenmappedpleasechangetheprofilerowoffsetvalue);
-                    }
-                    mapFromRow.offsetValTable[stationNo].Remove(registeredOffset);
-                    mapFromRow.offsetValTable[stationNo].Add(offsetval);
+                    mapFromRow.MoveMappedOffsets(stationNo, new List<int> { registeredOffset }, offsetval, offsetval + 1);
                     registeredOffset = offsetval;
                 }
             }
