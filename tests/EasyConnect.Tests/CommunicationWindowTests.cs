@@ -577,12 +577,14 @@ namespace EasyConnect.Tests
         /// <summary>
         /// The time zone form's Get Settings: the device's time, date and zone (a Windows zone id, found in
         /// the TZDIR stand-in), and its time in the local zone picked in the grid. Sydney's zone is
-        /// its own (UTC+11 in January), and Chihuahua's index has a zone too.
+        /// its own (UTC+11 in January), Chihuahua's index has a zone too, and Midway's is UTC-11 (the
+        /// next day in Kathmandu).
         /// </summary>
         [Theory]
         [InlineData(60, "(GMT+09:00)Osaka, Sapporo, Tokyo", "08:45:00,")]
         [InlineData(66, "(GMT+10:00)Canberra, Melbourne, Sydney", "06:45:00,")]
         [InlineData(6, "(GMT-07:00)Chihuahua, La Paz, Mazatlan", "00:45:00,")]
+        [InlineData(1, "(GMT-11:00)Midway Island, Samoa", "04:45:00,Sunday, 15 January 2023")]
         public void GetSettingsShowsTheDevicesTimeAndZoneInThePickedLocalZone(int zoneIndex, string zone, string localTime)
         {
             device.Model = "SYNC221";

@@ -1476,7 +1476,7 @@ namespace EasyConnect.Communication.DCCP
                             break;
 
                         case 1:
-                            timeZone_index = "Samoa Standard Time";
+                            timeZone_index = "UTC-11";
                             break;
 
                         case 2:
@@ -2678,7 +2678,7 @@ namespace EasyConnect.Communication.DCCP
             switch (timezoneIndex)
             {
                 case 1:
-                    tz_index = "Samoa Standard Time";
+                    tz_index = "UTC-11";
                     break;
 
                 case 2:
