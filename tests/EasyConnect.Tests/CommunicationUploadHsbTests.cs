@@ -161,6 +161,53 @@ namespace EasyConnect.Tests
             Assert.Equal("stopped", shown);
         }
 
+        /// <summary>
+        /// The upload form's LAN update from the settings files, one a port, each line name, IP,
+        /// subnet and gateway as the upload writes them: a port with no gateway keeps its place.
+        /// </summary>
+        [Fact]
+        public void LanUpdateLoadsEachPortsFieldsWhenAPortHasNoGateway()
+        {
+            string shown = window.RunJob(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                string devID = cc.AddConverter(ConverterList.SYNC3000S12R4);
+                Converter conv = cc.GetConverterObj(devID);
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lan-" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(folder);
+                try
+                {
+                    string[] files = { System.IO.Path.Combine(folder, "eth0.conf"), System.IO.Path.Combine(folder, "eth1.conf") };
+                    System.IO.File.WriteAllLines(files[0], new[] { "eth0\0" + "10.0.0.5\0" + "255.0.0.0\0" + "10.0.0.1" });
+                    System.IO.File.WriteAllLines(files[1], new[] { "eth1\0" + "192.168.1.5\0" + "255.255.255.0\0" });
+                    return Opened<fclsUploadFiles>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_UPLOAD), form =>
+                    {
+                        typeof(fclsUploadFiles).GetField("ethCount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 2);
+                        typeof(fclsUploadFiles).GetField("dstLanSettings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new[] { files[0], files[1], null, null, null, null });
+                        try
+                        {
+                            form.uploadLanSettings(devID);
+                        }
+                        catch (Exception e)
+                        {
+                            return e.GetType().Name;
+                        }
+                        return string.Join(" | ", conv.GetLanSettingsObj().ChildList.Take(2).Select(port =>
+                            string.Join(" ", new[] { "Ip", "Subnet", "Gateway" }.Select(key => ((Parameter)port.Parameters[key]).XmlInnerText))));
+                    });
+                }
+                finally
+                {
+                    EasyConnect.AppWrapper.CallbackDefinitions.notifyMsgCallback = null;
+                    EasyConnect.AppWrapper.CallbackDefinitions.invokeUIFormCallback = null;
+                    System.IO.Directory.Delete(folder, true);
+                    cc.DeleteElement(conv.Elementkey);
+                }
+            });
+
+            Assert.Equal("10.0.0.5 255.0.0.0 10.0.0.1 | 192.168.1.5 255.255.255.0 ", shown);
+        }
+
         [Fact]
         public void HotStandbyPairIsSignedInTogetherAndRefusesAWrongUser()
         {

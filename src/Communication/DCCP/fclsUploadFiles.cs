@@ -645,27 +645,26 @@ namespace EasyConnect.Communication.DCCP
                         string s = arr1[0];
                         {
                             List<string> arr2 = new List<string>(s.Split(new char[] { '\0' }));
-                            // The list is walked backwards so RemoveAt does not shift entries that
-                            // have not been checked yet. Each field is reduced to letters, digits
-                            // and dots, and every field after the first must be a valid IP address
-                            // or it is dropped. What is left is read as label, IP, subnet,
-                            // gateway.
+                            // The line holds label, IP, subnet and gateway, each in its own place.
+                            // Each field is reduced to letters, digits and dots, and a field after
+                            // the first that is not a valid IP address is left empty in its place,
+                            // so the fields after it keep theirs.
                             for (int k = arr2.Count-1; k >= 0; k--)
                             {
                                 string s1 = arr2[k];
                                 if (string.IsNullOrEmpty(s1))
-                                    arr2.RemoveAt(k);
+                                    arr2[k] = string.Empty;
                                 else
                                 {
                                     s1 = Regex.Replace(arr2[k], @"[^.a-zA-Z0-9]", string.Empty);
                                     if (string.IsNullOrEmpty(s1))
-                                        arr2.RemoveAt(k);
+                                        arr2[k] = string.Empty;
                                     else
                                     {
                                         arr2[k] = s1;
                                         if (k != 0 && !GlobalData.GeneralValidation.isValidIPAddress(s1))
                                         {
-                                            arr2.RemoveAt(k);
+                                            arr2[k] = string.Empty;
                                             continue;
                                         }
                                     }
