@@ -1338,11 +1338,12 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// Builds a data concentrator for one IED of an SCD file as the device's menu does (the
-        /// device's protocol node selected, the IED chosen, OK); gives the client station's rows
-        /// and the rows mapped into the server station.
+        /// Builds a data concentrator for IEDs of an SCD file (IED1 if none is given) as the
+        /// device's menu does (the device's protocol node selected, the IEDs chosen, OK); gives the
+        /// client stations' rows, the rows mapped into the server station and, for a path, the
+        /// values it picks in the server's ICD file.
         /// </summary>
-        public string[] CreateDataConcentrator(string scdFile)
+        public string[] CreateDataConcentrator(string scdFile, string serverXPath = null, params string[] ieds)
         {
             return Run(() =>
             {
@@ -1361,7 +1362,8 @@ namespace EasyConnect.Tests
                     new EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator())
                 {
                     dc.LoadSCD(scdFile);
-                    dc.SelectIED("IED1", true);
+                    foreach (string ied in ieds.Length == 0 ? new[] { "IED1" } : ieds)
+                        dc.SelectIED(ied, true);
                     Click(dc, "btnOK_Click");
                     result.Add(dc.DialogResult.ToString());
                 }
@@ -1369,6 +1371,13 @@ namespace EasyConnect.Tests
                 {
                     if (channel.Parameters.ContainsKey("IEDNAME"))
                         result.Add("server " + ((Parameter)channel.Parameters["IEDNAME"]).XmlInnerText);
+                    // Values the given path picks in the server's ICD file.
+                    if (channel is IEC61850ServerChannel && serverXPath != null)
+                    {
+                        System.Xml.XmlDocument icd = new System.Xml.XmlDocument();
+                        icd.Load(((IEC61850ServerChannel)channel).SclFile);
+                        result.Add("icd " + string.Join(",", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Xml.XmlNode>(icd.SelectNodes(serverXPath)), n => n.Value)));
+                    }
                     foreach (GenericObject station in channel.ChildList)
                         foreach (GenericObject row in station.ChildList)
                             if (row.ElementType == ElementType.MappedRow)
@@ -1882,6 +1891,44 @@ namespace EasyConnect.Tests
                 // An Edition 2 data type holds a ProtNs element beside its BDAs.
                 Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL XCBR1$CO$Pos$Oper$ctlVal GPC 9", "server SS1SYNC3000S16R2",
                     "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped XCBR1$CO$Pos$Oper$ctlVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        /// <summary>
+        /// An SCD file of the given IEDs, each with the LDevice CTRL holding an LLN0 (with the
+        /// given content) and the given LNs; XCBR's Pos is of the given data object type.
+        /// </summary>
+        private static string DcScd(string[] ieds, string lln0, string lns, string dpsType)
+        {
+            string scd = Path.Combine(Path.GetTempPath(), "protforms-dc-" + Guid.NewGuid() + ".scd");
+            string aps = "", devices = "";
+            foreach (string ied in ieds)
+            {
+                aps += "<ConnectedAP iedName=\"" + ied + "\" apName=\"AP1\"><Address><P type=\"IP\">127.0.0.1</P></Address></ConnectedAP>";
+                devices += "<IED name=\"" + ied + "\"><AccessPoint name=\"AP1\"><Server><LDevice inst=\"CTRL\"><LN0 lnClass=\"LLN0\" inst=\"\" lnType=\"LLN0_T\">" + lln0 +
+                    "</LN0><LN prefix=\"\" lnClass=\"XCBR\" inst=\"1\" lnType=\"XCBR_T\"/>" + lns + "</LDevice></Server></AccessPoint></IED>";
+            }
+            File.WriteAllText(scd, "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Communication><SubNetwork name=\"S1\">" + aps + "</SubNetwork></Communication>" + devices +
+                "<DataTypeTemplates><LNodeType id=\"LLN0_T\" lnClass=\"LLN0\"/><LNodeType id=\"XCBR_T\" lnClass=\"XCBR\"><DO name=\"Pos\" type=\"DPS_T\"/></LNodeType>" +
+                "<LNodeType id=\"ZPRV_T\" lnClass=\"ZPRV\"/><DOType id=\"DPS_T\" cdc=\"DPS\">" + dpsType + "</DOType></DataTypeTemplates></SCL>");
+            return scd;
+        }
+
+        private const string DpsDas = "<DA name=\"stVal\" fc=\"ST\" bType=\"Dbpos\"/><DA name=\"q\" fc=\"ST\" bType=\"Quality\"/><DA name=\"t\" fc=\"ST\" bType=\"Timestamp\"/>";
+
+        [Fact]
+        public void DataConcentratorServerIcdDropsEveryUnknownDataAttributeAndWidensEveryInt64()
+        {
+            // Two UNKNOWN attributes in a row, and an INT64 one last.
+            string scd = DcScd(new[] { "IED1" }, "", "", DpsDas + "<DA name=\"u1\" fc=\"ST\" bType=\"UNKNOWN\"/><DA name=\"u2\" fc=\"ST\" bType=\"UNKNOWN\"/><DA name=\"cnt\" fc=\"ST\" bType=\"INT64\"/>");
+            try
+            {
+                string[] result = forms.CreateDataConcentrator(scd, "//*[local-name()='DA']/@bType");
+                Assert.Contains("icd Dbpos,Quality,Timestamp,INT32", result);
             }
             finally
             {

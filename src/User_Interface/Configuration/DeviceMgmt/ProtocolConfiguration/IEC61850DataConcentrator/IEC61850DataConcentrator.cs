@@ -1777,7 +1777,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
             {
                 XmlNode remove = doType[i];
                 XmlNodeList da = remove.ChildNodes;
-                for(int f=0;f<da.Count-1;f++)
+                for(int f=da.Count-1;f>-1;f--)
                 {
                     temp = da[f];
                     if(temp.Name=="DA" && temp.Attributes["bType"].Value =="UNKNOWN")
