@@ -1937,6 +1937,21 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DataConcentratorBuildsTheRowsOfAnIedWithADataAttributeOfSeveralEmptyValues()
+        {
+            string scd = DcScd(new[] { "IED1" }, "", "<LN prefix=\"\" lnClass=\"XCBR\" inst=\"2\" lnType=\"XCBR_T\"><DOI name=\"Pos\"><DAI name=\"d\"><Val/><Val/></DAI></DOI></LN>", DpsDas);
+            try
+            {
+                Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL XCBR2$ST$Pos$stVal GPC 1", "server SS1SYNC3000S16R2",
+                    "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped XCBR2$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Fact]
         public void SubscriberGooseControlBlockTakesTheRowTagChosenInItsDatasetDialog()
         {
             Assert.Equal(new[] { "IED1LD0/LLN0$GO$gcb01 LLN0$Trips", "BrkPos", "1" }, forms.AddSubscriberGcb());

@@ -1337,7 +1337,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                         {
                             if (childs.Name.StartsWith(VALUE_NODENAME))
                             {
-                                if (string.IsNullOrEmpty(childs.InnerText))
+                                if (string.IsNullOrEmpty(childs.InnerText) && !emptyDA.Contains(dae))
                                 {
                                     emptyDA.Add(dae);
                                 }
