@@ -1936,6 +1936,26 @@ namespace EasyConnect.Tests
             }
         }
 
+        [Theory]
+        [InlineData("prefix=\"\" lnClass=\"XCBR\" lnInst=\"1\"", "ST")]
+        public void DataConcentratorDropsTheDatasetMemberOfAPrivateLogicalNodeWithoutPrefix(string firstMember, string fc)
+        {
+            // The dataset's first member reads a standard LN, its second the private LN ZPRV.
+            string scd = DcScd(new[] { "IED1" }, "<DataSet name=\"Own\"><FCDA ldInst=\"CTRL\" " + firstMember + " doName=\"Pos\" fc=\"ST\"/>" +
+                "<FCDA ldInst=\"CTRL\" lnClass=\"ZPRV\" lnInst=\"1\" doName=\"Pos\" fc=\"" + fc + "\"/></DataSet>",
+                "<LN prefix=\"Q0\" lnClass=\"XCBR\" inst=\"2\" lnType=\"XCBR_T\"/><LN lnClass=\"ZPRV\" inst=\"1\" lnType=\"ZPRV_T\"/>", DpsDas);
+            try
+            {
+                string[] result = forms.CreateDataConcentrator(scd, "//*[local-name()='FCDA']/@lnClass");
+                Assert.Contains("icd XCBR", result);
+                Assert.Contains("client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", result);
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
         [Fact]
         public void DataConcentratorBuildsTheRowsOfAnIedWithADataAttributeOfSeveralEmptyValues()
         {

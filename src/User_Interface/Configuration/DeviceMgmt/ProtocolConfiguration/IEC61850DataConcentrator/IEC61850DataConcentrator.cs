@@ -1607,9 +1607,9 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
         }
         
         /// <summary>
-        /// Returns the FCDAs that point at the given LN in the given LDevice. The LN needs lnClass,
-        /// inst and prefix attributes. Without them the exception is caught and the list comes back
-        /// empty.
+        /// Returns the FCDAs that point at the given LN in the given LDevice. The LN needs lnClass
+        /// and inst attributes; a missing prefix counts as empty. Without lnClass or inst the
+        /// exception is caught and the list comes back empty.
         /// </summary>
         private List<XmlNode> checkDataSet(XmlNode lNode, string LDeviceInst)
         {
@@ -1619,7 +1619,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
 
                 string lnClass = lNode.Attributes["lnClass"].InnerXml;
                 string inst = lNode.Attributes["inst"].InnerXml;
-                string prefix = lNode.Attributes["prefix"].InnerXml;
+                string prefix = lNode.Attributes["prefix"] != null ? lNode.Attributes["prefix"].InnerXml : string.Empty;
                 string ldInst = string.Empty;
                 string lnClassAttr = string.Empty;
                 string prefixAttr = string.Empty;
