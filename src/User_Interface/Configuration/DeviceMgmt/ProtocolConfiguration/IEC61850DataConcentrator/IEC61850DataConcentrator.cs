@@ -1631,14 +1631,13 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                     {
                         foreach (XmlNode fcdaNode in dataSetNode.ChildNodes)
                         {
-                            // An FCDA without one of these attributes keeps the value read from
-                            // the FCDA before it.
+                            // An FCDA without ldInst, lnClass or lnInst keeps the value read from
+                            // the FCDA before it; one without a prefix has an empty prefix.
                             if (fcdaNode.Attributes["ldInst"] != null && fcdaNode.Attributes["ldInst"].InnerText != string.Empty)
                                 ldInst = fcdaNode.Attributes["ldInst"].InnerText;
                             if (fcdaNode.Attributes["lnClass"] != null && fcdaNode.Attributes["lnClass"].InnerText != string.Empty)
                                 lnClassAttr = fcdaNode.Attributes["lnClass"].InnerText;
-                            if (fcdaNode.Attributes["prefix"] != null && fcdaNode.Attributes["prefix"].InnerText != string.Empty)
-                                prefixAttr = fcdaNode.Attributes["prefix"].InnerText;
+                            prefixAttr = fcdaNode.Attributes["prefix"] != null ? fcdaNode.Attributes["prefix"].InnerText : string.Empty;
                             if (fcdaNode.Attributes["lnInst"] != null && fcdaNode.Attributes["lnInst"].InnerText != string.Empty)
                                 lnInstAttr = fcdaNode.Attributes["lnInst"].InnerText;
 
