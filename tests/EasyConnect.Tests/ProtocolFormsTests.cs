@@ -1939,6 +1939,7 @@ namespace EasyConnect.Tests
         [Theory]
         [InlineData("prefix=\"\" lnClass=\"XCBR\" lnInst=\"1\"", "ST")]
         [InlineData("prefix=\"Q0\" lnClass=\"XCBR\" lnInst=\"2\"", "ST")]
+        [InlineData("prefix=\"\" lnClass=\"XCBR\" lnInst=\"1\"", "GS")]
         public void DataConcentratorDropsTheDatasetMemberOfAPrivateLogicalNodeWithoutPrefix(string firstMember, string fc)
         {
             // The dataset's first member reads a standard LN, its second the private LN ZPRV.

@@ -1478,6 +1478,8 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                             }
                             else
                                 data1.RemoveChild(data);
+                            // An FCDA removed here is not removed again as a GS FCDA.
+                            GS_FCDAs.Remove(data);
                         }
 
                         if (lNode.Attributes["lnType"] != null && lNode.Attributes["lnType"].InnerText != string.Empty)
