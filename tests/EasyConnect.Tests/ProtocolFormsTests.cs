@@ -1959,6 +1959,22 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void DataConcentratorMapsTheRowsOfAnIedWhoseNameStartsWithAnotherIedsName()
+        {
+            string scd = DcScd(new[] { "IED1", "IED10" }, "", "", DpsDas);
+            try
+            {
+                string[] result = forms.CreateDataConcentrator(scd, null, "IED1", "IED10");
+                Assert.Contains("mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", result);
+                Assert.Contains("mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED10_DC_CTRL", result);
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Fact]
         public void DataConcentratorBuildsTheRowsOfAnIedWithADataAttributeOfSeveralEmptyValues()
         {
             string scd = DcScd(new[] { "IED1" }, "", "<LN prefix=\"\" lnClass=\"XCBR\" inst=\"2\" lnType=\"XCBR_T\"><DOI name=\"Pos\"><DAI name=\"d\"><Val/><Val/></DAI></DOI></LN>", DpsDas);

@@ -1151,11 +1151,11 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
             changedParamColln.Clear();
             string domainvalue = ((Parameter)proflpoint.Parameters["DOMAIN"]).CellValue;
             // The domain is rewritten to match the LDevice inst renamed by SaveICD. For example,
-            // server IED "DC1" and domain "IED1LD0" give "DC1IED1_DC_LD0". This is a substring
-            // match, and the first matching name in IedNames wins.
+            // server IED "DC1" and domain "IED1LD0" give "DC1IED1_DC_LD0". The IED name must start
+            // the domain and the rest be an LDevice inst of that IED, so "IED10LD0" is not IED1's.
             foreach (string iedname in IedNames)
             {
-                if (domainvalue.Contains(iedname))
+                if (domainvalue.StartsWith(iedname) && IEDList[iedname].SelectSingleNode(".//default:LDevice[@inst='" + domainvalue.Substring(iedname.Length) + "']", xmlNSMgr) != null)
                 {
                     string ldname = domainvalue.Substring(iedname.Length);
                     domainvalue = ((Parameter)ServerDetails.Parameters["IEDNAME"]).CellValue + iedname + "_DC_" + ldname;
