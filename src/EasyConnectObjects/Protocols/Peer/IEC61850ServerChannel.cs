@@ -1085,9 +1085,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
 
         /// <summary>
         /// Returns the FCDA nodes in availDataSetList whose ldInst, lnClass, prefix and lnInst
-        /// match the removed LN and its LDevice inst. If lNode lacks an lnClass, inst or prefix
-        /// attribute, the lookup throws inside the try. The method then returns what it had
-        /// collected so far, which is an empty list.
+        /// match the removed LN and its LDevice inst. An absent prefix, on the LN or an FCDA, counts
+        /// as empty. If lNode lacks an lnClass or inst attribute, the lookup throws inside the
+        /// try. The method then returns what it had collected so far, which is an empty list.
         /// </summary>
         private List<XmlNode> checkDataSet(XmlNode lNode, string LDeviceInst)
         {
@@ -1099,7 +1099,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                  * match any of those 3 strings will be considered to removed */
                 string xmlNode_lnClass = lNode.Attributes["lnClass"].InnerXml;
                 string xmlNode_inst = lNode.Attributes["inst"].InnerXml;
-                string xmlNode_prefix = lNode.Attributes["prefix"].InnerXml;
+                string xmlNode_prefix = lNode.Attributes["prefix"] != null ? lNode.Attributes["prefix"].InnerXml : string.Empty;
                 string dataSetFCDA_ldInst = string.Empty, dataSetFCDA_LNClass = string.Empty, dataSetFCDA_prefix = string.Empty, dataSetFCDA_lnInst = string.Empty;
 
                 if (availDataSetList != null && availDataSetList.Count > 0)
