@@ -497,6 +497,41 @@ namespace EasyConnect.Tests
             Assert.Equal("Bay1", result[1]);
         }
 
+        [Fact]
+        public void Iec61850ServerSclImportRemovesTheFcdasOfAPrivateLnWithoutPrefix()
+        {
+            string[] result = app.Run(() =>
+            {
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                IEC61850ServerChannel channel = (IEC61850ServerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey,
+                    ElementType.Channel, ProtocolList.getProtocol("IEC61850_Server"));
+                // The prefix is optional: the private LN ZPRV2 has none, and the FCDAs of ZPRV1 and
+                // ZPRV2 follow one that has a prefix.
+                Directory.CreateDirectory(channel.SCLFileDir);
+                File.WriteAllText(channel.SCLFileDir + "\\bay.icd", @"<SCL xmlns=""http://www.iec.ch/61850/2003/SCL"">
+  <IED name=""Bay1""><AccessPoint name=""AP1""><Server><LDevice inst=""CTRL"">
+    <LN0 lnClass=""LLN0"" inst="""" lnType=""LLN0_T"">
+      <DataSet name=""Own""><FCDA ldInst=""CTRL"" prefix=""Q0"" lnClass=""XCBR"" lnInst=""1"" doName=""Pos"" fc=""ST""/>
+        <FCDA ldInst=""CTRL"" lnClass=""ZPRV"" lnInst=""1"" doName=""Pos"" fc=""ST""/>
+        <FCDA ldInst=""CTRL"" lnClass=""ZPRV"" lnInst=""2"" doName=""Pos"" fc=""ST""/></DataSet>
+    </LN0>
+    <LN lnClass=""XCBR"" inst=""1"" prefix=""Q0"" lnType=""XCBR_T""/>
+    <LN lnClass=""ZPRV"" inst=""1"" prefix="""" lnType=""ZPRV_T""/><LN lnClass=""ZPRV"" inst=""2"" lnType=""ZPRV_T""/>
+  </LDevice></Server></AccessPoint></IED>
+  <DataTypeTemplates><LNodeType id=""LLN0_T"" lnClass=""LLN0""/><LNodeType id=""XCBR_T"" lnClass=""XCBR""/><LNodeType id=""ZPRV_T"" lnClass=""ZPRV""/></DataTypeTemplates>
+</SCL>");
+                List<Parameter> changed;
+                string shown;
+                DevicesTests.AnswerMessageBox(() => app.Controller.ModifyParameter(channel.Elementkey, P(channel, "SCLFILE"), "bay.icd", out changed, UpdateType.MODIFY), out shown, "OK");
+                System.Xml.XmlDocument scl = new System.Xml.XmlDocument();
+                scl.Load(channel.SclFile);
+                return new[] { string.Join(",", scl.SelectNodes("//*[@lnClass]").Cast<System.Xml.XmlNode>().Select(n => n.Name + ":" + n.Attributes["lnClass"].Value +
+                    (n.Attributes["lnInst"] ?? n.Attributes["inst"] ?? n.Attributes["id"]).Value)) };
+            });
+            Assert.Equal("LN0:LLN0,FCDA:XCBR1,LN:XCBR1,LNodeType:LLN0LLN0_T,LNodeType:XCBRXCBR_T", result[0]);
+        }
+
         [Theory]
         [InlineData("IEC_104_Slave", "NSPE")]
         [InlineData("DNP_TCP_Slave", "NBIE")]

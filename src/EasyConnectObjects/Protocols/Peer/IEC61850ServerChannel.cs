@@ -1109,7 +1109,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         foreach (XmlNode xmlNode_fcdaService in xmlNode_dSet.ChildNodes)
                         {
                             // Each FCDA attribute is copied only when present and non-empty, so
-                            // these locals keep their previous value when an attribute is absent.
+                            // these locals are emptied first and stay empty when it is absent.
+                            dataSetFCDA_ldInst = dataSetFCDA_LNClass = dataSetFCDA_prefix = dataSetFCDA_lnInst = string.Empty;
                             if (xmlNode_fcdaService.Attributes["ldInst"] != null && xmlNode_fcdaService.Attributes["ldInst"].InnerText != String.Empty)
                                 dataSetFCDA_ldInst = xmlNode_fcdaService.Attributes["ldInst"].InnerText;
                             if (xmlNode_fcdaService.Attributes["lnClass"] != null && xmlNode_fcdaService.Attributes["lnClass"].InnerText != String.Empty)
