@@ -532,6 +532,27 @@ namespace EasyConnect.Tests
             Assert.Equal("LN0:LLN0,FCDA:XCBR1,LN:XCBR1,LNodeType:LLN0LLN0_T,LNodeType:XCBRXCBR_T", result[0]);
         }
 
+        [Fact]
+        public void Iec61850ServerIedNameRefusedOnDownloadKeepsTheOldName()
+        {
+            string[] result = app.Run(() =>
+            {
+                ConfigurationController cc = app.Controller;
+                DeviceController dc;
+                GenericObject device = NewDevice(out dc);
+                IEC61850ServerChannel channel = (IEC61850ServerChannel)Add(device.GetChild(ElementType.ProtocolConfiguration).Elementkey,
+                    ElementType.Channel, ProtocolList.getProtocol("IEC61850_Server"));
+                List<Parameter> changed;
+                cc.ModifyParameter(channel.Elementkey, P(channel, "IEDNAME"), "Bay1", out changed, UpdateType.MODIFY);
+                // The download form lets a name start with a digit; the converter refuses it.
+                string shown;
+                DevicesTests.AnswerMessageBox(() => { channel.modifyIEDName(cc, "1Bay"); return true; }, out shown, "OK");
+                return new[] { shown, P(channel, "IEDNAME").XmlInnerText + " " + P(channel, "IEDNAME").CellValue };
+            });
+            Assert.Contains("IED Name", result[0]);
+            Assert.Equal("Bay1 Bay1", result[1]);
+        }
+
         [Theory]
         [InlineData("IEC_104_Slave", "NSPE")]
         [InlineData("DNP_TCP_Slave", "NBIE")]

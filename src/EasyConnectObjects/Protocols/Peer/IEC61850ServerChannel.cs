@@ -581,20 +581,25 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         /// <summary>
         /// The new IED name is stored on the parameter first and then passed through the device
         /// controller as a MODIFY. The change therefore goes through the same validation as a user
-        /// edit.
+        /// edit, and a refused name gives way to the name held before.
         /// </summary>
         public void modifyIEDName(ConfigurationController configCtrl, string newXmlValue)
         {
             List<Parameter> changedParamList = new List<Parameter>();
 
             Parameter iedNameParam = (Parameter)Parameters[P_IEDNAME];
+            string oldXmlValue = iedNameParam.XmlInnerText;
 
             FillParameterDisplayList(iedNameParam);
             iedNameParam.CellValue = newXmlValue;
             iedNameParam.XmlInnerText = newXmlValue;
             changedParamList.Add(iedNameParam);
 
-            configCtrl.ModifyParameter(Elementkey, iedNameParam, newXmlValue, out changedParamList, UpdateType.MODIFY);
+            if (!configCtrl.ModifyParameter(Elementkey, iedNameParam, newXmlValue, out changedParamList, UpdateType.MODIFY))
+            {
+                iedNameParam.CellValue = iedNameParam.GetDisplayValue(oldXmlValue);
+                iedNameParam.XmlInnerText = oldXmlValue;
+            }
         }
 
         /// <summary>
