@@ -1129,6 +1129,63 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds a point of a SEL master's data file, saves the project and opens it again; then
+        /// selects the file upload trigger and, after it, the added point, and deletes them from
+        /// the profile's context menu, answering Yes. Gives the ADDRESS of each row kept.
+        /// </summary>
+        public string[] ContextDeleteOfSelTriggerWithAnotherRow()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device;
+                SELMasterStation station = (SELMasterStation)AddStation(ConverterList.SYNC211, "SEL_Master", ElementType.MasterStation, out device);
+                cc.AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ((Parameter)station.Parameters["DATAFILE"]).XmlInnerText = "relay.txt";
+                Directory.CreateDirectory(station.FileDir);
+                File.WriteAllText(station.File, "Digital A5D1:\nBRK1        0\nEnd\n");
+                ProtocolConfigCtrlr ctrl = cc.getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsSELMasterRow dialog = new fclsSELMasterRow(ctrl, station);
+                dialog.Show();
+                Choose(dialog, "MSGTYPE", "Regular");
+                Choose(dialog, "OT", "Digital");
+                Choose(dialog, "ADDRESS", "BRK1");
+                Choose(dialog, "MAG_EVENT", "Enable");
+                Click(dialog, "btnSave_Click");
+                dialog.Close();
+                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                List<string> kept = new List<string>();
+                foreach (GenericObject opened in cc.GetAllDevices())
+                {
+                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                        foreach (GenericObject reopened in channel.ChildList)
+                        {
+                            if (!(reopened is SELMasterStation))
+                                continue;
+                            Form profile = cc.getProtocolConfigurationCntrlr(reopened.Elementkey).GetProfileAndMappingForm((Station)reopened, true);
+                            DataGridView rows = (DataGridView)profile.Controls.Find("dgvRows", true)[0];
+                            rows.ClearSelection();
+                            foreach (string address in new[] { "FileUploadTrigger", "BRK1" })
+                                foreach (DataGridViewRow row in rows.Rows)
+                                    if (((Parameter)((Row)row.Tag).Parameters["ADDRESS"]).XmlInnerText == address)
+                                        row.Selected = true;
+                            string shown;
+                            DevicesTests.AnswerMessageBox(() => { Click(profile, "conMnuDeleteRow_Click"); return true; }, out shown, "Yes");
+                            foreach (GenericObject row in reopened.ChildList)
+                                if (row is SELMasterRow)
+                                    kept.Add(((Parameter)row.Parameters["ADDRESS"]).XmlInnerText);
+                        }
+                    cc.DeleteElement(opened.Elementkey);
+                }
+                return kept.ToArray();
+            });
+        }
+
+        /// <summary>
         /// Retrieves a SEL master's data file from the device at ip through the main window's
         /// retrieve command (its dialog's Retrieve pressed, the device's sign-in answered); gives
         /// the station's data file name, the retrieved file's text and the dialog's result.
@@ -1802,6 +1859,14 @@ namespace EasyConnect.Tests
         public void SelMasterRowAddedInItsDialogIsSavedWithTheDataFilesTag()
         {
             Assert.Equal(new[] { "Regular Digital BRK1" }, forms.AddSELMasterRow());
+        }
+
+        [Fact]
+        public void SelFileUploadTriggerIsKeptWhenDeletedWithAnotherRowFromTheContextMenu()
+        {
+            string[] kept = forms.ContextDeleteOfSelTriggerWithAnotherRow();
+            Assert.Contains("FileUploadTrigger", kept);
+            Assert.Contains("BRK1", kept);
         }
 
         [Fact]

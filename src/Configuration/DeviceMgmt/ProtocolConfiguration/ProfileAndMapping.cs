@@ -2804,6 +2804,11 @@ namespace EasyConnect.Configuration.DeviceMgmt.ProtocolConfiguration
                                 MessageBox.Show(Resource.youcannotdeletediagnosticpointpleasedeselectthediagnosticpoint, Resource.delete);
                                 return;
                             }
+                            if (tempProfileRow.IsDRtrigger || tempProfileRow.IsDistrbncePoint)
+                            {
+                                MessageBox.Show(tempProfileRow.IsDRtrigger ? Resource.youcannotdeletefiletriggerpoint : Resource.youcannotdeletedisturbancerecordpoint, Resource.delete, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                return;
+                            }
                         }
                         if (MessageBox.Show(Resource.doyouwanttodelete + " " + this.dgvRows.SelectedRows.Count + " " + Resource.profilerowsanditsmapping + "\n" + Resource.note + " " + 
                             Resource.mappedrowseventandalarmconfigurationandlogicexpressionscorrespondingtotheselectedrowswillalsobedeleted,
