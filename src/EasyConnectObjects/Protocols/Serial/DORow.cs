@@ -1212,9 +1212,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Serial
                     if (paramFbaddr.CellValue != "Select")
                     {
                         string temp = cardNo.ToString() + "." + ((Parameter)Parameters["PNO"]).XmlInnerText.ToString();
-                        // This indexer throws if confDIPoints has no entry for this channel, even
-                        // though FBADDR shows an address.
-                        if (devctlr.addedDIPoints.Contains(devctlr.confDIPoints[temp]))
+                        // A channel without an entry in confDIPoints has no address to release.
+                        if (devctlr.confDIPoints.ContainsKey(temp) && devctlr.addedDIPoints.Contains(devctlr.confDIPoints[temp]))
                             devctlr.addedDIPoints.Remove(devctlr.confDIPoints[temp]);
                         if (devctlr.confDIPoints.ContainsKey(temp))
                         {
