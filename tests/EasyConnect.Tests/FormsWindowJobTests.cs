@@ -548,6 +548,80 @@ namespace EasyConnect.Tests
             Assert.True((bool)result[6]);
         }
 
+        [Fact]
+        public void ApiProtocolEditsDiscardedOnSwitchingAreNotKeptInTheList()
+        {
+            string name = "Discard " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] result = app.Run(() =>
+            {
+                List<Form> answered = new List<Form>();
+                using (fclsAPIConfig api = new fclsAPIConfig())
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    // The range and attribute dialogs get a length, a default and a Type; message
+                    // boxes get Yes (save without firmware, proceed without saving) or OK.
+                    answer.Tick += delegate
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
+                        {
+                            answered.Add(dialog);
+                            if (dialog is fclsValueRange)
+                            {
+                                Field<TextBox>(dialog, "txtLength").Text = "8";
+                                Field<TextBox>(dialog, "txtDefault").Text = "fast";
+                            }
+                            else if (dialog is fclsXmlAttribs)
+                                Field<DataGridView>(dialog, "dgvCmbBox").Rows[0].Cells[1].Value = "SPEED";
+                            else
+                            {
+                                Press(dialog, AllControls(dialog).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK");
+                                continue;
+                            }
+                            Click(dialog, "btnSave_Click");
+                        }
+                    };
+                    answer.Start();
+                    api.Show();
+                    Action<string> rename = text =>
+                    {
+                        DataGridView grid = Field<DataGridView>(api, "dgvParams");
+                        grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = text;
+                        grid.EndEdit();
+                    };
+                    Field<TextBox>(api, "txtBoxName").Text = name + " B";
+                    Click(api, "btnSave_Click");
+                    // A protocol's GUID comes from the time in seconds.
+                    System.Threading.Thread.Sleep(1100);
+                    Click(api, "linkAdd_LinkClicked");
+                    Field<TextBox>(api, "txtBoxName").Text = name;
+                    Click(api, "btnAdd_Click");
+                    rename("Line speed");
+                    foreach (int column in new[] { 4, 2 })
+                    {
+                        DataGridView grid = Field<DataGridView>(api, "dgvParams");
+                        grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[column];
+                        api.GetType().GetMethod("dgvParams_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(api, new object[] { grid, new DataGridViewCellEventArgs(column, grid.Rows.Count - 1) });
+                    }
+                    // Saved as a new protocol, which loads it again; renamed and saved once more.
+                    Click(api, "btnSave_Click");
+                    rename("Baud rate");
+                    Click(api, "btnSave_Click");
+                    // Renamed again, then left for the other protocol without saving, and shown again.
+                    rename("Feed rate");
+                    Field<ListBox>(api, "listProtocols").SelectedItem = name + " B";
+                    Field<ListBox>(api, "listProtocols").SelectedItem = name;
+                    CustomProcotocolDetails stored = Field<Dictionary<string, CustomProcotocolDetails>>(api, "protocolList").Values.Single(p => p.protocolName == name);
+                    return new[] { stored.ObjDetails.Single(od => od.objType == ObjectType.Channel).paramlist.Last().HeaderText,
+                        api.getdefaultParamVals()[ObjectType.Channel].Last().HeaderText, answered.Last().Text };
+                }
+            });
+
+            Assert.Equal(new[] { "Baud rate", "Baud rate", "error" }, result);
+        }
+
         /// <summary>
         /// Answers each modal dialog of the API form: a file dialog takes the file and opens it,
         /// a message box gets Yes or OK.

@@ -2057,10 +2057,11 @@ namespace EasyConnect.UserInterface.APIConfiguration
                     this.txtBoxName.Text = tempProtocolObj.protocolName;
                     foreach (ObjectDetails od in protocolList[keyValue].ObjDetails)
                     {
-                        // New lists are made, but they hold the stored protocol's Parameter
-                        // objects, so edits also change the entries in protocolList.
+                        // New lists of copies of the stored protocol's Parameter objects, with
+                        // their own attribute and range lists, so edits leave protocolList as it
+                        // is until Save.
                         defaultParams[od.objType] = new List<Parameter>();
-                        defaultParams[od.objType].AddRange(od.paramlist);
+                        defaultParams[od.objType].AddRange(od.paramlist.ConvertAll(p => new Parameter(p) { XmlAttributes = new Dictionary<string, string>(p.XmlAttributes), DisplayList = new System.Collections.ArrayList(p.DisplayList) }));
                     }
                     defaultFirmData = new Dictionary<string, FirmwareDetails>();
                     dgvFirmwareSettings.Rows.Clear();
@@ -2477,7 +2478,11 @@ namespace EasyConnect.UserInterface.APIConfiguration
                     }
                     else
                     {
-                        protocolList[tempProtocolObj.GUID] = tempProtocolObj;
+                        // The list takes copies of the saved parameters, so later edits of the
+                        // still loaded protocol reach it only through the next save.
+                        CustomProcotocolDetails saved = tempProtocolObj;
+                        saved.ObjDetails = tempProtocolObj.ObjDetails.ConvertAll(od => new ObjectDetails { objType = od.objType, paramlist = od.paramlist.ConvertAll(p => new Parameter(p) { XmlAttributes = new Dictionary<string, string>(p.XmlAttributes), DisplayList = new System.Collections.ArrayList(p.DisplayList) }) });
+                        protocolList[tempProtocolObj.GUID] = saved;
                         if (!string.IsNullOrEmpty(prevName))
                         {
                             // After a rename the old list entry is replaced by the new name.
