@@ -408,32 +408,32 @@ namespace EasyConnect.AppWrapper
                             string lineText = lines[0];
                             //-Split all the commands as a list of string
                             List<string> lineCmds = new List<string>(lineText.Split('\0'));
-                            // The loop walks backwards so that RemoveAt does not shift the entries
-                            // still to be visited.
+                            // The line holds name, IP, subnet and gateway, each in its own place. A
+                            // field that is empty after cleaning, or after the first and not a valid
+                            // IP address, is left empty in its place, so the fields after it keep theirs.
                             for (int reduceListCount = lineCmds.Count - 1; reduceListCount >= 0; reduceListCount--)
                             {
                                 var wordStr = lineCmds[reduceListCount];
                                 if (string.IsNullOrEmpty(wordStr))
-                                    lineCmds.RemoveAt(reduceListCount);
+                                    lineCmds[reduceListCount] = string.Empty;
                                 else
                                 {
                                     wordStr = System.Text.RegularExpressions.Regex.Replace(lineCmds[reduceListCount], "[^.a-zA-Z0-9]", "");
                                     if (string.IsNullOrEmpty(wordStr))
-                                        lineCmds.RemoveAt(reduceListCount);
+                                        lineCmds[reduceListCount] = string.Empty;
                                     else
                                     {
                                         lineCmds[reduceListCount] = wordStr;
                                         if (reduceListCount != 0 && !GeneralValidation.isValidIPAddress(wordStr))
                                         {
-                                            lineCmds.RemoveAt(reduceListCount);
+                                            lineCmds[reduceListCount] = string.Empty;
                                         }
                                     }
                                 }
                             }
                             //-Change the Ip Address Value
                             Parameter ipParameter = (Parameter)obj.Parameters["Ip"];
-                            // At least three valid IPs must survive the filter, or these indexes
-                            // throw.
+                            // A line with fewer than four fields makes these indexes throw.
                             ConfigurationController.Instance().ModifyParameter(obj.Elementkey, ipParameter, lineCmds[1].ToString(), out updatedParaList, UpdateType.LOAD);
                             //-Change the Ip Subnet Value
                             ipParameter = (Parameter)obj.Parameters["Subnet"];

@@ -162,8 +162,9 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// The upload form's LAN update from the settings files, one a port, each line name, IP,
-        /// subnet and gateway as the upload writes them: a port with no gateway keeps its place.
+        /// The LAN update from the settings files, one a port, each line name, IP, subnet and
+        /// gateway as the upload writes them, by the upload form and by the upload that loads the
+        /// files into the project: a port with no gateway keeps its place.
         /// </summary>
         [Fact]
         public void LanUpdateLoadsEachPortsFieldsWhenAPortHasNoGateway()
@@ -180,7 +181,17 @@ namespace EasyConnect.Tests
                     string[] files = { System.IO.Path.Combine(folder, "eth0.conf"), System.IO.Path.Combine(folder, "eth1.conf") };
                     System.IO.File.WriteAllLines(files[0], new[] { "eth0\0" + "10.0.0.5\0" + "255.0.0.0\0" + "10.0.0.1" });
                     System.IO.File.WriteAllLines(files[1], new[] { "eth1\0" + "192.168.1.5\0" + "255.255.255.0\0" });
-                    return Opened<fclsUploadFiles>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_UPLOAD), form =>
+                    string loaded;
+                    try
+                    {
+                        EasyConnect.AppWrapper.ECObjectController.uploadLanSettings(conv.Elementkey, 2, files, new List<DCCPCommnDefinitions.ReduntantIPInf>());
+                        loaded = Ports(conv);
+                    }
+                    catch (Exception e)
+                    {
+                        loaded = e.GetType().Name;
+                    }
+                    return loaded + " / " + Opened<fclsUploadFiles>(() => cc.Communicate(conv.Elementkey, ButtonID.VELDARIO_UPLOAD), form =>
                     {
                         typeof(fclsUploadFiles).GetField("ethCount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 2);
                         typeof(fclsUploadFiles).GetField("dstLanSettings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new[] { files[0], files[1], null, null, null, null });
@@ -192,8 +203,7 @@ namespace EasyConnect.Tests
                         {
                             return e.GetType().Name;
                         }
-                        return string.Join(" | ", conv.GetLanSettingsObj().ChildList.Take(2).Select(port =>
-                            string.Join(" ", new[] { "Ip", "Subnet", "Gateway" }.Select(key => ((Parameter)port.Parameters[key]).XmlInnerText))));
+                        return Ports(conv);
                     });
                 }
                 finally
@@ -205,8 +215,11 @@ namespace EasyConnect.Tests
                 }
             });
 
-            Assert.Equal("10.0.0.5 255.0.0.0 10.0.0.1 | 192.168.1.5 255.255.255.0 ", shown);
+            Assert.Equal("10.0.0.5 255.0.0.0 10.0.0.1 | 192.168.1.5 255.255.255.0  / 10.0.0.5 255.0.0.0 10.0.0.1 | 192.168.1.5 255.255.255.0 ", shown);
         }
+
+        private static string Ports(Converter conv) => string.Join(" | ", conv.GetLanSettingsObj().ChildList.Take(2).Select(port =>
+            string.Join(" ", new[] { "Ip", "Subnet", "Gateway" }.Select(key => ((Parameter)port.Parameters[key]).XmlInnerText))));
 
         [Fact]
         public void HotStandbyPairIsSignedInTogetherAndRefusesAWrongUser()
