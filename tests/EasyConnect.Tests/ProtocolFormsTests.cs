@@ -1129,6 +1129,63 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
+        /// Adds a point of a SEL master's data file, saves the project and opens it again; then
+        /// selects the file upload trigger and, after it, the added point, and deletes them from
+        /// the profile's context menu, answering Yes. Gives the ADDRESS of each row kept.
+        /// </summary>
+        public string[] ContextDeleteOfSelTriggerWithAnotherRow()
+        {
+            return Run(() =>
+            {
+                ConfigurationController cc = ConfigurationController.Instance();
+                GenericObject device;
+                SELMasterStation station = (SELMasterStation)AddStation(ConverterList.SYNC211, "SEL_Master", ElementType.MasterStation, out device);
+                cc.AddConverterChilds(station.Elementkey, ElementType.Profile, station.ProtocolType);
+                ((Parameter)station.Parameters["DATAFILE"]).XmlInnerText = "relay.txt";
+                Directory.CreateDirectory(station.FileDir);
+                File.WriteAllText(station.File, "Digital A5D1:\nBRK1        0\nEnd\n");
+                ProtocolConfigCtrlr ctrl = cc.getProtocolConfigurationCntrlr(station.Elementkey);
+                ctrl.GetProfileAndMappingForm(station, true);
+                fclsSELMasterRow dialog = new fclsSELMasterRow(ctrl, station);
+                dialog.Show();
+                Choose(dialog, "MSGTYPE", "Regular");
+                Choose(dialog, "OT", "Digital");
+                Choose(dialog, "ADDRESS", "BRK1");
+                Choose(dialog, "MAG_EVENT", "Enable");
+                Click(dialog, "btnSave_Click");
+                dialog.Close();
+                string file = Path.Combine(Path.GetTempPath(), "protforms-" + Guid.NewGuid().ToString("N") + ".ecc");
+                cc.SaveConfiguration(file);
+                typeof(fclsConfigurator).GetMethod("OpenConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fclsConfigurator.Instance(), new object[] { file });
+                File.Delete(file);
+                List<string> kept = new List<string>();
+                foreach (GenericObject opened in cc.GetAllDevices())
+                {
+                    foreach (GenericObject channel in opened.GetChild(ElementType.ProtocolConfiguration).ChildList)
+                        foreach (GenericObject reopened in channel.ChildList)
+                        {
+                            if (!(reopened is SELMasterStation))
+                                continue;
+                            Form profile = cc.getProtocolConfigurationCntrlr(reopened.Elementkey).GetProfileAndMappingForm((Station)reopened, true);
+                            DataGridView rows = (DataGridView)profile.Controls.Find("dgvRows", true)[0];
+                            rows.ClearSelection();
+                            foreach (string address in new[] { "FileUploadTrigger", "BRK1" })
+                                foreach (DataGridViewRow row in rows.Rows)
+                                    if (((Parameter)((Row)row.Tag).Parameters["ADDRESS"]).XmlInnerText == address)
+                                        row.Selected = true;
+                            string shown;
+                            DevicesTests.AnswerMessageBox(() => { Click(profile, "conMnuDeleteRow_Click"); return true; }, out shown, "Yes");
+                            foreach (GenericObject row in reopened.ChildList)
+                                if (row is SELMasterRow)
+                                    kept.Add(((Parameter)row.Parameters["ADDRESS"]).XmlInnerText);
+                        }
+                    cc.DeleteElement(opened.Elementkey);
+                }
+                return kept.ToArray();
+            });
+        }
+
+        /// <summary>
         /// Retrieves a SEL master's data file from the device at ip through the main window's
         /// retrieve command (its dialog's Retrieve pressed, the device's sign-in answered); gives
         /// the station's data file name, the retrieved file's text and the dialog's result.
@@ -1338,11 +1395,12 @@ namespace EasyConnect.Tests
         }
 
         /// <summary>
-        /// Builds a data concentrator for one IED of an SCD file as the device's menu does (the
-        /// device's protocol node selected, the IED chosen, OK); gives the client station's rows
-        /// and the rows mapped into the server station.
+        /// Builds a data concentrator for IEDs of an SCD file (IED1 if none is given) as the
+        /// device's menu does (the device's protocol node selected, the IEDs chosen, OK); gives the
+        /// client stations' rows, the rows mapped into the server station and, for a path, the
+        /// values it picks in the server's ICD file.
         /// </summary>
-        public string[] CreateDataConcentrator(string scdFile)
+        public string[] CreateDataConcentrator(string scdFile, string serverXPath = null, params string[] ieds)
         {
             return Run(() =>
             {
@@ -1361,7 +1419,8 @@ namespace EasyConnect.Tests
                     new EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfiguration.IEC61850DataConcentrator.fclsIEC61850DataConcentrator())
                 {
                     dc.LoadSCD(scdFile);
-                    dc.SelectIED("IED1", true);
+                    foreach (string ied in ieds.Length == 0 ? new[] { "IED1" } : ieds)
+                        dc.SelectIED(ied, true);
                     Click(dc, "btnOK_Click");
                     result.Add(dc.DialogResult.ToString());
                 }
@@ -1369,6 +1428,13 @@ namespace EasyConnect.Tests
                 {
                     if (channel.Parameters.ContainsKey("IEDNAME"))
                         result.Add("server " + ((Parameter)channel.Parameters["IEDNAME"]).XmlInnerText);
+                    // Values the given path picks in the server's ICD file.
+                    if (channel is IEC61850ServerChannel && serverXPath != null)
+                    {
+                        System.Xml.XmlDocument icd = new System.Xml.XmlDocument();
+                        icd.Load(((IEC61850ServerChannel)channel).SclFile);
+                        result.Add("icd " + string.Join(",", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Xml.XmlNode>(icd.SelectNodes(serverXPath)), n => n.Value)));
+                    }
                     foreach (GenericObject station in channel.ChildList)
                         foreach (GenericObject row in station.ChildList)
                             if (row.ElementType == ElementType.MappedRow)
@@ -1796,6 +1862,14 @@ namespace EasyConnect.Tests
         }
 
         [Fact]
+        public void SelFileUploadTriggerIsKeptWhenDeletedWithAnotherRowFromTheContextMenu()
+        {
+            string[] kept = forms.ContextDeleteOfSelTriggerWithAnotherRow();
+            Assert.Contains("FileUploadTrigger", kept);
+            Assert.Contains("BRK1", kept);
+        }
+
+        [Fact]
         public void SelDataFileIsRetrievedFromTheDeviceIntoTheStation()
         {
             // The dialog connects on the fixed DCCP ports: the stand-in listens on 127.0.0.3, apart
@@ -1882,6 +1956,97 @@ namespace EasyConnect.Tests
                 // An Edition 2 data type holds a ProtNs element beside its BDAs.
                 Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL XCBR1$CO$Pos$Oper$ctlVal GPC 9", "server SS1SYNC3000S16R2",
                     "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped XCBR1$CO$Pos$Oper$ctlVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        /// <summary>
+        /// An SCD file of the given IEDs, each with the LDevice CTRL holding an LLN0 (with the
+        /// given content) and the given LNs; XCBR's Pos is of the given data object type.
+        /// </summary>
+        private static string DcScd(string[] ieds, string lln0, string lns, string dpsType)
+        {
+            string scd = Path.Combine(Path.GetTempPath(), "protforms-dc-" + Guid.NewGuid() + ".scd");
+            string aps = "", devices = "";
+            foreach (string ied in ieds)
+            {
+                aps += "<ConnectedAP iedName=\"" + ied + "\" apName=\"AP1\"><Address><P type=\"IP\">127.0.0.1</P></Address></ConnectedAP>";
+                devices += "<IED name=\"" + ied + "\"><AccessPoint name=\"AP1\"><Server><LDevice inst=\"CTRL\"><LN0 lnClass=\"LLN0\" inst=\"\" lnType=\"LLN0_T\">" + lln0 +
+                    "</LN0><LN prefix=\"\" lnClass=\"XCBR\" inst=\"1\" lnType=\"XCBR_T\"/>" + lns + "</LDevice></Server></AccessPoint></IED>";
+            }
+            File.WriteAllText(scd, "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Communication><SubNetwork name=\"S1\">" + aps + "</SubNetwork></Communication>" + devices +
+                "<DataTypeTemplates><LNodeType id=\"LLN0_T\" lnClass=\"LLN0\"/><LNodeType id=\"XCBR_T\" lnClass=\"XCBR\"><DO name=\"Pos\" type=\"DPS_T\"/></LNodeType>" +
+                "<LNodeType id=\"ZPRV_T\" lnClass=\"ZPRV\"/><DOType id=\"DPS_T\" cdc=\"DPS\">" + dpsType + "</DOType></DataTypeTemplates></SCL>");
+            return scd;
+        }
+
+        private const string DpsDas = "<DA name=\"stVal\" fc=\"ST\" bType=\"Dbpos\"/><DA name=\"q\" fc=\"ST\" bType=\"Quality\"/><DA name=\"t\" fc=\"ST\" bType=\"Timestamp\"/>";
+
+        [Fact]
+        public void DataConcentratorServerIcdDropsEveryUnknownDataAttributeAndWidensEveryInt64()
+        {
+            // Two UNKNOWN attributes in a row, and an INT64 one last.
+            string scd = DcScd(new[] { "IED1" }, "", "", DpsDas + "<DA name=\"u1\" fc=\"ST\" bType=\"UNKNOWN\"/><DA name=\"u2\" fc=\"ST\" bType=\"UNKNOWN\"/><DA name=\"cnt\" fc=\"ST\" bType=\"INT64\"/>");
+            try
+            {
+                string[] result = forms.CreateDataConcentrator(scd, "//*[local-name()='DA']/@bType");
+                Assert.Contains("icd Dbpos,Quality,Timestamp,INT32", result);
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Theory]
+        [InlineData("prefix=\"\" lnClass=\"XCBR\" lnInst=\"1\"", "ST")]
+        [InlineData("prefix=\"Q0\" lnClass=\"XCBR\" lnInst=\"2\"", "ST")]
+        [InlineData("prefix=\"\" lnClass=\"XCBR\" lnInst=\"1\"", "GS")]
+        public void DataConcentratorDropsTheDatasetMemberOfAPrivateLogicalNodeWithoutPrefix(string firstMember, string fc)
+        {
+            // The dataset's first member reads a standard LN, its second the private LN ZPRV.
+            string scd = DcScd(new[] { "IED1" }, "<DataSet name=\"Own\"><FCDA ldInst=\"CTRL\" " + firstMember + " doName=\"Pos\" fc=\"ST\"/>" +
+                "<FCDA ldInst=\"CTRL\" lnClass=\"ZPRV\" lnInst=\"1\" doName=\"Pos\" fc=\"" + fc + "\"/></DataSet>",
+                "<LN prefix=\"Q0\" lnClass=\"XCBR\" inst=\"2\" lnType=\"XCBR_T\"/><LN lnClass=\"ZPRV\" inst=\"1\" lnType=\"ZPRV_T\"/>", DpsDas);
+            try
+            {
+                string[] result = forms.CreateDataConcentrator(scd, "//*[local-name()='FCDA']/@lnClass");
+                Assert.Contains("icd XCBR", result);
+                Assert.Contains("client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", result);
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Fact]
+        public void DataConcentratorMapsTheRowsOfAnIedWhoseNameStartsWithAnotherIedsName()
+        {
+            string scd = DcScd(new[] { "IED1", "IED10" }, "", "", DpsDas);
+            try
+            {
+                string[] result = forms.CreateDataConcentrator(scd, null, "IED1", "IED10");
+                Assert.Contains("mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", result);
+                Assert.Contains("mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED10_DC_CTRL", result);
+            }
+            finally
+            {
+                File.Delete(scd);
+            }
+        }
+
+        [Fact]
+        public void DataConcentratorBuildsTheRowsOfAnIedWithADataAttributeOfSeveralEmptyValues()
+        {
+            string scd = DcScd(new[] { "IED1" }, "", "<LN prefix=\"\" lnClass=\"XCBR\" inst=\"2\" lnType=\"XCBR_T\"><DOI name=\"Pos\"><DAI name=\"d\"><Val/><Val/></DAI></DOI></LN>", DpsDas);
+            try
+            {
+                Assert.Equal(new[] { "OK", "client IED1CTRL XCBR1$ST$Pos$stVal GPC 1", "client IED1CTRL XCBR2$ST$Pos$stVal GPC 1", "server SS1SYNC3000S16R2",
+                    "mapped XCBR1$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL", "mapped XCBR2$ST$Pos$stVal SS1SYNC3000S16R2IED1_DC_CTRL" }, forms.CreateDataConcentrator(scd));
             }
             finally
             {

@@ -581,20 +581,25 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
         /// <summary>
         /// The new IED name is stored on the parameter first and then passed through the device
         /// controller as a MODIFY. The change therefore goes through the same validation as a user
-        /// edit.
+        /// edit, and a refused name gives way to the name held before.
         /// </summary>
         public void modifyIEDName(ConfigurationController configCtrl, string newXmlValue)
         {
             List<Parameter> changedParamList = new List<Parameter>();
 
             Parameter iedNameParam = (Parameter)Parameters[P_IEDNAME];
+            string oldXmlValue = iedNameParam.XmlInnerText;
 
             FillParameterDisplayList(iedNameParam);
             iedNameParam.CellValue = newXmlValue;
             iedNameParam.XmlInnerText = newXmlValue;
             changedParamList.Add(iedNameParam);
 
-            configCtrl.ModifyParameter(Elementkey, iedNameParam, newXmlValue, out changedParamList, UpdateType.MODIFY);
+            if (!configCtrl.ModifyParameter(Elementkey, iedNameParam, newXmlValue, out changedParamList, UpdateType.MODIFY))
+            {
+                iedNameParam.CellValue = iedNameParam.GetDisplayValue(oldXmlValue);
+                iedNameParam.XmlInnerText = oldXmlValue;
+            }
         }
 
         /// <summary>
@@ -1085,9 +1090,9 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
 
         /// <summary>
         /// Returns the FCDA nodes in availDataSetList whose ldInst, lnClass, prefix and lnInst
-        /// match the removed LN and its LDevice inst. If lNode lacks an lnClass, inst or prefix
-        /// attribute, the lookup throws inside the try. The method then returns what it had
-        /// collected so far, which is an empty list.
+        /// match the removed LN and its LDevice inst. An absent prefix, on the LN or an FCDA, counts
+        /// as empty. If lNode lacks an lnClass or inst attribute, the lookup throws inside the
+        /// try. The method then returns what it had collected so far, which is an empty list.
         /// </summary>
         private List<XmlNode> checkDataSet(XmlNode lNode, string LDeviceInst)
         {
@@ -1099,7 +1104,7 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                  * match any of those 3 strings will be considered to removed */
                 string xmlNode_lnClass = lNode.Attributes["lnClass"].InnerXml;
                 string xmlNode_inst = lNode.Attributes["inst"].InnerXml;
-                string xmlNode_prefix = lNode.Attributes["prefix"].InnerXml;
+                string xmlNode_prefix = lNode.Attributes["prefix"] != null ? lNode.Attributes["prefix"].InnerXml : string.Empty;
                 string dataSetFCDA_ldInst = string.Empty, dataSetFCDA_LNClass = string.Empty, dataSetFCDA_prefix = string.Empty, dataSetFCDA_lnInst = string.Empty;
 
                 if (availDataSetList != null && availDataSetList.Count > 0)
@@ -1109,7 +1114,8 @@ namespace EasyConnect.EasyConnectObjects.Protocols.Peer
                         foreach (XmlNode xmlNode_fcdaService in xmlNode_dSet.ChildNodes)
                         {
                             // Each FCDA attribute is copied only when present and non-empty, so
-                            // these locals keep their previous value when an attribute is absent.
+                            // these locals are emptied first and stay empty when it is absent.
+                            dataSetFCDA_ldInst = dataSetFCDA_LNClass = dataSetFCDA_prefix = dataSetFCDA_lnInst = string.Empty;
                             if (xmlNode_fcdaService.Attributes["ldInst"] != null && xmlNode_fcdaService.Attributes["ldInst"].InnerText != String.Empty)
                                 dataSetFCDA_ldInst = xmlNode_fcdaService.Attributes["ldInst"].InnerText;
                             if (xmlNode_fcdaService.Attributes["lnClass"] != null && xmlNode_fcdaService.Attributes["lnClass"].InnerText != String.Empty)

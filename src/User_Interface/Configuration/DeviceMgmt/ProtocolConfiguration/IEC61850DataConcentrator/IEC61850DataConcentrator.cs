@@ -1151,11 +1151,11 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
             changedParamColln.Clear();
             string domainvalue = ((Parameter)proflpoint.Parameters["DOMAIN"]).CellValue;
             // The domain is rewritten to match the LDevice inst renamed by SaveICD. For example,
-            // server IED "DC1" and domain "IED1LD0" give "DC1IED1_DC_LD0". This is a substring
-            // match, and the first matching name in IedNames wins.
+            // server IED "DC1" and domain "IED1LD0" give "DC1IED1_DC_LD0". The IED name must start
+            // the domain and the rest be an LDevice inst of that IED, so "IED10LD0" is not IED1's.
             foreach (string iedname in IedNames)
             {
-                if (domainvalue.Contains(iedname))
+                if (domainvalue.StartsWith(iedname) && IEDList[iedname].SelectSingleNode(".//default:LDevice[@inst='" + domainvalue.Substring(iedname.Length) + "']", xmlNSMgr) != null)
                 {
                     string ldname = domainvalue.Substring(iedname.Length);
                     domainvalue = ((Parameter)ServerDetails.Parameters["IEDNAME"]).CellValue + iedname + "_DC_" + ldname;
@@ -1337,7 +1337,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                         {
                             if (childs.Name.StartsWith(VALUE_NODENAME))
                             {
-                                if (string.IsNullOrEmpty(childs.InnerText))
+                                if (string.IsNullOrEmpty(childs.InnerText) && !emptyDA.Contains(dae))
                                 {
                                     emptyDA.Add(dae);
                                 }
@@ -1478,6 +1478,8 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                             }
                             else
                                 data1.RemoveChild(data);
+                            // An FCDA removed here is not removed again as a GS FCDA.
+                            GS_FCDAs.Remove(data);
                         }
 
                         if (lNode.Attributes["lnType"] != null && lNode.Attributes["lnType"].InnerText != string.Empty)
@@ -1607,9 +1609,9 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
         }
         
         /// <summary>
-        /// Returns the FCDAs that point at the given LN in the given LDevice. The LN needs lnClass,
-        /// inst and prefix attributes. Without them the exception is caught and the list comes back
-        /// empty.
+        /// Returns the FCDAs that point at the given LN in the given LDevice. The LN needs lnClass
+        /// and inst attributes; a missing prefix counts as empty. Without lnClass or inst the
+        /// exception is caught and the list comes back empty.
         /// </summary>
         private List<XmlNode> checkDataSet(XmlNode lNode, string LDeviceInst)
         {
@@ -1619,7 +1621,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
 
                 string lnClass = lNode.Attributes["lnClass"].InnerXml;
                 string inst = lNode.Attributes["inst"].InnerXml;
-                string prefix = lNode.Attributes["prefix"].InnerXml;
+                string prefix = lNode.Attributes["prefix"] != null ? lNode.Attributes["prefix"].InnerXml : string.Empty;
                 string ldInst = string.Empty;
                 string lnClassAttr = string.Empty;
                 string prefixAttr = string.Empty;
@@ -1631,14 +1633,13 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
                     {
                         foreach (XmlNode fcdaNode in dataSetNode.ChildNodes)
                         {
-                            // An FCDA without one of these attributes keeps the value read from
-                            // the FCDA before it.
+                            // An FCDA without ldInst, lnClass or lnInst keeps the value read from
+                            // the FCDA before it; one without a prefix has an empty prefix.
                             if (fcdaNode.Attributes["ldInst"] != null && fcdaNode.Attributes["ldInst"].InnerText != string.Empty)
                                 ldInst = fcdaNode.Attributes["ldInst"].InnerText;
                             if (fcdaNode.Attributes["lnClass"] != null && fcdaNode.Attributes["lnClass"].InnerText != string.Empty)
                                 lnClassAttr = fcdaNode.Attributes["lnClass"].InnerText;
-                            if (fcdaNode.Attributes["prefix"] != null && fcdaNode.Attributes["prefix"].InnerText != string.Empty)
-                                prefixAttr = fcdaNode.Attributes["prefix"].InnerText;
+                            prefixAttr = fcdaNode.Attributes["prefix"] != null ? fcdaNode.Attributes["prefix"].InnerText : string.Empty;
                             if (fcdaNode.Attributes["lnInst"] != null && fcdaNode.Attributes["lnInst"].InnerText != string.Empty)
                                 lnInstAttr = fcdaNode.Attributes["lnInst"].InnerText;
 
@@ -1777,7 +1778,7 @@ namespace EasyConnect.User_Interface.Configuration.DeviceMgmt.ProtocolConfigurat
             {
                 XmlNode remove = doType[i];
                 XmlNodeList da = remove.ChildNodes;
-                for(int f=0;f<da.Count-1;f++)
+                for(int f=da.Count-1;f>-1;f--)
                 {
                     temp = da[f];
                     if(temp.Name=="DA" && temp.Attributes["bType"].Value =="UNKNOWN")
