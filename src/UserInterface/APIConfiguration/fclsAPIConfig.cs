@@ -2061,7 +2061,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         // their own attribute and range lists, so edits leave protocolList as it
                         // is until Save.
                         defaultParams[od.objType] = new List<Parameter>();
-                        defaultParams[od.objType].AddRange(od.paramlist.ConvertAll(p => new Parameter(p) { XmlAttributes = new Dictionary<string, string>(p.XmlAttributes), DisplayList = new System.Collections.ArrayList(p.DisplayList) }));
+                        defaultParams[od.objType].AddRange(copiesOf(od.paramlist));
                     }
                     defaultFirmData = new Dictionary<string, FirmwareDetails>();
                     dgvFirmwareSettings.Rows.Clear();
@@ -2415,6 +2415,15 @@ namespace EasyConnect.UserInterface.APIConfiguration
         }
 
         /// <summary>
+        /// Copies of the parameters, each with its own attribute and range lists (the Parameter
+        /// copy constructor shares them).
+        /// </summary>
+        private static List<Parameter> copiesOf(List<Parameter> paramlist)
+        {
+            return paramlist.ConvertAll(p => new Parameter(p) { XmlAttributes = new Dictionary<string, string>(p.XmlAttributes), DisplayList = new System.Collections.ArrayList(p.DisplayList) });
+        }
+
+        /// <summary>
         ///     <para>Function name: btnSave_Click</para>
         ///     <para>Purpose: This function used to check for btn Save click</para>
         /// </summary>
@@ -2481,7 +2490,7 @@ namespace EasyConnect.UserInterface.APIConfiguration
                         // The list takes copies of the saved parameters, so later edits of the
                         // still loaded protocol reach it only through the next save.
                         CustomProcotocolDetails saved = tempProtocolObj;
-                        saved.ObjDetails = tempProtocolObj.ObjDetails.ConvertAll(od => new ObjectDetails { objType = od.objType, paramlist = od.paramlist.ConvertAll(p => new Parameter(p) { XmlAttributes = new Dictionary<string, string>(p.XmlAttributes), DisplayList = new System.Collections.ArrayList(p.DisplayList) }) });
+                        saved.ObjDetails = tempProtocolObj.ObjDetails.ConvertAll(od => new ObjectDetails { objType = od.objType, paramlist = copiesOf(od.paramlist) });
                         protocolList[tempProtocolObj.GUID] = saved;
                         if (!string.IsNullOrEmpty(prevName))
                         {
